@@ -1,0 +1,51 @@
+using System.Windows.Forms;
+using System.Windows.Forms.Design;
+
+namespace ZipFile
+{
+	/// <summary>
+	/// OpenFolderDialog is used to help create a file dialog.
+	/// </summary>
+	public class OpenFolderDialog:FolderNameEditor
+	{
+		/// <summary>
+		/// The nested FolderBrowser is only reachable by deriving from FolderNameEditor, which is
+		/// why this class inherits it rather than wrapping it.
+		/// </summary>
+		private FolderNameEditor.FolderBrowser m_frmBrowser;
+		/// <summary>
+		/// a constructor that creates the objec
+		/// used to help select directory to zip.
+		/// </summary>
+		public OpenFolderDialog():base()
+		{
+			m_frmBrowser = new FolderNameEditor.FolderBrowser();
+		}
+
+		/// <summary>
+		/// Gets the path that the user chose from the folder dialog
+		/// </summary>
+		public string Path
+		{	
+			get
+			{
+				// Read this only after ShowDialog returns OK.
+				return m_frmBrowser.DirectoryPath;
+			}
+		}
+
+		/// <summary>
+		/// displays the folder dialog
+		/// </summary>
+		/// <param name="Title">sets the title on the top of the dialog</param>
+		/// <returns>DialogResult of what the user did with the dialog.</returns>
+		public DialogResult ShowDialog(string Title)
+		{
+			// BrowseForComputer starts the tree at the computer level, so the user can reach any
+			// drive.
+			m_frmBrowser.Style = FolderNameEditor.FolderBrowserStyles.BrowseForComputer;
+			m_frmBrowser.Description = Title;
+			return m_frmBrowser.ShowDialog();
+		}
+	}
+}

@@ -1,0 +1,6 @@
+namespace Borland.Delphi.System
+{
+    internal class SecondaryUniqueTypeModifier : TUniqueTypeModifier
+    {
+    }
+}

@@ -1,0 +1,1533 @@
+using System ;
+using System.ComponentModel ;
+using System.Reflection ;
+using System.Runtime.InteropServices ;
+using System.Runtime.CompilerServices ;
+using Borland.Delphi ;
+using Borland.Delphi.System ;
+using Borland.Vcl ;
+
+namespace Borland.Vcl.Classes {
+    public abstract class TStream
+    {
+        [System.CLSCompliant(false), ComVisible(false)]
+        public class StreamMetaclass : ClassReference
+        {
+            static StreamMetaclass()
+            {
+                Prototype = new StreamMetaclass();
+                // Forces the TStream static constructor to run, and with it the unit
+                // initialization, before the metaclass is used.
+                RuntimeHelpers.RunClassConstructor(typeof(TStream).TypeHandle);
+            }
+            public StreamMetaclass()
+            {
+                this.FInstanceTypeHandle = typeof(TStream).TypeHandle;
+            }
+            public virtual Object CreateInstance()
+            {
+                return Activator.CreateInstance(typeof(TStream));
+            }
+            public static StreamMetaclass Prototype;
+        }
+        protected internal abstract void SetSize(long NewSize);
+
+        public abstract int Read(ref byte[] Buffer, int Offset, int Count);
+
+        public abstract int Write([In] byte[] Buffer, int Offset, int Count);
+
+        public abstract long Seek([In] long Offset, TSeekOrigin Origin);
+
+        internal long GetPosition()
+        {
+            return this.Seek(0, TSeekOrigin.soCurrent);
+        }
+
+        internal void SetPosition([In] long aa)
+        {
+            this.Seek(aa, TSeekOrigin.soBeginning);
+        }
+
+        /// <summary>
+        /// Finds the size by seeking to the end and then going back to the saved position, so the
+        /// caller's position does not change. This takes three seeks, and the stream must support
+        /// soEnd.
+        /// </summary>
+        internal long GetSize()
+        {
+            long Result;
+            long o;
+            Result = this.Seek(0, TSeekOrigin.soCurrent);
+            o = this.Seek(0, TSeekOrigin.soEnd);
+            this.Seek(Result, TSeekOrigin.soBeginning);
+            return o;
+        }
+
+        /// <summary>
+        /// Moves by aa bytes from the current position and returns how far the position actually
+        /// moved. That can be less than aa if Seek clamps. Positions are truncated to int, so this
+        /// assumes streams under 2 GB.
+        /// </summary>
+        internal int SeekRelative(int aa)
+        {
+            int ab = (int)Position;
+            return (int)(Seek(aa, TSeekOrigin.soCurrent) - ab);
+        }
+
+        public TStream()
+        {
+        }
+
+        public int Read(ref byte[] Buffer, int Count)
+        {
+            return this.Read(ref Buffer, 0, Count);
+        }
+
+        public int Read(ref byte Buffer)
+        {
+            int Result;
+            byte[] array = new byte[1];
+            Result = this.Read(ref array, 1);
+            Buffer = array[0];
+            return Result;
+        }
+
+        /// <summary>
+        /// The Count overloads treat a value as stored in Count bytes. Only the first byte is read
+        /// and the remaining Count - 1 bytes are skipped by seeking. The return value adds the
+        /// bytes read and the distance skipped, so ReadBuffer can compare it with Count.
+        /// </summary>
+        public int Read(ref byte Buffer, int Count)
+        {
+            int Result;
+            byte[] array = new byte[1];
+            if (Count != 0)
+            {
+                Result = Read(ref array, 1);
+                if (Count > 1)
+                    Result += SeekRelative(Count - 1);
+                Buffer = array[0];
+            }
+            else
+                Result = 0;
+            return Result;
+        }
+
+        public int Read(ref bool Buffer)
+        {
+            int Result;
+            byte[] array = new byte[1];
+            Result = this.Read(ref array, 1);
+            Buffer = array[0] != 0;
+            return Result;
+        }
+
+        public int Read(ref bool Buffer, int Count)
+        {
+            int Result;
+            byte[] array = new byte[1];
+            if (Count != 0)
+            {
+                Result = Read(ref array, 1);
+                if (Count > 1)
+                    Result += SeekRelative(Count - 1);
+                Buffer = array[0] != 0;
+            }
+            else
+                Result = 0;
+            return Result;
+        }
+
+        public int Read(ref char Buffer)
+        {
+            int Result;
+            byte[] array = new byte[2];
+            Result = this.Read(ref array, 2);
+            Buffer = (char)(array[0] | (array[1] << 8));
+            return Result;
+        }
+
+        /// <summary>
+        /// Reads at most 2 bytes and skips any extra bytes beyond that. With a Count of 1, the high
+        /// byte stays zero, so the value comes from a single low byte.
+        /// </summary>
+        public int Read(ref char Buffer, int Count)
+        {
+            int Result;
+            int Index;
+            byte[] array = new byte[2];
+            Result = 0;
+            // Example: Count 5 gives Result 3 bytes to skip after reading 2.
+            if (Count > 2)
+            {
+                Result = Count - 2;
+                Count = 2;
+            }
+            if (Count != 0)
+            {
+                // The high byte is cleared because a Count of 1 leaves it unread.
+                array[1] = 0;
+                Index = this.Read(ref array, Count);
+                Buffer = (char)(array[0] | (array[1] << 8));
+                if (Result != 0)
+                    Index += this.SeekRelative(Result);
+            }
+            else
+                Index = 0;
+            return Index;
+        }
+
+        public int Read(ref AnsiChar Buffer)
+        {
+            int Result;
+            byte[] array = new byte[1];
+            Result = this.Read(ref array, 1);
+            Buffer = (AnsiChar)array[0];
+            return Result;
+        }
+
+        public int Read(ref AnsiChar Buffer, int Count)
+        {
+            int Result;
+            byte[] array = new byte[1];
+            if (Count != 0)
+            {
+                Result = this.Read(ref array, 1);
+                if (Count > 1)
+                    Result += this.SeekRelative(Count - 1);
+                Buffer = (AnsiChar)array[0];
+            }
+            else
+                Result = 0;
+            return Result;
+        }
+
+        public int Read(ref sbyte Buffer)
+        {
+            int Result;
+            byte[] array = new byte[1];
+            Result = this.Read(ref array, 1);
+            Buffer = (sbyte)array[0];
+            return Result;
+        }
+
+        public int Read(ref sbyte Buffer, int Count)
+        {
+            int Result;
+            byte[] array = new byte[1];
+            if (Count != 0)
+            {
+                Result = this.Read(ref array, 1);
+                if (Count > 1)
+                    Result += SeekRelative(Count - 1);
+                Buffer = (sbyte)array[0];
+            }
+            else
+                Result = 0;
+            return Result;
+        }
+
+        public int Read(ref short Buffer)
+        {
+            int Result;
+            byte[] array = new byte[2];
+            Result = Read(ref array, 2);
+            Buffer = (short)(array[0] | (array[1] << 8));
+            return Result;
+        }
+
+        public int Read(ref short Buffer, int Count)
+        {
+            int Result;
+            int Index;
+            byte[] array = new byte[2];
+            Result = 0;
+            if (Count > 2)
+            {
+                Result = Count - 2;
+                Count = 2;
+            }
+            if (Count != 0)
+            {
+                array[1] = 0;
+                Index = Read(ref array, Count);
+                Buffer = (short)(array[0] | (array[1] << 8));
+                if (Result != 0)
+                    Index += SeekRelative(Result);
+            }
+            else
+                Index = 0;
+            return Index;
+        }
+
+        public int Read(ref ushort Buffer)
+        {
+            int Result;
+            byte[] array = new byte[2];
+            Result = Read(ref array, 2);
+            Buffer = (ushort)(array[0] | (array[1] << 8));
+            return Result;
+        }
+
+        public int Read(ref ushort Buffer, int Count)
+        {
+            int Result;
+            int Index;
+            byte[] array = new byte[2];
+            Result = 0;
+            if (Count > 2)
+            {
+                Result = Count - 2;
+                Count = 2;
+            }
+            if (Count != 0)
+            {
+                array[1] = 0;
+                Index = this.Read(ref array, Count);
+                Buffer = (ushort)(array[0] | (array[1] << 8));
+                if (Result != 0)
+                    Index += SeekRelative(Result);
+            }
+            else
+                Index = 0;
+            return Index;
+        }
+
+        public int Read(ref int Buffer)
+        {
+            int Result;
+            byte[] array = new byte[4];
+            Result = Read(ref array, 4);
+            Buffer = array[0] | (array[1] << 8) | (array[2] << 16) | (array[3] << 24);
+            return Result;
+        }
+
+        /// <summary>
+        /// Reads up to 4 bytes in little-endian order. If Count is less than 4, the unread upper
+        /// bytes are zero, so the value is zero-extended, not sign-extended. For example, a 1-byte
+        /// 0xFF gives 255, not -1.
+        /// </summary>
+        public int Read(ref int Buffer, int Count)
+        {
+            int Result;
+            int Index;
+            byte[] array = new byte[4];
+            Result = 0;
+            if (Count > 4)
+            {
+                Result = Count - 4;
+                Count = 4;
+            }
+            if (Count != 0)
+            {
+                array[1] = 0;
+                array[2] = 0;
+                array[3] = 0;
+                Index = Read(ref array, Count);
+                Buffer = array[0] | (array[1] << 8) | (array[2] << 16) | (array[3] << 24);
+                if (Result != 0)
+                    Index += SeekRelative(Result);
+            }
+            else
+                Index = 0;
+            return Index;
+        }
+
+        public int Read(ref uint Buffer)
+        {
+            int Result;
+            byte[] array = new byte[4];
+            Result = Read(ref array, 4);
+            Buffer = (uint)(array[0] | (array[1] << 8) | (array[2] << 16) | (array[3] << 24));
+            return Result;
+        }
+
+        public int Read(ref uint Buffer, int Count)
+        {
+            int Result;
+            int Index;
+            byte[] array = new byte[4];
+            Result = 0;
+            if (Count > 4)
+            {
+                Result = Count - 4;
+                Count = 4;
+            }
+            if (Count != 0)
+            {
+                array[1] = 0;
+                array[2] = 0;
+                array[3] = 0;
+                Index = Read(ref array, Count);
+                Buffer = (uint)(array[0] | (array[1] << 8) | (array[2] << 16) | (array[3] << 24));
+                if (Result != 0)
+                    Index += SeekRelative(Result);
+            }
+            else
+                Index = 0;
+            return Index;
+        }
+
+        public int Read(ref long Buffer)
+        {
+            int Result;
+            byte[] array = new byte[8];
+            Result = Read(ref array, 8);
+            Buffer = (long)(ulong)array[0] | ((long)(ulong)array[1] << 8) | ((long)(ulong)array[2] << 16) | ((long)(ulong)array[3] << 24) | ((long)(ulong)array[4] << 32) | ((long)(ulong)array[5] << 40) | ((long)(ulong)array[6] << 48) | ((long)(ulong)array[7] << 56);
+            return Result;
+        }
+
+        /// <summary>
+        /// Same as the 4-byte case but with 8 bytes. The (ulong) casts keep bytes at or above 0x80
+        /// from sign-extending before they are shifted.
+        /// </summary>
+        public int Read(ref long Buffer, int Count)
+        {
+            int Result;
+            int Index;
+            byte[] array = new byte[8];
+            Result = 0;
+            if (Count > 8)
+            {
+                Result = Count - 8;
+                Count = 8;
+            }
+            if (Count != 0)
+            {
+                array[1] = 0;
+                array[2] = 0;
+                array[3] = 0;
+                array[4] = 0;
+                array[5] = 0;
+                array[6] = 0;
+                array[7] = 0;
+                Index = Read(ref array, Count);
+                Buffer = (long)(ulong)array[0] | ((long)(ulong)array[1] << 8) | ((long)(ulong)array[2] << 16) | ((long)(ulong)array[3] << 24) | ((long)(ulong)array[4] << 32) | ((long)(ulong)array[5] << 40) | ((long)(ulong)array[6] << 48) | ((long)(ulong)array[7] << 56);
+                if (Result != 0)
+                    Index += SeekRelative(Result);
+            }
+            else
+                Index = 0;
+            return Index;
+        }
+
+        public int Read(ref ulong Buffer)
+        {
+            int Result;
+            byte[] array = new byte[8];
+            Result = Read(ref array, 8);
+            Buffer = array[0] | ((ulong)array[1] << 8) | ((ulong)array[2] << 16) | ((ulong)array[3] << 24) | ((ulong)array[4] << 32) | ((ulong)array[5] << 40) | ((ulong)array[6] << 48) | ((ulong)array[7] << 56);
+            return Result;
+        }
+
+        public int Read(ref ulong Buffer, int Count)
+        {
+            int Result;
+            int Index;
+            byte[] array = new byte[8];
+            Result = 0;
+            if (Count > 8)
+            {
+                Result = Count - 8;
+                Count = 8;
+            }
+            if (Count != 0)
+            {
+                array[1] = 0;
+                array[2] = 0;
+                array[3] = 0;
+                array[4] = 0;
+                array[5] = 0;
+                array[6] = 0;
+                array[7] = 0;
+                Index = Read(ref array, Count);
+                Buffer = array[0] | ((ulong)array[1] << 8) | ((ulong)array[2] << 16) | ((ulong)array[3] << 24) | ((ulong)array[4] << 32) | ((ulong)array[5] << 40) | ((ulong)array[6] << 48) | ((ulong)array[7] << 56);
+                if (Result != 0)
+                    Index += SeekRelative(Result);
+            }
+            else
+                Index = 0;
+            return Index;
+        }
+
+        public int Read(ref float Buffer)
+        {
+            int Result;
+            byte[] array = new byte[4];
+            Result = this.Read(ref array, 4);
+            Buffer = BitConverter.ToSingle(array, 0);
+            return Result;
+        }
+
+        /// <summary>
+        /// A float is accepted only with a Count of exactly 4. For any other Count the value is set
+        /// to 0 and Count bytes are skipped.
+        /// </summary>
+        public int Read(ref float Buffer, int Count)
+        {
+            int Result;
+            byte[] array = new byte[4];
+            if (Count != 4)
+            {
+                Buffer = 0.0f;
+                Result = SeekRelative(Count);
+            }
+            else
+            {
+                Result = Read(ref array, 4);
+                Buffer = BitConverter.ToSingle(array, 0);
+            }
+            return Result;
+        }
+
+        public int Read(ref double Buffer)
+        {
+            int Result;
+            byte[] array = new byte[8];
+            Result = this.Read(ref array, 8);
+            Buffer = BitConverter.ToDouble(array, 0);
+            return Result;
+        }
+
+        /// <summary>
+        /// A double is read only with a Count of exactly 8. For any other Count the value is set to
+        /// 0 and Count bytes are skipped.
+        /// </summary>
+        public int Read(ref double Buffer, int Count)
+        {
+            int Result;
+            byte[] array = new byte[8];
+            if (Count == 8)
+            {
+                Result = Read(ref array, 8);
+                Buffer = BitConverter.ToDouble(array, 0);
+            }
+            else
+            {
+                Buffer = 0.0;
+                Result = SeekRelative(Count);
+            }
+            return Result;
+        }
+
+        /// <summary>
+        /// Reads a 10-byte extended-precision value and converts it to double, which can lose
+        /// precision.
+        /// </summary>
+        public int ReadExtended([Extended] ref double Buffer)
+        {
+            int Result;
+            byte[] array = new byte[10];
+            Result = Read(ref array, 10);
+            Buffer = Borland.Delphi.System.Unit.ExtendedAsBytesToDouble(array);
+            return Result;
+        }
+
+        /// <summary>
+        /// Accepts an 8-byte double or a 10-byte extended value. For any other Count the value is
+        /// set to 0 and the bytes are skipped.
+        /// </summary>
+        public int ReadExtendedCount([Extended] ref double Buffer, int Count)
+        {
+            int Result;
+            byte[] array = new byte[10];
+            if (Count == 8)
+            {
+                Result = this.Read(ref array, 8);
+                Buffer = BitConverter.ToDouble(array, 0);
+            }
+            else if (Count == 10)
+            {
+                Result = this.Read(ref array, 10);
+                Buffer = Borland.Delphi.System.Unit.ExtendedAsBytesToDouble(array);
+            }
+            else
+            {
+                Buffer = 0.0;
+                Result = this.SeekRelative(Count);
+            }
+            return Result;
+        }
+
+        public int Write([In] byte[] Buffer, int Count)
+        {
+            return Write(Buffer, 0, Count);
+        }
+
+        public int Write([In] byte Buffer)
+        {
+            byte[] array = new byte[1];
+            array[0] = Buffer;
+            return this.Write(array, 1);
+        }
+
+        /// <summary>
+        /// The Count overloads write at most the value's own size and then seek past the remaining
+        /// bytes without writing them. The bytes skipped this way are not written by this call. A
+        /// Count smaller than the size keeps only the low-order bytes.
+        /// </summary>
+        public int Write([In] byte Buffer, int Count)
+        {
+            int Result;
+            int Index;
+            byte[] array = new byte[1];
+            Result = Count;
+            if (Result > 1)
+                Result = 1;
+            array[0] = Buffer;
+            Index = Write(array, Result);
+            if (Result < Count)
+                Index += SeekRelative(Count - Result);
+            return Index;
+        }
+
+        public int Write([In] bool Buffer)
+        {
+            byte[] array = new byte[1];
+            array[0] = (byte)(Buffer ? 1 : 0);
+            return Write(array, 1);
+        }
+
+        public int Write([In] bool Buffer, int Count)
+        {
+            int Result;
+            int Index;
+            byte[] array = new byte[1];
+            Result = Count;
+            if (Result > 1)
+                Result = 1;
+            array[0] = (byte)(Buffer ? 1 : 0);
+            Index = Write(array, Result);
+            if (Result < Count)
+                Index += SeekRelative(Count - Result);
+            return Index;
+        }
+
+        public int Write([In] char Buffer)
+        {
+            byte[] array = new byte[2];
+            array[0] = (byte)(Buffer & 0xFF);
+            array[1] = (byte)((Buffer >> 8) & 0xFF);
+            return Write(array, 2);
+        }
+
+        public int Write([In] char Buffer, int Count)
+        {
+            int Result;
+            int Index;
+            byte[] array = new byte[2];
+            Result = Count;
+            if (Result > 2)
+                Result = 2;
+            array[0] = (byte)(Buffer & 0xFF);
+            array[1] = (byte)((Buffer >> 8) & 0xFF);
+            Index = Write(array, Result);
+            if (Result < Count)
+                Index += SeekRelative(Count - Result);
+            return Index;
+        }
+
+        public int Write([In] AnsiChar Buffer)
+        {
+            byte[] array = new byte[1];
+            array[0] = (byte)Buffer;
+            return Write(array, 1);
+        }
+
+        public int Write([In] AnsiChar Buffer, int Count)
+        {
+            int Result;
+            int Index;
+            byte[] array = new byte[1];
+            Result = Count;
+            if (Result > 1)
+                Result = 1;
+            array[0] = (byte)Buffer;
+            Index = this.Write(array, Result);
+            if (Result < Count)
+                Index += SeekRelative(Count - Result);
+            return Index;
+        }
+
+        public int Write([In] sbyte Buffer)
+        {
+            byte[] array = new byte[1];
+            array[0] = (byte)Buffer;
+            return Write(array, 1);
+        }
+
+        public int Write([In] sbyte Buffer, int Count)
+        {
+            int Result;
+            int Index;
+            byte[] array = new byte[1];
+            Result = Count;
+            if (Result > 1)
+                Result = 1;
+            array[0] = (byte)Buffer;
+            Index = Write(array, Result);
+            if (Result < Count)
+                Index += SeekRelative(Count - Result);
+            return Index;
+        }
+
+        public int Write([In] short Buffer)
+        {
+            byte[] array = new byte[2];
+            array[0] = (byte)(Buffer & 0xFF);
+            array[1] = (byte)((Buffer >> 8) & 0xFF);
+            return Write(array, 2);
+        }
+
+        public int Write([In] short Buffer, int Count)
+        {
+            int Result;
+            int Index;
+            byte[] array = new byte[2];
+            Result = Count;
+            if (Result > 2)
+                Result = 2;
+            array[0] = (byte)(Buffer & 0xFF);
+            array[1] = (byte)((Buffer >> 8) & 0xFF);
+            Index = Write(array, Result);
+            if (Result < Count)
+                Index += SeekRelative(Count - Result);
+            return Index;
+        }
+
+        public int Write([In] ushort Buffer)
+        {
+            byte[] array = new byte[2];
+            array[0] = (byte)(Buffer & 0xFF);
+            array[1] = (byte)((Buffer >> 8) & 0xFF);
+            return Write(array, 2);
+        }
+
+        public int Write([In] ushort Buffer, int Count)
+        {
+            int Result;
+            int Index;
+            byte[] array = new byte[2];
+            Result = Count;
+            if (Result > 2)
+                Result = 2;
+            array[0] = (byte)(Buffer & 0xFF);
+            array[1] = (byte)((Buffer >> 8) & 0xFF);
+            Index = Write(array, Result);
+            if (Result < Count)
+                Index += SeekRelative(Count - Result);
+            return Index;
+        }
+
+        public int Write([In] int Buffer)
+        {
+            byte[] array = new byte[4];
+            array[0] = (byte)(Buffer & 0xFF);
+            array[1] = (byte)((Buffer >> 8) & 0xFF);
+            array[2] = (byte)((Buffer >> 16) & 0xFF);
+            array[3] = (byte)((Buffer >> 24) & 0xFF);
+            return Write(array, 4);
+        }
+
+        public int Write([In] int Buffer, int Count)
+        {
+            int Result;
+            int Index;
+            byte[] array = new byte[4];
+            Result = Count;
+            if (Result > 4)
+                Result = 4;
+            array[0] = (byte)(Buffer & 0xFF);
+            array[1] = (byte)((Buffer >> 8) & 0xFF);
+            array[2] = (byte)((Buffer >> 16) & 0xFF);
+            array[3] = (byte)((Buffer >> 24) & 0xFF);
+            Index = this.Write(array, Result);
+            if (Result < Count)
+                Index += SeekRelative(Count - Result);
+            return Index;
+        }
+
+        public int Write([In] uint Buffer)
+        {
+            byte[] array = new byte[4];
+            array[0] = (byte)(Buffer & 0xFF);
+            array[1] = (byte)((Buffer >> 8) & 0xFF);
+            array[2] = (byte)((Buffer >> 16) & 0xFF);
+            array[3] = (byte)((Buffer >> 24) & 0xFF);
+            return Write(array, 4);
+        }
+
+        public int Write([In] uint Buffer, int Count)
+        {
+            int Result;
+            int Index;
+            byte[] array = new byte[4];
+            Result = Count;
+            if (Result > 4)
+                Result = 4;
+            array[0] = (byte)(Buffer & 0xFF);
+            array[1] = (byte)((Buffer >> 8) & 0xFF);
+            array[2] = (byte)((Buffer >> 16) & 0xFF);
+            array[3] = (byte)((Buffer >> 24) & 0xFF);
+            Index = this.Write(array, Result);
+            if (Result < Count)
+                Index += SeekRelative(Count - Result);
+            return Index;
+        }
+
+        /// <summary>
+        /// BitConverter uses the machine's byte order, so this is little-endian only on
+        /// little-endian hosts. The shift-based overloads above are little-endian on any host.
+        /// </summary>
+        public int Write([In] long Buffer)
+        {
+            return Write(BitConverter.GetBytes(Buffer), 8);
+        }
+
+        public int Write([In] long Buffer, int Count)
+        {
+            int Result = Count;
+            if (Result > 8)
+                Result = 8;
+            int Index = Write(BitConverter.GetBytes(Buffer), Result);
+            if (Result < Count)
+                Index += SeekRelative(Count - Result);
+            return Index;
+        }
+
+        public int Write([In] ulong Buffer)
+        {
+            return Write(BitConverter.GetBytes(Buffer), 8);
+        }
+
+        public int Write([In] ulong Buffer, int Count)
+        {
+            int Result = Count;
+            if (Result > 8)
+                Result = 8;
+            int Index = Write(BitConverter.GetBytes(Buffer), Result);
+            if (Result < Count)
+                Index += SeekRelative(Count - Result);
+            return Index;
+        }
+
+        public int Write([In] float Buffer)
+        {
+            return Write(BitConverter.GetBytes(Buffer), 4);
+        }
+
+        public int Write([In] float Buffer, int Count)
+        {
+            int Result = Count;
+            if (Result > 4)
+                Result = 4;
+            int Index = Write(BitConverter.GetBytes(Buffer), Result);
+            if (Result < Count)
+                Index += SeekRelative(Count - Result);
+            return Index;
+        }
+
+        public int Write([In] double Buffer)
+        {
+            return Write(BitConverter.GetBytes(Buffer), 8);
+        }
+
+        public int Write([In] double Buffer, int Count)
+        {
+            int Result = Count;
+            if (Result > 8)
+                Result = 8;
+            int Index = Write(BitConverter.GetBytes(Buffer), Result);
+            if (Result < Count)
+                Index += SeekRelative(Count - Result);
+            return Index;
+        }
+
+        public int WriteExtended([In, Extended] double Buffer)
+        {
+            return Write(Borland.Delphi.System.Unit.DoubleToExtendedAsBytes(Buffer), 10);
+        }
+
+        /// <summary>
+        /// 8 writes a double, 10 writes an extended value, and any other Count only seeks past
+        /// Count bytes.
+        /// </summary>
+        public int WriteExtendedCount([In, Extended] double Buffer, int Count)
+        {
+            if (Count == 8)
+                return Write(BitConverter.GetBytes(Buffer), 8);
+            else if (Count == 10)
+                return Write(Borland.Delphi.System.Unit.DoubleToExtendedAsBytes(Buffer), 10);
+            else
+                return this.SeekRelative(Count);
+        }
+        /// <summary>
+        /// A Count of 0 is a no-op. Otherwise anything other than a full-length transfer throws
+        /// EReadError, and the Write counterparts throw EWriteError.
+        /// </summary>
+        public void ReadBuffer(byte[] Buffer, int Count)
+        {
+            if ((Count != 0) && (Read(ref Buffer, Count) != Count))
+                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+        }
+
+        public void ReadBuffer(ref byte Buffer)
+        {
+            if (Read(ref Buffer) != 1)
+                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+        }
+
+        public void ReadBuffer(ref byte Buffer, int Count)
+        {
+            if ((Count != 0) && (Read(ref Buffer, Count) != Count))
+                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+        }
+
+        public void ReadBuffer(ref bool Buffer)
+        {
+            if (Read(ref Buffer) != 1)
+                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+        }
+
+        public void ReadBuffer(ref bool Buffer, int Count)
+        {
+            if ((Count != 0) && (Read(ref Buffer, Count) != Count))
+                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+        }
+
+        public void ReadBuffer(ref char Buffer)
+        {
+            if (Read(ref Buffer) != 2)
+                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+        }
+
+        public void ReadBuffer(ref char Buffer, int Count)
+        {
+            if ((Count != 0) && (Read(ref Buffer, Count) != Count))
+                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+        }
+
+        public void ReadBuffer(ref AnsiChar Buffer)
+        {
+            if (Read(ref Buffer) != 1)
+                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+        }
+
+        public void ReadBuffer(ref AnsiChar Buffer, int Count)
+        {
+            if ((Count != 0) && (Read(ref Buffer, Count) != Count))
+                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+        }
+
+        public void ReadBuffer(ref sbyte Buffer)
+        {
+            if (Read(ref Buffer) != 1)
+                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+        }
+
+        public void ReadBuffer(ref sbyte Buffer, int Count)
+        {
+            if ((Count != 0) && (Read(ref Buffer, Count) != Count))
+                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+        }
+
+        public void ReadBuffer(ref short Buffer)
+        {
+            if (Read(ref Buffer) != 2)
+                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+        }
+
+        public void ReadBuffer(ref short Buffer, int Count)
+        {
+            if ((Count != 0) && (Read(ref Buffer, Count) != Count))
+                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+        }
+
+        public void ReadBuffer(ref ushort Buffer)
+        {
+            if (Read(ref Buffer) != 2)
+                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+        }
+
+        public void ReadBuffer(ref ushort Buffer, int Count)
+        {
+            if ((Count != 0) && (Read(ref Buffer, Count) != Count))
+                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+        }
+
+        public void ReadBuffer(ref int Buffer)
+        {
+            if (Read(ref Buffer) != 4)
+                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+        }
+
+        public void ReadBuffer(ref int Buffer, int Count)
+        {
+            if ((Count != 0) && (Read(ref Buffer, Count) != Count))
+                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+        }
+
+        public void ReadBuffer(ref uint Buffer)
+        {
+            if (Read(ref Buffer) != 4)
+                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+        }
+
+        public void ReadBuffer(ref uint Buffer, int Count)
+        {
+            if ((Count != 0) && (Read(ref Buffer, Count) != Count))
+                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+        }
+
+        public void ReadBuffer(ref long Buffer)
+        {
+            if (Read(ref Buffer) != 8)
+                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+        }
+
+        public void ReadBuffer(ref long Buffer, int Count)
+        {
+            if ((Count != 0) && (Read(ref Buffer, Count) != Count))
+                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+        }
+
+        public void ReadBuffer(ref ulong Buffer)
+        {
+            if (Read(ref Buffer) != 8)
+                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+        }
+
+        public void ReadBuffer(ref ulong Buffer, int Count)
+        {
+            if ((Count != 0) && (Read(ref Buffer, Count) != Count))
+                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+        }
+
+        public void ReadBuffer(ref float Buffer)
+        {
+            if (Read(ref Buffer) != 4)
+                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+        }
+
+        public void ReadBuffer(ref float Buffer, int Count)
+        {
+            if ((Count != 0) && (Read(ref Buffer, Count) != Count))
+                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+        }
+
+        public void ReadBuffer(ref double Buffer)
+        {
+            if (Read(ref Buffer) != 8)
+                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+        }
+
+        public void ReadBuffer(ref double Buffer, int Count)
+        {
+            if ((Count != 0) && (Read(ref Buffer, Count) != Count))
+                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+        }
+
+        public void ReadExtendedBuffer([Extended] ref double Buffer)
+        {
+            if (ReadExtended(ref Buffer) != 10)
+                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+        }
+
+        public void ReadExtendedBufferCount([Extended] ref double Buffer, int Count)
+        {
+            if ((Count != 0) && (ReadExtendedCount(ref Buffer, Count) != Count))
+                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+        }
+
+        public void WriteBuffer([In] byte[] Buffer, int Count)
+        {
+            if ((Count != 0) && (Write(Buffer, Count) != Count))
+                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+        }
+
+        public void WriteBuffer([In] byte Buffer)
+        {
+            if (Write(Buffer) != 1)
+                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+        }
+
+        public void WriteBuffer([In] byte Buffer, int Count)
+        {
+            if ((Count != 0) && (this.Write(Buffer, Count) != Count))
+                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+        }
+
+        public void WriteBuffer([In] bool Buffer)
+        {
+            if (this.Write(Buffer) != 1)
+                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+        }
+
+        public void WriteBuffer([In] bool Buffer, int Count)
+        {
+            if ((Count != 0) && (this.Write(Buffer, Count) != Count))
+                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+        }
+
+        public void WriteBuffer([In] char Buffer)
+        {
+            if (this.Write(Buffer) != 2)
+                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+        }
+
+        public void WriteBuffer([In] char Buffer, int Count)
+        {
+            if ((Count != 0) && (this.Write(Buffer, Count) != Count))
+                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+        }
+
+        public void WriteBuffer([In] AnsiChar Buffer)
+        {
+            if (this.Write(Buffer) != 1)
+                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+        }
+
+        public void WriteBuffer([In] AnsiChar Buffer, int Count)
+        {
+            if ((Count != 0) && (this.Write(Buffer, Count) != Count))
+                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+        }
+
+        public void WriteBuffer([In] sbyte Buffer)
+        {
+            if (this.Write(Buffer) != 1)
+                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+        }
+
+        public void WriteBuffer([In] sbyte Buffer, int Count)
+        {
+            if ((Count != 0) && (this.Write(Buffer, Count) != Count))
+                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+        }
+
+        public void WriteBuffer([In] short Buffer)
+        {
+            if (this.Write(Buffer) != 2)
+                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+        }
+
+        public void WriteBuffer([In] short Buffer, int Count)
+        {
+            if ((Count != 0) && (this.Write(Buffer, Count) != Count))
+                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+        }
+
+        public void WriteBuffer([In] ushort Buffer)
+        {
+            if (this.Write(Buffer) != 2)
+                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+        }
+
+        public void WriteBuffer([In] ushort Buffer, int Count)
+        {
+            if ((Count != 0) && (this.Write(Buffer, Count) != Count))
+                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+        }
+
+        /// <summary>
+        /// This goes through the Count overload with a Count of 4, which writes the same 4 bytes as
+        /// Write(int).
+        /// </summary>
+        public void WriteBuffer([In] int Buffer)
+        {
+            if (this.Write(Buffer, 4) != 4)
+                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+        }
+
+        public void WriteBuffer([In] int Buffer, int Count)
+        {
+            if ((Count != 0) && (this.Write(Buffer, Count) != Count))
+                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+        }
+
+        public void WriteBuffer([In] uint Buffer)
+        {
+            if (this.Write(Buffer) != 4)
+                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+        }
+
+        public void WriteBuffer([In] uint Buffer, int Count)
+        {
+            if ((Count != 0) && (this.Write(Buffer, Count) != Count))
+                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+        }
+
+        public void WriteBuffer([In] long Buffer)
+        {
+            if (this.Write(Buffer) != 8)
+                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+        }
+
+        public void WriteBuffer([In] long Buffer, int Count)
+        {
+            if ((Count != 0) && (this.Write(Buffer, Count) != Count))
+                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+        }
+
+        public void WriteBuffer([In] ulong Buffer)
+        {
+            if (this.Write(Buffer) != 8)
+                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+        }
+
+        public void WriteBuffer([In] ulong Buffer, int Count)
+        {
+            if ((Count != 0) && (this.Write(Buffer, Count) != Count))
+                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+        }
+
+        public void WriteBuffer([In] float Buffer)
+        {
+            if (this.Write(Buffer) != 4)
+                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+        }
+
+        public void WriteBuffer([In] float Buffer, int Count)
+        {
+            if ((Count != 0) && (this.Write(Buffer, Count) != Count))
+                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+        }
+
+        public void WriteBuffer([In] double Buffer)
+        {
+            if (this.Write(Buffer) != 8)
+                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+        }
+
+        public void WriteBuffer([In] double Buffer, int Count)
+        {
+            if ((Count != 0) && (this.Write(Buffer, Count) != Count))
+                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+        }
+
+        public void WriteExtendedBuffer([In, Extended] double Buffer)
+        {
+            if (WriteExtended(Buffer) != 10)
+                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+        }
+
+        public void WriteExtendedBufferCount([In, Extended] double Buffer, int Count)
+        {
+            if ((Count != 0) && (WriteExtendedCount(Buffer, Count) != Count))
+                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+        }
+
+        /// <summary>
+        /// A Count of 0 means "copy the whole source": the source is rewound to 0 and all of it is
+        /// copied. Any other Count copies from the source's current position. Returns the number of
+        /// bytes copied, and throws on the first short read or short write.
+        /// </summary>
+        public long CopyFrom(TStream Source, long Count)
+        {
+            if (Count == 0)
+            {
+                Source.Position = 0;
+                Count = Source.Size;
+            }
+            long Result = Count;
+            int BufSize;
+            // Data moves in chunks of at most 61440 bytes, so the buffer stays small whatever the
+            // size of the stream.
+            if (Count > 61440)
+                BufSize = 61440;
+            else
+                BufSize = (int)Count;
+            // The guard keeps a negative Count from producing an invalid array length. The loop
+            // below still runs in that case.
+            byte[] Buffer = new byte[BufSize < 0 ? 0 : BufSize];
+            int Chunk;
+            while (Count != 0)
+            {
+                if (Count > BufSize)
+                    Chunk = BufSize;
+                else
+                    Chunk = (int)Count;
+                // The read comes before the write. A short read throws before anything partial is
+                // written for that chunk.
+                Source.ReadBuffer(Buffer, Chunk);
+                WriteBuffer(Buffer, Chunk);
+                Count -= Chunk;
+            }
+            return Result;
+        }
+
+        public Component ReadComponent(Component Instance)
+        {
+            // The reader is freed in the finally block even if reading fails. The value 4096 is
+            // the buffer size passed to TReader.
+            TReader Result = new TReader(this, 4096);
+            Component Result2;
+            try
+            {
+                Result2 = Result.ReadRootComponent(Instance);
+            }
+            finally
+            {
+                Result.Free();
+            }
+            return Result2;
+        }
+
+        /// <summary>
+        /// Skips a resource header written by WriteResourceHeader, then reads the component that
+        /// follows it.
+        /// </summary>
+        public Component ReadComponentRes(Component Instance)
+        {
+            ReadResHeader();
+            return ReadComponent(Instance);
+        }
+
+        public void WriteComponent(Component Instance)
+        {
+            WriteDescendent(Instance, null);
+        }
+
+        public void WriteComponentRes([In] string ResName, Component Instance)
+        {
+            WriteDescendentRes(ResName, Instance, null);
+        }
+
+        public virtual void WriteDescendent(Component Instance, Component Ancestor)
+        {
+            // The writer is freed in the finally block so it is released even when writing throws.
+            TWriter Result = new TWriter(this, 4096);
+            try
+            {
+                Result.WriteDescendent(Instance, Ancestor);
+            }
+            finally
+            {
+                Result.Free();
+            }
+        }
+
+        /// <summary>
+        /// The order matters. The header has to come first so that FixupInfo marks where the data
+        /// starts, and the fixup has to come after WriteDescendent so that Position is at the end
+        /// of the data when the length is measured.
+        /// </summary>
+        public void WriteDescendentRes([In] string ResName, Component Instance, Component Ancestor)
+        {
+            int FixupInfo;
+            WriteResourceHeader(ResName, out FixupInfo);
+            WriteDescendent(Instance, Ancestor);
+            FixupResourceHeader(FixupInfo);
+        }
+
+        /// <summary>
+        /// Writes a resource header: byte 255, then the 16-bit value 10, then the upper-cased name
+        /// truncated to 63 bytes and zero-terminated, then 16-bit 0x1030 and a 4-byte size that
+        /// FixupResourceHeader fills in later. For a 5-byte name the header is 5 + 10 = 15 bytes.
+        /// </summary>
+        public void WriteResourceHeader([In] string ResName, out int FixupInfo)
+        {
+            int Result;
+            int Index;
+            byte[] array = new byte[80];
+            array[0] = 255;
+            array[1] = 10;
+            array[2] = 0;
+            AnsiString Result2;
+            Result2.Data = Borland.Delphi.System.Unit.bog(Borland.Vcl.SysUtils.Unit.UpperCase(ResName));
+            byte[] array2 = Result2.Data;
+            if (array2 == (byte[])null)
+                Index = 0;
+            else
+                Index = array2.Length;
+            // The name is capped at 63 bytes so that the name, its terminator and the fixed fields
+            // fit in the 80-byte buffer.
+            if (Index > 63)
+                Index = 63;
+            int Num = 1;
+            byte[] array3 = Result2.Data;
+            if (array3 == (byte[])null)
+                Result = 0;
+            else
+                Result = array3.Length;
+            if (Result > Index)
+                Result = Index;
+            int Index2 = Num;
+            if (Result >= Index2)
+            {
+                // Raising Result by one makes the do-while stop after copying bytes 1..Result,
+                // because the loop test is "!=" and not "<=".
+                Result++;
+                do
+                {
+                    // Name byte k (counting from 1) goes to index 2 + k, so the first name byte
+                    // lands at index 3, just after the three marker bytes.
+                    array[(int)(2 + Index2)] = Result2.Data[Index2 - 1];
+                    Index2++;
+                }
+                while (Index2 != Result);
+            }
+            array[(int)(3 + Index)] = 0;
+            // Index3 is the full header length: 3 marker bytes, Index name bytes, 1 terminator, 2
+            // flag bytes and 4 size bytes, which adds up to Index + 10.
+            int Index3 = Index + 10;
+            array[Index3 - 6] = 48;
+            array[Index3 - 5] = 16;
+            array[Index3 - 4] = 0;
+            array[Index3 - 3] = 0;
+            array[Index3 - 2] = 0;
+            // These last four bytes are the size field. They stay zero until FixupResourceHeader
+            // overwrites them.
+            array[Index3 - 1] = 0;
+            WriteBuffer(array, Index3);
+            // FixupInfo is the stream position just after the header, which is where the data
+            // begins. The size field sits in the 4 bytes just before it.
+            FixupInfo = (int)Position;
+        }
+
+        /// <summary>
+        /// Goes back and writes the data length into the header's size field, then returns to the
+        /// end of the data. This requires a seekable stream, and the stream must still be at the
+        /// end of the data when this is called.
+        /// </summary>
+        public void FixupResourceHeader(int FixupInfo)
+        {
+            int Result = (int)(Position - FixupInfo);
+            // The size field is the 4 bytes ending at FixupInfo, so it starts at FixupInfo - 4.
+            Position = FixupInfo - 4;
+            WriteBuffer(Result);
+            // This puts the position back where it was before the call, at the end of the data, so
+            // that writing can go on after the resource.
+            Position = FixupInfo + Result;
+        }
+
+        /// <summary>
+        /// Reads up to 79 bytes, checks for the 255, 10, 0 marker, then seeks back so the stream
+        /// ends up just past the header. A stream that does not start with the marker throws
+        /// EInvalidImage.
+        /// </summary>
+        public void ReadResHeader()
+        {
+            int Index;
+            int Index2;
+            int Num;
+            byte[] array = new byte[80];
+            Index = 0;
+            // The buffer is cleared so that a short read still leaves a zero byte that ends the
+            // name scan.
+            do
+            {
+                array[Index] = 0;
+                Index++;
+            }
+            while (Index != 80);
+            Num = Read(ref array, 79);
+            if (array[0] == 255 && array[1] == 10 && array[2] == 0)
+            {
+                Index2 = 0;
+                // Finds the end of the name. The 80th byte is never read into, so it stays zero
+                // and keeps this scan inside the array.
+                for (; array[(int)(3 + Index2)] != 0; Index2++)
+                {
+                }
+                // The header length is the name length + 10 (see WriteResourceHeader), and Num
+                // bytes were already read. Seeking by the difference, which is usually negative,
+                // leaves the stream at the start of the data. Example: a 5-byte name with Num = 79
+                // gives a seek of 15 - 79 = -64.
+                Seek((long)(Index2 + 10 - Num), TSeekOrigin.soCurrent);
+            }
+            else
+                throw new EInvalidImage((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SInvalidImage"));
+        }
+
+        [Browsable(false)]
+        public long Position
+        {
+            get
+            {
+                return GetPosition();
+            }
+            [param: In]
+            set
+            {
+                SetPosition(value);
+            }
+        }
+
+        [Browsable(false)]
+        public long Size
+        {
+            get
+            {
+                return GetSize();
+            }
+            set
+            {
+                SetSize(value);
+            }
+        }
+
+        public void Free()
+        {
+            TObjectHelper.Free(this);
+        }
+
+        [return: TAliasType(typeof(TClass))]
+        public ClassReference ClassType()
+        {
+            return TObjectHelper.ClassType(this);
+        }
+
+        public static string ClassName(StreamMetaclass Self)
+        {
+            return (string)TObjectHelper.ClassName(Self);
+        }
+
+        public static bool ClassNameIs(StreamMetaclass Self, [In] string Name)
+        {
+            return TObjectHelper.ClassNameIs(Self, Name);
+        }
+
+        [return: TAliasType(typeof(TClass))]
+        public static ClassReference ClassParent(StreamMetaclass Self)
+        {
+            return TObjectHelper.ClassParent(Self);
+        }
+
+        public static Type ClassInfo(StreamMetaclass Self)
+        {
+            return (Type)TObjectHelper.ClassInfo(Self);
+        }
+
+        public static bool InheritsFrom(StreamMetaclass Self, ClassReference AClass)
+        {
+            return TObjectHelper.InheritsFrom(Self, AClass);
+        }
+
+        public static MemberInfo MethodAddress(StreamMetaclass Self, [In] string AName)
+        {
+            return (MemberInfo)TObjectHelper.MethodAddress(Self, AName);
+        }
+
+        public static string MethodName(StreamMetaclass Self, MemberInfo ACode)
+        {
+            return (string)TObjectHelper.MethodName(Self, ACode);
+        }
+
+        public Object FieldAddress([In] string AName)
+        {
+            return TObjectHelper.FieldAddress(this, AName);
+        }
+
+        public void Dispatch(ref Object Message)
+        {
+            TObjectHelper.Dispatch(this, ref Message);
+        }
+
+        static TStream()
+        {
+            // Runs the Classes unit initialization before any TStream member is used.
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Classes.Unit).TypeHandle);
+        }
+    }
+}

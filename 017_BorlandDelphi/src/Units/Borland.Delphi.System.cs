@@ -1,0 +1,206 @@
+namespace Borland.Delphi.Units
+{
+	public sealed class System
+	{
+		public static global::System.Text.Encoding AnsiEncoding;
+		public static readonly ushort[][] MonthDays;
+		public static int RandSeed;
+		public static object DefaultInstance;
+		[global::System.ThreadStaticAttribute]
+		public static object ThreadInstance;
+		public static TVCLFreeNotify VCLFreeNotify;
+		public static TVCLGetClassName VCLGetClassName;
+		public static bool TraditionalClassNames;
+		public static IProxySystemSupport ProxySystemSupport;
+		internal static global::System.Threading.Thread LMainThread;
+		internal static int LastRandSeed;
+		internal static global::System.Collections.Hashtable MetaTypeMap;
+		internal static global::System.Collections.Hashtable MethodMaps;
+		internal static _FinalizeHandler OnProcessExit;
+		private sealed class UnitTypes
+		{
+			private object TObject;
+			private global::System.Attribute TCustomAttribute;
+			private global::System.Exception Exception;
+			private TClassHelperBase TClassHelperBase;
+			private MessageMethodAttribute MessageMethodAttribute;
+			private TUnitNameAttribute TUnitNameAttribute;
+			private TMethodAttribute TMethodAttribute;
+			private TClassHelperAttribute TClassHelperAttribute;
+			private IFreeNotify IFreeNotify;
+			private global::System.Reflection.MemberInfo TMethodCode;
+			private TObjectHelper TObjectHelper;
+			private object TInterfacedObject;
+			private TAliasTypeBase TAliasTypeBase;
+			private TAliasTypeAttribute TAliasTypeAttribute;
+			private ushort[] TDayTable;
+			private TVCLFreeNotify TVCLFreeNotify;
+			private TVCLGetClassName TVCLGetClassName;
+			private IProxySystemSupport IProxySystemSupport;
+		}
+		static System()
+		{
+			// Row 0 holds normal years and row 1 leap years, which differ only in February.
+			ushort[][] monthDays = new ushort[2][];
+			monthDays[0] = new ushort[12] { 31, 28, 31, 30, 31, 30, 31, 31, 30, 31, 30, 31 };
+			monthDays[1] = new ushort[12] { 31, 29, 31, 30, 31, 30, 31, 31, 30, 31, 30, 31 };
+			MonthDays = monthDays;
+			RandSeed = 0;
+			TraditionalClassNames = false;
+			ProxySystemSupport = null;
+			LastRandSeed = -1;
+			InitSystem();
+		}
+		internal static void InitMetaTypeMap()
+		{
+			if (MetaTypeMap == null)
+			{
+				MetaTypeMap = new global::System.Collections.Hashtable();
+			}
+		}
+		/// <summary>
+		/// Looks up or builds the metaclass for a type handle and caches it, so later calls for the
+		/// same type return the same instance.
+		/// </summary>
+		public static a GetMetaFromHandle(global::System.RuntimeTypeHandle ATypeHandle)
+		{
+			InitMetaTypeMap();
+			global::System.Type type;
+			a meta = MetaTypeMap[ATypeHandle] as a;
+			if (meta == null)
+			{
+				global::System.Type typeFromHandle = global::System.Type.GetTypeFromHandle(ATypeHandle);
+				type = typeFromHandle;
+				if (!type.IsSubclassOf(typeof(a)))
+				{
+					// A type that is not itself a metaclass is expected to carry a nested
+					// metaclass named "@Meta" plus its own name.
+					type = type.GetNestedType(string.Concat("@Meta", type.Name), global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Public);
+				}
+				if (type != null)
+				{
+					meta = type.GetField("@Instance").GetValue(null) as a;
+				}
+				else
+				{
+					// With no nested metaclass, the base type's metaclass is resolved recursively
+					// and a fresh instance of that metaclass's type is bound to this handle.
+					type = typeFromHandle.BaseType;
+					if (type != null)
+					{
+						a baseMeta = GetMetaFromHandle(type.TypeHandle);
+						type = baseMeta.GetType();
+						if (type.IsSubclassOf(typeof(a)))
+						{
+							global::System.Reflection.ConstructorInfo constructor = type.GetConstructor(global::System.Type.EmptyTypes);
+							if (constructor != null)
+							{
+								meta = constructor.Invoke(null) as a;
+								meta.SetInstanceType(ATypeHandle);
+							}
+						}
+					}
+					// Falls back to a plain metaclass when the type has no base type or the base
+					// metaclass type has no parameterless constructor.
+					if (meta == null)
+					{
+						meta = new a(ATypeHandle);
+					}
+				}
+				// Hashtable.Add throws on a duplicate key, so this relies on no other entry for
+				// this handle having been added since the lookup above.
+				MetaTypeMap.Add(ATypeHandle, meta);
+			}
+			return meta;
+		}
+		public static a GetMetaFromObject(object Obj)
+		{
+			a result;
+			if (Obj == null)
+			{
+				result = null;
+			}
+			else if (Obj is a)
+			{
+				result = Obj as a;
+			}
+			else
+			{
+				a meta = GetMetaFromHandle(global::System.Type.GetTypeHandle(Obj));
+				result = meta;
+			}
+			return result;
+		}
+		internal static int GetMessageID(object Obj)
+		{
+			// Takes the value of the first public field and casts it to int, which throws if there
+			// is no such field or it is not an int.
+			global::System.Reflection.FieldInfo fieldInfo = Obj.GetType().GetFields()[0];
+			int result = (int)fieldInfo.GetValue(Obj);
+			return result;
+		}
+		public static int StringLength([global::System.Runtime.InteropServices.In] string Dest)
+		{
+			int num = 0;
+			if (Dest != null)
+			{
+				num = Dest?.Length ?? 0;
+			}
+			return num;
+		}
+		public static int CompareStrings([global::System.Runtime.InteropServices.In] string L, [global::System.Runtime.InteropServices.In] string R)
+		{
+			int i;
+			char c;
+			char c2;
+			int num = StringLength(L);
+			int result;
+			int num2 = StringLength(R);
+			// Indexes are 1-based, so each character is read at i - 1.
+			for (i = 1; i <= num && i <= num2; i++)
+			{
+				c = L[i - 1];
+				c2 = R[i - 1];
+				if (c == c2)
+				{
+					continue;
+				}
+				// Compares raw UTF-16 code units, so the order is ordinal and ignores culture and
+				// case rules.
+				if ((uint)c < (uint)c2)
+				{
+					result = -1;
+					return result;
+				}
+				result = 1;
+				return result;
+			}
+			// When one string is a prefix of the other, the longer one sorts higher; for example
+			// "ab" against "abc" gives -1.
+			result = ((i <= num) ? 1 : ((i <= num2) ? (-1) : 0));
+			return result;
+		}
+		public static void InitSystem()
+		{
+			DefaultInstance = new c();
+			AnsiEncoding = global::System.Text.Encoding.Default;
+			LMainThread = global::System.Threading.Thread.CurrentThread;
+		}
+	}
+}
+namespace UninstallSurvey.Units
+{
+	public sealed class UninstallSurvey
+	{
+		[global::System.STAThreadAttribute]
+		public static void Main()
+		{
+			global::System.Diagnostics.Process.Start("http://www.survey-vendor.example/uninstall-survey/");
+		}
+		static UninstallSurvey()
+		{
+			// Forces the runtime unit's static setup to run before Main.
+			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Borland.Delphi.Units.System).TypeHandle);
+		}
+	}
+}
