@@ -129,7 +129,7 @@ namespace BrivaVio
 				URL = URL.Remove(0, rootSite.Length);
 			}
 			credentials = null;
-			mode = PasswordMode.BASIC;
+			mode = PasswordMode.HTTP;
 			// The first matching entry wins, so the order of the password sites matters.
 			foreach (PassSite restrictedPage in passwords)
 			{
@@ -146,7 +146,7 @@ namespace BrivaVio
 				}
 				//if URL is restricted and the restriction's root reference is a folder:
 				if (URL.ToLower().StartsWith(restrictedPage.URL.ToLower()) &&
-					restrictedPage.Mode == PasswordMode.BASIC)
+					restrictedPage.Mode == PasswordMode.HTTP)
 				{
 					credentials = restrictedPage.Credentials;
 					mode = restrictedPage.Mode;
