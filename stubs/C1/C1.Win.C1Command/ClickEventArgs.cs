@@ -1,0 +1,9 @@
+// Stand-in for C1.Win.C1Command.ClickEventArgs (the forms read nothing from it).
+using System;
+
+namespace C1.Win.C1Command
+{
+	public class ClickEventArgs : EventArgs
+	{
+	}
+}
