@@ -1,0 +1,175 @@
+// Stand-in for C1.Win.C1TrueDBGrid.C1TrueDBGrid: a DataGridView bound to a DataView with a caption
+// above it. Row/Col are the current cell (Row = index in the view, Count = the new row);
+// RowColChange is raised when they change. The layout (caption, styles, columns) is saved as XML.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+
+namespace C1.Win.C1TrueDBGrid
+{
+	public class C1TrueDBGrid : Control
+	{
+		readonly DataGridView grid = new DataGridView { Dock = DockStyle.Fill, AutoGenerateColumns = false, AllowUserToDeleteRows = false };
+		readonly Label caption = new Label { Dock = DockStyle.Top, Visible = false, TextAlign = ContentAlignment.MiddleCenter, BackColor = SystemColors.Control };
+		int lastRow = -1, lastCol = -1;
+		bool extendRightColumn;
+
+		public event RowColChangeEventHandler RowColChange;
+
+		public C1TrueDBGrid()
+		{
+			Columns = new C1DataColumnCollection(SyncColumns);
+			Splits = new[] { new Split(Columns) };
+			Styles = new Dictionary<string, Style> { { "Normal", new Style(grid.DefaultCellStyle.Clone(), this) } };
+			Controls.Add(grid);
+			Controls.Add(caption);
+			grid.CurrentCellChanged += (s, e) =>
+			{
+				if (Row >= 0 && (Row != lastRow || Col != lastCol))
+					RowColChange?.Invoke(this, new RowColChangeEventArgs());
+				lastRow = Row;
+				lastCol = Col;
+			};
+			grid.MouseWheel += (s, e) => OnMouseWheel(e);
+			grid.RowPostPaint += PaintRowPicture;
+		}
+
+		public C1DataColumnCollection Columns { get; }
+		public Split[] Splits { get; }
+		public Dictionary<string, Style> Styles { get; }
+		public Style Style { get { return new Style(grid.DefaultCellStyle, this); } set { grid.DefaultCellStyle = value.Cell.Clone(); } }
+		public Style SelectedStyle => new Style(grid.DefaultCellStyle, this, true);
+		public Style RecordSelectorStyle => new Style(grid.RowHeadersDefaultCellStyle, this);
+		public Image PictureAddnewRow { get; set; }
+		public Image PictureCurrentRow { get; set; }
+		public Image PictureModifiedRow { get; set; }
+		public bool EmptyRows { get; set; }
+		public bool AllowDelete { get; set; } = true;
+		public bool AllowAddNew { get { return grid.AllowUserToAddRows; } set { grid.AllowUserToAddRows = value; } }
+		public bool AllowUpdate { get { return !grid.ReadOnly; } set { grid.ReadOnly = !value; } }
+		public bool AllowColMove { get { return grid.AllowUserToOrderColumns; } set { grid.AllowUserToOrderColumns = value; } }
+		public BorderStyle BorderStyle { get { return grid.BorderStyle; } set { grid.BorderStyle = value; } }
+		public FlatModeEnum FlatStyle { get { return grid.EnableHeadersVisualStyles ? FlatModeEnum.System : FlatModeEnum.Standard; } set { grid.EnableHeadersVisualStyles = value == FlatModeEnum.System; } }
+		public override Color BackColor { get { return grid.BackgroundColor; } set { grid.BackgroundColor = value; } }
+		public string Caption { get { return caption.Text; } set { caption.Text = value; caption.Visible = !string.IsNullOrEmpty(value); } }
+		public bool ExtendRightColumn { get { return extendRightColumn; } set { extendRightColumn = value; SyncColumns(); } }
+		public new bool Focused => grid.Focused;
+		public int FirstRow => grid.FirstDisplayedScrollingRowIndex;
+		public int VisibleRows => grid.DisplayedRowCount(false);
+
+		public object DataSource
+		{
+			get { return grid.DataSource; }
+			set
+			{
+				grid.DataSource = value;
+				if (value is DataView view)
+				{
+					Columns.Clear();
+					foreach (DataColumn column in view.Table.Columns)
+						Columns.Add(new C1DataColumn(this, column.ColumnName, column.ColumnName));
+				}
+			}
+		}
+
+		public int Row
+		{
+			get { return grid.CurrentCellAddress.Y; }
+			set { if (value >= 0 && value < grid.Rows.Count) grid.CurrentCell = grid.Rows[value].Cells[Math.Max(Col, 0)]; }
+		}
+
+		public int Col
+		{
+			get { return grid.CurrentCellAddress.X; }
+			set { if (Row >= 0 && value >= 0 && value < grid.Columns.Count) grid.CurrentCell = grid.Rows[Row].Cells[value]; }
+		}
+
+		public bool EditActive
+		{
+			get { return grid.IsCurrentCellInEditMode; }
+			set { if (value) grid.BeginEdit(true); else grid.EndEdit(); }
+		}
+
+		public new void Select() { grid.Select(); }
+
+		public void Delete()
+		{
+			if (AllowDelete && Row >= 0 && Row < grid.Rows.Count && !grid.Rows[Row].IsNewRow)
+				grid.Rows.RemoveAt(Row);
+		}
+
+		public void RefreshCol(int col) { grid.InvalidateColumn(col); }
+
+		void SyncColumns()
+		{
+			grid.Columns.Clear();
+			foreach (C1DataColumn column in Columns)
+			{
+				column.GridColumn.AutoSizeMode = extendRightColumn && column == Columns.Last() ? DataGridViewAutoSizeColumnMode.Fill : DataGridViewAutoSizeColumnMode.NotSet;
+				grid.Columns.Add(column.GridColumn);
+			}
+		}
+
+		void PaintRowPicture(object sender, DataGridViewRowPostPaintEventArgs e)
+		{
+			DataGridViewRow row = grid.Rows[e.RowIndex];
+			Image picture = row.IsNewRow ? PictureAddnewRow : e.RowIndex != Row ? null : EditActive ? PictureModifiedRow : PictureCurrentRow;
+			if (picture != null && grid.RowHeadersVisible)
+				e.Graphics.DrawImage(picture, e.RowBounds.Left + (grid.RowHeadersWidth - picture.Width) / 2, e.RowBounds.Top + (e.RowBounds.Height - picture.Height) / 2);
+		}
+
+		static readonly TypeConverter FontText = TypeDescriptor.GetConverter(typeof(Font)), ColorText = TypeDescriptor.GetConverter(typeof(Color));
+		static string Text(Font font) => font == null ? "" : FontText.ConvertToInvariantString(font);
+		static string Text(Color color) => ColorText.ConvertToInvariantString(color);
+		static Font ToFont(XAttribute a) => string.IsNullOrEmpty((string)a) ? null : (Font)FontText.ConvertFromInvariantString((string)a);
+		static Color ToColor(XAttribute a) => string.IsNullOrEmpty((string)a) ? Color.Empty : (Color)ColorText.ConvertFromInvariantString((string)a);
+
+		public void SaveLayout(string fileName)
+		{
+			using (FileStream stream = File.Create(fileName))
+				SaveLayout(stream);
+		}
+
+		public void SaveLayout(Stream stream)
+		{
+			DataGridViewCellStyle cells = grid.DefaultCellStyle;
+			new XElement("Grid",
+				new XAttribute("Caption", Caption), new XAttribute("BackColor", Text(BackColor)),
+				new XAttribute("Font", Text(cells.Font)), new XAttribute("CellBack", Text(cells.BackColor)), new XAttribute("CellFore", Text(cells.ForeColor)),
+				new XAttribute("SelectedBack", Text(cells.SelectionBackColor)), new XAttribute("SelectedFore", Text(cells.SelectionForeColor)),
+				new XAttribute("RecordSelectorBack", Text(grid.RowHeadersDefaultCellStyle.BackColor)),
+				Columns.Select(c => new XElement("Column",
+					new XAttribute("DataField", c.DataField), new XAttribute("Caption", c.Caption), new XAttribute("FooterText", c.FooterText),
+					new XAttribute("Width", c.Width), new XAttribute("Font", Text(c.GridColumn.DefaultCellStyle.Font)),
+					new XAttribute("HeadingFont", Text(c.GridColumn.HeaderCell.Style.Font))))).Save(stream);
+		}
+
+		public void LoadLayout(Stream stream)
+		{
+			XElement layout = XElement.Load(stream);
+			DataGridViewCellStyle cells = grid.DefaultCellStyle;
+			Caption = (string)layout.Attribute("Caption");
+			BackColor = ToColor(layout.Attribute("BackColor"));
+			cells.Font = ToFont(layout.Attribute("Font"));
+			cells.BackColor = ToColor(layout.Attribute("CellBack"));
+			cells.ForeColor = ToColor(layout.Attribute("CellFore"));
+			cells.SelectionBackColor = ToColor(layout.Attribute("SelectedBack"));
+			cells.SelectionForeColor = ToColor(layout.Attribute("SelectedFore"));
+			grid.RowHeadersDefaultCellStyle.BackColor = ToColor(layout.Attribute("RecordSelectorBack"));
+			Columns.Clear();
+			foreach (XElement c in layout.Elements("Column"))
+			{
+				C1DataColumn column = new C1DataColumn(this, (string)c.Attribute("DataField"), (string)c.Attribute("Caption")) { FooterText = (string)c.Attribute("FooterText"), Width = (int)c.Attribute("Width") };
+				column.GridColumn.DefaultCellStyle.Font = ToFont(c.Attribute("Font"));
+				column.GridColumn.HeaderCell.Style.Font = ToFont(c.Attribute("HeadingFont"));
+				Columns.Add(column);
+			}
+		}
+	}
+}
