@@ -2,6 +2,7 @@
 // above it. Row/Col are the current cell (Row = index in the view, Count = the new row);
 // RowColChange is raised when they change. The layout (caption, styles, columns) is saved as XML.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -100,8 +101,8 @@ namespace C1.Win.C1TrueDBGrid
 
 		public void Delete()
 		{
-			if (AllowDelete && Row >= 0 && Row < grid.Rows.Count && !grid.Rows[Row].IsNewRow)
-				grid.Rows.RemoveAt(Row);
+			if (AllowDelete && DataSource is IList list && Row >= 0 && Row < list.Count)
+				list.RemoveAt(Row);
 		}
 
 		public void RefreshCol(int col) { grid.InvalidateColumn(col); }
