@@ -7,7 +7,7 @@ namespace C1.Win.C1TrueDBGrid
 {
 	public class C1DataColumn
 	{
-		internal readonly DataGridViewTextBoxColumn GridColumn = new DataGridViewTextBoxColumn { SortMode = DataGridViewColumnSortMode.Automatic };
+		internal readonly DataGridViewTextBoxColumn GridColumn = new DataGridViewTextBoxColumn { SortMode = DataGridViewColumnSortMode.NotSortable };
 		readonly C1TrueDBGrid grid;
 
 		internal C1DataColumn(C1TrueDBGrid grid, string dataField, string caption)
@@ -21,8 +21,8 @@ namespace C1.Win.C1TrueDBGrid
 		public string Caption { get { return GridColumn.HeaderText; } set { GridColumn.HeaderText = value; } }
 		public string FooterText { get; set; } = "";
 		public int Width { get { return GridColumn.Width; } set { GridColumn.Width = value; } }
-		public Style Style => new Style(GridColumn.DefaultCellStyle, grid);
-		public Style HeadingStyle => new Style(GridColumn.HeaderCell.Style, grid);
+		public Style Style => new Style(GridColumn.DefaultCellStyle, () => grid.Style.Font);
+		public Style HeadingStyle => new Style(GridColumn.HeaderCell.Style, () => grid.Font);
 
 		public string Text
 		{

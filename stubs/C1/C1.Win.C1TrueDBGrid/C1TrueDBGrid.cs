@@ -27,7 +27,7 @@ namespace C1.Win.C1TrueDBGrid
 		{
 			Columns = new C1DataColumnCollection(SyncColumns);
 			Splits = new[] { new Split(Columns) };
-			Styles = new Dictionary<string, Style> { { "Normal", new Style(grid.DefaultCellStyle.Clone(), this) } };
+			Styles = new Dictionary<string, Style> { { "Normal", new Style(grid.DefaultCellStyle.Clone(), () => Font) } };
 			Controls.Add(grid);
 			Controls.Add(caption);
 			grid.CurrentCellChanged += (s, e) =>
@@ -44,9 +44,9 @@ namespace C1.Win.C1TrueDBGrid
 		public C1DataColumnCollection Columns { get; }
 		public Split[] Splits { get; }
 		public Dictionary<string, Style> Styles { get; }
-		public Style Style { get { return new Style(grid.DefaultCellStyle, this); } set { grid.DefaultCellStyle = value.Cell.Clone(); } }
-		public Style SelectedStyle => new Style(grid.DefaultCellStyle, this, true);
-		public Style RecordSelectorStyle => new Style(grid.RowHeadersDefaultCellStyle, this);
+		public Style Style { get { return new Style(grid.DefaultCellStyle, () => Font); } set { grid.DefaultCellStyle = value.Cell.Clone(); } }
+		public Style SelectedStyle => new Style(grid.DefaultCellStyle, () => Font, true);
+		public Style RecordSelectorStyle => new Style(grid.RowHeadersDefaultCellStyle, () => Font);
 		public Image PictureAddnewRow { get; set; }
 		public Image PictureCurrentRow { get; set; }
 		public Image PictureModifiedRow { get; set; }

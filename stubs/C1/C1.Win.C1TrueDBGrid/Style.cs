@@ -1,5 +1,6 @@
 // Stand-in for C1.Win.C1TrueDBGrid.Style: font and colours of a grid part, kept in the
 // DataGridView cell style it stands for (Selected: its selection colours).
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -8,17 +9,17 @@ namespace C1.Win.C1TrueDBGrid
 	public class Style
 	{
 		internal readonly DataGridViewCellStyle Cell;
-		readonly Control owner;
+		readonly Func<Font> inherited;
 		readonly bool selected;
 
-		internal Style(DataGridViewCellStyle cell, Control owner, bool selected = false)
+		internal Style(DataGridViewCellStyle cell, Func<Font> inherited, bool selected = false)
 		{
 			Cell = cell;
-			this.owner = owner;
+			this.inherited = inherited;
 			this.selected = selected;
 		}
 
-		public Font Font { get { return Cell.Font ?? owner.Font; } set { Cell.Font = value; } }
+		public Font Font { get { return Cell.Font ?? inherited(); } set { Cell.Font = value; } }
 		public Color BackColor
 		{
 			get { return selected ? Cell.SelectionBackColor : Cell.BackColor; }
