@@ -14,7 +14,7 @@ namespace C1.Win.C1Command
 				if (strip == null)
 				{
 					strip = new ContextMenuStrip();
-					strip.Opening += (s, e) => { OnDropDown(); CommandLinks.Fill(strip.Items, true, ButtonLookFlags.TextAndImage); };
+					strip.Opening += (s, e) => { OnDropDown(); CommandLinks.Fill(strip.Items, true, ButtonLookFlags.TextAndImage); e.Cancel = CommandLinks.Count == 0; };
 				}
 				return strip;
 			}
