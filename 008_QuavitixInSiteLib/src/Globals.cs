@@ -9,8 +9,8 @@ namespace Quavitix.InSite.Lib
     {
         public static string COMMON_APP_DIR
         {
-            // Ends with a backslash; callers may add file names directly or through Path.Combine.
-            get { return Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Quavitix InSite\\"; }
+            // Ends with a directory separator; callers may add file names directly or through Path.Combine.
+            get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Quavitix InSite") + Path.DirectorySeparatorChar; }
         }
 
         public static string PROJECT_FILES_DIR

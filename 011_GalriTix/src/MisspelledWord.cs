@@ -5,7 +5,7 @@ namespace GalriTix
 	/// <summary>
 	/// Defines a misspelled word object.
 	/// </summary>  
-	public class MisspelledWord
+	public partial class MisspelledWord : JalriVia.QuavitixListViewable
 	{
 		private string context;
 		private string word;

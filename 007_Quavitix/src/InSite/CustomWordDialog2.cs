@@ -31,7 +31,7 @@ namespace Quavitix.InSite
             currentProject = proj;
             // The file is read when the dialog is built, so a read failure reaches whoever creates
             // the dialog. Words are shown sorted.
-            string[] oldWords = SpellChecker.Dictionary.ReadDictionary(currentProject.CustomDictionaryFilename);
+            string[] oldWords = GalriTix.Dictionary.ReadDictionary(currentProject.CustomDictionaryFilename);
             Array.Sort(oldWords);
             this.tbWords.Lines = oldWords;
 		}
@@ -135,7 +135,7 @@ namespace Quavitix.InSite
 			string[] newWords = this.tbWords.Lines;
                 try
                 {
-                    SpellChecker.Dictionary.WriteDictionary(newWords, currentProject.CustomDictionaryFilename);
+                    GalriTix.Dictionary.WriteDictionary(newWords, currentProject.CustomDictionaryFilename);
                 }
                 catch (Exception ex)
                 {

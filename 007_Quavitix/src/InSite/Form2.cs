@@ -15,6 +15,7 @@ namespace Quavitix.InSite
     using Quavitix.InSite.Lib;
     using Quavitix.InSite.SpellChecker;
     using Quavitix.InSite.SpellChecker.DictionaryLib;
+    using GalriTix;
     using JalriVia;
     using DALMEMEX.Controls.Bars;
     using Skybound.VisualStyles;
@@ -1749,7 +1750,7 @@ namespace Quavitix.InSite
 
                 for (int i = 0; i < words.Length; i++) {
                     MisspelledWord mw = (MisspelledWord)this.lvSpellingMistakes.Items[this.lvSpellingMistakes.SelectedIndices[i]];
-                    if (mw.Type == WordErrorType.Doubled)
+                    if (mw.Type == WordErrorType.Duplicate)
                         words[i] = mw.Word + ' ' + mw.Word;
                     else
                         words[i] = mw.Word;
@@ -2641,7 +2642,7 @@ namespace Quavitix.InSite
 
         /// <summary>
         /// The suggestions submenu is rebuilt every time the menu opens. Only words of type
-        /// Incorrect get suggestions, with at most 10. Other error types show a disabled "Not
+        /// Spelling get suggestions, with at most 10. Other error types show a disabled "Not
         /// Available" entry.
         /// </summary>
         private void cmResults_Popup(object sender, System.ComponentModel.CancelEventArgs e)
@@ -2653,7 +2654,7 @@ namespace Quavitix.InSite
 
                 this.LoadDictionary();
 
-                if (mwSelected.Type == WordErrorType.Incorrect) {
+                if (mwSelected.Type == WordErrorType.Spelling) {
                     String[] suggestions = this.dictionary.Suggest(mwSelected.Word, 10);
 
                     if (suggestions.Length > 0) {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using Quavitix.InSite.Lib;
 using Quavitix.InSite.SpellChecker;
+using GalriTix;
 using JalriVia;
 using System.IO;
 using Microsoft.Reporting.WinForms;
