@@ -11,7 +11,7 @@ namespace JalriVia {
     /// Subject and body of the e-mail that carries a report. The file holds the subject on its
     /// first line and the body on the lines after it.
     /// </summary>
-    public class CustomEmail {
+    public abstract class CustomEmail {
         protected string DEFAULT_SUBJECT = string.Empty;
         protected string DEFAULT_BODY = string.Empty;
 
@@ -28,13 +28,9 @@ namespace JalriVia {
             set { body = value; }
         }
 
-        public virtual bool Load() {
-            return false;
-        }
+        public abstract bool Load();
 
-        public virtual bool Save() {
-            return false;
-        }
+        public abstract bool Save();
 
         /// <summary>
         /// A missing or unreadable file leaves the defaults in place and returns false.
