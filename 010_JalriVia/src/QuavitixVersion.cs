@@ -6,13 +6,11 @@ namespace JalriVia {
         private string product;
         private string edition;
         private string version;
-        private string productId;
 
         public QuavitixVersion(string product, string edition, string version, string productId) {
             this.product = product;
             this.edition = edition;
             this.version = version;
-            this.productId = productId;
         }
 
         public string ProductName() {
