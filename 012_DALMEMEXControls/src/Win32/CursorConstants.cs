@@ -1,0 +1,7 @@
+namespace DALMEMEX.Win32
+{
+	public enum CursorConstants
+	{
+		IDC_ARROW = 32512
+	}
+}

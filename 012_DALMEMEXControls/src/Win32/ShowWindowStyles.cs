@@ -1,0 +1,7 @@
+namespace DALMEMEX.Win32
+{
+	public enum ShowWindowStyles
+	{
+		SW_SHOWNOACTIVATE = 4
+	}
+}

@@ -1,0 +1,71 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Drawing;
+using System.Windows.Forms;
+using DALMEMEX.Library;
+using DALMEMEX.Win32;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Tests.Dalmemex
+{
+	public class LibraryTests
+	{
+		[LicenseProvider(typeof(DalmeMexLicenseProvider))]
+		class Licensed {}
+
+		public class Layout
+		{
+			public DockStyle Dock;
+			public bool IsFloating;
+			public Point FloatingLocation;
+			public int RowNumber;
+		}
+
+		[Fact]
+		public void ValidateGrantsEvaluationLicenceWhichPause2KSlowsDown()
+		{
+			License license = LicenseManager.Validate(typeof(Licensed), new Licensed());
+			Assert.NotNull(license);
+			Stopwatch sw = Stopwatch.StartNew();
+			Utility.Pause2K(license);
+			Assert.True(sw.ElapsedMilliseconds >= 1900);
+		}
+
+		[Fact]
+		public void SettingsRoundTripThroughRegistry()
+		{
+			string path = "Software\\DalmemexTests" + Guid.NewGuid().ToString("N");
+			try
+			{
+				using (RegistryKey key = Registry.CurrentUser.CreateSubKey(path))
+					Settings.Save(new Layout { Dock = DockStyle.Left, IsFloating = true, FloatingLocation = new Point(-5, 70), RowNumber = 3 }, key);
+				Layout back = new Layout();
+				using (RegistryKey key = Registry.CurrentUser.OpenSubKey(path))
+					Settings.Read(back, key);
+				Assert.Equal(DockStyle.Left, back.Dock);
+				Assert.True(back.IsFloating);
+				Assert.Equal(new Point(-5, 70), back.FloatingLocation);
+				Assert.Equal(3, back.RowNumber);
+			}
+			finally { Registry.CurrentUser.DeleteSubKeyTree(path, false); }
+		}
+
+		[Fact]
+		public void ColorTablesAnswerEveryTableColor()
+		{
+			foreach (IColorTable table in new[] { ColorTables.Dynamic, ColorTables.Classic, ColorTables.XPOlive })
+				foreach (TableColor c in Enum.GetValues(typeof(TableColor)))
+					Assert.NotEqual(Color.Empty, table.Colors[c]);
+			Assert.Equal(SystemColors.Highlight.ToArgb(), ColorTables.Dynamic.Colors[TableColor.Highlight].ToArgb());
+		}
+
+		[Fact]
+		public void MenusFailFastOffWindows()
+		{
+			if (API.IsWindows) return;
+			Assert.Throws<PlatformNotSupportedException>(() => API.GetDC(IntPtr.Zero));
+		}
+	}
+}
