@@ -268,7 +268,7 @@ namespace DALMEMEX.Controls.Bars{
 				if(image.Height > ps.Height)
 					ps.Height = image.Height;
 			}
-			if(showText || (int)parent.Style == (int)CommandBarStyle.MenuBar)
+			if(showText || (int)parent.Style == (int)CommandBarStyle.Menu)
 			{
 				if(this.Text != null && this.Text.Length > 0)
 				{
@@ -291,14 +291,14 @@ namespace DALMEMEX.Controls.Bars{
 			}
 			// A split button outside a menu bar gets room for its arrow strip. A DropDown item
 			// gets a fixed 8 pixels instead. Menu bars get neither.
-			if((int)parent.Style != (int)CommandBarStyle.MenuBar &&
+			if((int)parent.Style != (int)CommandBarStyle.Menu &&
 				style != ButtonItemStyle.DropDown && items != null && items.Count > 0)
 			{
 				ps.Width += SystemInformation.MenuCheckSize.Width + 4;
 				if(SystemInformation.MenuCheckSize.Height > ps.Height)
 					ps.Height = SystemInformation.MenuCheckSize.Height;
 			}
-			else if((int)parent.Style != (int)CommandBarStyle.MenuBar && this.Style == ButtonItemStyle.DropDown)
+			else if((int)parent.Style != (int)CommandBarStyle.Menu && this.Style == ButtonItemStyle.DropDown)
 			{
 				ps.Width += 8;
 			}
@@ -306,7 +306,7 @@ namespace DALMEMEX.Controls.Bars{
 			// to 20×20 here, before PadHorizontal and PadVertical.
 			ps.Width += 4;
 			ps.Height += 4;
-			if((int)parent.Style == (int)CommandBarStyle.MenuBar)
+			if((int)parent.Style == (int)CommandBarStyle.Menu)
 			{
 				if(!parent.Vertical)
 				{

@@ -115,7 +115,7 @@ namespace DALMEMEX.Controls.Bars
 			{
 				Rectangle closeRect = GetCloseButtonRect ();
 				if (closeRect.Contains (new Point (e.X, e.Y)))
-					((this.Controls[0] as CommandBar).HideBar ());
+					(this.Controls[0] as CommandBar).HideBar ();
 			}
 		}
 		/// <summary>

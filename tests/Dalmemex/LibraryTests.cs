@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using DALMEMEX.Library;
-using DALMEMEX.Win32;
 using Microsoft.Win32;
 using Xunit;
 
@@ -59,13 +58,6 @@ namespace Tests.Dalmemex
 				foreach (TableColor c in Enum.GetValues(typeof(TableColor)))
 					Assert.NotEqual(Color.Empty, table.Colors[c]);
 			Assert.Equal(SystemColors.Highlight.ToArgb(), ColorTables.Dynamic.Colors[TableColor.Highlight].ToArgb());
-		}
-
-		[Fact]
-		public void MenusFailFastOffWindows()
-		{
-			if (API.IsWindows) return;
-			Assert.Throws<PlatformNotSupportedException>(() => API.GetDC(IntPtr.Zero));
 		}
 	}
 }

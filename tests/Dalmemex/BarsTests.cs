@@ -1,0 +1,186 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using DALMEMEX.Controls.Bars;
+using Xunit;
+
+namespace Tests.Dalmemex
+{
+	public class BarsTests
+	{
+		// A form set up as the manager's designer does: four docks, then bars in the top dock.
+		internal static CommandBarManager NewManager(Form form)
+		{
+			CommandBarManager manager = new CommandBarManager();
+			manager.Form = form;
+			foreach (DockStyle side in new[] { DockStyle.Left, DockStyle.Right, DockStyle.Top, DockStyle.Bottom })
+			{
+				CommandBarDock dock = new CommandBarDock();
+				dock.Manager = manager;
+				dock.Dock = side;
+				form.Controls.Add(dock);
+				dock.SendToBack();
+				if (side == DockStyle.Left) manager.LeftDock = dock;
+				else if (side == DockStyle.Right) manager.RightDock = dock;
+				else if (side == DockStyle.Top) manager.TopDock = dock;
+				else manager.BottomDock = dock;
+			}
+			return manager;
+		}
+
+		static CommandBar AddBar(CommandBarManager manager, int id, params CommandBarItem[] items)
+		{
+			CommandBar bar = new CommandBar();
+			bar.ID = id;
+			bar.Style = CommandBarStyle.ToolBar;
+			bar.Items.AddRange(items);
+			bar.RowNumber = manager.TopDock.GetFreeRow();
+			manager.TopDock.Controls.Add(bar);
+			return bar;
+		}
+
+		static void Call(Control c, string method, EventArgs e)
+		{
+			c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { e });
+		}
+
+		// A left click as Windows Forms delivers it: the control has the capture during the press.
+		internal static void ClickAt(Control c, Point p)
+		{
+			c.Capture = true;
+			Call(c, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+			Call(c, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+		}
+
+		static Point Center(Rectangle r) { return new Point(r.X + r.Width / 2, r.Y + r.Height / 2); }
+
+		[Fact]
+		public void ToolbarItemClickRaisesClick()
+		{
+			using (Form form = new Form())
+			{
+				CommandBarManager manager = NewManager(form);
+				int clicks = 0;
+				CommandBarButtonItem item = new CommandBarButtonItem("Go", delegate { clicks++; });
+				item.ShowText = true;
+				CommandBar bar = AddBar(manager, 1, item);
+				form.Show();
+				Application.DoEvents();
+				ClickAt(bar, Center(bar.GetItemRect(item)));
+				Assert.Equal(1, clicks);
+			}
+		}
+
+		[Fact]
+		public void HideAndShowBarAndLayoutRoundTrip()
+		{
+			using (Form form = new Form())
+			{
+				CommandBarManager manager = NewManager(form);
+				CommandBar one = AddBar(manager, 1, new CommandBarButtonItem("One"));
+				CommandBar two = AddBar(manager, 2, new CommandBarButtonItem("Two"));
+				form.Show();
+				Application.DoEvents();
+
+				two.HideBar();
+				Assert.False(two.Visible);
+				two.ShowBar();
+				Assert.True(two.Visible);
+
+				MemoryStream xml = new MemoryStream(), bin = new MemoryStream();
+				manager.SaveLayout(xml, false);
+				manager.SaveLayout(bin, true);
+				manager.TopDock.Controls.Remove(two);
+				manager.LeftDock.Controls.Add(two);
+				one.HideBar();
+				xml.Position = 0;
+				manager.LoadLayout(xml, false);
+				Assert.Same(manager.TopDock, two.Parent);
+				Assert.True(one.Visible);
+
+				manager.TopDock.Controls.Remove(two);
+				manager.BottomDock.Controls.Add(two);
+				bin.Position = 0;
+				manager.LoadLayout(bin, true);
+				Assert.Same(manager.TopDock, two.Parent);
+			}
+		}
+
+		[Fact]
+		public void DropDownFailsFastOffWindows()
+		{
+			if (DALMEMEX.Win32.API.IsWindows) return;
+			using (Form form = new Form())
+			{
+				CommandBarManager manager = NewManager(form);
+				CommandBarButtonItem file = new CommandBarButtonItem("&File");
+				file.Items.Add(new CommandBarButtonItem("E&xit"));
+				CommandBar bar = AddBar(manager, 1, file);
+				bar.Style = CommandBarStyle.Menu;
+				form.Show();
+				Application.DoEvents();
+				Exception e = Assert.Throws<TargetInvocationException>(() => ClickAt(bar, Center(bar.GetItemRect(file))));
+				Assert.IsType<PlatformNotSupportedException>(e.InnerException);
+			}
+		}
+
+		[Fact]
+		public void StatusBarShowsPanelTextsAndProgress()
+		{
+			using (Form form = new Form())
+			{
+				DALMEMEX.Controls.Bars.StatusBar bar = new DALMEMEX.Controls.Bars.StatusBar();
+				StatusBarPanel text = new StatusBarPanel();
+				text.Text = "Ready";
+				text.Width = 100;
+				ProgressPanel progress = new ProgressPanel();
+				progress.Width = 202;
+				progress.Maximum = 100;
+				progress.Value = 50;
+				bar.Panels.AddRange(new StatusBarPanel[] { text, progress });
+				form.Controls.Add(bar);
+				form.Show();
+				Application.DoEvents();
+
+				List<string> drawn = new List<string>();
+				bar.DrawItem += delegate(object s, StatusBarDrawItemEventArgs e) { drawn.Add(e.Panel.Text); };
+				using (Bitmap bmp = new Bitmap(bar.Width, bar.Height))
+				{
+					using (Graphics g = Graphics.FromImage(bmp))
+						Call(bar, "OnPaint", new PaintEventArgs(g, bar.ClientRectangle));
+					Assert.Equal(new[] { "Ready", "" }, drawn.ToArray());
+					int y = bar.Height / 2;
+					Color filled = bmp.GetPixel(100 + 2 + 40, y), empty = bmp.GetPixel(100 + 2 + 160, y);
+					Assert.NotEqual(filled.ToArgb(), empty.ToArgb());
+				}
+			}
+		}
+
+		[Fact]
+		public void ViewBarSwitchesPages()
+		{
+			using (Form form = new Form())
+			{
+				ViewBar bar = new ViewBar();
+				bar.Dock = DockStyle.Fill;
+				ViewBarPage mail = new ViewBarPage(), notes = new ViewBarPage();
+				mail.Caption = "Mail";
+				notes.Caption = "Notes";
+				bar.Pages.AddRange(new[] { mail, notes });
+				form.Controls.Add(bar);
+				form.Show();
+				Application.DoEvents();
+				int changes = 0;
+				bar.SelectedIndexChanged += delegate { changes++; };
+				bar.SelectedIndex = 1;
+				Assert.Same(notes, bar.SelectedPage);
+				Assert.NotNull(notes.Parent);
+				Assert.Null(mail.Parent);
+				Assert.Equal(1, changes);
+			}
+		}
+	}
+}
