@@ -4,7 +4,8 @@ using System.Windows.Forms;
 namespace DALMEMEX.Controls
 {
 	/// <summary>
-	/// Tab control whose tab strip can be hidden, so that it shows one page at a time.
+	/// Tab control whose tab strip can be hidden: the pages then cover the whole control, so that
+	/// it shows one page at a time.
 	/// </summary>
 	public class MultiPage : TabControl
 	{
@@ -15,13 +16,14 @@ namespace DALMEMEX.Controls
 			get { return showTabs; }
 			set
 			{
-				if (showTabs == value)
-					return;
 				showTabs = value;
-				Appearance = value ? TabAppearance.Normal : TabAppearance.FlatButtons;
-				SizeMode = value ? TabSizeMode.Normal : TabSizeMode.Fixed;
-				ItemSize = value ? Size.Empty : new Size(0, 1);
+				PerformLayout();
 			}
+		}
+
+		public override Rectangle DisplayRectangle
+		{
+			get { return showTabs ? base.DisplayRectangle : ClientRectangle; }
 		}
 	}
 }

@@ -15,7 +15,7 @@ namespace Tests.DalmemexControls
                     wizard.WizardPages.TabPages.Add(new TabPage("Page " + i));
                 wizard.WizardPages.SelectedIndex = 0;
                 wizard.Show();
-                int tabsHidden = wizard.WizardPages.DisplayRectangle.Top;
+                int tabsHidden = wizard.WizardPages.SelectedTab.Top;
 
                 wizard.NextButton.PerformClick();
                 Assert.Equal(1, wizard.WizardPages.SelectedIndex);
@@ -31,10 +31,10 @@ namespace Tests.DalmemexControls
                 wizard.SetWizardMode(false);
                 Assert.True(wizard.OKBtn.Enabled);
                 Assert.Equal(0, wizard.TitlePanel.Height);
-                Assert.True(wizard.WizardPages.DisplayRectangle.Top > tabsHidden);
+                Assert.True(wizard.WizardPages.SelectedTab.Top > tabsHidden);
                 wizard.SetWizardMode(true);
                 Assert.False(wizard.OKBtn.Enabled);
-                Assert.Equal(tabsHidden, wizard.WizardPages.DisplayRectangle.Top);
+                Assert.Equal(tabsHidden, wizard.WizardPages.SelectedTab.Top);
 
                 wizard.NextButton.PerformClick();
                 wizard.NextButton.PerformClick();
