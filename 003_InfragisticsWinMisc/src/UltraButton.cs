@@ -169,7 +169,7 @@ namespace Infragistics.Win.Misc
 							// Each click restarts the timing from this moment.
 							this.lastKeyDown = now;
 							// fire the click just like pressing a regular button
-							((Control)this).OnClick( System.EventArgs.Empty );
+							this.OnClick( System.EventArgs.Empty );
 						}
 					}
 				}
@@ -226,7 +226,7 @@ namespace Infragistics.Win.Misc
 					// click fires on release.
 					if (this.AutoRepeat == false)
 					{
-						((Control)this).OnClick(System.EventArgs.Empty);
+						this.OnClick(System.EventArgs.Empty);
 						e.Handled = true;
 					}
 				}
@@ -302,7 +302,7 @@ namespace Infragistics.Win.Misc
 				if ( this.DisplayRectangle.Contains( new Point( e.X, e.Y ) ) )
 				{
 					// make the click
-					((Control)this).OnClick( System.EventArgs.Empty );
+					this.OnClick( System.EventArgs.Empty );
 				}					
 			}		
 			

@@ -136,7 +136,7 @@ namespace Infragistics.Win.Misc
 				if ( null == this.pressedAppearanceHolder )
 				{
 					this.pressedAppearanceHolder = new AppearanceHolder();
-					this.pressedAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					this.pressedAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 
 				// The collection is reassigned on every get because Appearances may have been
@@ -586,7 +586,7 @@ namespace Infragistics.Win.Misc
 			// is not disposed here.
 			if ( disposing && pressedAppearanceHolder != null )
 			{
-				this.pressedAppearanceHolder.SubObjectPropChanged -= new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+				this.pressedAppearanceHolder.SubObjectPropChanged -= new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				this.pressedAppearanceHolder = null;
 			}
 
@@ -735,7 +735,7 @@ namespace Infragistics.Win.Misc
 				}						
 			}			
 
-			((System.Windows.Forms.Control)this).OnClick( EventArgs.Empty );
+			this.OnClick( EventArgs.Empty );
 		}
 
 		#endregion // PerformClick
