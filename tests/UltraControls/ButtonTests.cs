@@ -18,6 +18,12 @@ namespace Tests.UltraControls
 				OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
 			}
 
+			public void Space()
+			{
+				OnKeyDown(new KeyEventArgs(Keys.Space));
+				OnKeyUp(new KeyEventArgs(Keys.Space));
+			}
+
 			public Bitmap Render()
 			{
 				Bitmap b = new Bitmap(Width, Height);
@@ -73,6 +79,11 @@ namespace Tests.UltraControls
 				Assert.Equal(2, clicks);
 				button.Press(new Point(300, 20));
 				Assert.Equal(2, clicks);
+				button.Space();
+				Assert.Equal(3, clicks);
+				button.AutoRepeat = true;
+				button.Press(new Point(60, 20));
+				Assert.Equal(4, clicks);
 			}
 		}
 

@@ -63,6 +63,37 @@ namespace Tests.UltraControls
 			}
 		}
 
+		// The main form's letter bar: filled by key, shown as VisualStudio, read back under the other names.
+		[Fact]
+		public void LetterBarFindsTabByKeyAndReadsShownUnderEveryName()
+		{
+			using (Form form = new Form())
+			{
+				UltraTabStripControl letterBar = new UltraTabStripControl { Dock = DockStyle.Top };
+				form.Controls.Add(letterBar);
+				form.Show();
+				letterBar.Style = UltraTabControlStyle.VisualStudio;
+				letterBar.BeginUpdate();
+				letterBar.Tabs.Clear();
+				foreach (string letter in new[] { "A", "B", "C" })
+				{
+					UltraTab tab = letterBar.Tabs.Add();
+					tab.Text = letter;
+					tab.Key = tab.Text;
+				}
+				letterBar.EndUpdate();
+				string changedTo = null;
+				letterBar.SelectedTabChanged += (s, e) => changedTo = e.Tab.Text;
+
+				letterBar.SelectedTab = letterBar.Tabs[letterBar.Tabs.IndexOf("B")];
+				Assert.Equal("B", changedTo);
+				Assert.Equal(-1, letterBar.Tabs.IndexOf("Z"));
+				Assert.True(letterBar.Style == UltraTabControlStyle.StateButtons && letterBar.Style == UltraTabControlStyle.Excel && letterBar.Style == (UltraTabControlStyle)5);
+				letterBar.Style = UltraTabControlStyle.Wizard;
+				Assert.NotEqual(UltraTabControlStyle.StateButtons, letterBar.Style);
+			}
+		}
+
 		[Fact]
 		public void OptionSetReportsTheItemClickedAsCheckedIndex()
 		{
