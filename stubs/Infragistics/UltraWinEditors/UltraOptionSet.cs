@@ -59,8 +59,6 @@ namespace Infragistics.Win.UltraWinEditors
 			get { return checkedIndex; }
 			set
 			{
-				if (value < -1 || value >= Items.Count)
-					throw new ArgumentOutOfRangeException("value");
 				if (checkedIndex == value)
 					return;
 				checkedIndex = value;
