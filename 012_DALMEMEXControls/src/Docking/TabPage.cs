@@ -1,0 +1,30 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace DALMEMEX.Controls.Docking
+{
+	/// <summary>
+	/// A page of a <see cref="TabControl"/>; its Title is the text of its tab.
+	/// </summary>
+	[ToolboxItem(false)]
+	public class TabPage : Panel
+	{
+		private string title = "Page";
+		private string toolTipText = "";
+
+		[Category("Appearance"), DefaultValue("Page")]
+		public string Title
+		{
+			get { return title; }
+			set { title = value; if (Parent != null) Parent.Invalidate(); }
+		}
+
+		[Category("Appearance"), DefaultValue("")]
+		public string ToolTipText
+		{
+			get { return toolTipText; }
+			set { toolTipText = value; }
+		}
+	}
+}
