@@ -124,7 +124,8 @@ namespace DALMEMEX.Controls.Docking
 			Rectangle strip = StripRectangle;
 			for (int i = 0; ; i++)
 			{
-				int width = TextRenderer.MeasureText(tabPages[i].Title, TabFont(i)).Width + 12;
+				Image icon = tabPages[i].Icon;
+				int width = TextRenderer.MeasureText(tabPages[i].Title, TabFont(i)).Width + 12 + (icon == null ? 0 : icon.Width + 4);
 				if (i == index) return new Rectangle(x, strip.Y + (positionTop ? 3 : 0), width, strip.Height - 3);
 				x += width;
 			}
@@ -179,6 +180,12 @@ namespace DALMEMEX.Controls.Docking
 				}
 				else if (i + 1 != selectedIndex)
 					g.DrawLine(SystemPens.ControlDark, r.Right - 1, r.Top + 4, r.Right - 1, r.Bottom - 4);
+				Image icon = tabPages[i].Icon;
+				if (icon != null)
+				{
+					g.DrawImage(icon, r.X + 6, r.Y + (r.Height - icon.Height) / 2, icon.Width, icon.Height);
+					r = new Rectangle(r.X + icon.Width + 4, r.Y, r.Width - icon.Width - 4, r.Height);
+				}
 				TextRenderer.DrawText(g, tabPages[i].Title, font, r, i == selectedIndex ? SystemColors.ControlText : SystemColors.GrayText,
 					TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
 				if (font != Font) font.Dispose();

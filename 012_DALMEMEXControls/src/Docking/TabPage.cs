@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace DALMEMEX.Controls.Docking
@@ -12,12 +13,21 @@ namespace DALMEMEX.Controls.Docking
 	{
 		private string title = "Page";
 		private string toolTipText = "";
+		private Image icon;
 
 		[Category("Appearance"), DefaultValue("Page")]
 		public string Title
 		{
 			get { return title; }
 			set { title = value; if (Parent != null) Parent.Invalidate(); }
+		}
+
+		/// <summary>Drawn on the tab, before the title.</summary>
+		[Category("Appearance"), DefaultValue(null)]
+		public Image Icon
+		{
+			get { return icon; }
+			set { icon = value; if (Parent != null) Parent.Invalidate(); }
 		}
 
 		[Category("Appearance"), DefaultValue("")]
