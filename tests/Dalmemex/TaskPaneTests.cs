@@ -15,6 +15,11 @@ namespace Tests.Dalmemex
 			public void Press(int x, int y) { OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0)); }
 		}
 
+		class ClickableGroup : XPTaskPaneGroup
+		{
+			public void Click(int y) { OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, 20, y, 0)); }
+		}
+
 		class Item : MenuItem
 		{
 			public Item(string text) : base(text) { OwnerDraw = true; }
@@ -22,9 +27,9 @@ namespace Tests.Dalmemex
 			public void Draw(Graphics g) { OnDrawItem(new DrawItemEventArgs(g, SystemFonts.MenuFont, new Rectangle(0, 0, 150, 22), 0, DrawItemState.Selected)); }
 		}
 
-		static XPTaskPaneGroup Group(XPTaskPane pane, string name, int top, int height)
+		static T Group<T>(XPTaskPane pane, string name, int top, int height) where T : XPTaskPaneGroup, new()
 		{
-			var g = new XPTaskPaneGroup { Name = name, Bounds = new Rectangle(8, top, 160, height) };
+			var g = new T { Name = name, Bounds = new Rectangle(8, top, 160, height) };
 			pane.Controls.Add(g);
 			return g;
 		}
@@ -34,14 +39,17 @@ namespace Tests.Dalmemex
 		{
 			using (var pane = new XPTaskPane())
 			{
-				XPTaskPaneGroup above = Group(pane, "above", 0, 40), middle = Group(pane, "middle", 50, 80), below = Group(pane, "below", 140, 60);
+				XPTaskPaneGroup above = Group<XPTaskPaneGroup>(pane, "above", 0, 40), below = Group<XPTaskPaneGroup>(pane, "below", 140, 60);
+				ClickableGroup middle = Group<ClickableGroup>(pane, "middle", 50, 80);
 				int raised = 0;
 				middle.GroupStateChanged += (s, e) => { Assert.Same(middle, e.Group); raised++; };
-				middle.State = GroupState.Collapsed;
+				middle.Click(10);
+				Assert.Equal(GroupState.Collapsed, middle.State);
 				Assert.Equal(25, middle.Height);
 				Assert.Equal(85, below.Top);
 				Assert.Equal(0, above.Top);
-				middle.State = GroupState.Expanded;
+				middle.Click(10);
+				middle.Click(40);
 				Assert.Equal(80, middle.Height);
 				Assert.Equal(140, below.Top);
 				Assert.Equal(2, raised);
