@@ -35,9 +35,9 @@ internal class ClassRegistry
         Entries = new TList();
         // The first group is seeded with MarshalByRefObject and marked active, so name lookup has
         // at least one active entry before any current class is set.
-        ClassRegistry2 aItem = new ClassRegistry2(Borland.Delphi.System.Unit.bni(typeof(System.MarshalByRefObject).TypeHandle));
+        ClassRegistry2 aItem = new ClassRegistry2(Borland.Delphi.System.Unit.GetMetaFromHandle(typeof(System.MarshalByRefObject).TypeHandle));
         Entries.Add(aItem);
-        aItem.IsLocked = true;
+        aItem.set_IsLocked(true);
     }
     #endregion
 
@@ -51,7 +51,7 @@ internal class ClassRegistry
             for (int i = 0; i < Entries.Count; i++)
             {
                 ClassRegistry2 aItem = Entries[i] as ClassRegistry2;
-                aItem.IsLocked = aItem.ContainsClass(aValue);
+                aItem.set_IsLocked(aItem.ContainsClass(aValue));
             }
         }
     }
@@ -67,7 +67,7 @@ internal class ClassRegistry
             ClassRegistry2 aItem = Entries[i] as ClassRegistry2;
             // aResult is only reassigned for active entries. Because the loop stops at the first
             // non-null result, the earliest active entry that knows the name wins.
-            if (aItem.IsLocked)
+            if (aItem.get_IsLocked())
                 aResult = aItem.FindClassByName(aClassName);
             if (aResult != null)
                 break;
@@ -81,7 +81,7 @@ internal class ClassRegistry
         ClassReference aResult = null;
         ClassRegistry2 aItem = FindEntry(aClass);
         if (aItem != null)
-            aResult = Borland.Delphi.System.Unit.bnj(aItem.classList[0]);
+            aResult = Borland.Delphi.System.Unit.GetMetaFromObject(aItem.classList[0]);
         return aResult;
     }
 
@@ -244,7 +244,7 @@ internal class ClassRegistry
     private static void ThrowUnknownGroup([In] ref ClassHolder aHolder)
     {
         EFilerError.EFilerErrorClass aErrorClass = EFilerError.EFilerErrorClass.Instance4;
-        string aMessage = Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SUnknownGroup");
+        string aMessage = Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SUnknownGroup");
         object[] aArgs = new object[1];
         aArgs[0] = TObjectHelper.ClassName(aHolder.ClassRef);
         throw EStreamError.CreateFmt(aErrorClass, aMessage, aArgs);

@@ -2,7 +2,6 @@ using System;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
-using Borland.Delphi.Retrofit;
 using Borland.Delphi.System;
 using Borland.Vcl.Classes;
 

@@ -1,4 +1,5 @@
 using global::System;
+using Borland.Delphi.System;
 
 namespace Borland.Delphi
 {
@@ -15,7 +16,7 @@ namespace Borland.Delphi
 		/// Returns true when a method named AName is found for AClass, passing it out through
 		/// ACode.
 		/// </summary>
-		bool GetMethodAddress([TAliasType(typeof(a))] a AClass, [global::System.Runtime.InteropServices.In] string AName, out global::System.Reflection.MemberInfo ACode);
+		bool GetMethodAddress([TAliasType(typeof(TClass))] ClassReference AClass, [global::System.Runtime.InteropServices.In] string AName, out global::System.Reflection.MemberInfo ACode);
 	}
 	public delegate void TVCLFreeNotify(object AInstance);
 	public delegate string TVCLGetClassName(global::System.Type AType, string ASuggestedName);

@@ -1,6 +1,6 @@
-namespace Borland.Delphi.Units
+namespace Borland.Delphi.System
 {
-	public sealed class System
+	public sealed partial class Unit
 	{
 		public static global::System.Text.Encoding AnsiEncoding;
 		public static readonly ushort[][] MonthDays;
@@ -38,7 +38,7 @@ namespace Borland.Delphi.Units
 			private TVCLGetClassName TVCLGetClassName;
 			private IProxySystemSupport IProxySystemSupport;
 		}
-		static System()
+		static Unit()
 		{
 			// Row 0 holds normal years and row 1 leap years, which differ only in February.
 			ushort[][] monthDays = new ushort[2][];
@@ -62,16 +62,16 @@ namespace Borland.Delphi.Units
 		/// Looks up or builds the metaclass for a type handle and caches it, so later calls for the
 		/// same type return the same instance.
 		/// </summary>
-		public static a GetMetaFromHandle(global::System.RuntimeTypeHandle ATypeHandle)
+		public static ClassReference GetMetaFromHandle(global::System.RuntimeTypeHandle ATypeHandle)
 		{
 			InitMetaTypeMap();
 			global::System.Type type;
-			a meta = MetaTypeMap[ATypeHandle] as a;
+			ClassReference meta = MetaTypeMap[ATypeHandle] as ClassReference;
 			if (meta == null)
 			{
 				global::System.Type typeFromHandle = global::System.Type.GetTypeFromHandle(ATypeHandle);
 				type = typeFromHandle;
-				if (!type.IsSubclassOf(typeof(a)))
+				if (!type.IsSubclassOf(typeof(ClassReference)))
 				{
 					// A type that is not itself a metaclass is expected to carry a nested
 					// metaclass named "@Meta" plus its own name.
@@ -79,7 +79,7 @@ namespace Borland.Delphi.Units
 				}
 				if (type != null)
 				{
-					meta = type.GetField("@Instance").GetValue(null) as a;
+					meta = type.GetField("@Instance").GetValue(null) as ClassReference;
 				}
 				else
 				{
@@ -88,14 +88,14 @@ namespace Borland.Delphi.Units
 					type = typeFromHandle.BaseType;
 					if (type != null)
 					{
-						a baseMeta = GetMetaFromHandle(type.TypeHandle);
+						ClassReference baseMeta = GetMetaFromHandle(type.TypeHandle);
 						type = baseMeta.GetType();
-						if (type.IsSubclassOf(typeof(a)))
+						if (type.IsSubclassOf(typeof(ClassReference)))
 						{
 							global::System.Reflection.ConstructorInfo constructor = type.GetConstructor(global::System.Type.EmptyTypes);
 							if (constructor != null)
 							{
-								meta = constructor.Invoke(null) as a;
+								meta = constructor.Invoke(null) as ClassReference;
 								meta.SetInstanceType(ATypeHandle);
 							}
 						}
@@ -104,7 +104,7 @@ namespace Borland.Delphi.Units
 					// metaclass type has no parameterless constructor.
 					if (meta == null)
 					{
-						meta = new a(ATypeHandle);
+						meta = new ClassReference(ATypeHandle);
 					}
 				}
 				// Hashtable.Add throws on a duplicate key, so this relies on no other entry for
@@ -113,20 +113,20 @@ namespace Borland.Delphi.Units
 			}
 			return meta;
 		}
-		public static a GetMetaFromObject(object Obj)
+		public static ClassReference GetMetaFromObject(object Obj)
 		{
-			a result;
+			ClassReference result;
 			if (Obj == null)
 			{
 				result = null;
 			}
-			else if (Obj is a)
+			else if (Obj is ClassReference)
 			{
-				result = Obj as a;
+				result = Obj as ClassReference;
 			}
 			else
 			{
-				a meta = GetMetaFromHandle(global::System.Type.GetTypeHandle(Obj));
+				ClassReference meta = GetMetaFromHandle(global::System.Type.GetTypeHandle(Obj));
 				result = meta;
 			}
 			return result;
@@ -182,7 +182,7 @@ namespace Borland.Delphi.Units
 		}
 		public static void InitSystem()
 		{
-			DefaultInstance = new c();
+			DefaultInstance = new RootObject();
 			AnsiEncoding = global::System.Text.Encoding.Default;
 			LMainThread = global::System.Threading.Thread.CurrentThread;
 		}
@@ -200,7 +200,7 @@ namespace UninstallSurvey.Units
 		static UninstallSurvey()
 		{
 			// Forces the runtime unit's static setup to run before Main.
-			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Borland.Delphi.Units.System).TypeHandle);
+			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Borland.Delphi.System.Unit).TypeHandle);
 		}
 	}
 }

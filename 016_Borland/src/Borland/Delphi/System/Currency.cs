@@ -35,19 +35,19 @@ namespace Borland.Delphi.System
             {
                 // For example 2.5 becomes 25000. Failures are reported as a currency out-of-range
                 // overflow error.
-                FValue = Unit.bnb(Value * (double)FFactor);
+                FValue = Unit.Round(Value * (double)FFactor);
             }
             catch (Exception E)
             {
                 object inner = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
 
-                // The caught exception is stored in Unit.bms while the error call runs, then
+                // The caught exception is stored in Unit.ExceptObject while the error call runs, then
                 // cleared.
-                Unit.bms = inner;
+                Unit.ExceptObject = inner;
 
-                Unit.OverflowError(Unit.bmz(typeof(Unit), "Borland.Delphi.System:SCurrencyOutOfRangeError"));
+                Unit.OverflowError(Unit.LoadResourceString(typeof(Unit), "Borland.Delphi.System:SCurrencyOutOfRangeError"));
 
-                Unit.bms = null;
+                Unit.ExceptObject = null;
             }
         }
 
@@ -135,11 +135,11 @@ namespace Borland.Delphi.System
             {
                 object inner = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
 
-                Unit.bms = inner;
+                Unit.ExceptObject = inner;
 
                 result = false;
 
-                Unit.bms = null;
+                Unit.ExceptObject = null;
             }
 
             return result;
@@ -225,11 +225,11 @@ namespace Borland.Delphi.System
                 {
                     object inner = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
 
-                    Unit.bms = inner;
+                    Unit.ExceptObject = inner;
 
                     result.FValue = decimal.ToOACurrency(Convert.ToDecimal(AObject));
 
-                    Unit.bms = null;
+                    Unit.ExceptObject = null;
                 }
             }
 
@@ -392,17 +392,17 @@ namespace Borland.Delphi.System
             {
                 // Goes through decimal so values such as 0.1 scale exactly; a double outside
                 // decimal's range throws and is reported as a currency range error.
-                result.FValue = Unit.bnb((double)((decimal)Value * (decimal)10000));
+                result.FValue = Unit.Round((double)((decimal)Value * (decimal)10000));
             }
             catch (Exception E)
             {
                 object inner = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
 
-                Unit.bms = inner;
+                Unit.ExceptObject = inner;
 
-                Unit.OverflowError(Unit.bmz(typeof(Unit), "Borland.Delphi.System:SCurrencyOutOfRangeError"));
+                Unit.OverflowError(Unit.LoadResourceString(typeof(Unit), "Borland.Delphi.System:SCurrencyOutOfRangeError"));
 
-                Unit.bms = null;
+                Unit.ExceptObject = null;
             }
 
             return result;
@@ -463,7 +463,7 @@ namespace Borland.Delphi.System
             // A single unsigned compare covers both bounds: shifting by 32768 puts -32768..32767
             // into 0..65535.
             if ((ulong)(value + 32768L) > 65535UL)
-                throw (Exception)Unit.bnk();
+                throw (Exception)Unit.CreateRangeError();
 
             return (short)value;
         }
@@ -473,7 +473,7 @@ namespace Borland.Delphi.System
             long value = FValue / FFactor;
 
             if ((ulong)(value + 2147483648L) > 4294967295UL)
-                throw (Exception)Unit.bnk();
+                throw (Exception)Unit.CreateRangeError();
 
             return (int)value;
         }
@@ -510,7 +510,7 @@ namespace Borland.Delphi.System
             long value = FValue / FFactor;
 
             if ((ulong)(value + 128L) > 255UL)
-                throw (Exception)Unit.bnk();
+                throw (Exception)Unit.CreateRangeError();
 
             return (sbyte)value;
         }
@@ -522,7 +522,7 @@ namespace Borland.Delphi.System
             // Casting to ulong turns negatives into huge values, so one compare rejects both
             // negative and too-large results.
             if ((ulong)value > 255U)
-                throw (Exception)Unit.bnk();
+                throw (Exception)Unit.CreateRangeError();
 
             return (byte)value;
         }
@@ -532,7 +532,7 @@ namespace Borland.Delphi.System
             long value = FValue / FFactor;
 
             if ((ulong)value > (ulong)ushort.MaxValue)
-                throw (Exception)Unit.bnk();
+                throw (Exception)Unit.CreateRangeError();
 
             return (ushort)value;
         }
@@ -542,7 +542,7 @@ namespace Borland.Delphi.System
             long value = FValue / FFactor;
 
             if ((ulong)value > (ulong)uint.MaxValue)
-                throw (Exception)Unit.bnk();
+                throw (Exception)Unit.CreateRangeError();
 
             return (uint)value;
         }
@@ -559,7 +559,7 @@ namespace Borland.Delphi.System
             // Rejects only negatives, because long division by 10000 can never exceed
             // long.MaxValue.
             if ((ulong)value > ulong.MaxValue / 2U)
-                throw (Exception)Unit.bnk();
+                throw (Exception)Unit.CreateRangeError();
 
             return (ulong)value;
         }

@@ -30,7 +30,7 @@ namespace Borland.Delphi.System
         #region Methods
         public override string ToString()
         {
-            return Unit.boh(Data);
+            return Unit.AnsiDataToString(Data);
         }
         #endregion
 
@@ -102,7 +102,7 @@ namespace Borland.Delphi.System
         public static implicit operator AnsiString(string Value)
         {
             AnsiString ab;
-            ab.Data = Unit.bog(Value);
+            ab.Data = Unit.StringToAnsiData(Value);
             return ab;
         }
 
@@ -132,7 +132,7 @@ namespace Borland.Delphi.System
 
         public static implicit operator string(AnsiString Value)
         {
-            return Unit.boh(Value.Data);
+            return Unit.AnsiDataToString(Value.Data);
         }
 
         /// <summary>
@@ -173,7 +173,7 @@ namespace Borland.Delphi.System
             if (AValue is AnsiString)
                 return Unit.bnu(Data, ((AnsiString) AValue).Data);
 
-            Unit.InvalidCastError(Unit.bmz(typeof (Unit), "Borland.Delphi.System:SInvalidCastString"));
+            Unit.InvalidCastError(Unit.LoadResourceString(typeof (Unit), "Borland.Delphi.System:SInvalidCastString"));
             return 0;
         }
 

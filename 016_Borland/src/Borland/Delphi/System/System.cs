@@ -167,7 +167,7 @@ namespace Borland.Delphi.System {
 	  }
 	  public static ClassReference ClassType(object Self)
 	  {
-	    return (Unit.bni(ClassInfo(Unit.bnj(Self)).TypeHandle));
+	    return (Unit.GetMetaFromHandle(ClassInfo(Unit.GetMetaFromObject(Self)).TypeHandle));
 	  }
 	  public static string ClassName(ClassReference Self)
 	  {
@@ -227,7 +227,7 @@ namespace Borland.Delphi.System {
 	  {
 	    // Yields an empty string for methods inherited from a base class, because DeclaringType
 	    // must equal this exact class.
-	    if(ACode==null || Unit.bnv(ACode.Name, "") == 0 || ACode.DeclaringType==null || !ACode.DeclaringType.Equals(ClassInfo(Self))) return "";
+	    if(ACode==null || Unit.CompareStrings(ACode.Name, "") == 0 || ACode.DeclaringType==null || !ACode.DeclaringType.Equals(ClassInfo(Self))) return "";
 	    else return ACode.Name;
 	  }
 	  public static object FieldAddress(object Self, [In] string AName)
@@ -254,7 +254,7 @@ namespace Borland.Delphi.System {
 	    object[] __temp = new object[]{null};
 	    Args = __temp;
 	    object _E_Instance = Message;
-	    int ID = Unit.a(_E_Instance);
+	    int ID = Unit.GetMessageID(_E_Instance);
 	    MyClassType = Self.GetType();
 	    MethodInfo Default;
 	    Default = null;
@@ -263,11 +263,11 @@ namespace Borland.Delphi.System {
 	    if(MyClassType!=null) do{
 	      // The table is created on first use, and one dispatch table per type handle is reused on
 	      // later calls.
-	      if(Unit.c==null) Unit.c = new Hashtable();
-	      Disp = (MessageDispatchTable)Unit.c[MyClassType.TypeHandle];
+	      if(Unit.MethodMaps==null) Unit.MethodMaps = new Hashtable();
+	      Disp = (MessageDispatchTable)Unit.MethodMaps[MyClassType.TypeHandle];
 	      if(Disp==null) {
 	        Disp = new MessageDispatchTable(MyClassType);
-	        Unit.c[MyClassType.TypeHandle] = Disp;
+	        Unit.MethodMaps[MyClassType.TypeHandle] = Disp;
 	      }
 	      DynMethod = Disp.FindMethod(ID);
 	      if(DynMethod!=null) {
@@ -287,7 +287,7 @@ namespace Borland.Delphi.System {
 	        try {
 	          DynMethod.Invoke(Self, Args);
 	        }catch(global::System.Exception _ex) {
-	          Unit.bms = _ex;
+	          Unit.ExceptObject = _ex;
 	          global::System.Exception _tex = _ex;
 	          while(_tex is TargetInvocationException && ((TargetInvocationException)(_tex as TargetInvocationException)).InnerException!=null) _tex = ((TargetInvocationException)(_tex as TargetInvocationException)).InnerException;
 	          throw _tex;
@@ -309,7 +309,7 @@ namespace Borland.Delphi.System {
 	      try {
 	        Default.Invoke(Self, Args);
 	      }catch(global::System.Exception _ex) {
-	        Unit.bms = _ex;
+	        Unit.ExceptObject = _ex;
 	        global::System.Exception _tex = _ex;
 	        while(_tex is TargetInvocationException && ((TargetInvocationException)(_tex as TargetInvocationException)).InnerException!=null) _tex = ((TargetInvocationException)(_tex as TargetInvocationException)).InnerException;
 	        throw _tex;

@@ -90,7 +90,7 @@ namespace Borland.Delphi.System
 					Unit.ExceptObject = LEx;
 					// Both conversions failed, so a conversion error is raised; the 0 below is
 					// returned only if that call returns.
-					Unit.ConvertError(Unit.GetResourceString(typeof(Unit), "Borland.Delphi.System:SObjectToDateError"));
+					Unit.ConvertError(Unit.LoadResourceString(typeof(Unit), "Borland.Delphi.System:SObjectToDateError"));
 					Unit.ExceptObject = null;
 					return 0;
 				}
@@ -109,7 +109,7 @@ namespace Borland.Delphi.System
 			long LValue = Unit.Trunc(ToOADate());
 			// Truncates toward zero, then shifts the range so one unsigned compare covers both
 			// bounds: -32768 maps to 0 and 32767 maps to 0xFFFF, anything else exceeds it.
-			if ((ulong)(LValue + 32768L) > 0xFFFF) throw (Exception)Unit.IntRangeException();
+			if ((ulong)(LValue + 32768L) > 0xFFFF) throw (Exception)Unit.CreateRangeError();
 			return unchecked((Int16)LValue);
 		}
 
@@ -118,7 +118,7 @@ namespace Borland.Delphi.System
 			long LValue = Unit.Trunc(ToOADate());
 			// Same shifted unsigned test for the full Int32 range; -2147483648 maps to 0 and
 			// 2147483647 maps to 0xFFFFFFFF.
-			if ((ulong)(LValue + 2147483648L) > 0xFFFFFFFF) throw (Exception)Unit.IntRangeException();
+			if ((ulong)(LValue + 2147483648L) > 0xFFFFFFFF) throw (Exception)Unit.CreateRangeError();
 			return (int)LValue;
 		}
 
@@ -157,7 +157,7 @@ namespace Borland.Delphi.System
 			long LValue = Unit.Trunc(ToOADate());
 			// Shifted by 128 so the valid -128..127 range becomes 0..0xFF in a single unsigned
 			// compare.
-			if ((ulong)(LValue + 128L) > 0xFF) throw (Exception)Unit.IntRangeException();
+			if ((ulong)(LValue + 128L) > 0xFF) throw (Exception)Unit.CreateRangeError();
 			return unchecked((SByte)LValue);
 		}
 
@@ -166,7 +166,7 @@ namespace Borland.Delphi.System
 			long LValue = Unit.Trunc(ToOADate());
 			// A negative day count becomes a huge unsigned value when cast, so this one compare
 			// rejects both negatives and values above 255.
-			if ((ulong)LValue > 0xFF) throw (Exception)Unit.IntRangeException();
+			if ((ulong)LValue > 0xFF) throw (Exception)Unit.CreateRangeError();
 			return unchecked((byte)LValue);
 		}
 
@@ -175,7 +175,7 @@ namespace Borland.Delphi.System
 			long LValue = Unit.Trunc(ToOADate());
 			// Negatives wrap to large unsigned values here too, so they fail the same test as
 			// values above 65535.
-			if ((ulong)LValue > 0xFFFF) throw (Exception)Unit.IntRangeException();
+			if ((ulong)LValue > 0xFFFF) throw (Exception)Unit.CreateRangeError();
 			return unchecked((ushort)LValue);
 		}
 
@@ -183,7 +183,7 @@ namespace Borland.Delphi.System
 		{
 			long LValue = Unit.Trunc(ToOADate());
 			// Rejects negatives through the unsigned cast and anything above the UInt32 maximum.
-			if ((ulong)LValue > 0xFFFFFFFF) throw (Exception)Unit.IntRangeException();
+			if ((ulong)LValue > 0xFFFFFFFF) throw (Exception)Unit.CreateRangeError();
 			return unchecked((uint)LValue);
 		}
 
@@ -362,21 +362,21 @@ namespace Borland.Delphi.System
 			TDateTime LResult;
 			// When TryEncodeDate fails, LResult still holds DateTime.MinValue; it is returned only
 			// if ConvertError returns.
-			if (!TryEncodeDate(AYear, AMonth, ADay, out LResult)) Unit.ConvertError(Unit.GetResourceString(typeof(Unit), "Borland.Delphi.System:SDateEncodeError"));
+			if (!TryEncodeDate(AYear, AMonth, ADay, out LResult)) Unit.ConvertError(Unit.LoadResourceString(typeof(Unit), "Borland.Delphi.System:SDateEncodeError"));
 			return LResult;
 		}
 
 		public static TDateTime EncodeTime(ushort AHour, ushort AMinute, ushort ASecond, ushort AMilliSecond)
 		{
 			TDateTime LResult;
-			if (!TryEncodeTime(AHour, AMinute, ASecond, AMilliSecond, out LResult)) Unit.ConvertError(Unit.GetResourceString(typeof(Unit), "Borland.Delphi.System:STimeEncodeError"));
+			if (!TryEncodeTime(AHour, AMinute, ASecond, AMilliSecond, out LResult)) Unit.ConvertError(Unit.LoadResourceString(typeof(Unit), "Borland.Delphi.System:STimeEncodeError"));
 			return LResult;
 		}
 
 		public static TDateTime EncodeDateTime([In] ushort AYear, [In] ushort AMonth, [In] ushort ADay, [In] ushort AHour, [In] ushort AMinute, [In] ushort ASecond, [In] ushort AMilliSecond)
 		{
 			TDateTime LResult;
-			if (!TryEncodeDateTime(AYear, AMonth, ADay, AHour, AMinute, ASecond, AMilliSecond, out LResult)) Unit.ConvertError(Unit.GetResourceString(typeof(Unit), "Borland.Delphi.System:SDateTimeEncodeError"));
+			if (!TryEncodeDateTime(AYear, AMonth, ADay, AHour, AMinute, ASecond, AMilliSecond, out LResult)) Unit.ConvertError(Unit.LoadResourceString(typeof(Unit), "Borland.Delphi.System:SDateTimeEncodeError"));
 			return LResult;
 		}
 

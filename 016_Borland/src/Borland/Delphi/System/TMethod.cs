@@ -25,7 +25,7 @@ namespace Borland.Delphi.System
 		public TMethod(object AData, [In] string AName)
 		{
 			Data = AData;
-			Code = TObjectHelper.MethodAddress(Unit.ToType(AData), AName);
+			Code = TObjectHelper.MethodAddress(Unit.GetMetaFromObject(AData), AName);
 		}
 
 		public TMethod Clone()
@@ -45,7 +45,7 @@ namespace Borland.Delphi.System
 			// Invokes on Data, which can be null for a static method; exceptions from the target
 			// are wrapped by reflection.
 			if (CanInvoke()) return ((MethodInfo)Code as MethodInfo).Invoke(Data, AParams);
-			throw new EMethodInvokeError(Unit.GetResourceString(typeof(Unit), "Borland.Delphi.System:SMethodInvokeError"));
+			throw new EMethodInvokeError(Unit.LoadResourceString(typeof(Unit), "Borland.Delphi.System:SMethodInvokeError"));
 		}
 
 		public override string ToString()
@@ -53,12 +53,12 @@ namespace Borland.Delphi.System
 			if (Data == null)
 			{
 				if (Code == null) return "{Empty}";
-				string LName = TObjectHelper.MethodName(Unit.ToType(typeof(object).TypeHandle), Code);
+				string LName = TObjectHelper.MethodName(Unit.GetMetaFromHandle(typeof(object).TypeHandle), Code);
 				if (string.IsNullOrEmpty(LName)) LName = "{NIL}";
 				return "{NIL}." + LName;
 			}
 			// The method name is appended directly after the class name, with no separator.
-			return TObjectHelper.ClassInfo(Unit.ToType(Data)).FullName + TObjectHelper.MethodName(Unit.ToType(typeof(object).TypeHandle), Code);
+			return TObjectHelper.ClassInfo(Unit.GetMetaFromObject(Data)).FullName + TObjectHelper.MethodName(Unit.GetMetaFromHandle(typeof(object).TypeHandle), Code);
 		}
 
 		public bool IsEmpty()
@@ -101,7 +101,7 @@ namespace Borland.Delphi.System
 						LResult = new TMethod(LList[0].Target, LList[0].Method);
 						break;
 					default:
-						throw new EMethodMultiError(Unit.GetResourceString(typeof(Unit), "Borland.Delphi.System:SMethodMultiError"));
+						throw new EMethodMultiError(Unit.LoadResourceString(typeof(Unit), "Borland.Delphi.System:SMethodMultiError"));
 				}
 			}
 			return LResult;

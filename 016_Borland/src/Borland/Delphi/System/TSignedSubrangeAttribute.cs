@@ -58,7 +58,7 @@ namespace Borland.Delphi.System
 
         [CLSCompliant(false)]
         [global::System.Runtime.InteropServices.ComVisible(false)]
-        public class SignedSubrangeAttributeFactory : TSubrangeAttribute.ci
+        public class SignedSubrangeAttributeFactory : TSubrangeAttribute.TSubrangeAttributeMetaclass
         {
             public static SignedSubrangeAttributeFactory Instance = new SignedSubrangeAttributeFactory();
 
@@ -67,7 +67,7 @@ namespace Borland.Delphi.System
                 FInstanceTypeHandle = typeof(TSignedSubrangeAttribute).TypeHandle;
                 // Links this factory to the subrange base's reference, so lookups by class parent
                 // treat it as a subrange attribute.
-                FClassParent = TSubrangeAttribute.ci.bdb;
+                FClassParent = TSubrangeAttribute.TSubrangeAttributeMetaclass.Instance;
             }
 
             public virtual object CreateInstance(int AMinValue, int AMaxValue, Type ABaseType)

@@ -58,7 +58,7 @@ namespace Borland.Delphi.System
 
         [CLSCompliant(false)]
         [global::System.Runtime.InteropServices.ComVisible(false)]
-        public class UnsignedSubrangeAttributeFactory : TSubrangeAttribute.ci
+        public class UnsignedSubrangeAttributeFactory : TSubrangeAttribute.TSubrangeAttributeMetaclass
         {
             public static UnsignedSubrangeAttributeFactory Instance = new UnsignedSubrangeAttributeFactory();
 
@@ -67,7 +67,7 @@ namespace Borland.Delphi.System
                 FInstanceTypeHandle = typeof(TUnsignedSubrangeAttribute).TypeHandle;
                 // Links this factory to the subrange base's reference, so lookups by class parent
                 // treat it as a subrange attribute.
-                FClassParent = TSubrangeAttribute.ci.bdb;
+                FClassParent = TSubrangeAttribute.TSubrangeAttributeMetaclass.Instance;
             }
 
             public virtual object CreateInstance(uint AMinValue, uint AMaxValue, Type ABaseType)

@@ -5,20 +5,10 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
 using Borland.Delphi.System;
-using Borland.Delphi.Classes;
 using Borland.Vcl;
 using Borland.Vcl.Windows;
 using Borland.Vcl.SysUtils;
 using Borland.Vcl.Messages;
-using Borland.Vcl.Graphics;
-using Borland.Vcl.Controls;
-using Borland.Vcl.Forms;
-using Borland.Vcl.Dialogs;
-using Borland.Vcl.ExtCtrls;
-using Borland.Vcl.StdCtrls;
-using Borland.Vcl.ComCtrls;
-using Borland.Vcl.Menus;
-using Borland.Vcl.Buttons;
 using Borland.Vcl.WinUtils;
 using Borland.Vcl.Classes;
 
@@ -46,7 +36,7 @@ namespace Borland.Vcl.Classes
 
 		internal void RaiseIndexError()
 		{
-			throw new EBitsError(Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SBitsIndexError"));
+			throw new EBitsError(Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SBitsIndexError"));
 		}
 
 		internal int size;

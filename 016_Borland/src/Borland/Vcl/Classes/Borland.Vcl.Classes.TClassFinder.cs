@@ -25,20 +25,20 @@ namespace Borland.Vcl.Classes
 			try
 			{
 				// A null class falls back to the registry's active class.
-				if (AClass == null)AClass = Unit.ClassRegistry.ActiveClass();
+				if (AClass == null)AClass = Unit.ClassRegistry.GetCurrentClass();
 				ClassRegistry2 group;
-				int last = Unit.ClassRegistry.Groups.Count - 1;
+				int last = Unit.ClassRegistry.Entries.Count - 1;
 				for (int i = 0; i <= last; i++)
 				{
-					group = Unit.ClassRegistry.Groups[i] as ClassRegistry2;
+					group = Unit.ClassRegistry.Entries[i] as ClassRegistry2;
 					if (group.ContainsClass(AClass))this.groups.Add(group);
 				}
 				if (AIncludeActiveGroups)
 				{
-					int lastActive = Unit.ClassRegistry.Groups.Count - 1;
+					int lastActive = Unit.ClassRegistry.Entries.Count - 1;
 					for (int i = 0; i <= lastActive; i++)
 					{
-						group = Unit.ClassRegistry.Groups[i] as ClassRegistry2;
+						group = Unit.ClassRegistry.Entries[i] as ClassRegistry2;
 						// Locked groups are appended after the matching ones, so a group that
 						// contains the class and is locked appears twice.
 						if (group.get_IsLocked())this.groups.Add(group);
@@ -67,7 +67,7 @@ namespace Borland.Vcl.Classes
 					result = group.FindClassByName(AClassName);
 					if (result != null)
 					{
-						Borland.Delphi.System.Unit.ExitObject = null;
+						Borland.Delphi.System.Unit.ExceptObject = null;
 						return result;
 					}
 				}

@@ -8,10 +8,8 @@ using Borland.Vcl;
 using Borland.Vcl.Types;
 using Borland.Vcl.Classes;
 using Borland.Vcl.SysUtils;
-using Borland.Vcl.Controls;
 using Borland.Vcl.Messages;
 using System.Reflection;
-using Borland.Vcl.Graphics;
 using System.Security;
 using System.ComponentModel;
 namespace Borland.Vcl.Classes
@@ -32,7 +30,7 @@ namespace Borland.Vcl.Classes
             // The owned list is null until the first AttachComponent and goes back to null once
             // the last child is detached.
             if (site.nj == null) 
-                TList.Error(TList.TListMetaclass.Instance, Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+                TList.Error(TList.TListMetaclass.Instance, Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
             return site.nj[Index] as Component;
         }
         
@@ -274,7 +272,7 @@ namespace Borland.Vcl.Classes
             StoreComponentStyle(Self, Value);
         }
         
-        public static void ChangeName(Component Self, [global::System.Runtime.InteropServices.InAttribute()] [TComponentNameAttribute()] string NewName)
+        public static void ChangeName(Component Self, [global::System.Runtime.InteropServices.InAttribute()] [TComponentName] string NewName)
         {
             GetSiteObject(Self).Name = NewName;
         }
@@ -292,10 +290,10 @@ namespace Borland.Vcl.Classes
                 Ancestor = ReadDesignInfo(Filer.Ancestor as Component);
             // The stored condition compares the low halves even though this property reads and
             // writes the high half.
-            Filer.DefineProperty("Left", new TReaderProc(((TComponentHelper)Borland.Delphi.System.Unit.bnh(Self, typeof(TComponentHelper))).ReadDesignInfoHighInstance), new TWriterProc(((TComponentHelper)Borland.Delphi.System.Unit.bnh(Self, typeof(TComponentHelper))).WriteDesignInfoHighInstance), !(((OldPosition & 65535) == (Ancestor & 65535))));
+            Filer.DefineProperty("Left", new TReaderProc(((TComponentHelper)Borland.Delphi.System.Unit.As(Self, typeof(TComponentHelper))).ReadDesignInfoHighInstance), new TWriterProc(((TComponentHelper)Borland.Delphi.System.Unit.As(Self, typeof(TComponentHelper))).WriteDesignInfoHighInstance), !(((OldPosition & 65535) == (Ancestor & 65535))));
             // The stored condition compares the high halves using an arithmetic shift, which gives
             // the same equality result as an unsigned one.
-            Filer.DefineProperty("Top", new TReaderProc(((TComponentHelper)Borland.Delphi.System.Unit.bnh(Self, typeof(TComponentHelper))).ReadDesignInfoLowInstance), new TWriterProc(((TComponentHelper)Borland.Delphi.System.Unit.bnh(Self, typeof(TComponentHelper))).WriteDesignInfoLowInstance), !(((OldPosition >> 16) == (Ancestor >> 16))));
+            Filer.DefineProperty("Top", new TReaderProc(((TComponentHelper)Borland.Delphi.System.Unit.As(Self, typeof(TComponentHelper))).ReadDesignInfoLowInstance), new TWriterProc(((TComponentHelper)Borland.Delphi.System.Unit.As(Self, typeof(TComponentHelper))).WriteDesignInfoLowInstance), !(((OldPosition >> 16) == (Ancestor >> 16))));
         }
         
         public static void GetChildren(Component Self, TGetChildProc Proc, Component Root)
@@ -312,7 +310,7 @@ namespace Borland.Vcl.Classes
             return Self;
         }
         
-        [return: TComponentNameAttribute()]
+        [return: TComponentName]
         public static string GetName(Component Self)
         {
             return GetSiteObject(Self).nh;
@@ -337,7 +335,7 @@ namespace Borland.Vcl.Classes
                 return new TComponentSite(Self, null);
         }
         
-        [return: Borland.Vcl.Variants.VariantAttribute()]
+        [return: Borland.Vcl.Variants.Variant]
         public static object GetTag(Component Self)
         {
             return GetSiteObject(Self).ni;
@@ -354,7 +352,7 @@ namespace Borland.Vcl.Classes
             // and may free the list and set it to null.
             if (GetFreeNotifiers(Self) != null)
                 while (GetFreeNotifiers(Self) != null && GetFreeNotifiers(Self).Count > 0)
-                    (Borland.Delphi.System.Unit.bng(GetFreeNotifiers(Self)[GetFreeNotifiers(Self).Count - 1] as Component, typeof(TComponentHelper)) as IComponentLike).Notification(Self, TOperation.opRemove);
+                    (Borland.Delphi.System.Unit.As(GetFreeNotifiers(Self)[GetFreeNotifiers(Self).Count - 1] as Component, typeof(TComponentHelper)) as IComponentLike).Notification(Self, TOperation.opRemove);
             DestroyComponents(Self);
             if (get_Owner(Self) != null) 
                 RemoveComponent(get_Owner(Self), Self);
@@ -386,7 +384,7 @@ namespace Borland.Vcl.Classes
                 {
                     do
                     {
-                        (Borland.Delphi.System.Unit.bng(site.nj[index] as Component, typeof(TComponentHelper)) as IComponentLike).Notification(AComponent, Operation);
+                        (Borland.Delphi.System.Unit.As(site.nj[index] as Component, typeof(TComponentHelper)) as IComponentLike).Notification(AComponent, Operation);
                         index--;
                         if (index >= site.nj.Count)
                             index = site.nj.Count - 1;
@@ -456,22 +454,22 @@ namespace Borland.Vcl.Classes
         /// If the name is unchanged, nothing happens. A null or empty name skips the identifier
         /// check, but it still goes through rename validation.
         /// </summary>
-        public static void SetName(Component Self, [global::System.Runtime.InteropServices.InAttribute()] [TComponentNameAttribute()] string NewName)
+        public static void SetName(Component Self, [global::System.Runtime.InteropServices.InAttribute()] [TComponentName] string NewName)
         {
             if (get_Name(Self) != NewName)
             {
                 if (!string.IsNullOrEmpty(NewName))
                     if (!Borland.Vcl.SysUtils.Unit.IsValidIdent(NewName, false))
                     {
-                        throw EComponentError.CreateFmt(EComponentError.fc.bfn, Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SInvalidName"), new object[]{NewName});
+                        throw EComponentError.CreateFmt(EComponentError.fc.bfn, Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SInvalidName"), new object[]{NewName});
                     }
                 // An owned component lets its owner check for duplicates. A component with no
                 // owner validates itself with a null component, so only the designing-owner chain
                 // applies.
                 if (get_Owner(Self) != null) 
-                    (Borland.Delphi.System.Unit.bng(get_Owner(Self), typeof(TComponentHelper)) as IComponentLike).ValidateRename(Self, get_Name(Self), NewName);
+                    (Borland.Delphi.System.Unit.As(get_Owner(Self), typeof(TComponentHelper)) as IComponentLike).ValidateRename(Self, get_Name(Self), NewName);
                 else 
-                    (Borland.Delphi.System.Unit.bng(Self, typeof(TComponentHelper)) as IComponentLike).ValidateRename(null, get_Name(Self), NewName);
+                    (Borland.Delphi.System.Unit.As(Self, typeof(TComponentHelper)) as IComponentLike).ValidateRename(null, get_Name(Self), NewName);
                 // The owner field matching the old name is cleared, then the name is changed, then
                 // the field matching the new name is set. Doing these in a different order would
                 // leave the field pointing at the wrong name.
@@ -485,7 +483,7 @@ namespace Borland.Vcl.Classes
         {
         }
         
-        public static void SetTag(Component Self, [Borland.Vcl.Variants.VariantAttribute()] object Value)
+        public static void SetTag(Component Self, [Borland.Vcl.Variants.Variant] object Value)
         {
             GetSiteObject(Self).ni = Value;
         }
@@ -512,18 +510,18 @@ namespace Borland.Vcl.Classes
         {
             if ((AComponent != null) && (!Borland.Vcl.SysUtils.Unit.SameText(CurName, NewName)) && object.Equals(get_Owner(AComponent), Self) && (FindComponent(Self, NewName) != null))
             {
-                throw EComponentError.CreateFmt(EComponentError.fc.bfn, Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SDuplicateName"), new object[]{NewName});
+                throw EComponentError.CreateFmt(EComponentError.fc.bfn, Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SDuplicateName"), new object[]{NewName});
             }
             // At design time, the check also goes up the owner chain, so names stay unique at
             // every level above.
             if ((get_ComponentState(Self) & TComponentState.csDesigning) != 0)
                 if (get_Owner(Self) != null) 
-                    (Borland.Delphi.System.Unit.bng(get_Owner(Self), typeof(TComponentHelper)) as IComponentLike).ValidateRename(AComponent, CurName, NewName);
+                    (Borland.Delphi.System.Unit.As(get_Owner(Self), typeof(TComponentHelper)) as IComponentLike).ValidateRename(AComponent, CurName, NewName);
         }
         
         public static void ValidateContainer(Component Self, Component AComponent)
         {
-            (Borland.Delphi.System.Unit.bng(AComponent, typeof(TComponentHelper)) as IComponentLike).ValidateInsert(Self);
+            (Borland.Delphi.System.Unit.As(AComponent, typeof(TComponentHelper)) as IComponentLike).ValidateInsert(Self);
         }
         
         public static void ValidateInsert(Component Self, Component AComponent)
@@ -544,7 +542,7 @@ namespace Borland.Vcl.Classes
             set_FComponentStyle(Self, TComponentStyle.csInheritable);
             if (AOwner != null) 
                 InsertComponent(AOwner, Self);
-            Self.Disposed += new EventHandler(((TComponentHelper)Borland.Delphi.System.Unit.bnh(Self, typeof(TComponentHelper))).HandleDisposedInstance);
+            Self.Disposed += new EventHandler(((TComponentHelper)Borland.Delphi.System.Unit.As(Self, typeof(TComponentHelper))).HandleDisposedInstance);
             return Self;
         }
         
@@ -674,15 +672,15 @@ namespace Borland.Vcl.Classes
         /// </summary>
         public static void InsertComponent(Component Self, Component AComponent)
         {
-            (Borland.Delphi.System.Unit.bng(AComponent, typeof(TComponentHelper)) as IComponentLike).ValidateContainer(Self);
-            (Borland.Delphi.System.Unit.bng(Self, typeof(TComponentHelper)) as IComponentLike).ValidateRename(AComponent, "", get_Name(AComponent));
+            (Borland.Delphi.System.Unit.As(AComponent, typeof(TComponentHelper)) as IComponentLike).ValidateContainer(Self);
+            (Borland.Delphi.System.Unit.As(Self, typeof(TComponentHelper)) as IComponentLike).ValidateRename(AComponent, "", get_Name(AComponent));
             AttachComponent(Self, AComponent);
             SetOwnerFieldReference(AComponent, true);
             // A child added to a designing owner becomes designing too, along with all of its own
             // children.
             if ((get_ComponentState(Self) & TComponentState.csDesigning) != 0)
                 SetDesigning(AComponent, true, true);
-            (Borland.Delphi.System.Unit.bng(Self, typeof(TComponentHelper)) as IComponentLike).Notification(AComponent, TOperation.opInsert);
+            (Borland.Delphi.System.Unit.As(Self, typeof(TComponentHelper)) as IComponentLike).Notification(AComponent, TOperation.opInsert);
         }
         
         /// <summary>
@@ -691,8 +689,8 @@ namespace Borland.Vcl.Classes
         /// </summary>
         public static void RemoveComponent(Component Self, Component AComponent)
         {
-            (Borland.Delphi.System.Unit.bng(Self, typeof(TComponentHelper)) as IComponentLike).ValidateRename(AComponent, get_Name(AComponent), "");
-            (Borland.Delphi.System.Unit.bng(Self, typeof(TComponentHelper)) as IComponentLike).Notification(AComponent, TOperation.opRemove);
+            (Borland.Delphi.System.Unit.As(Self, typeof(TComponentHelper)) as IComponentLike).ValidateRename(AComponent, get_Name(AComponent), "");
+            (Borland.Delphi.System.Unit.As(Self, typeof(TComponentHelper)) as IComponentLike).Notification(AComponent, TOperation.opRemove);
             SetOwnerFieldReference(AComponent, false);
             DetachComponent(Self, AComponent);
         }
@@ -742,7 +740,7 @@ namespace Borland.Vcl.Classes
         
         public static void SetComponentParent(Component Instance, Component Parent)
         {
-            (Borland.Delphi.System.Unit.bng(Instance, typeof(TComponentHelper)) as IComponentLike).SetParentComponent(Parent);
+            (Borland.Delphi.System.Unit.As(Instance, typeof(TComponentHelper)) as IComponentLike).SetParentComponent(Parent);
         }
         
         [global::System.Runtime.CompilerServices.SpecialNameAttribute]
@@ -800,14 +798,14 @@ namespace Borland.Vcl.Classes
         }
 
         [global::System.Runtime.CompilerServices.SpecialNameAttribute]
-        [return: TComponentNameAttribute()]
+        [return: TComponentName]
         public static string get_Name(Component Self)
         {
             return GetName(Self);
         }
 
         [global::System.Runtime.CompilerServices.SpecialNameAttribute]
-        public static void set_Name(Component Self, [global::System.Runtime.InteropServices.InAttribute()] [TComponentNameAttribute()] string NewName)
+        public static void set_Name(Component Self, [global::System.Runtime.InteropServices.InAttribute()] [TComponentName] string NewName)
         {
             SetName(Self, NewName);
         }
@@ -818,14 +816,14 @@ namespace Borland.Vcl.Classes
         }
 
         [global::System.Runtime.CompilerServices.SpecialNameAttribute]
-        [return: Borland.Vcl.Variants.VariantAttribute()]
+        [return: Borland.Vcl.Variants.Variant]
         public static object get_Tag(Component Self)
         {
             return GetTag(Self);
         }
         
         [global::System.Runtime.CompilerServices.SpecialNameAttribute]
-        public static void set_Tag(Component Self, [Borland.Vcl.Variants.VariantAttribute()] object Value)
+        public static void set_Tag(Component Self, [Borland.Vcl.Variants.Variant] object Value)
         {
             SetTag(Self, Value);
         }
@@ -835,13 +833,13 @@ namespace Borland.Vcl.Classes
             // The base Component class, or a plain ClassReference, is created with no arguments
             // and then set up through Create. Other classes get the owner passed to their
             // constructor.
-            if (object.Equals(Self, Borland.Delphi.System.Unit.bni(typeof(Component).TypeHandle)) || object.Equals(Self.GetType(), typeof(ClassReference)))
+            if (object.Equals(Self, Borland.Delphi.System.Unit.GetMetaFromHandle(typeof(Component).TypeHandle)) || object.Equals(Self.GetType(), typeof(ClassReference)))
                 return Create(Activator.CreateInstance(Self.InstanceType(), null) as Component, AOwner);
             else
                 return Activator.CreateInstance(Self.InstanceType(), new object[] { AOwner }) as Component;
         }
 
-        void IComponentLike.set_Name([global::System.Runtime.InteropServices.InAttribute()] [TComponentNameAttribute()] string NewName)
+        void IComponentLike.set_Name([global::System.Runtime.InteropServices.InAttribute()] [TComponentName] string NewName)
         {
             set_Name(FInstance as Component, NewName);
         }
@@ -956,7 +954,7 @@ namespace Borland.Vcl.Classes
             Updating(FInstance as Component);
         }
 
-        internal void SetTagInstance([Borland.Vcl.Variants.VariantAttribute()] object Value)
+        internal void SetTagInstance([Borland.Vcl.Variants.Variant] object Value)
         {
             SetTag(FInstance as Component, Value);
         }
@@ -966,7 +964,7 @@ namespace Borland.Vcl.Classes
             SetChildOrder(FInstance as Component, Child, Order);
         }
 
-        void IComponentLike.SetName([global::System.Runtime.InteropServices.InAttribute()] [TComponentNameAttribute()] string NewName)
+        void IComponentLike.SetName([global::System.Runtime.InteropServices.InAttribute()] [TComponentName] string NewName)
         {
             SetName(FInstance as Component, NewName);
         }
@@ -1016,7 +1014,7 @@ namespace Borland.Vcl.Classes
             HandleDisposed(FInstance as Component, Sender, Args);
         }
 
-        [return: Borland.Vcl.Variants.VariantAttribute()]
+        [return: Borland.Vcl.Variants.Variant]
         internal object GetTagInstance()
         {
             return GetTag(FInstance as Component);
@@ -1032,7 +1030,7 @@ namespace Borland.Vcl.Classes
             return GetOwner(FInstance as Component);
         }
 
-        [return: TComponentNameAttribute()]
+        [return: TComponentName]
         internal string GetNameInstance()
         {
             return GetName(FInstance as Component);
@@ -1058,7 +1056,7 @@ namespace Borland.Vcl.Classes
             DefineProperties(FInstance as Component, Filer);
         }
 
-        internal void ChangeNameInstance([global::System.Runtime.InteropServices.InAttribute()] [TComponentNameAttribute()] string NewName)
+        internal void ChangeNameInstance([global::System.Runtime.InteropServices.InAttribute()] [TComponentName] string NewName)
         {
             ChangeName(FInstance as Component, NewName);
         }

@@ -11,9 +11,7 @@ namespace Borland.Vcl.Classes {
 	using Borland.Vcl.Classes;
 	using Borland.Vcl.RTLConsts;
 	using Borland.Vcl.TypInfo;
-	using Borland.Vcl.Sysconst;
-	using Borland.Vcl.SysInit;
-	using Borland.Vcl.Exceptions;
+	using Borland.Vcl.SysConst;
 	using Borland.Vcl.Windows;
 	/// <summary>
 	/// Owned list of items that share one item class. It hands out increasing ids, holds off change
@@ -38,8 +36,8 @@ namespace Borland.Vcl.Classes {
 			MarshalByRefObject ownerObject = GetOwner();
 			// Searches only when no name is cached and an owner exists; if no property of the
 			// owner holds this collection, the result stays empty.
-			if (Borland.Delphi.System.Unit.bnv(result, "") == 0 && ownerObject != null) {
-				MemberInfo[] props = Borland.Vcl.TypInfo.Unit.GetPropInfos(Borland.Delphi.System.TObjectHelper.ClassInfo(Borland.Delphi.System.Unit.bnj(ownerObject)));
+			if (Borland.Delphi.System.Unit.CompareStrings(result, "") == 0 && ownerObject != null) {
+				MemberInfo[] props = Borland.Vcl.TypInfo.Unit.GetPropInfos(Borland.Delphi.System.TObjectHelper.ClassInfo(Borland.Delphi.System.Unit.GetMetaFromObject(ownerObject)));
 				int count = ((props != null) ? props.Length : 0);
 				for (int i = 0; i < count; i++) {
 					MemberInfo prop = props[i];
@@ -56,7 +54,7 @@ namespace Borland.Vcl.Classes {
 			// Rejects items that are not instances of the declared item class before anything is
 			// changed.
 			if (!itemClassType.InstanceType().IsInstanceOfType((object)item)) {
-				TList.Error(TList.TListMetaclass.Instance, Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SInvalidProperty"), 0);
+				TList.Error(TList.TListMetaclass.Instance, Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SInvalidProperty"), 0);
 			}
 			itemList.Add(item);
 			item.owner = this;
@@ -263,12 +261,12 @@ namespace Borland.Vcl.Classes {
 		/// non-empty; otherwise the result is "ownerPath.propName".
 		/// </summary>
 		public virtual string GetNamePath() {
-			string result = ClassName((object)Borland.Delphi.System.Unit.bnj(this) as TCollection.TCollectionClass);
+			string result = ClassName((object)Borland.Delphi.System.Unit.GetMetaFromObject(this) as TCollection.TCollectionClass);
 			if (GetOwner() != null) {
-				string ownerPath = (Borland.Delphi.System.Unit.bng(GetOwner(), typeof(TPersistentHelper)) as IOwnedObject).GetNamePath();
-				if (Borland.Delphi.System.Unit.bnv(ownerPath, "") != 0) {
+				string ownerPath = (Borland.Delphi.System.Unit.As(GetOwner(), typeof(TPersistentHelper)) as IOwnedObject).GetNamePath();
+				if (Borland.Delphi.System.Unit.CompareStrings(ownerPath, "") != 0) {
 					string name = PropName;
-					if (Borland.Delphi.System.Unit.bnv(name, "") != 0) {
+					if (Borland.Delphi.System.Unit.CompareStrings(name, "") != 0) {
 						result = ownerPath + "." + name;
 					}
 				}
@@ -422,7 +420,7 @@ namespace Borland.Vcl.Classes {
 			return this.GetOwner();
 		}
 		protected internal virtual string GetDisplayName() {
-			return ClassName((object)Borland.Delphi.System.Unit.bnj(this) as TCollectionItem.TCollectionItemMetaclass);
+			return ClassName((object)Borland.Delphi.System.Unit.GetMetaFromObject(this) as TCollectionItem.TCollectionItemMetaclass);
 		}
 		/// <summary>
 		/// Leaves the old owner before joining the new one, so an item is never in two lists;
@@ -471,7 +469,7 @@ namespace Borland.Vcl.Classes {
 				args[1] = Index;
 				return Borland.Vcl.SysUtils.Unit.Format(format, args);
 			}
-			return ClassName((object)Borland.Delphi.System.Unit.bnj(this) as TCollectionItem.TCollectionItemMetaclass);
+			return ClassName((object)Borland.Delphi.System.Unit.GetMetaFromObject(this) as TCollectionItem.TCollectionItemMetaclass);
 		}
 		[System.ComponentModel.BrowsableAttribute(false)]
 		public TCollection Collection {

@@ -14,7 +14,7 @@ namespace Borland.Vcl.Classes
       string SourceName;
       // A null source is reported as "nil" rather than by a class name.
       if (Source != null)
-        SourceName = ClassName(Borland.Delphi.System.Unit.TypeObj(Source));
+        SourceName = ClassName(Borland.Delphi.System.Unit.GetMetaFromObject(Source));
       else
         SourceName = "nil";
       Borland.Delphi.System.EConvertError.EConvertErrorClassInfo ErrorClass = Borland.Delphi.System.EConvertError.EConvertErrorClassInfo.Instance;
@@ -22,7 +22,7 @@ namespace Borland.Vcl.Classes
       // The format takes the source class name first and the destination class name second.
       object[] Args = new object[2];
       Args[0] = SourceName;
-      Args[1] = ClassName(Borland.Delphi.System.Unit.TypeObj(Dest));
+      Args[1] = ClassName(Borland.Delphi.System.Unit.GetMetaFromObject(Dest));
       throw Borland.Vcl.SysUtils.ExceptionHelper.CreateFmt(ErrorClass, Format, Args);
     }
     
@@ -68,11 +68,11 @@ namespace Borland.Vcl.Classes
       
       // An owner path "A" and class name "B" give "A.B". With no owner, or an owner whose path is
       // empty, the result is the bare class name.
-      string Result = ClassName(Borland.Delphi.System.Unit.TypeObj(Self));
+      string Result = ClassName(Borland.Delphi.System.Unit.GetMetaFromObject(Self));
       if (((Borland.Vcl.Classes.IOwnedObject)Borland.Delphi.System.Unit.As(Self, typeof(Borland.Vcl.Classes.TPersistentHelper))).GetOwner() != null)
       {
         string s = ((Borland.Vcl.Classes.IOwnedObject)Borland.Delphi.System.Unit.As(((Borland.Vcl.Classes.IOwnedObject)Borland.Delphi.System.Unit.As(Self, typeof(Borland.Vcl.Classes.TPersistentHelper))).GetOwner(), typeof(Borland.Vcl.Classes.TPersistentHelper))).GetNamePath();
-        if (0 != Borland.Delphi.System.Unit.StrComp(s, ""))
+        if (0 != Borland.Delphi.System.Unit.CompareStrings(s, ""))
           Result = s + "." + Result;
       }
       return Result;

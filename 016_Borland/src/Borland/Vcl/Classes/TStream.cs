@@ -868,265 +868,265 @@ namespace Borland.Vcl.Classes {
         public void ReadBuffer(byte[] Buffer, int Count)
         {
             if ((Count != 0) && (Read(ref Buffer, Count) != Count))
-                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+                throw new EReadError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
         }
 
         public void ReadBuffer(ref byte Buffer)
         {
             if (Read(ref Buffer) != 1)
-                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+                throw new EReadError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
         }
 
         public void ReadBuffer(ref byte Buffer, int Count)
         {
             if ((Count != 0) && (Read(ref Buffer, Count) != Count))
-                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+                throw new EReadError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
         }
 
         public void ReadBuffer(ref bool Buffer)
         {
             if (Read(ref Buffer) != 1)
-                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+                throw new EReadError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
         }
 
         public void ReadBuffer(ref bool Buffer, int Count)
         {
             if ((Count != 0) && (Read(ref Buffer, Count) != Count))
-                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+                throw new EReadError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
         }
 
         public void ReadBuffer(ref char Buffer)
         {
             if (Read(ref Buffer) != 2)
-                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+                throw new EReadError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
         }
 
         public void ReadBuffer(ref char Buffer, int Count)
         {
             if ((Count != 0) && (Read(ref Buffer, Count) != Count))
-                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+                throw new EReadError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
         }
 
         public void ReadBuffer(ref AnsiChar Buffer)
         {
             if (Read(ref Buffer) != 1)
-                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+                throw new EReadError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
         }
 
         public void ReadBuffer(ref AnsiChar Buffer, int Count)
         {
             if ((Count != 0) && (Read(ref Buffer, Count) != Count))
-                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+                throw new EReadError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
         }
 
         public void ReadBuffer(ref sbyte Buffer)
         {
             if (Read(ref Buffer) != 1)
-                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+                throw new EReadError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
         }
 
         public void ReadBuffer(ref sbyte Buffer, int Count)
         {
             if ((Count != 0) && (Read(ref Buffer, Count) != Count))
-                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+                throw new EReadError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
         }
 
         public void ReadBuffer(ref short Buffer)
         {
             if (Read(ref Buffer) != 2)
-                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+                throw new EReadError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
         }
 
         public void ReadBuffer(ref short Buffer, int Count)
         {
             if ((Count != 0) && (Read(ref Buffer, Count) != Count))
-                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+                throw new EReadError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
         }
 
         public void ReadBuffer(ref ushort Buffer)
         {
             if (Read(ref Buffer) != 2)
-                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+                throw new EReadError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
         }
 
         public void ReadBuffer(ref ushort Buffer, int Count)
         {
             if ((Count != 0) && (Read(ref Buffer, Count) != Count))
-                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+                throw new EReadError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
         }
 
         public void ReadBuffer(ref int Buffer)
         {
             if (Read(ref Buffer) != 4)
-                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+                throw new EReadError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
         }
 
         public void ReadBuffer(ref int Buffer, int Count)
         {
             if ((Count != 0) && (Read(ref Buffer, Count) != Count))
-                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+                throw new EReadError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
         }
 
         public void ReadBuffer(ref uint Buffer)
         {
             if (Read(ref Buffer) != 4)
-                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+                throw new EReadError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
         }
 
         public void ReadBuffer(ref uint Buffer, int Count)
         {
             if ((Count != 0) && (Read(ref Buffer, Count) != Count))
-                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+                throw new EReadError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
         }
 
         public void ReadBuffer(ref long Buffer)
         {
             if (Read(ref Buffer) != 8)
-                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+                throw new EReadError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
         }
 
         public void ReadBuffer(ref long Buffer, int Count)
         {
             if ((Count != 0) && (Read(ref Buffer, Count) != Count))
-                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+                throw new EReadError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
         }
 
         public void ReadBuffer(ref ulong Buffer)
         {
             if (Read(ref Buffer) != 8)
-                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+                throw new EReadError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
         }
 
         public void ReadBuffer(ref ulong Buffer, int Count)
         {
             if ((Count != 0) && (Read(ref Buffer, Count) != Count))
-                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+                throw new EReadError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
         }
 
         public void ReadBuffer(ref float Buffer)
         {
             if (Read(ref Buffer) != 4)
-                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+                throw new EReadError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
         }
 
         public void ReadBuffer(ref float Buffer, int Count)
         {
             if ((Count != 0) && (Read(ref Buffer, Count) != Count))
-                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+                throw new EReadError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
         }
 
         public void ReadBuffer(ref double Buffer)
         {
             if (Read(ref Buffer) != 8)
-                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+                throw new EReadError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
         }
 
         public void ReadBuffer(ref double Buffer, int Count)
         {
             if ((Count != 0) && (Read(ref Buffer, Count) != Count))
-                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+                throw new EReadError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
         }
 
         public void ReadExtendedBuffer([Extended] ref double Buffer)
         {
             if (ReadExtended(ref Buffer) != 10)
-                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+                throw new EReadError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
         }
 
         public void ReadExtendedBufferCount([Extended] ref double Buffer, int Count)
         {
             if ((Count != 0) && (ReadExtendedCount(ref Buffer, Count) != Count))
-                throw new EReadError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
+                throw new EReadError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SReadError"));
         }
 
         public void WriteBuffer([In] byte[] Buffer, int Count)
         {
             if ((Count != 0) && (Write(Buffer, Count) != Count))
-                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+                throw new EWriteError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
         }
 
         public void WriteBuffer([In] byte Buffer)
         {
             if (Write(Buffer) != 1)
-                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+                throw new EWriteError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
         }
 
         public void WriteBuffer([In] byte Buffer, int Count)
         {
             if ((Count != 0) && (this.Write(Buffer, Count) != Count))
-                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+                throw new EWriteError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
         }
 
         public void WriteBuffer([In] bool Buffer)
         {
             if (this.Write(Buffer) != 1)
-                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+                throw new EWriteError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
         }
 
         public void WriteBuffer([In] bool Buffer, int Count)
         {
             if ((Count != 0) && (this.Write(Buffer, Count) != Count))
-                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+                throw new EWriteError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
         }
 
         public void WriteBuffer([In] char Buffer)
         {
             if (this.Write(Buffer) != 2)
-                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+                throw new EWriteError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
         }
 
         public void WriteBuffer([In] char Buffer, int Count)
         {
             if ((Count != 0) && (this.Write(Buffer, Count) != Count))
-                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+                throw new EWriteError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
         }
 
         public void WriteBuffer([In] AnsiChar Buffer)
         {
             if (this.Write(Buffer) != 1)
-                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+                throw new EWriteError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
         }
 
         public void WriteBuffer([In] AnsiChar Buffer, int Count)
         {
             if ((Count != 0) && (this.Write(Buffer, Count) != Count))
-                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+                throw new EWriteError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
         }
 
         public void WriteBuffer([In] sbyte Buffer)
         {
             if (this.Write(Buffer) != 1)
-                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+                throw new EWriteError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
         }
 
         public void WriteBuffer([In] sbyte Buffer, int Count)
         {
             if ((Count != 0) && (this.Write(Buffer, Count) != Count))
-                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+                throw new EWriteError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
         }
 
         public void WriteBuffer([In] short Buffer)
         {
             if (this.Write(Buffer) != 2)
-                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+                throw new EWriteError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
         }
 
         public void WriteBuffer([In] short Buffer, int Count)
         {
             if ((Count != 0) && (this.Write(Buffer, Count) != Count))
-                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+                throw new EWriteError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
         }
 
         public void WriteBuffer([In] ushort Buffer)
         {
             if (this.Write(Buffer) != 2)
-                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+                throw new EWriteError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
         }
 
         public void WriteBuffer([In] ushort Buffer, int Count)
         {
             if ((Count != 0) && (this.Write(Buffer, Count) != Count))
-                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+                throw new EWriteError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
         }
 
         /// <summary>
@@ -1136,85 +1136,85 @@ namespace Borland.Vcl.Classes {
         public void WriteBuffer([In] int Buffer)
         {
             if (this.Write(Buffer, 4) != 4)
-                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+                throw new EWriteError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
         }
 
         public void WriteBuffer([In] int Buffer, int Count)
         {
             if ((Count != 0) && (this.Write(Buffer, Count) != Count))
-                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+                throw new EWriteError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
         }
 
         public void WriteBuffer([In] uint Buffer)
         {
             if (this.Write(Buffer) != 4)
-                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+                throw new EWriteError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
         }
 
         public void WriteBuffer([In] uint Buffer, int Count)
         {
             if ((Count != 0) && (this.Write(Buffer, Count) != Count))
-                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+                throw new EWriteError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
         }
 
         public void WriteBuffer([In] long Buffer)
         {
             if (this.Write(Buffer) != 8)
-                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+                throw new EWriteError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
         }
 
         public void WriteBuffer([In] long Buffer, int Count)
         {
             if ((Count != 0) && (this.Write(Buffer, Count) != Count))
-                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+                throw new EWriteError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
         }
 
         public void WriteBuffer([In] ulong Buffer)
         {
             if (this.Write(Buffer) != 8)
-                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+                throw new EWriteError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
         }
 
         public void WriteBuffer([In] ulong Buffer, int Count)
         {
             if ((Count != 0) && (this.Write(Buffer, Count) != Count))
-                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+                throw new EWriteError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
         }
 
         public void WriteBuffer([In] float Buffer)
         {
             if (this.Write(Buffer) != 4)
-                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+                throw new EWriteError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
         }
 
         public void WriteBuffer([In] float Buffer, int Count)
         {
             if ((Count != 0) && (this.Write(Buffer, Count) != Count))
-                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+                throw new EWriteError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
         }
 
         public void WriteBuffer([In] double Buffer)
         {
             if (this.Write(Buffer) != 8)
-                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+                throw new EWriteError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
         }
 
         public void WriteBuffer([In] double Buffer, int Count)
         {
             if ((Count != 0) && (this.Write(Buffer, Count) != Count))
-                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+                throw new EWriteError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
         }
 
         public void WriteExtendedBuffer([In, Extended] double Buffer)
         {
             if (WriteExtended(Buffer) != 10)
-                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+                throw new EWriteError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
         }
 
         public void WriteExtendedBufferCount([In, Extended] double Buffer, int Count)
         {
             if ((Count != 0) && (WriteExtendedCount(Buffer, Count) != Count))
-                throw new EWriteError((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
+                throw new EWriteError((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SWriteError"));
         }
 
         /// <summary>
@@ -1334,7 +1334,7 @@ namespace Borland.Vcl.Classes {
             array[1] = 10;
             array[2] = 0;
             AnsiString Result2;
-            Result2.Data = Borland.Delphi.System.Unit.bog(Borland.Vcl.SysUtils.Unit.UpperCase(ResName));
+            Result2.Data = Borland.Delphi.System.Unit.StringToAnsiData(Borland.Vcl.SysUtils.Unit.UpperCase(ResName));
             byte[] array2 = Result2.Data;
             if (array2 == (byte[])null)
                 Index = 0;
@@ -1437,7 +1437,7 @@ namespace Borland.Vcl.Classes {
                 Seek((long)(Index2 + 10 - Num), TSeekOrigin.soCurrent);
             }
             else
-                throw new EInvalidImage((string)Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SInvalidImage"));
+                throw new EInvalidImage((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SInvalidImage"));
         }
 
         [Browsable(false)]

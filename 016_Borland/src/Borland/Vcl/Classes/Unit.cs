@@ -64,7 +64,7 @@ namespace Borland.Vcl.Classes
 
 		internal static void ThrowClassNotFound([In] string className)
 		{
-			throw EStreamError.CreateFmt(EClassNotFound.fa.bfl, Borland.Delphi.System.Unit.bmz(typeof(RTLConsts.Unit), "Borland.Vcl.RTLConsts:SClassNotFound"), new object[]
+			throw EStreamError.CreateFmt(EClassNotFound.fa.bfl, Borland.Delphi.System.Unit.LoadResourceString(typeof(RTLConsts.Unit), "Borland.Vcl.RTLConsts:SClassNotFound"), new object[]
 			{
 				className
 			});
@@ -132,10 +132,10 @@ namespace Borland.Vcl.Classes
 					for (int i = tList.Count - 1; i >= 0; i--)
 					{
 						IntToIdentEntry entry = tList[i] as IntToIdentEntry;
-						if (AIntegerType.Equals(entry.pu))
+						if (AIntegerType.Equals(entry.IntegerType))
 						{
-							result = entry.pw;
-							Borland.Delphi.System.Unit.bms = null;
+							result = entry.IntToIdent;
+							Borland.Delphi.System.Unit.ExceptObject = null;
 							break;
 						}
 					}
@@ -159,10 +159,10 @@ namespace Borland.Vcl.Classes
 					for (int i = tList.Count - 1; i >= 0; i--)
 					{
 						IntToIdentEntry entry = tList[i] as IntToIdentEntry;
-						if (AIntegerType.Equals(entry.pu))
+						if (AIntegerType.Equals(entry.IntegerType))
 						{
-							result = entry.pv;
-							Borland.Delphi.System.Unit.bms = null;
+							result = entry.IdentToInt;
+							Borland.Delphi.System.Unit.ExceptObject = null;
 							break;
 						}
 					}
@@ -228,7 +228,7 @@ namespace Borland.Vcl.Classes
 		{
 			TWriter tWriter = new TWriter(stream, 1024);
 			tWriter.Root = root;
-			tWriter.ns = root;
+			tWriter.LookupRootComponent = root;
 			try
 			{
 				tWriter.WriteCollection(collection);
@@ -278,7 +278,7 @@ namespace Borland.Vcl.Classes
 		{
 			if (instance != null)
 			{
-				IDesignerNotify rootDesigner = (Borland.Delphi.System.Unit.bng(instance, typeof(TPersistentHelper)) as IOwnedObject).GetRootDesigner();
+				IDesignerNotify rootDesigner = (Borland.Delphi.System.Unit.As(instance, typeof(TPersistentHelper)) as IOwnedObject).GetRootDesigner();
 				if (rootDesigner != null)
 				{
 					rootDesigner.Notification(component, operation);
@@ -288,7 +288,7 @@ namespace Borland.Vcl.Classes
 
 		internal static int CompareStringListItems(TStringList list, int index1, int index2)
 		{
-			return list.CompareStrings(list.re[index1].FString, list.re[index2].FString);
+			return list.CompareStrings(list.FItems[index1].FString, list.FItems[index2].FString);
 		}
 
 		/// <summary>
@@ -320,7 +320,7 @@ namespace Borland.Vcl.Classes
 					}
 					// bnx is given the 1-based start num2 and the segment length; for "A.B" the
 					// first segment is start 1, length 1.
-					string name = Borland.Delphi.System.Unit.bnx(NamePath, num2, i - num2);
+					string name = Borland.Delphi.System.Unit.Copy(NamePath, num2, i - num2);
 					Component component2 = TComponentHelper.FindComponent(component, name);
 					if (component2 == null && SysUtils.Unit.SameText(name, "Owner"))
 					{
@@ -409,16 +409,16 @@ namespace Borland.Vcl.Classes
 								while (i < tList.Count)
 								{
 									FixupEntry entry = tList[i] as FixupEntry;
-									Component component = Unit.FindGlobalComponent(entry.qh);
+									Component component = Unit.FindGlobalComponent(entry.RootName);
 									// An entry is resolved when its root name now finds a global
 									// component, or when its property already holds an object from
 									// elsewhere. In the second case the entry is dropped without
 									// being assigned.
-									if (component != null || TypInfo.Unit.GetObjectProp(entry.qe, entry.qg, null) != null)
+									if (component != null || TypInfo.Unit.GetObjectProp(entry.Instance, entry.PropInfo, null) != null)
 									{
 										if (component != null)
 										{
-											object obj = Unit.FindNestedComponent(component, entry.qi);
+											object obj = Unit.FindNestedComponent(component, entry.Name);
 											entry.ResolveReference(obj);
 										}
 										// An instance is added to Items only after it has been
@@ -426,13 +426,13 @@ namespace Borland.Vcl.Classes
 										// with an unresolved entry is moved back out of Items, so
 										// Items ends up holding instances whose remaining fixups
 										// are all resolved.
-										Unit.AddFixupTarget(ref pair, entry.qe);
+										Unit.AddFixupTarget(ref pair, entry.Instance);
 										tList.Delete(i);
-										entry.b();
+										entry.ReleaseInstance();
 									}
 									else
 									{
-										Unit.RemoveFixupTarget(ref pair, entry.qe);
+										Unit.RemoveFixupTarget(ref pair, entry.Instance);
 										i++;
 									}
 								}
@@ -485,10 +485,10 @@ namespace Borland.Vcl.Classes
 					for (int i = tList.Count - 1; i >= 0; i--)
 					{
 						FixupEntry entry = tList[i] as FixupEntry;
-						if ((Root == null || object.Equals(entry.qf, Root)) && (string.IsNullOrEmpty(RootName) || SysUtils.Unit.SameText(RootName, entry.qh)))
+						if ((Root == null || object.Equals(entry.InstanceRoot, Root)) && (string.IsNullOrEmpty(RootName) || SysUtils.Unit.SameText(RootName, entry.RootName)))
 						{
 							tList.Delete(i);
-							entry.b();
+							entry.ReleaseInstance();
 						}
 					}
 				}
@@ -502,11 +502,11 @@ namespace Borland.Vcl.Classes
 		internal static void ThrowReadError([In] string message) => throw new EReadError(message);
 
 		internal static void ThrowInvalidPropertyValue()
-			=> Unit.ThrowReadError(Borland.Delphi.System.Unit.bmz(typeof(RTLConsts.Unit), "Borland.Vcl.RTLConsts:SInvalidPropertyValue"));
+			=> Unit.ThrowReadError(Borland.Delphi.System.Unit.LoadResourceString(typeof(RTLConsts.Unit), "Borland.Vcl.RTLConsts:SInvalidPropertyValue"));
 
 		internal static void ThrowUnknownProperty([In] string propertyName)
 		{
-			throw EStreamError.CreateFmt(EReadError.EReadErrorClassInfo.Instance5, Borland.Delphi.System.Unit.bmz(typeof(RTLConsts.Unit), "Borland.Vcl.RTLConsts:SUnknownProperty"), new object[]
+			throw EStreamError.CreateFmt(EReadError.EReadErrorClassInfo.Instance5, Borland.Delphi.System.Unit.LoadResourceString(typeof(RTLConsts.Unit), "Borland.Vcl.RTLConsts:SUnknownProperty"), new object[]
 			{
 				propertyName
 			});
@@ -520,9 +520,9 @@ namespace Borland.Vcl.Classes
 				for (int i = tList.Count - 1; i >= 0; i--)
 				{
 					FixupEntry entry = tList[i] as FixupEntry;
-					if (object.Equals(entry.qe, fixup.qe) && object.Equals(entry.qg, fixup.qg))
+					if (object.Equals(entry.Instance, fixup.Instance) && object.Equals(entry.PropInfo, fixup.PropInfo))
 					{
-						entry.b();
+						entry.ReleaseInstance();
 						tList.Delete(i);
 					}
 				}
@@ -540,7 +540,7 @@ namespace Borland.Vcl.Classes
 		/// </summary>
 		public static bool AncestorIsValid(MarshalByRefObject Ancestor, Component Root, Component RootAncestor)
 		{
-			return Ancestor != null && RootAncestor != null && TObjectHelper.InheritsFrom(Borland.Delphi.System.Unit.bnj(Root), TObjectHelper.ClassType(RootAncestor));
+			return Ancestor != null && RootAncestor != null && TObjectHelper.InheritsFrom(Borland.Delphi.System.Unit.GetMetaFromObject(Root), TObjectHelper.ClassType(RootAncestor));
 		}
 
 		internal static bool IsDefaultOrdinal([In] ref LookupState state)
@@ -581,9 +581,9 @@ namespace Borland.Vcl.Classes
 			string wideStrProp = TypInfo.Unit.GetWideStrProp(state.Value, state.Address);
 			if (state.Error)
 			{
-				return Borland.Delphi.System.Unit.bnv(wideStrProp, TypInfo.Unit.GetWideStrProp(state.Instance, state.Address)) == 0;
+				return Borland.Delphi.System.Unit.CompareStrings(wideStrProp, TypInfo.Unit.GetWideStrProp(state.Instance, state.Address)) == 0;
 			}
-			return Borland.Delphi.System.Unit.bnv(wideStrProp, "") == 0;
+			return Borland.Delphi.System.Unit.CompareStrings(wideStrProp, "") == 0;
 		}
 
 		/// <summary>
@@ -627,7 +627,7 @@ namespace Borland.Vcl.Classes
 				{
 					// A component with an empty name is treated as default even when it differs,
 					// because it cannot be written as a reference.
-					if (!Unit.IsDefaultObjectValue(ref holder, ref state) && Borland.Delphi.System.Unit.bnv(TComponentHelper.get_Name(holder.Value as Component), "") != 0)
+					if (!Unit.IsDefaultObjectValue(ref holder, ref state) && Borland.Delphi.System.Unit.CompareStrings(TComponentHelper.get_Name(holder.Value as Component), "") != 0)
 					{
 						result = false;
 					}
@@ -670,7 +670,7 @@ namespace Borland.Vcl.Classes
 			else
 			{
 				holder.Component = holder.Value as Component;
-				if (!Unit.MatchesInterfaceValue(ref state, ref holder) && Borland.Delphi.System.Unit.bnv(TComponentHelper.get_Name(holder.Component), "") != 0)
+				if (!Unit.MatchesInterfaceValue(ref state, ref holder) && Borland.Delphi.System.Unit.CompareStrings(TComponentHelper.get_Name(holder.Component), "") != 0)
 				{
 					result = false;
 				}
@@ -685,9 +685,9 @@ namespace Borland.Vcl.Classes
 			{
 				state.MethodCallback(state.Writer, method, ref text);
 			}
-			if (Borland.Delphi.System.Unit.bnv(text, "") == 0)
+			if (Borland.Delphi.System.Unit.CompareStrings(text, "") == 0)
 			{
-				text = TObjectHelper.MethodName(Borland.Delphi.System.Unit.bnj(state.Root), method.Code);
+				text = TObjectHelper.MethodName(Borland.Delphi.System.Unit.GetMetaFromObject(state.Root), method.Code);
 			}
 			return text;
 		}
@@ -702,7 +702,7 @@ namespace Borland.Vcl.Classes
 			}
 			// A method is default when its code equals the ancestor's (null when there is no
 			// ancestor), or when no name can be found for it in the root.
-			return object.Equals(methodProp.Code, memberInfo) || (methodProp.Code != null && Borland.Delphi.System.Unit.bnv(Unit.GetMethodName(ref state, methodProp), "") == 0);
+			return object.Equals(methodProp.Code, memberInfo) || (methodProp.Code != null && Borland.Delphi.System.Unit.CompareStrings(Unit.GetMethodName(ref state, methodProp), "") == 0);
 		}
 
 		internal static bool IsDefaultVariant([In] ref LookupState state)
@@ -790,9 +790,9 @@ namespace Borland.Vcl.Classes
 				{
 					exceptionObject = (ex as RuntimeWrappedException).WrappedException;
 				}
-				Borland.Delphi.System.Unit.bms = exceptionObject;
+				Borland.Delphi.System.Unit.ExceptObject = exceptionObject;
 				result = false;
-				Borland.Delphi.System.Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			return result;
 		}
@@ -892,7 +892,7 @@ namespace Borland.Vcl.Classes
 		{
 			if (!object.Equals(Thread.CurrentThread, Borland.Delphi.System.Unit.MainThread()))
 			{
-				throw new EThread(Borland.Delphi.System.Unit.bmz(typeof(RTLConsts.Unit), "Borland.Vcl.RTLConsts:SCheckSynchronizeError"));
+				throw new EThread(Borland.Delphi.System.Unit.LoadResourceString(typeof(RTLConsts.Unit), "Borland.Vcl.RTLConsts:SCheckSynchronizeError"));
 			}
 			if (Timeout > 0)
 			{
@@ -939,9 +939,9 @@ namespace Borland.Vcl.Classes
 								}
 								catch (Exception ex)
 								{
-									Borland.Delphi.System.Unit.bms = ex;
+									Borland.Delphi.System.Unit.ExceptObject = ex;
 									call.a.FSynchronizeException = ex;
-									Borland.Delphi.System.Unit.bms = null;
+									Borland.Delphi.System.Unit.ExceptObject = null;
 								}
 							}
 							finally
@@ -979,7 +979,7 @@ namespace Borland.Vcl.Classes
 			{
 				Component component = instance as Component;
 				ISite site = component.Site;
-				if (site == null || TObjectHelper.InheritsFrom(Borland.Delphi.System.Unit.bnj(site as object), TComponentSite.de.bdr))
+				if (site == null || TObjectHelper.InheritsFrom(Borland.Delphi.System.Unit.GetMetaFromObject(site as object), TComponentSite.de.bdr))
 				{
 					TComponentHelper.Destroying(component);
 				}
@@ -1071,7 +1071,7 @@ namespace Borland.Vcl.Classes
 			RuntimeHelpers.RunClassConstructor(typeof(SysConst.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(RTLConsts.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(WinUtils.Unit).TypeHandle);
-			Borland.Delphi.System.Unit.boj(new _FinalizeHandler(Unit.Finalization));
+			Borland.Delphi.System.Unit.AddFinalization(new _FinalizeHandler(Unit.Finalization));
 			Unit.Initialization();
 		}
 	}

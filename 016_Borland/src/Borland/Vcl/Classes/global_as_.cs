@@ -296,7 +296,7 @@ internal class ClassRegistry2
 		Borland.Delphi.System.ClassReference nearest = null;
 		for (int index = 0; index < classList.Count; index++)
 		{
-			candidate = Borland.Delphi.System.Unit.bnj(classList[index]);
+			candidate = Borland.Delphi.System.Unit.GetMetaFromObject(classList[index]);
 			if (Borland.Delphi.System.TObjectHelper.InheritsFrom(aClass, candidate))
 			{
 				// Replace the current pick only with a candidate derived from it. List order then
@@ -440,7 +440,7 @@ internal class ClassRegistry2
 	{
 		for (int index = 0; index < classList.Count; index++)
 		{
-			if (Borland.Delphi.System.TObjectHelper.InheritsFrom(aClass, Borland.Delphi.System.Unit.bnj(classList[index])))
+			if (Borland.Delphi.System.TObjectHelper.InheritsFrom(aClass, Borland.Delphi.System.Unit.GetMetaFromObject(classList[index])))
 			{
 				return true;
 			}
@@ -657,7 +657,7 @@ internal class ClassEntry
 		// System.Type.GetType with false returns null for an unknown name instead of throwing.
 		if (classRef == null)
 		{
-			classRef = Borland.Delphi.System.Unit.bni(System.Type.GetType(typeName, false).TypeHandle);
+			classRef = Borland.Delphi.System.Unit.GetMetaFromHandle(System.Type.GetType(typeName, false).TypeHandle);
 		}
 		return classRef;
 	}
@@ -670,7 +670,7 @@ internal class ClassEntry
 		if (aClass != null && classRef != null)
 		{
 			Borland.Vcl.Classes.EFilerError.EFilerErrorClass errorClass = Borland.Vcl.Classes.EFilerError.EFilerErrorClass.Instance4;
-			string format = Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SDuplicateClass");
+			string format = Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SDuplicateClass");
 			object[] args = new object[1];
 			args[0] = Borland.Delphi.System.TObjectHelper.ClassName(aClass);
 			throw Borland.Vcl.Classes.EStreamError.CreateFmt(errorClass, format, args);
@@ -1018,7 +1018,7 @@ namespace Borland.Vcl.Classes
 					// Under dupIgnore an existing item is left as it is and nothing is reported.
 					if (Duplicates == TDuplicates.dupError)
 					{
-						TList.Error(Borland.Delphi.System.Unit.bnj(this.items) as TList.TListMetaclass, Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SDuplicateItem"), (int)Item);
+						TList.Error(Borland.Delphi.System.Unit.GetMetaFromObject(this.items) as TList.TListMetaclass, Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SDuplicateItem"), (int)Item);
 					}
 				}
 			}

@@ -45,7 +45,7 @@ namespace Borland.Vcl.Classes
 		protected internal void Put(int Index, object Item)
 		{
 			if ((Index < 0)  || (Index >= Count))
-				Error(Borland.Delphi.System.Unit.bnj(this) as TListMetaclass, Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+				Error(Borland.Delphi.System.Unit.GetMetaFromObject(this) as TListMetaclass, Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
 			// Replacing an item with an equal one sends no notifications. Otherwise the old item
 			// gets lnDeleted before the new one gets lnAdded, and null items are never notified.
 			if (!object.Equals(Item, Storage[Index]))
@@ -65,7 +65,7 @@ namespace Borland.Vcl.Classes
 		{
 			// Capacity may not drop below Count, so stored items are never silently cut off.
 			if (NewCapacity < Count)
-				Error(Borland.Delphi.System.Unit.bnj(this) as TListMetaclass, Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SListCapacityError"), NewCapacity);
+				Error(Borland.Delphi.System.Unit.GetMetaFromObject(this) as TListMetaclass, Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SListCapacityError"), NewCapacity);
 			
 			Storage.Capacity = NewCapacity;
 		}
@@ -73,7 +73,7 @@ namespace Borland.Vcl.Classes
 		protected internal void SetCount(int NewCount)
 		{	
 			if (NewCount < 0)
-				Error(Borland.Delphi.System.Unit.bnj(this) as TListMetaclass, Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SListCountError"), NewCount);
+				Error(Borland.Delphi.System.Unit.GetMetaFromObject(this) as TListMetaclass, Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SListCountError"), NewCount);
 			// Growing pads the list with nulls without sending notifications. Shrinking copies the
 			// removed tail first so each removed item, including nulls, gets lnDeleted after
 			// removal.
@@ -186,7 +186,7 @@ namespace Borland.Vcl.Classes
 			{
 				// Only NewIndex is range-checked here. A bad CurIndex fails inside Get.
 				if ((NewIndex < 0)  || (NewIndex >= Count))
-					Error(Borland.Delphi.System.Unit.bnj(this) as TListMetaclass, Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SListIndexError"), NewIndex);
+					Error(Borland.Delphi.System.Unit.GetMetaFromObject(this) as TListMetaclass, Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SListIndexError"), NewIndex);
 				Object LItem = Get(CurIndex);
 				Storage.RemoveAt(CurIndex);
 				Storage.Insert(NewIndex, LItem);

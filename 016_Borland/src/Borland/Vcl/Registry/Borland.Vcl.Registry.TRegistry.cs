@@ -79,9 +79,9 @@ namespace Borland.Vcl.Registry
             // BufSize goes in as the buffer capacity and comes back as the stored size; the same
             // variable carries both.
             if (Borland.Vcl.Windows.Unit.RegQueryValueEx(CurrentKey, Name, IntPtr.Zero, out RegDataType, Buffer, ref BufSize) != 0)
-                throw ERegistryException.CreateFmt(ERegistryException.ERegistryExceptionMetaclass.Instance, Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SRegGetDataFailed"), new object[] { Name });
+                throw ERegistryException.CreateFmt(ERegistryException.ERegistryExceptionMetaclass.Instance, Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SRegGetDataFailed"), new object[] { Name });
             Result = (int)BufSize;
-            RegData = Unit.a((int)RegDataType);
+            RegData = Unit.FromRegTypeCode((int)RegDataType);
             return Result;
         }
 
@@ -97,9 +97,9 @@ namespace Borland.Vcl.Registry
             string LKey = Key;
             // Relative picks the base in GetBaseKey: the current key when one is open, otherwise
             // the root key.
-            Relative = Unit.b(LKey);
+            Relative = Unit.IsRootedKey(LKey);
             if (!Relative)
-                Borland.Delphi.System.Unit.bny(ref LKey, 1, 1);
+                Borland.Delphi.System.Unit.Delete(ref LKey, 1, 1);
             Result = 0;
             // The result of the open is ignored on purpose; Result stays 0 on failure, and callers
             // test for 0.
@@ -109,9 +109,9 @@ namespace Borland.Vcl.Registry
 
         protected internal void PutData([In] string Name, byte[] Buffer, int BufSize, TRegDataType RegData)
         {
-            int RegDataType = Unit.a(RegData);
+            int RegDataType = Unit.ToRegTypeCode(RegData);
             if (Borland.Vcl.Windows.Unit.RegSetValueEx(CurrentKey, Name, 0, (uint)RegDataType, Buffer, (uint)BufSize) != 0)
-                throw ERegistryException.CreateFmt(ERegistryException.ERegistryExceptionMetaclass.Instance, Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SRegSetDataFailed"), new object[] { Name });
+                throw ERegistryException.CreateFmt(ERegistryException.ERegistryExceptionMetaclass.Instance, Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SRegSetDataFailed"), new object[] { Name });
         }
 
         /// <summary>
@@ -175,9 +175,9 @@ namespace Borland.Vcl.Registry
             bool Relative;
             uint LHandle = 0;
             string LKey = Key;
-            Relative = Unit.b(LKey);
+            Relative = Unit.IsRootedKey(LKey);
             if (!Relative)
-                Borland.Delphi.System.Unit.bny(ref LKey, 1, 1);
+                Borland.Delphi.System.Unit.Delete(ref LKey, 1, 1);
             uint Dummy;
             // The key is always created with full access regardless of the access field, then
             // closed at once. Failure throws, so the return value is true whenever the method
@@ -186,7 +186,7 @@ namespace Borland.Vcl.Registry
             if (Result)
                 Borland.Vcl.Windows.Unit.RegCloseKey(LHandle);
             else
-                throw ERegistryException.CreateFmt(ERegistryException.ERegistryExceptionMetaclass.Instance, Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SRegCreateFailed"), new object[] { Key });
+                throw ERegistryException.CreateFmt(ERegistryException.ERegistryExceptionMetaclass.Instance, Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SRegCreateFailed"), new object[] { Key });
             return Result;
         }
 
@@ -202,9 +202,9 @@ namespace Borland.Vcl.Registry
             StringBuilder Name;
             uint Len;
             string LKey = Key;
-            Relative = Unit.b(LKey);
+            Relative = Unit.IsRootedKey(LKey);
             if (!Relative)
-                Borland.Delphi.System.Unit.bny(ref LKey, 1, 1);
+                Borland.Delphi.System.Unit.Delete(ref LKey, 1, 1);
             // Saves the user's current key. The handle k is made current while its children are
             // enumerated, so that the recursive DeleteKey(Name) calls resolve each child relative
             // to k.
@@ -447,7 +447,7 @@ namespace Borland.Vcl.Registry
             // Passing no buffer asks only for the type and size; Value.DataSize returns the byte
             // count.
             Result = Borland.Vcl.Windows.Unit.RegQueryValueEx(CurrentKey, ValueName, IntPtr.Zero, out RegType, IntPtr.Zero, ref Value.DataSize) == 0;
-            Value.RegData = Unit.a((int)RegType);
+            Value.RegData = Unit.FromRegTypeCode((int)RegType);
             return Result;
         }
 
@@ -580,8 +580,8 @@ namespace Borland.Vcl.Registry
         public bool LoadKey([In] string Key, [In] string FileName)
         {
             string LKey = Key;
-            if (!Unit.b(LKey))
-                Borland.Delphi.System.Unit.bny(ref LKey, 1, 1);
+            if (!Unit.IsRootedKey(LKey))
+                Borland.Delphi.System.Unit.Delete(ref LKey, 1, 1);
             return Borland.Vcl.Windows.Unit.RegLoadKey(RootKey, LKey, FileName) == 0;
         }
 
@@ -632,11 +632,11 @@ namespace Borland.Vcl.Registry
         {
             bool Relative, Result;
             string LKey = Key;
-            Relative = Unit.b(LKey);
+            Relative = Unit.IsRootedKey(LKey);
             if (!Relative)
-                Borland.Delphi.System.Unit.bny(ref LKey, 1, 1);
+                Borland.Delphi.System.Unit.Delete(ref LKey, 1, 1);
             uint LHandle = 0;
-            if (!CanCreate || Borland.Delphi.System.Unit.bnv(LKey, "") == 0)
+            if (!CanCreate || Borland.Delphi.System.Unit.CompareStrings(LKey, "") == 0)
                 Result = Borland.Vcl.Windows.Unit.RegOpenKeyEx(GetBaseKey(Relative), LKey, 0, access, out LHandle) == 0;
             else
             {
@@ -663,9 +663,9 @@ namespace Borland.Vcl.Registry
         {
             bool Relative, Result;
             string LKey = Key;
-            Relative = Unit.b(LKey);
+            Relative = Unit.IsRootedKey(LKey);
             if (!Relative)
-                Borland.Delphi.System.Unit.bny(ref LKey, 1, 1);
+                Borland.Delphi.System.Unit.Delete(ref LKey, 1, 1);
             uint LHandle = 0;
             Result = Borland.Vcl.Windows.Unit.RegOpenKeyEx(GetBaseKey(Relative), LKey, 0, (uint)(0x00020019), out LHandle) == 0;
             if (Result)
@@ -715,12 +715,12 @@ namespace Borland.Vcl.Registry
                 if (h2 > 0) System.Array.Copy(h1, l, h2);
             }
             Buffer = h;
-            // The value must be binary and exactly 8 bytes long; otherwise Unit.a(Name) runs after
+            // The value must be binary and exactly 8 bytes long; otherwise Unit.ThrowInvalidRegType(Name) runs after
             // the read.
             OriginalDataSize = GetData(Name, Buffer, 8, ref RegData);
             Result = Borland.Delphi.System.Currency.FromBytes(Buffer);
             if (RegData != TRegDataType.rdBinary || OriginalDataSize != 8)
-                Unit.a(Name);
+                Unit.ThrowInvalidRegType(Name);
             return Result;
         }
 
@@ -737,7 +737,7 @@ namespace Borland.Vcl.Registry
                 if ((RegData == TRegDataType.rdBinary || RegData == TRegDataType.rdUnknown) && Result <= BufSize)
                     GetData(Name, Buffer, (uint)Result, ref RegData);
                 else
-                    Unit.a(Name);
+                    Unit.ThrowInvalidRegType(Name);
             }
             else
                 Result = 0;
@@ -775,7 +775,7 @@ namespace Borland.Vcl.Registry
             OriginalDataSize = GetData(Name, Buffer, 8, ref RegData);
             Result = BitConverter.ToDouble(Buffer, 0);
             if (RegData != TRegDataType.rdBinary || OriginalDataSize != 8)
-                Unit.a(Name);
+                Unit.ThrowInvalidRegType(Name);
             return Result;
         }
 
@@ -799,7 +799,7 @@ namespace Borland.Vcl.Registry
             // Only the integer type is accepted. The buffer is fixed at 4 bytes, so GetData throws
             // if the stored data is larger.
             if (RegData != TRegDataType.rdInteger)
-                Unit.a(Name);
+                Unit.ThrowInvalidRegType(Name);
             return Result;
         }
 
@@ -841,7 +841,7 @@ namespace Borland.Vcl.Registry
                     Result = Borland.Delphi.System.Unit.PlatformStringOf(Buffer);
                 }
                 else
-                    Unit.a(Name);
+                    Unit.ThrowInvalidRegType(Name);
             }
             else
                 Result = "";
@@ -902,9 +902,9 @@ namespace Borland.Vcl.Registry
         {
             bool Relative;
             string LKey = Key;
-            Relative = Unit.b(LKey);
+            Relative = Unit.IsRootedKey(LKey);
             if (!Relative)
-                Borland.Delphi.System.Unit.bny(ref LKey, 1, 1);
+                Borland.Delphi.System.Unit.Delete(ref LKey, 1, 1);
             return Borland.Vcl.Windows.Unit.RegReplaceKey(GetBaseKey(Relative), LKey, FileName, BackUpFileName) == 0;
         }
 
@@ -953,8 +953,8 @@ namespace Borland.Vcl.Registry
         public bool UnLoadKey([In] string Key)
         {
             string LKey = Key;
-            if (!Unit.b(LKey))
-                Borland.Delphi.System.Unit.bny(ref LKey, 1, 1);
+            if (!Unit.IsRootedKey(LKey))
+                Borland.Delphi.System.Unit.Delete(ref LKey, 1, 1);
             return Borland.Vcl.Windows.Unit.RegUnLoadKey(RootKey, LKey) == 0;
         }
 

@@ -34,7 +34,7 @@ namespace Borland.Vcl.Registry
 		internal static void ThrowInvalidRegType([System.Runtime.InteropServices.In] String value)
 		{
 			Borland.Vcl.Registry.ERegistryException.ERegistryExceptionMetaclass metaclass = ERegistryException.ERegistryExceptionMetaclass.Instance;
-			String format = Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SInvalidRegType");
+			String format = Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SInvalidRegType");
 			Object[] args = new Object[1] { value };
 			throw Borland.Vcl.Registry.ERegistryException.CreateFmt(metaclass, format, args);
 		}
@@ -43,7 +43,7 @@ namespace Borland.Vcl.Registry
 			// Because of &&, key[0] is read only when the bnv check is nonzero. The result is
 			// false only when that check is nonzero and the first char code is 92; otherwise it is
 			// true.
-			return (Borland.Delphi.System.Unit.bnv(key, "") != 0 && key[0] == 92) ? false : true;
+			return (Borland.Delphi.System.Unit.CompareStrings(key, "") != 0 && key[0] == 92) ? false : true;
 		}
 		/// <summary>
 		/// Must stay the inverse of FromRegTypeCode. Any other type gives 0, and 0 maps back to

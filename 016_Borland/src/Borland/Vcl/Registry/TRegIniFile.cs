@@ -193,9 +193,9 @@ namespace Borland.Vcl.Registry
           SetCurrentKey(h);
           try
           {
-            // Booleans are written as the strings in Unit.bql, indexed 0 for false and 1 for true,
+            // Booleans are written as the strings in Borland.Vcl.IniFiles.Unit.BooleanStrings, indexed 0 for false and 1 for true,
             // while ReadBool parses them back as integers.
-            WriteString(Ident, Unit.bql[Value ? 1 : 0]);
+            WriteString(Ident, Borland.Vcl.IniFiles.Unit.BooleanStrings[Value ? 1 : 0]);
           }
           finally
           {
@@ -317,7 +317,7 @@ namespace Borland.Vcl.Registry
 
       static TRegIniFile()
       {
-          // Runs the Unit class constructor first so Unit.bql is initialised before any instance
+          // Runs the Unit class constructor first so Borland.Vcl.IniFiles.Unit.BooleanStrings is initialised before any instance
           // uses it.
           System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
       }

@@ -19,12 +19,12 @@ namespace Borland.Vcl.StrUtils
       /// </summary>
       public static bool StartsStr([In] string ASubText,[In] string AText)
       {
-        return Borland.Delphi.System.Unit.bnv(AText,null)!=0&&AText.StartsWith(ASubText);
+        return Borland.Delphi.System.Unit.CompareStrings(AText,null)!=0&&AText.StartsWith(ASubText);
       }
 
       public static bool EndsStr([In] string ASubText,[In] string AText)
       {
-        return Borland.Delphi.System.Unit.bnv(AText,null)!=0&&AText.EndsWith(ASubText);
+        return Borland.Delphi.System.Unit.CompareStrings(AText,null)!=0&&AText.EndsWith(ASubText);
       }
 
       /// <summary>
@@ -45,7 +45,7 @@ namespace Borland.Vcl.StrUtils
       /// </summary>
       public static int PosEx([In] string SubStr,[In] string S,[DefaultParameterValue(1)] int Offset)
       {
-        if (Offset<=0||Borland.Delphi.System.Unit.bnv(S,null)==0||Offset>((S!=null)?(S.Length):(0))) return 0;
+        if (Offset<=0||Borland.Delphi.System.Unit.CompareStrings(S,null)==0||Offset>((S!=null)?(S.Length):(0))) return 0;
         return S.IndexOf(SubStr,Offset-1)+1;
       }
 
@@ -71,9 +71,9 @@ namespace Borland.Vcl.StrUtils
         int ac;
         int ad;
         string ae = "";
-        if (Borland.Delphi.System.Unit.bnv(AText,"")!=0)
+        if (Borland.Delphi.System.Unit.CompareStrings(AText,"")!=0)
         {
-           ae = Borland.Delphi.System.Unit.boe(Borland.Delphi.System.Unit.UpCase(AText[0]));
+           ae = Borland.Delphi.System.Unit.CharToString(Borland.Delphi.System.Unit.UpCase(AText[0]));
            ad = SoundexCode(AText[0]);
            __LForEndIndex = ((AText!=null)?(AText.Length):(0));
            // ac is a 1-based position that starts at the second character.
@@ -93,7 +93,7 @@ namespace Borland.Vcl.StrUtils
              if (aa!=-1) ad = aa;
            }
            // Pads, for example, "R1" to "R100" when ALength is 4.
-           if (((ae!=null)?(ae.Length):(0))<(int)(uint)ALength) ae = Borland.Delphi.System.Unit.bnx(ae+DupeString("0",(int)(uint)ALength),1,(int)(uint)ALength);
+           if (((ae!=null)?(ae.Length):(0))<(int)(uint)ALength) ae = Borland.Delphi.System.Unit.Copy(ae+DupeString("0",(int)(uint)ALength),1,(int)(uint)ALength);
         }
         return ae;
       }
@@ -103,7 +103,7 @@ namespace Borland.Vcl.StrUtils
       /// </summary>
       public static bool SoundexSimilar([In] string AText,[In] string AOther,[DefaultParameterValue((TSoundexLength)4)] TSoundexLength ALength)
       {
-        return Borland.Delphi.System.Unit.bnv(Soundex(AText,ALength),Soundex(AOther,ALength))==0;
+        return Borland.Delphi.System.Unit.CompareStrings(Soundex(AText,ALength),Soundex(AOther,ALength))==0;
       }
 
       public static bool SoundexProc([In] string AText,[In] string AOther)
@@ -114,7 +114,7 @@ namespace Borland.Vcl.StrUtils
       public static char[] CharArrayOf([In] string AText)
       {
         char[] Result = null;
-        if (Borland.Delphi.System.Unit.bnv(AText,null)!=0) Result = AText.ToCharArray();
+        if (Borland.Delphi.System.Unit.CompareStrings(AText,null)!=0) Result = AText.ToCharArray();
         else Result = new char[]{};
         return Result;
       }

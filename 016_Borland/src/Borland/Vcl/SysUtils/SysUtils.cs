@@ -70,7 +70,7 @@ namespace Borland.Vcl.SysUtils
         {
             // HResult is not public on System.Exception, so it is read through a non-public
             // instance property found by reflection.
-            PropertyInfo Prop = TObjectHelper.ClassInfo(Borland.Delphi.System.Unit.bnj(Self)).GetProperty("HResult", BindingFlags.Instance | BindingFlags.NonPublic);
+            PropertyInfo Prop = TObjectHelper.ClassInfo(Borland.Delphi.System.Unit.GetMetaFromObject(Self)).GetProperty("HResult", BindingFlags.Instance | BindingFlags.NonPublic);
             if (Prop == null)
                 return -1;
             else

@@ -55,12 +55,12 @@ namespace Borland.Vcl.TypInfo {
 			if (lvTypeInfo != null) {
 				Result = (lvTypeInfo as string);
 			} else {
-				Result = Borland.Delphi.System.TObjectHelper.ClassName(Borland.Delphi.System.Unit.ClassRefFromHandle(AType.TypeHandle));
+				Result = Borland.Delphi.System.TObjectHelper.ClassName(Borland.Delphi.System.Unit.GetMetaFromHandle(AType.TypeHandle));
 			}
-			if (AType.IsByRef && Borland.Vcl.StrUtils.Unit.EndsStr("&", Result)) Result = Borland.Delphi.System.Unit.StringCopy(Result, 1, Result.Length - 1);
+			if (AType.IsByRef && Borland.Vcl.StrUtils.Unit.EndsStr("&", Result)) Result = Borland.Delphi.System.Unit.Copy(Result, 1, Result.Length - 1);
 			// For arrays, a trailing "[]" is cut off with a 1-based copy. For example, "Foo[]" of
 			// length 5 keeps 3 characters, giving "Foo".
-			if (AType.IsArray || (AType.IsByRef && AType.HasElementType && AType.GetElementType().IsArray)) if (Borland.Vcl.StrUtils.Unit.EndsStr("[]", Result)) Result = Borland.Delphi.System.Unit.StringCopy(Result, 1, Result.Length - 2);
+			if (AType.IsArray || (AType.IsByRef && AType.HasElementType && AType.GetElementType().IsArray)) if (Borland.Vcl.StrUtils.Unit.EndsStr("[]", Result)) Result = Borland.Delphi.System.Unit.Copy(Result, 1, Result.Length - 2);
 
 			return Result;
 		}
@@ -72,7 +72,7 @@ namespace Borland.Vcl.TypInfo {
 			throw Borland.Vcl.TypInfo.EPropertyError.CreateFmt(Borland.Vcl.TypInfo.EPropertyConvertError.EPropertyConvertErrorClass.EPropertyConvertErrorMeta, Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SInvalidPropertyType"), new object[] { ATypeName });
 		}
 		internal static void RaiseUnknownEnumName(string AName) {
-			if (Borland.Delphi.System.Unit.StringCompare(AName, "") != 0) {
+			if (Borland.Delphi.System.Unit.CompareStrings(AName, "") != 0) {
 				// An empty name is reported as "(None)" so the message never shows a blank.
 				throw Borland.Vcl.TypInfo.EPropertyError.CreateFmt(Borland.Vcl.TypInfo.EEnumerationError.EEnumerationErrorClass.Instance, Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SUnknownEnumName"), new object[] { AName });
 			} else {
@@ -87,7 +87,7 @@ namespace Borland.Vcl.TypInfo {
 			object Result;
 
 			// Returns null when the member has no DefaultValueAttribute.
-			if (Borland.Vcl.TypInfo.Unit.FindAttribute(APropInfo, ((Borland.Delphi.System.ClassReference)Borland.Delphi.System.Unit.ClassRefFromHandle(typeof(System.ComponentModel.DefaultValueAttribute).TypeHandle)), out LAttribute)) { 
+			if (Borland.Vcl.TypInfo.Unit.FindAttribute(APropInfo, ((Borland.Delphi.System.ClassReference)Borland.Delphi.System.Unit.GetMetaFromHandle(typeof(System.ComponentModel.DefaultValueAttribute).TypeHandle)), out LAttribute)) { 
 				Result = ((System.ComponentModel.DefaultValueAttribute)LAttribute).Value;
 			} else {
 				Result = null;
@@ -127,9 +127,9 @@ namespace Borland.Vcl.TypInfo {
 				// an unknown-enum-value error. CurrentException is set only while the handler
 				// runs, then reset.
 				object wrapped = E is System.Runtime.CompilerServices.RuntimeWrappedException ? (object)((System.Runtime.CompilerServices.RuntimeWrappedException)E).WrappedException : (object)E;
-				Borland.Delphi.System.Unit.CurrentException = wrapped;
+				Borland.Delphi.System.Unit.ExceptObject = wrapped;
 				Result = null;
-				Borland.Delphi.System.Unit.CurrentException = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 
 			if ((Result == null)) { 
@@ -195,7 +195,7 @@ namespace Borland.Vcl.TypInfo {
 					E++;
 				}
 				if ((E != 0)) { 
-					EnumName = Borland.Delphi.System.Unit.StringCopy(Names, L, E);
+					EnumName = Borland.Delphi.System.Unit.Copy(Names, L, E);
 					// Enum.Parse throws ArgumentException for an unknown name, and that exception
 					// propagates as is. Numeric tokens such as "3" are accepted.
 					EnumTypeInfo = System.Enum.Parse(ATypeInfo, EnumName);
@@ -235,7 +235,7 @@ namespace Borland.Vcl.TypInfo {
 			bool Result;
 			System.Attribute LAAttribute;
 
-			Result = Borland.Vcl.TypInfo.Unit.FindAttribute(AType, ((Borland.Delphi.System.ClassReference)Borland.Delphi.System.Unit.ClassRefFromHandle(typeof(System.FlagsAttribute).TypeHandle)), out LAAttribute);
+			Result = Borland.Vcl.TypInfo.Unit.FindAttribute(AType, ((Borland.Delphi.System.ClassReference)Borland.Delphi.System.Unit.GetMetaFromHandle(typeof(System.FlagsAttribute).TypeHandle)), out LAAttribute);
 			return Result;
 		}
 		internal static bool IsSubrangeType(System.Type AType) {
@@ -265,24 +265,24 @@ namespace Borland.Vcl.TypInfo {
 
 			// Implementation or original types are obtained by calling a static method on the
 			// type. Any failure, including a missing method, falls back to the type itself.
-			if (Borland.Delphi.System.TObjectHelper.InheritsFrom(Borland.Delphi.System.Unit.ClassRefFromHandle(AType.TypeHandle), Borland.Delphi.System.TUniqueTypeModifier.TUniqueTypeModifierMetaclass.Instance)) { 
+			if (Borland.Delphi.System.TObjectHelper.InheritsFrom(Borland.Delphi.System.Unit.GetMetaFromHandle(AType.TypeHandle), Borland.Delphi.System.TUniqueTypeModifier.TUniqueTypeModifierMetaclass.Instance)) { 
 				try {
 					Result = ((System.Type)AType.InvokeMember("GetImplType", ((System.Reflection.BindingFlags)(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.InvokeMethod)), null, null, null));
 				} catch (System.Exception ex) {
 					E = ex is System.Runtime.CompilerServices.RuntimeWrappedException ? (object)((System.Runtime.CompilerServices.RuntimeWrappedException)ex).WrappedException : (object)ex;
-					Borland.Delphi.System.Unit.CurrentException = E;
+					Borland.Delphi.System.Unit.ExceptObject = E;
 					Result = AType;
-					Borland.Delphi.System.Unit.CurrentException = null;
+					Borland.Delphi.System.Unit.ExceptObject = null;
 				}
 			} else {
-				if (Borland.Delphi.System.TObjectHelper.InheritsFrom(Borland.Delphi.System.Unit.ClassRefFromHandle(AType.TypeHandle), Borland.Delphi.System.TAliasTypeBase.TAliasTypeBaseMetaclass.Instance)) { 
+				if (Borland.Delphi.System.TObjectHelper.InheritsFrom(Borland.Delphi.System.Unit.GetMetaFromHandle(AType.TypeHandle), Borland.Delphi.System.TAliasTypeBase.TAliasTypeBaseMetaclass.Instance)) { 
 					try {
 						Result = ((System.Type)AType.InvokeMember("GetOriginalType", ((System.Reflection.BindingFlags)(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.InvokeMethod)), null, null, null));
 					} catch (System.Exception ex) {
 						E = ex is System.Runtime.CompilerServices.RuntimeWrappedException ? (object)((System.Runtime.CompilerServices.RuntimeWrappedException)ex).WrappedException : (object)ex;
-						Borland.Delphi.System.Unit.CurrentException = E;
+						Borland.Delphi.System.Unit.ExceptObject = E;
 						Result = AType;
-						Borland.Delphi.System.Unit.CurrentException = null;
+						Borland.Delphi.System.Unit.ExceptObject = null;
 					}
 				} else {
 					Result = AType;
@@ -368,7 +368,7 @@ namespace Borland.Vcl.TypInfo {
 				// A member is browsable only if it passes three tests. Browsable must be absent or
 				// true. Serialization visibility must be absent or not Hidden. The member must not
 				// be a set, unless the set's component type resolves.
-				if (!Borland.Vcl.TypInfo.Unit.FindAttribute(APropInfo, ((Borland.Delphi.System.ClassReference)Borland.Delphi.System.Unit.ClassRefFromHandle(typeof(System.ComponentModel.BrowsableAttribute).TypeHandle)), out LAAttribute) || ((System.ComponentModel.BrowsableAttribute)LAAttribute).Browsable) if (!Borland.Vcl.TypInfo.Unit.FindAttribute(APropInfo, ((Borland.Delphi.System.ClassReference)Borland.Delphi.System.Unit.ClassRefFromHandle(typeof(System.ComponentModel.DesignerSerializationVisibilityAttribute).TypeHandle)), out LAAttribute) || ((System.ComponentModel.DesignerSerializationVisibilityAttribute)LAAttribute).Visibility != System.ComponentModel.DesignerSerializationVisibility.Hidden) if ((Borland.Vcl.TypInfo.TTypeInfoHelper.TypeKind(Borland.Vcl.TypInfo.TPropInfoHelper.TypeInfo(APropInfo)) != Borland.Vcl.TypInfo.TTypeKind.tkSet) || (Borland.Vcl.TypInfo.TTypeInfoHelper.TypeData(Borland.Vcl.TypInfo.TPropInfoHelper.TypeInfo(APropInfo)).CompType() != null)) Result = true;
+				if (!Borland.Vcl.TypInfo.Unit.FindAttribute(APropInfo, ((Borland.Delphi.System.ClassReference)Borland.Delphi.System.Unit.GetMetaFromHandle(typeof(System.ComponentModel.BrowsableAttribute).TypeHandle)), out LAAttribute) || ((System.ComponentModel.BrowsableAttribute)LAAttribute).Browsable) if (!Borland.Vcl.TypInfo.Unit.FindAttribute(APropInfo, ((Borland.Delphi.System.ClassReference)Borland.Delphi.System.Unit.GetMetaFromHandle(typeof(System.ComponentModel.DesignerSerializationVisibilityAttribute).TypeHandle)), out LAAttribute) || ((System.ComponentModel.DesignerSerializationVisibilityAttribute)LAAttribute).Visibility != System.ComponentModel.DesignerSerializationVisibility.Hidden) if ((Borland.Vcl.TypInfo.TTypeInfoHelper.TypeKind(Borland.Vcl.TypInfo.TPropInfoHelper.TypeInfo(APropInfo)) != Borland.Vcl.TypInfo.TTypeKind.tkSet) || (Borland.Vcl.TypInfo.TTypeInfoHelper.TypeData(Borland.Vcl.TypInfo.TPropInfoHelper.TypeInfo(APropInfo)).CompType() != null)) Result = true;
 			}
 
 			return Result;
@@ -381,7 +381,7 @@ namespace Borland.Vcl.TypInfo {
 			try {
 				Result = ATypeInfo.GetProperty(APropName);
 			} catch (System.Reflection.AmbiguousMatchException ambiguous) {
-				Borland.Delphi.System.Unit.CurrentException = ambiguous;
+				Borland.Delphi.System.Unit.ExceptObject = ambiguous;
 				// GetProperty throws AmbiguousMatchException when more than one property has this
 				// name in the hierarchy. The loop then walks from the most derived type toward the
 				// root, looking only at each type's own public instance properties, so the nearest
@@ -391,19 +391,19 @@ namespace Borland.Vcl.TypInfo {
 						Result = ATypeInfo.GetProperty(APropName, System.Reflection.BindingFlags.DeclaredOnly | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public);
 						ATypeInfo = ATypeInfo.BaseType;
 					} catch (System.Reflection.AmbiguousMatchException innerAmbiguous) {
-						Borland.Delphi.System.Unit.CurrentException = innerAmbiguous;
+						Borland.Delphi.System.Unit.ExceptObject = innerAmbiguous;
 						ATypeInfo = ATypeInfo.BaseType;
-						Borland.Delphi.System.Unit.CurrentException = null;
+						Borland.Delphi.System.Unit.ExceptObject = null;
 					} catch (System.Exception innerEx) {
 						object innerWrapped = innerEx is System.Runtime.CompilerServices.RuntimeWrappedException ? (object)((System.Runtime.CompilerServices.RuntimeWrappedException)innerEx).WrappedException : (object)innerEx;
-						Borland.Delphi.System.Unit.CurrentException = innerWrapped;
+						Borland.Delphi.System.Unit.ExceptObject = innerWrapped;
 						throw;
 					}
 				}
-				Borland.Delphi.System.Unit.CurrentException = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			} catch (System.Exception ex) {
 				object wrapped = ex is System.Runtime.CompilerServices.RuntimeWrappedException ? (object)((System.Runtime.CompilerServices.RuntimeWrappedException)ex).WrappedException : (object)ex;
-				Borland.Delphi.System.Unit.CurrentException = wrapped;
+				Borland.Delphi.System.Unit.ExceptObject = wrapped;
 				throw;
 			}
 
@@ -493,10 +493,10 @@ namespace Borland.Vcl.TypInfo {
 			// counts as stored, so Content is not stored either. Otherwise the first public bool
 			// accessor whose name starts with "stored_" is invoked on the instance. With none of
 			// these, the result stays true.
-			if (Borland.Vcl.TypInfo.Unit.FindAttribute(APropInfo, ((Borland.Delphi.System.ClassReference)Borland.Delphi.System.Unit.ClassRefFromHandle(typeof(System.NonSerializedAttribute).TypeHandle)), out LAAttr)) { 
+			if (Borland.Vcl.TypInfo.Unit.FindAttribute(APropInfo, ((Borland.Delphi.System.ClassReference)Borland.Delphi.System.Unit.GetMetaFromHandle(typeof(System.NonSerializedAttribute).TypeHandle)), out LAAttr)) { 
 				Result = false;
 			} else {
-				if (Borland.Vcl.TypInfo.Unit.FindAttribute(APropInfo, ((Borland.Delphi.System.ClassReference)Borland.Delphi.System.Unit.ClassRefFromHandle(typeof(System.ComponentModel.DesignerSerializationVisibilityAttribute).TypeHandle)), out LAAttr)) { 
+				if (Borland.Vcl.TypInfo.Unit.FindAttribute(APropInfo, ((Borland.Delphi.System.ClassReference)Borland.Delphi.System.Unit.GetMetaFromHandle(typeof(System.ComponentModel.DesignerSerializationVisibilityAttribute).TypeHandle)), out LAAttr)) { 
 					Result = ((System.ComponentModel.DesignerSerializationVisibilityAttribute)LAAttr).Visibility == System.ComponentModel.DesignerSerializationVisibility.Visible;
 				} else {
 					if (APropInfo is System.Reflection.PropertyInfo) { 
@@ -601,6 +601,9 @@ namespace Borland.Vcl.TypInfo {
 		internal static void SetUInt32Prop(object AInstance, System.Reflection.MemberInfo APropInfo, uint Value) {
 			Unit.SetObjectProp(AInstance, APropInfo, ((uint)Value), false);
 
+		}
+		internal static Borland.Delphi.System.AnsiChar GetAnsiCharProp(object AInstance, System.Reflection.MemberInfo APropInfo) {
+			return (Borland.Delphi.System.AnsiChar)Unit.GetObjectProp(AInstance, APropInfo, null);
 		}
 		internal static void SetAnsiCharProp(object AInstance, System.Reflection.MemberInfo APropInfo, Borland.Delphi.System.AnsiChar Value) {
 			Unit.SetObjectProp(AInstance, APropInfo, ((Borland.Delphi.System.AnsiChar)Value), false);
@@ -773,7 +776,7 @@ namespace Borland.Vcl.TypInfo {
 				try {
 					((System.Reflection.MethodInfo) ((APropInfo as System.Reflection.PropertyInfo).GetSetMethod())).Invoke(AInstance, LvArray);
 				} catch (System.Reflection.TargetInvocationException ex) {
-					Borland.Delphi.System.Unit.CurrentException = ex;
+					Borland.Delphi.System.Unit.ExceptObject = ex;
 					E = ex;
 					// The setter's own exception is rethrown instead of the reflection wrapper, so
 					// callers see the error the property raised.
@@ -786,7 +789,7 @@ namespace Borland.Vcl.TypInfo {
 			Borland.Delphi.System.ClassReference Result;
 
 			Result = null;
-			if (Borland.Vcl.TypInfo.TPropInfoHelper.TypeInfo(APropInfo) != null) Result = Borland.Delphi.System.Unit.ClassRefFromHandle(Borland.Vcl.TypInfo.TPropInfoHelper.TypeInfo(APropInfo).TypeHandle);
+			if (Borland.Vcl.TypInfo.TPropInfoHelper.TypeInfo(APropInfo) != null) Result = Borland.Delphi.System.Unit.GetMetaFromHandle(Borland.Vcl.TypInfo.TPropInfoHelper.TypeInfo(APropInfo).TypeHandle);
 			return Result;
 		}
 		public static string GetWideStrProp(object AInstance, System.Reflection.MemberInfo APropInfo) {
@@ -1056,9 +1059,9 @@ namespace Borland.Vcl.TypInfo {
 					// The "get_" method and the event are looked up on the instance's runtime
 					// class, not on the member's declaring type. If no "get_" method exists but
 					// the event does, the result is an empty method built from a null delegate.
-					LInternalResult = Borland.Delphi.System.TObjectHelper.ClassInfo(Borland.Delphi.System.Unit.ClassRefOf(AInstance)).GetMethod("get_" + APropInfo.Name, (System.Reflection.BindingFlags)((System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.InvokeMethod)));
+					LInternalResult = Borland.Delphi.System.TObjectHelper.ClassInfo(Borland.Delphi.System.Unit.GetMetaFromObject(AInstance)).GetMethod("get_" + APropInfo.Name, (System.Reflection.BindingFlags)((System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.InvokeMethod)));
 					if ((LInternalResult == null)) { 
-						if ((Borland.Delphi.System.TObjectHelper.ClassInfo(Borland.Delphi.System.Unit.ClassRefOf(AInstance)).GetEvent(APropInfo.Name, (System.Reflection.BindingFlags)((System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.InvokeMethod))) != null)) { 
+						if ((Borland.Delphi.System.TObjectHelper.ClassInfo(Borland.Delphi.System.Unit.GetMetaFromObject(AInstance)).GetEvent(APropInfo.Name, (System.Reflection.BindingFlags)((System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.InvokeMethod))) != null)) { 
 							Result = (Borland.Delphi.System.TMethod)(System.Delegate)null;
 						} else {
 							throw Borland.Vcl.TypInfo.EPropertyError.CreateFmt(Borland.Vcl.TypInfo.EMethodPropertyAccessError.EMethodPropertyAccessErrorClass.EMethodPropertyAccessErrorMeta, Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SInvalidMethodPropertyAccessor"), ((object[])(new object[] { APropInfo.Name })));
@@ -1089,7 +1092,7 @@ namespace Borland.Vcl.TypInfo {
 						LDelegate = null;
 					}
 
-					LInternalResult = Borland.Delphi.System.TObjectHelper.ClassInfo(Borland.Delphi.System.Unit.ClassRefOf(AInstance)).GetEvent(APropInfo.Name, (System.Reflection.BindingFlags)((System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.InvokeMethod)));
+					LInternalResult = Borland.Delphi.System.TObjectHelper.ClassInfo(Borland.Delphi.System.Unit.GetMetaFromObject(AInstance)).GetEvent(APropInfo.Name, (System.Reflection.BindingFlags)((System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.InvokeMethod)));
 
 					if ((LInternalResult != null)) { 
 						// AddEventHandler calls the event's add accessor on this instance, found

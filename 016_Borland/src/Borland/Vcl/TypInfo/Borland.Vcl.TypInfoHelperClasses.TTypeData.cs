@@ -51,7 +51,7 @@ namespace Borland.Vcl.TypInfo
 
 		internal void ThrowInvalidTypeInfo()
 		{
-			throw new EPropertyTypeInfoError(Borland.Delphi.System.Unit.GetResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SInvalidTypeInfoType"));
+			throw new EPropertyTypeInfoError(Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SInvalidTypeInfoType"));
 		}
 		
 		/// <summary>
@@ -61,7 +61,7 @@ namespace Borland.Vcl.TypInfo
 		internal void ThrowIndexError(int Index)
 		{
 			EPropertyTypeInfoIndexError.EPropertyTypeInfoIndexErrorClass errorClass = EPropertyTypeInfoIndexError.EPropertyTypeInfoIndexErrorClass.EPropertyTypeInfoIndexErrorMeta;
-			string fmt = Borland.Delphi.System.Unit.GetResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SListIndexError");
+			string fmt = Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SListIndexError");
 			object[] args = new object[1];
 			args[0] = Index;
 			throw EPropertyError.CreateFmt(errorClass, fmt, args);
@@ -196,7 +196,7 @@ namespace Borland.Vcl.TypInfo
 		{
 			TTypeKind temp0 = this.kind;
 			if (temp0 == TTypeKind.tkClass)
-			    return Borland.Delphi.System.Unit.ConvertTypeHandleToVCLType(this.resolvedType.TypeHandle);
+			    return Borland.Delphi.System.Unit.GetMetaFromHandle(this.resolvedType.TypeHandle);
 			else
 			{
 				this.ThrowInvalidTypeInfo();

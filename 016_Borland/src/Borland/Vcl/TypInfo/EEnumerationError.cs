@@ -9,9 +9,7 @@ namespace Borland.Vcl.TypInfo {
 	using Borland.Vcl.Classes;
 	using Borland.Vcl.RTLConsts;
 	using Borland.Vcl.TypInfo;
-	using Borland.Vcl.Sysconst;
-	using Borland.Vcl.SysInit;
-	using Borland.Vcl.Exceptions;
+	using Borland.Vcl.SysConst;
 	using Borland.Vcl.Windows;
 	/// <summary>
 	/// Enumeration error placed under the property error in both the C# and class-reference

@@ -331,7 +331,7 @@ namespace Borland.Vcl.TypInfo
         #region Static
         public static string DelphiTypeName(global::System.Type Self)
         {
-            return Unit.a(Self);
+            return Unit.GetDelphiTypeName(Self);
         }
 
         public static TTypeKind TypeKind(global::System.Type Self)
@@ -347,11 +347,11 @@ namespace Borland.Vcl.TypInfo
         {
             // The 'as' cast makes a missing entry and a non-TTypeData entry both read as null, so
             // either one is rebuilt and overwritten.
-            object aa = Unit.bpo[Self] as TTypeData;
+            object aa = Unit.classTypeInfoCache[Self] as TTypeData;
             if (aa == null)
             {
                 aa = new TTypeData(Self);
-                Unit.bpo[Self] = aa;
+                Unit.classTypeInfoCache[Self] = aa;
             }
 
             return (TTypeData) aa;

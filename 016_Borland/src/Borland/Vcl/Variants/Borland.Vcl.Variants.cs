@@ -17,14 +17,14 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 // A non-Exception object thrown from other code arrives wrapped in
-                // RuntimeWrappedException. Unwrapping it means Unit.ExceptObject holds the thrown
+                // RuntimeWrappedException. Unwrapping it means Borland.Delphi.System.Unit.ExceptObject holds the thrown
                 // object itself while the fallback runs. ExceptObject is set only for the duration
                 // of the fallback call and is then cleared to null, not restored to an earlier
                 // value. This pattern repeats at every intermediate stage below.
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = AddDecimals(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -41,9 +41,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = AddInt64s(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -61,9 +61,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = AddPrimary(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -90,10 +90,10 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 // Unlike the intermediate stages, the exception is stored here without unwrapping.
-                Unit.ExceptObject = E;
+                Borland.Delphi.System.Unit.ExceptObject = E;
                 UnhandledOperationException(E, "Subtract", A, B);
                 Result = Unassigned();
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -110,9 +110,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = SubtractDouble(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -129,9 +129,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = SubtractFallback(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -149,9 +149,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = SubtractFallback(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -168,9 +168,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = SubtractChecked(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -188,9 +188,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = SubtractPrimary(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -212,10 +212,10 @@ namespace Borland.Vcl.Variants
             }
             catch (Exception E)
             {
-                Unit.ExceptObject = E;
+                Borland.Delphi.System.Unit.ExceptObject = E;
                 UnhandledOperationException(E, "Multiply", A, B);
                 Result = Unassigned();
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -233,9 +233,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = MultiplyDouble(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -253,9 +253,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = MultiplyUnchecked(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -269,9 +269,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = MultiplyUnchecked(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -288,9 +288,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = MultiplyChecked(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -307,9 +307,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = MultiplyPrimary(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -339,10 +339,10 @@ namespace Borland.Vcl.Variants
             }
             catch (Exception E)
             {
-                Unit.ExceptObject = E;
+                Borland.Delphi.System.Unit.ExceptObject = E;
                 UnhandledOperationException(E, "Divide", A, B);
                 Result = Unassigned();
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -360,9 +360,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = DivideDouble(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -383,9 +383,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = DivideInteger(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -408,9 +408,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = DivideInteger(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -434,9 +434,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = DivideFloat(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -463,9 +463,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = DivideFromPrimary(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -485,14 +485,14 @@ namespace Borland.Vcl.Variants
                 {
                     VarDivideByZeroError();
                 }
-                Result = op_Implicit(Unit.Trunc(ToDouble(A) / C));
+                Result = op_Implicit(Borland.Delphi.System.Unit.Trunc(ToDouble(A) / C));
             }
             catch (Exception E)
             {
-                Unit.ExceptObject = E;
+                Borland.Delphi.System.Unit.ExceptObject = E;
                 UnhandledOperationException(E, "IntDivide", A, B);
                 Result = Unassigned();
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -507,9 +507,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = IntDivideDouble(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -526,9 +526,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = IntDivideDecimal(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -542,9 +542,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = IntDivideDecimal(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -561,9 +561,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = IntDivideUnchecked(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -581,9 +581,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = IntDivideChecked(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -604,14 +604,14 @@ namespace Borland.Vcl.Variants
                 // IEEERemainder rounds the quotient to the nearest integer, while % truncates it.
                 // IEEERemainder(8, 3) is -1 (8 - 3 * 3), but 8 % 3 is 2 in the earlier remainder
                 // stages.
-                Result = op_Implicit(Math.IEEERemainder(ToDouble(A), C));
+                Result = op_Implicit(System.Math.IEEERemainder(ToDouble(A), C));
             }
             catch (Exception E)
             {
-                Unit.ExceptObject = E;
+                Borland.Delphi.System.Unit.ExceptObject = E;
                 UnhandledOperationException(E, "IntDivide", A, B);
                 Result = Unassigned();
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -627,9 +627,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = RemainderDouble(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -643,9 +643,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = RemainderInteger(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -659,9 +659,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = RemainderInteger(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -678,9 +678,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = RemainderUnchecked(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -697,9 +697,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = RemainderChecked(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -715,10 +715,10 @@ namespace Borland.Vcl.Variants
             }
             catch (Exception E)
             {
-                Unit.ExceptObject = E;
+                Borland.Delphi.System.Unit.ExceptObject = E;
                 UnhandledOperationException(E, "LogicalNot", A);
                 Result = Unassigned();
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -737,9 +737,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = LogicalNot(A);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -783,9 +783,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = BitwiseNot(A);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -800,9 +800,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = BitwiseNot(A);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -844,9 +844,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = BitwiseNotPrimary(A);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -871,10 +871,10 @@ namespace Borland.Vcl.Variants
             }
             catch (Exception E)
             {
-                Unit.ExceptObject = E;
+                Borland.Delphi.System.Unit.ExceptObject = E;
                 UnhandledOperationException(E, "LogicalAnd", A, B);
                 Result = Unassigned();
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -891,9 +891,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = LogicalAnd(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -907,9 +907,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = BitwiseAnd(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -923,9 +923,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = BitwiseAndDouble(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -942,9 +942,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = BitwiseAndPrimary(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -968,10 +968,10 @@ namespace Borland.Vcl.Variants
             }
             catch (Exception E)
             {
-                Unit.ExceptObject = E;
+                Borland.Delphi.System.Unit.ExceptObject = E;
                 UnhandledOperationException(E, "LogicalOr", A, B);
                 Result = Unassigned();
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -988,9 +988,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = LogicalOr(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -1004,9 +1004,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = BitwiseOr(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -1020,9 +1020,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = BitwiseOrDouble(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -1039,9 +1039,9 @@ namespace Borland.Vcl.Variants
             catch (Exception E)
             {
                 object Dummy = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
-                Unit.ExceptObject = Dummy;
+                Borland.Delphi.System.Unit.ExceptObject = Dummy;
                 Result = BitwiseOrPrimary(A, B);
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }
@@ -1055,10 +1055,10 @@ namespace Borland.Vcl.Variants
             }
             catch (Exception E)
             {
-                Unit.ExceptObject = E;
+                Borland.Delphi.System.Unit.ExceptObject = E;
                 UnhandledOperationException(E, "LogicalXor", A, B);
                 Result = Unassigned();
-                Unit.ExceptObject = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
             return Result;
         }

@@ -122,10 +122,10 @@ public  partial class VariantHelper: TClassHelperBase {
       // CurrentException is set around the handler so that code reached from
       // UnhandledConversionException can see the active exception. It is cleared afterwards so the
       // exception does not linger. If the handler throws, the clear is skipped.
-      Borland.Delphi.System.Unit.CurrentException = caught as Exception;
+      Borland.Delphi.System.Unit.ExceptObject = caught as Exception;
       error = caught as Exception;
       UnhandledConversionException((Exception) error, (int) VarTypeOfObject((object) value), 8);
-      Borland.Delphi.System.Unit.CurrentException = null;
+      Borland.Delphi.System.Unit.ExceptObject = null;
     }
     return result;
   }
@@ -173,7 +173,7 @@ public  partial class VariantHelper: TClassHelperBase {
           break;
 
         case (8):
-          result = ((bool) (StringToBoolean((String) (value as String))));
+          result = ((bool) (ParseBool((String) (value as String))));
           break;
 
         case (11):
@@ -213,7 +213,7 @@ public  partial class VariantHelper: TClassHelperBase {
           break;
 
         case (22):
-          result = ((bool) (StringToBoolean(Borland.Delphi.System.Unit.CharToString((char) ((char) value)))));
+          result = ((bool) (ParseBool(Borland.Delphi.System.Unit.CharToString((char) ((char) value)))));
           break;
 
         case (23):
@@ -230,10 +230,10 @@ public  partial class VariantHelper: TClassHelperBase {
           break;
       }
     } catch (Exception caught) {
-      Borland.Delphi.System.Unit.CurrentException = caught as Exception;
+      Borland.Delphi.System.Unit.ExceptObject = caught as Exception;
       error = caught as Exception;
       UnhandledConversionException((Exception) error, (int) VarTypeOfObject((object) value), 11);
-      Borland.Delphi.System.Unit.CurrentException = null;
+      Borland.Delphi.System.Unit.ExceptObject = null;
     }
     return result;
   }
@@ -280,7 +280,7 @@ public  partial class VariantHelper: TClassHelperBase {
           break;
 
         case (8):
-          result = ((decimal) (StringToDecimal((String) (value as String))));
+          result = ((decimal) (ParseDecimal((String) (value as String))));
           break;
 
         case (11):
@@ -321,7 +321,7 @@ public  partial class VariantHelper: TClassHelperBase {
           break;
 
         case (22):
-          result = ((decimal) (StringToDecimal(Borland.Delphi.System.Unit.CharToString((char) ((char) value)))));
+          result = ((decimal) (ParseDecimal(Borland.Delphi.System.Unit.CharToString((char) ((char) value)))));
           break;
 
         case (23):
@@ -338,10 +338,10 @@ public  partial class VariantHelper: TClassHelperBase {
           break;
       }
     } catch (Exception caught) {
-      Borland.Delphi.System.Unit.CurrentException = caught as Exception;
+      Borland.Delphi.System.Unit.ExceptObject = caught as Exception;
       error = caught as Exception;
       UnhandledConversionException((Exception) error, (int) VarTypeOfObject((object) value), 14);
-      Borland.Delphi.System.Unit.CurrentException = null;
+      Borland.Delphi.System.Unit.ExceptObject = null;
     }
     return result;
   }
@@ -365,13 +365,13 @@ public  partial class VariantHelper: TClassHelperBase {
       
       result = ((sbyte) (intValue));
     } catch (Exception caught) {
-      Borland.Delphi.System.Unit.CurrentException = caught as Exception;
+      Borland.Delphi.System.Unit.ExceptObject = caught as Exception;
       error = caught as Exception;
       UnhandledConversionException((Exception) error, (int) VarTypeOfObject((object) value), 16);
       // The result is reset to zero here because UnhandledConversionException may return instead
       // of throwing, and the caller must then get zero rather than a half-assigned value.
       result = ((sbyte) 0);
-      Borland.Delphi.System.Unit.CurrentException = null;
+      Borland.Delphi.System.Unit.ExceptObject = null;
     }
     return result;
   }
@@ -389,11 +389,11 @@ public  partial class VariantHelper: TClassHelperBase {
       
       result = ((byte) (uintValue));
     } catch (Exception caught) {
-      Borland.Delphi.System.Unit.CurrentException = caught as Exception;
+      Borland.Delphi.System.Unit.ExceptObject = caught as Exception;
       error = caught as Exception;
       UnhandledConversionException((Exception) error, (int) VarTypeOfObject((object) value), 17);
       result = ((byte) 0);
-      Borland.Delphi.System.Unit.CurrentException = null;
+      Borland.Delphi.System.Unit.ExceptObject = null;
     }
     return result;
   }
@@ -409,11 +409,11 @@ public  partial class VariantHelper: TClassHelperBase {
       
       result = ((ushort) (uintValue));
     } catch (Exception caught) {
-      Borland.Delphi.System.Unit.CurrentException = caught as Exception;
+      Borland.Delphi.System.Unit.ExceptObject = caught as Exception;
       error = caught as Exception;
       UnhandledConversionException((Exception) error, (int) VarTypeOfObject((object) value), 18);
       result = ((ushort) 0);
-      Borland.Delphi.System.Unit.CurrentException = null;
+      Borland.Delphi.System.Unit.ExceptObject = null;
     }
     return result;
   }
@@ -496,7 +496,7 @@ public  partial class VariantHelper: TClassHelperBase {
           break;
 
         case (8):
-          result = ((uint) (StringToUInt32((String) (value as String))));
+          result = ((uint) (ParseUInt32((String) (value as String))));
           break;
 
         case (11):
@@ -556,7 +556,7 @@ public  partial class VariantHelper: TClassHelperBase {
           break;
 
         case (22):
-          result = ((uint) (StringToUInt32(Borland.Delphi.System.Unit.CharToString((char) ((char) value)))));
+          result = ((uint) (ParseUInt32(Borland.Delphi.System.Unit.CharToString((char) ((char) value)))));
           break;
 
         case (23):
@@ -577,10 +577,10 @@ public  partial class VariantHelper: TClassHelperBase {
           break;
       }
     } catch (Exception caught) {
-      Borland.Delphi.System.Unit.CurrentException = caught as Exception;
+      Borland.Delphi.System.Unit.ExceptObject = caught as Exception;
       error = caught as Exception;
       UnhandledConversionException((Exception) error, (int) VarTypeOfObject((object) value), 19);
-      Borland.Delphi.System.Unit.CurrentException = null;
+      Borland.Delphi.System.Unit.ExceptObject = null;
     }
     return result;
   }
@@ -626,7 +626,7 @@ public  partial class VariantHelper: TClassHelperBase {
           break;
 
         case (8):
-          result = ((long) (StringToInt64((String) (value as String))));
+          result = ((long) (ParseInt64((String) (value as String))));
           break;
 
         case (11):
@@ -670,7 +670,7 @@ public  partial class VariantHelper: TClassHelperBase {
           break;
 
         case (22):
-          result = ((long) (StringToInt64(Borland.Delphi.System.Unit.CharToString((char) ((char) value)))));
+          result = ((long) (ParseInt64(Borland.Delphi.System.Unit.CharToString((char) ((char) value)))));
           break;
 
         case (23):
@@ -687,10 +687,10 @@ public  partial class VariantHelper: TClassHelperBase {
           break;
       }
     } catch (Exception caught) {
-      Borland.Delphi.System.Unit.CurrentException = caught as Exception;
+      Borland.Delphi.System.Unit.ExceptObject = caught as Exception;
       error = caught as Exception;
       UnhandledConversionException((Exception) error, (int) VarTypeOfObject((object) value), 20);
-      Borland.Delphi.System.Unit.CurrentException = null;
+      Borland.Delphi.System.Unit.ExceptObject = null;
     }
     return result;
   }
@@ -720,23 +720,23 @@ public  partial class VariantHelper: TClassHelperBase {
           break;
 
         case (4):
-          result = ((ulong) (DoubleToUInt64((double) ((float) value))));
+          result = ((ulong) (RoundToUInt64((double) ((float) value))));
           break;
 
         case (5):
-          result = ((ulong) (DoubleToUInt64((double) ((double) value))));
+          result = ((ulong) (RoundToUInt64((double) ((double) value))));
           break;
 
         case (6):
-          result = ((ulong) (DoubleToUInt64((double) ((Borland.Delphi.System.Currency) value))));
+          result = ((ulong) (RoundToUInt64((double) ((Borland.Delphi.System.Currency) value))));
           break;
 
         case (7):
-          result = ((ulong) (DoubleToUInt64((double) (Borland.Delphi.System.TDateTime) ((Borland.Delphi.System.TDateTime) value))));
+          result = ((ulong) (RoundToUInt64((double) (Borland.Delphi.System.TDateTime) ((Borland.Delphi.System.TDateTime) value))));
           break;
 
         case (8):
-          result = ((ulong) (StringToUInt64((String) (value as String))));
+          result = ((ulong) (ParseUInt64((String) (value as String))));
           break;
 
         case (11):
@@ -782,13 +782,13 @@ public  partial class VariantHelper: TClassHelperBase {
           break;
 
         case (22):
-          result = ((ulong) (StringToUInt64(Borland.Delphi.System.Unit.CharToString((char) ((char) value)))));
+          result = ((ulong) (ParseUInt64(Borland.Delphi.System.Unit.CharToString((char) ((char) value)))));
           break;
 
         case (23):
           System.DateTime dateValue;
           dateValue = ((System.DateTime) value);
-          result = ((ulong) (DoubleToUInt64((double) dateValue.ToOADate())));
+          result = ((ulong) (RoundToUInt64((double) dateValue.ToOADate())));
           break;
 
         case 0:
@@ -799,10 +799,10 @@ public  partial class VariantHelper: TClassHelperBase {
           break;
       }
     } catch (Exception caught) {
-      Borland.Delphi.System.Unit.CurrentException = caught as Exception;
+      Borland.Delphi.System.Unit.ExceptObject = caught as Exception;
       error = caught as Exception;
       UnhandledConversionException((Exception) error, (int) VarTypeOfObject((object) value), 21);
-      Borland.Delphi.System.Unit.CurrentException = null;
+      Borland.Delphi.System.Unit.ExceptObject = null;
     }
     return result;
   }
@@ -863,7 +863,7 @@ public  partial class VariantHelper: TClassHelperBase {
           break;
 
         case (8):
-          result = ((Borland.Delphi.System.Currency) (StringToCurrency((String) (value as String))));
+          result = ((Borland.Delphi.System.Currency) (ParseCurrency((String) (value as String))));
           break;
 
         case (11):
@@ -905,7 +905,7 @@ public  partial class VariantHelper: TClassHelperBase {
           break;
 
         case (22):
-          result = ((Borland.Delphi.System.Currency) (StringToCurrency(Borland.Delphi.System.Unit.CharToString((char) ((char) value)))));
+          result = ((Borland.Delphi.System.Currency) (ParseCurrency(Borland.Delphi.System.Unit.CharToString((char) ((char) value)))));
           break;
 
         case (23):
@@ -918,10 +918,10 @@ public  partial class VariantHelper: TClassHelperBase {
           break;
       }
     } catch (Exception caught) {
-      Borland.Delphi.System.Unit.CurrentException = caught as Exception;
+      Borland.Delphi.System.Unit.ExceptObject = caught as Exception;
       error = caught as Exception;
       UnhandledConversionException((Exception) error, (int) VarTypeOfObject((object) value), 6);
-      Borland.Delphi.System.Unit.CurrentException = null;
+      Borland.Delphi.System.Unit.ExceptObject = null;
     }
     return result;
   }
@@ -972,7 +972,7 @@ public  partial class VariantHelper: TClassHelperBase {
           break;
 
         case (8):
-          result = ((Borland.Delphi.System.TDateTime) (StringToDateTime((String) (value as String))));
+          result = ((Borland.Delphi.System.TDateTime) (ParseDoubleSafe((String) (value as String))));
           break;
 
         case (11):
@@ -1012,7 +1012,7 @@ public  partial class VariantHelper: TClassHelperBase {
           break;
 
         case (22):
-          result = ((Borland.Delphi.System.TDateTime) (StringToDateTime(Borland.Delphi.System.Unit.CharToString((char) ((char) value)))));
+          result = ((Borland.Delphi.System.TDateTime) (ParseDoubleSafe(Borland.Delphi.System.Unit.CharToString((char) ((char) value)))));
           break;
 
         case (23):
@@ -1024,10 +1024,10 @@ public  partial class VariantHelper: TClassHelperBase {
           break;
       }
     } catch (Exception caught) {
-      Borland.Delphi.System.Unit.CurrentException = caught as Exception;
+      Borland.Delphi.System.Unit.ExceptObject = caught as Exception;
       error = caught as Exception;
       UnhandledConversionException((Exception) error, (int) VarTypeOfObject((object) value), 7);
-      Borland.Delphi.System.Unit.CurrentException = null;
+      Borland.Delphi.System.Unit.ExceptObject = null;
     }
     return result;
   }

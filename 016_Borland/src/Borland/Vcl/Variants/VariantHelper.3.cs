@@ -14,7 +14,7 @@ namespace Borland.Vcl.Variants {
         public static void VarTypeCastOverflowError([System.Runtime.InteropServices.In] Int32 ASourceType) {
             // The message names the source type through VarTypeAsText, so a code with no known
             // name fails there before this exception is built.
-            throw EVariantError.CreateFmt(EVariantTypeCastOverflowError.VariantTypeCastOverflowMetaclass.VariantTypeCastOverflowErrorInstance, Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.SysConst.Unit), "Borland.Vcl.SysConst:SVarTypeConvertOverflow1"), new Object[] { VarTypeAsText(ASourceType) });
+            throw EVariantError.CreateFmt(EVariantTypeCastOverflowError.VariantTypeCastOverflowMetaclass.VariantTypeCastOverflowErrorInstance, Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.SysConst.Unit), "Borland.Vcl.SysConst:SVarTypeConvertOverflow1"), new Object[] { VarTypeAsText(ASourceType) });
         }
 
         /// <summary>
@@ -23,56 +23,56 @@ namespace Borland.Vcl.Variants {
         public static void VarTypeCastOverflowError([System.Runtime.InteropServices.In] Int32 ASourceType, [System.Runtime.InteropServices.In] Int32 ADestType) {
             // Both the source and destination type names go into the message, in that order, to
             // fill the two placeholders of the format string.
-            throw EVariantError.CreateFmt(EVariantTypeCastOverflowError.VariantTypeCastOverflowMetaclass.VariantTypeCastOverflowErrorInstance, Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.SysConst.Unit), "Borland.Vcl.SysConst:SVarTypeConvertOverflow2"), new Object[] { VarTypeAsText(ASourceType), VarTypeAsText(ADestType) });
+            throw EVariantError.CreateFmt(EVariantTypeCastOverflowError.VariantTypeCastOverflowMetaclass.VariantTypeCastOverflowErrorInstance, Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.SysConst.Unit), "Borland.Vcl.SysConst:SVarTypeConvertOverflow2"), new Object[] { VarTypeAsText(ASourceType), VarTypeAsText(ADestType) });
         }
 
         /// <summary>
         /// Accompanies EVariantIsEmptyError.
         /// </summary>
         public static void VarIsEmptyError() {
-            throw new EVariantIsEmptyError(Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.SysConst.Unit), "Borland.Vcl.SysConst:SVarIsEmpty"));
+            throw new EVariantIsEmptyError(Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.SysConst.Unit), "Borland.Vcl.SysConst:SVarIsEmpty"));
         }
 
         /// <summary>
         /// Accompanies EVariantNotAnArrayError.
         /// </summary>
         public static void VarNotAnArrayError() {
-            throw new EVariantNotAnArrayError(Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.SysConst.Unit), "Borland.Vcl.SysConst:SVarInvalid"));
+            throw new EVariantNotAnArrayError(Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.SysConst.Unit), "Borland.Vcl.SysConst:SVarInvalid"));
         }
 
         /// <summary>
         /// Accompanies EVariantIsAnArrayError.
         /// </summary>
         public static void VarIsAnArrayError() {
-            throw new EVariantIsAnArrayError(Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.SysConst.Unit), "Borland.Vcl.SysConst:SVarInvalid"));
+            throw new EVariantIsAnArrayError(Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.SysConst.Unit), "Borland.Vcl.SysConst:SVarInvalid"));
         }
 
         /// <summary>
         /// Accompanies EVariantArrayCreateError.
         /// </summary>
         public static void VarArrayCreateIllegalBoundsError() {
-            throw new EVariantArrayCreateError(Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.SysConst.Unit), "Borland.Vcl.SysConst:SVariantArrayCreateErrorIllegalBounds"));
+            throw new EVariantArrayCreateError(Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.SysConst.Unit), "Borland.Vcl.SysConst:SVariantArrayCreateErrorIllegalBounds"));
         }
 
         /// <summary>
         /// Accompanies EVariantArrayInvalidDim.
         /// </summary>
         public static void VarArrayInvalidDimError(Int32 Dim) {
-            throw EVariantError.CreateFmt(EVariantArrayInvalidDim.EVariantArrayInvalidDimClass.Instance9, Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.SysConst.Unit), "Borland.Vcl.SysConst:SVariantArrayInvalidDim"), new Object[] { Dim });
+            throw EVariantError.CreateFmt(EVariantArrayInvalidDim.EVariantArrayInvalidDimClass.Instance9, Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.SysConst.Unit), "Borland.Vcl.SysConst:SVariantArrayInvalidDim"), new Object[] { Dim });
         }
 
         /// <summary>
         /// Accompanies EVariantTooManyCustomTypes.
         /// </summary>
         public static void VarTooManyCustomTypesError() {
-            throw new EVariantTooManyCustomTypes(Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.SysConst.Unit), "Borland.Vcl.SysConst:SVarTypeTooManyCustomTypes"));
+            throw new EVariantTooManyCustomTypes(Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.SysConst.Unit), "Borland.Vcl.SysConst:SVarTypeTooManyCustomTypes"));
         }
 
         /// <summary>
         /// Accompanies System.DivideByZeroException.
         /// </summary>
         public static void VarDivideByZeroError() {
-            throw new System.DivideByZeroException(Borland.Delphi.System.Unit.bmz(typeof(Borland.Vcl.SysConst.Unit), "Borland.Vcl.SysConst:SDivByZero"));
+            throw new System.DivideByZeroException(Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.SysConst.Unit), "Borland.Vcl.SysConst:SDivByZero"));
         }
 
         /// <summary>
@@ -189,7 +189,7 @@ namespace Borland.Vcl.Variants {
             try {
                 for (Int32 LIndex = 0; LIndex <= ConversionDepth; LIndex++) {
                     // A zero result from the name comparison counts as a match.
-                    if (Borland.Delphi.System.Unit.bnv(TObjectHelper.ClassName(Borland.Delphi.System.Unit.bni(CustomTypes[LIndex].TypeHandle)), AClassName) == 0) {
+                    if (Borland.Delphi.System.Unit.CompareStrings(TObjectHelper.ClassName(Borland.Delphi.System.Unit.GetMetaFromHandle(CustomTypes[LIndex].TypeHandle)), AClassName) == 0) {
                         System.Reflection.ConstructorInfo LC = CustomTypes[LIndex].GetConstructor(new Type[] {});
                         // The search stops at the first type whose name matches, even if it has no
                         // parameterless constructor. Later entries with the same name are not
@@ -306,7 +306,7 @@ namespace Borland.Vcl.Variants {
             // code. 8195 ^ 8192 = 3.
             if ((LVarType & 8192) != 0) return Vcl.SysUtils.Unit.Format("Array of %s", new Object[] { VarTypeAsText(LVarType ^ 8192) });
             else
-            if (LVarType == 12) return TObjectHelper.ClassName(Borland.Delphi.System.Unit.bnj(AValue));
+            if (LVarType == 12) return TObjectHelper.ClassName(Borland.Delphi.System.Unit.GetMetaFromObject(AValue));
             else return VarTypeAsText(LVarType);
         }
 
@@ -331,7 +331,7 @@ namespace Borland.Vcl.Variants {
                 // Codes outside 0 to 23 without the array flag go through VarTypeToSystemType, so
                 // its range check applies to them too.
                 LSystemType = VarTypeToSystemType(AVarType);
-                if (LSystemType != null) Result__ = TObjectHelper.ClassName(Borland.Delphi.System.Unit.bni(LSystemType.TypeHandle));
+                if (LSystemType != null) Result__ = TObjectHelper.ClassName(Borland.Delphi.System.Unit.GetMetaFromHandle(LSystemType.TypeHandle));
                 else VarInvalidVarTypeError(AVarType);
             }
 
@@ -605,25 +605,25 @@ namespace Borland.Vcl.Variants {
                             }
                         }
                         catch (System.Exception LConversionError) {
-                            Borland.Delphi.System.Unit.bms = LConversionError;
+                            Borland.Delphi.System.Unit.ExceptObject = LConversionError;
                             System.Exception LC0 = LConversionError;
                             // A failed conversion is retried once through c when Reattempt is
                             // true. Overflow errors are never retried and are rethrown.
-                            if (Reattempt && !(LC0 is EVariantTypeCastOverflowError)) Result__ = c(AValue, ASystemType);
+                            if (Reattempt && !(LC0 is EVariantTypeCastOverflowError)) Result__ = CastToType2(AValue, ASystemType);
                             else throw LC0;
-                            Borland.Delphi.System.Unit.bms = null;
+                            Borland.Delphi.System.Unit.ExceptObject = null;
                         }
                     }
                 }
             }
 
             catch (System.Exception LError) {
-                Borland.Delphi.System.Unit.bms = LError;
+                Borland.Delphi.System.Unit.ExceptObject = LError;
                 // Every failure ends here, including a rethrown overflow or a failed retry. The
                 // result is unassigned only if UnhandledConversionException returns normally.
                 UnhandledConversionException(LError, VarType(AValue), VarType(ASystemType));
                 Result__ = Unassigned();
-                Borland.Delphi.System.Unit.bms = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
 
             return Result__;
@@ -995,10 +995,10 @@ namespace Borland.Vcl.Variants {
                 System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(AResult);
             }
             catch (System.Exception LError) {
-                Borland.Delphi.System.Unit.bms = LError;
+                Borland.Delphi.System.Unit.ExceptObject = LError;
                 // The exception object itself becomes the value, which is what IsError recognizes.
                 Result__ = LError as Object;
-                Borland.Delphi.System.Unit.bms = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
 
             return Result__;

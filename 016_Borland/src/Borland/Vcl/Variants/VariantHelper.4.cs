@@ -413,11 +413,11 @@ namespace Borland.Vcl.Variants
 						catch (System.Exception ex)
 						{
 							// The caught exception is unwrapped from RuntimeWrappedException when
-							// it carries a non-Exception throw object. It is held in Unit.Throw
+							// it carries a non-Exception throw object. It is held in Borland.Delphi.System.Unit.ExceptObject
 							// while the fallback runs and cleared once that fallback returns.
-							Unit.Throw = ex is RuntimeWrappedException ? ((RuntimeWrappedException)ex).WrappedException : ex;
+							Borland.Delphi.System.Unit.ExceptObject = ex is RuntimeWrappedException ? ((RuntimeWrappedException)ex).WrappedException : ex;
 							RightMostResult = AddDoubles(ALeft, ARight);
-							Unit.Throw = null;
+							Borland.Delphi.System.Unit.ExceptObject = null;
 						}
 					}
 					break;
@@ -530,9 +530,9 @@ namespace Borland.Vcl.Variants
 							}
 							catch (System.Exception ex)
 							{
-								Unit.Throw = ex is RuntimeWrappedException ? ((RuntimeWrappedException)ex).WrappedException : ex;
+								Borland.Delphi.System.Unit.ExceptObject = ex is RuntimeWrappedException ? ((RuntimeWrappedException)ex).WrappedException : ex;
 								RightMostResult = SubtractDouble(ALeft, ARight);
-								Unit.Throw = null;
+								Borland.Delphi.System.Unit.ExceptObject = null;
 							}
 						}
 					}
@@ -1357,9 +1357,9 @@ namespace Borland.Vcl.Variants
 						}
 						catch (System.Exception ex)
 						{
-							Unit.Throw = ex is RuntimeWrappedException ? ((RuntimeWrappedException)ex).WrappedException : ex;
+							Borland.Delphi.System.Unit.ExceptObject = ex is RuntimeWrappedException ? ((RuntimeWrappedException)ex).WrappedException : ex;
 							RightMostResult = EqualDouble(ALeft, ARight);
-							Unit.Throw = null;
+							Borland.Delphi.System.Unit.ExceptObject = null;
 						}
 					}
 					break;
@@ -1394,9 +1394,9 @@ namespace Borland.Vcl.Variants
 						}
 						catch (System.Exception e)
 						{
-							Unit.Throw = e is RuntimeWrappedException ? ((RuntimeWrappedException)e).WrappedException : e;
+							Borland.Delphi.System.Unit.ExceptObject = e is RuntimeWrappedException ? ((RuntimeWrappedException)e).WrappedException : e;
 							RightMostResult = EqualSingle(ALeft, ARight);
-							Unit.Throw = null;
+							Borland.Delphi.System.Unit.ExceptObject = null;
 						}
 					}
 					break;
@@ -1423,7 +1423,7 @@ namespace Borland.Vcl.Variants
 							}
 							catch (System.Exception ex)
 							{
-								Unit.Throw = ex is RuntimeWrappedException ? ((RuntimeWrappedException)ex).WrappedException : ex;
+								Borland.Delphi.System.Unit.ExceptObject = ex is RuntimeWrappedException ? ((RuntimeWrappedException)ex).WrappedException : ex;
 								try
 								{
 									// The static object.Equals returns true for the same reference
@@ -1433,13 +1433,13 @@ namespace Borland.Vcl.Variants
 								}
 								catch (System.Exception E)
 								{
-									Unit.Throw = E;
+									Borland.Delphi.System.Unit.ExceptObject = E;
 									templocal = E;
 									UnhandledOperationException(templocal, "Equal", ALeft, ARight);
 									RightMostResult = false;
-									Unit.Throw = null;
+									Borland.Delphi.System.Unit.ExceptObject = null;
 								}
-								Unit.Throw = null;
+								Borland.Delphi.System.Unit.ExceptObject = null;
 							}
 						}
 					}

@@ -485,7 +485,7 @@ public static object op_Implicit([In]TDateTime AValue) => AValue;
 
 [SpecialName]
 [return: Variant]
-public static object op_Implicit([In][Extended]double AValue) => (object)AValue;
+public static object op_ImplicitFromExtended([In][Extended]double AValue) => (object)AValue;
 
 [SpecialName]
 [return: Variant]
@@ -505,68 +505,68 @@ public static object op_Implicit([In]AnsiString AValue) {
 /// failures come from there.
 /// </summary>
 [SpecialName]
-public static DBNull op_Implicit([In][Variant] object AValue) => ToDBNull(AValue);
+public static DBNull op_ImplicitToDBNull([In][Variant] object AValue) => ToDBNull(AValue);
 
 [SpecialName]
-public static short op_Implicit([In][Variant] object AValue) => ToSmallInt(AValue);
+public static short op_ImplicitToShort([In][Variant] object AValue) => ToSmallInt(AValue);
 
 [SpecialName]
-public static int op_Implicit([In][Variant] object AValue) => ToInteger(AValue);
+public static int op_ImplicitToInt([In][Variant] object AValue) => ToInteger(AValue);
 
 [SpecialName]
-public static float op_Implicit([In][Variant] object AValue) => ToSingle(AValue);
+public static float op_ImplicitToFloat([In][Variant] object AValue) => ToSingle(AValue);
 
 [SpecialName]
-public static double op_Implicit([In][Variant] object AValue) => ToDouble(AValue);
+public static double op_ImplicitToDouble([In][Variant] object AValue) => ToDouble(AValue);
 
 [SpecialName]
-public static DateTime op_Implicit([In][Variant] object AValue) => ToDateTime(AValue);
+public static DateTime op_ImplicitToDateTime([In][Variant] object AValue) => ToDateTime(AValue);
 
 [SpecialName]
-public static string op_Implicit([In][Variant] object AValue) => VarToString(AValue);
+public static string op_ImplicitToString([In][Variant] object AValue) => VarToString(AValue);
 
 [SpecialName]
-public static bool op_Implicit([In][Variant] object AValue) => VarToBoolean(AValue);
+public static bool op_ImplicitToBool([In][Variant] object AValue) => VarToBoolean(AValue);
 
 [SpecialName]
-public static decimal op_Implicit([In][Variant] object AValue) => VarToDecimal(AValue);
+public static decimal op_ImplicitToDecimal([In][Variant] object AValue) => VarToDecimal(AValue);
 
 [SpecialName]
-public static sbyte op_Implicit([In][Variant] object AValue) => VarToSByte(AValue);
+public static sbyte op_ImplicitToSbyte([In][Variant] object AValue) => VarToSByte(AValue);
 
 [SpecialName]
-public static byte op_Implicit([In][Variant] object AValue) => VarToByte(AValue);
+public static byte op_ImplicitToByte([In][Variant] object AValue) => VarToByte(AValue);
 
 [SpecialName]
-public static ushort op_Implicit([In][Variant] object AValue) => VarToUInt16(AValue);
+public static ushort op_ImplicitToUshort([In][Variant] object AValue) => VarToUInt16(AValue);
 
 [SpecialName]
-public static uint op_Implicit([In][Variant] object AValue) => VarToUInt32(AValue);
+public static uint op_ImplicitToUint([In][Variant] object AValue) => VarToUInt32(AValue);
 
 [SpecialName]
-public static long op_Implicit([In][Variant] object AValue) => VarToInt64(AValue);
+public static long op_ImplicitToLong([In][Variant] object AValue) => VarToInt64(AValue);
 
 [SpecialName]
-public static ulong op_Implicit([In][Variant] object AValue) => VarToUInt64(AValue);
+public static ulong op_ImplicitToUlong([In][Variant] object AValue) => VarToUInt64(AValue);
 
 [SpecialName]
-public static char op_Implicit([In][Variant] object AValue) => VarToChar(AValue);
+public static char op_ImplicitToChar([In][Variant] object AValue) => VarToChar(AValue);
 
 [SpecialName]
-public static Currency op_Implicit([In][Variant] object AValue) => VarToCurrency(AValue);
+public static Currency op_ImplicitToCurrency([In][Variant] object AValue) => VarToCurrency(AValue);
 
 [SpecialName]
-public static TDateTime op_Implicit([In][Variant] object AValue) => VarToDateTime(AValue);
+public static TDateTime op_ImplicitToTDateTime([In][Variant] object AValue) => VarToDateTime(AValue);
 
 [SpecialName]
 [return: Extended]
-public static double op_Implicit([In][Variant] object AValue) => ToDouble(AValue);
+public static double op_ImplicitToExtended([In][Variant] object AValue) => ToDouble(AValue);
 
 [SpecialName]
-public static byte[] op_Implicit([In][Variant] object AValue) => VarToBytes(AValue);
+public static byte[] op_ImplicitToByteArray([In][Variant] object AValue) => VarToBytes(AValue);
 
 [SpecialName]
-public static AnsiString op_Implicit([In][Variant] object AValue) {
+public static AnsiString op_ImplicitToAnsiString([In][Variant] object AValue) {
 	AnsiString result;
 	result.Data = Borland.Delphi.System.Unit.StringToAnsiData(VarToString(AValue));
 	return result;
@@ -576,13 +576,13 @@ public static AnsiString op_Implicit([In][Variant] object AValue) {
 /// True becomes -1 with every bit set and false becomes 0, so a true WordBool holds 0xFFFF.
 /// </summary>
 [SpecialName]
-public static WordBool op_Implicit([In][Variant] object AValue) => (WordBool)(short)(-(VarToBoolean(AValue) ? 1 : 0));
+public static WordBool op_ImplicitToWordBool([In][Variant] object AValue) => (WordBool)(short)(-(VarToBoolean(AValue) ? 1 : 0));
 
 /// <summary>
 /// True becomes -1, so a true LongBool holds 0xFFFFFFFF.
 /// </summary>
 [SpecialName]
-public static LongBool op_Implicit([In][Variant] object AValue) => (LongBool)(-(VarToBoolean(AValue) ? 1 : 0));
+public static LongBool op_ImplicitToLongBool([In][Variant] object AValue) => (LongBool)(-(VarToBoolean(AValue) ? 1 : 0));
 public VariantHelper()
 {
 }

@@ -8,10 +8,6 @@ using Borland.Vcl.SysUtils;
 using Borland.Vcl.Types;
 using Borland.Vcl.Messages;
 using Borland.Vcl.Classes;
-using Borland.Vcl.Controls;
-using Borland.Vcl.Graphics;
-using Borland.Vcl.Dialogs;
-using Borland.Vcl.Forms;
 
 #pragma warning disable 109
 #pragma warning disable 219
@@ -48,15 +44,15 @@ namespace Borland.Vcl.Variants
 						{
 							// A non-CLS exception arrives wrapped in a RuntimeWrappedException, so
 							// the wrapped object is taken instead.
-							Borland.Delphi.System.TObject current = (caught is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)caught).WrappedException : (Borland.Delphi.System.TObject)caught);
-							// The caught exception is held in Unit.bms only while the yes/no
+							object current = (caught is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)caught).WrappedException : (object)caught);
+							// The caught exception is held in Borland.Delphi.System.Unit.ExceptObject only while the yes/no
 							// reading runs. It is set back to null only if StrToBool returns; if
 							// that reading throws, its exception propagates.
-							Borland.Delphi.System.Unit.bms = current;
+							Borland.Delphi.System.Unit.ExceptObject = current;
 							{
 								result = BooleanToOrdinal(Borland.Vcl.SysUtils.Unit.StrToBool(text, true));
 							}
-							Borland.Delphi.System.Unit.bms = null;
+							Borland.Delphi.System.Unit.ExceptObject = null;
 						}
 					}
 				}
@@ -105,8 +101,8 @@ namespace Borland.Vcl.Variants
 			}
 			catch (System.Exception caught)
 			{
-				Borland.Delphi.System.TObject current = (caught is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)caught).WrappedException : (Borland.Delphi.System.TObject)caught);
-				Borland.Delphi.System.Unit.bms = current;
+				object current = (caught is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)caught).WrappedException : (object)caught);
+				Borland.Delphi.System.Unit.ExceptObject = current;
 				{
 					double floatValue;
 					if (Borland.Vcl.SysUtils.Unit.TryStrToFloat(text, out floatValue))
@@ -135,18 +131,18 @@ namespace Borland.Vcl.Variants
 							}
 							catch (System.Exception innerCaught)
 							{
-								Borland.Delphi.System.TObject innerCurrent = (innerCaught is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)innerCaught).WrappedException : (Borland.Delphi.System.TObject)innerCaught);
-								Borland.Delphi.System.Unit.bms = innerCurrent;
+								object innerCurrent = (innerCaught is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)innerCaught).WrappedException : (object)innerCaught);
+								Borland.Delphi.System.Unit.ExceptObject = innerCurrent;
 								{
 									result = ((decimal)BooleanToOrdinal(Borland.Vcl.SysUtils.Unit.StrToBool(text, true)));
 								}
-								Borland.Delphi.System.Unit.bms = null;
+								Borland.Delphi.System.Unit.ExceptObject = null;
 							}
 						}
 					}
 				}
 				// Cleared after the whole fallback chain, including the inner date failure.
-				Borland.Delphi.System.Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			return result;
 		}
@@ -176,7 +172,7 @@ namespace Borland.Vcl.Variants
 						// are rejected.
 						if ((ulong)(rounded + 2147483648L) > 4294967295UL)
 						{
-							throw (System.Exception)Borland.Delphi.System.Unit.bnk();
+							throw (System.Exception)Borland.Delphi.System.Unit.CreateRangeError();
 						}
 						{
 							result = (int)rounded;
@@ -194,7 +190,7 @@ namespace Borland.Vcl.Variants
 							// the rounded date value.
 							if ((ulong)(dateValue + 2147483648L) > 4294967295UL)
 							{
-								throw (System.Exception)Borland.Delphi.System.Unit.bnk();
+								throw (System.Exception)Borland.Delphi.System.Unit.CreateRangeError();
 							}
 							{
 								result = (int)dateValue;
@@ -202,12 +198,12 @@ namespace Borland.Vcl.Variants
 						}
 						catch (System.Exception caught)
 						{
-							Borland.Delphi.System.TObject current = (caught is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)caught).WrappedException : (Borland.Delphi.System.TObject)caught);
-							Borland.Delphi.System.Unit.bms = current;
+							object current = (caught is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)caught).WrappedException : (object)caught);
+							Borland.Delphi.System.Unit.ExceptObject = current;
 							{
 								result = BooleanToOrdinal(Borland.Vcl.SysUtils.Unit.StrToBool(text, true));
 							}
-							Borland.Delphi.System.Unit.bms = null;
+							Borland.Delphi.System.Unit.ExceptObject = null;
 						}
 					}
 				}
@@ -233,7 +229,7 @@ namespace Borland.Vcl.Variants
 						// as values above UInt32.MaxValue.
 						if ((ulong)rounded > 4294967295UL)
 						{
-							throw (System.Exception)Borland.Delphi.System.Unit.bnk();
+							throw (System.Exception)Borland.Delphi.System.Unit.CreateRangeError();
 						}
 						{
 							result = (uint)rounded;
@@ -251,7 +247,7 @@ namespace Borland.Vcl.Variants
 							// rejected too.
 							if ((ulong)dateValue > 4294967295UL)
 							{
-								throw (System.Exception)Borland.Delphi.System.Unit.bnk();
+								throw (System.Exception)Borland.Delphi.System.Unit.CreateRangeError();
 							}
 							{
 								result = (uint)dateValue;
@@ -259,20 +255,20 @@ namespace Borland.Vcl.Variants
 						}
 						catch (System.Exception caught)
 						{
-							Borland.Delphi.System.TObject current = (caught is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)caught).WrappedException : (Borland.Delphi.System.TObject)caught);
-							Borland.Delphi.System.Unit.bms = current;
+							object current = (caught is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)caught).WrappedException : (object)caught);
+							Borland.Delphi.System.Unit.ExceptObject = current;
 							int ordinal;
 							{
 								ordinal = System.Math.Abs(BooleanToOrdinal(Borland.Vcl.SysUtils.Unit.StrToBool(text, true)));
 							}
 							if (ordinal < 0)
 							{
-								throw (System.Exception)Borland.Delphi.System.Unit.bnk();
+								throw (System.Exception)Borland.Delphi.System.Unit.CreateRangeError();
 							}
 							{
 								result = (uint)ordinal;
 							}
-							Borland.Delphi.System.Unit.bms = null;
+							Borland.Delphi.System.Unit.ExceptObject = null;
 						}
 					}
 				}
@@ -305,12 +301,12 @@ namespace Borland.Vcl.Variants
 						}
 						catch (System.Exception caught)
 						{
-							Borland.Delphi.System.TObject current = (caught is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)caught).WrappedException : (Borland.Delphi.System.TObject)caught);
-							Borland.Delphi.System.Unit.bms = current;
+							object current = (caught is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)caught).WrappedException : (object)caught);
+							Borland.Delphi.System.Unit.ExceptObject = current;
 							{
 								result = BooleanToOrdinal(Borland.Vcl.SysUtils.Unit.StrToBool(text, true));
 							}
-							Borland.Delphi.System.Unit.bms = null;
+							Borland.Delphi.System.Unit.ExceptObject = null;
 						}
 					}
 				}
@@ -348,20 +344,20 @@ namespace Borland.Vcl.Variants
 						}
 						catch (System.Exception caught)
 						{
-							Borland.Delphi.System.TObject current = (caught is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)caught).WrappedException : (Borland.Delphi.System.TObject)caught);
-							Borland.Delphi.System.Unit.bms = current;
+							object current = (caught is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)caught).WrappedException : (object)caught);
+							Borland.Delphi.System.Unit.ExceptObject = current;
 							long ordinal;
 							{
 								ordinal = System.Math.Abs(BooleanToOrdinal(Borland.Vcl.SysUtils.Unit.StrToBool(text, true)));
 							}
 							if ((ulong)ordinal > 9223372036854775807UL)
 							{
-								throw (System.Exception)Borland.Delphi.System.Unit.bnk();
+								throw (System.Exception)Borland.Delphi.System.Unit.CreateRangeError();
 							}
 							{
 								result = (ulong)ordinal;
 							}
-							Borland.Delphi.System.Unit.bms = null;
+							Borland.Delphi.System.Unit.ExceptObject = null;
 						}
 					}
 				}
@@ -390,12 +386,12 @@ namespace Borland.Vcl.Variants
 						}
 						catch (System.Exception caught)
 						{
-							Borland.Delphi.System.TObject current = (caught is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)caught).WrappedException : (Borland.Delphi.System.TObject)caught);
-							Borland.Delphi.System.Unit.bms = current;
+							object current = (caught is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)caught).WrappedException : (object)caught);
+							Borland.Delphi.System.Unit.ExceptObject = current;
 							{
 								result = ((Currency)BooleanToOrdinal(Borland.Vcl.SysUtils.Unit.StrToBool(text, true)));
 							}
-							Borland.Delphi.System.Unit.bms = null;
+							Borland.Delphi.System.Unit.ExceptObject = null;
 						}
 					}
 				}
@@ -427,12 +423,12 @@ namespace Borland.Vcl.Variants
 						}
 						catch (System.Exception caught)
 						{
-							Borland.Delphi.System.TObject current = (caught is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)caught).WrappedException : (Borland.Delphi.System.TObject)caught);
-							Borland.Delphi.System.Unit.bms = current;
+							object current = (caught is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)caught).WrappedException : (object)caught);
+							Borland.Delphi.System.Unit.ExceptObject = current;
 							{
 								result = BooleanToOrdinal(Borland.Vcl.SysUtils.Unit.StrToBool(text, true));
 							}
-							Borland.Delphi.System.Unit.bms = null;
+							Borland.Delphi.System.Unit.ExceptObject = null;
 						}
 					}
 				}

@@ -41,7 +41,7 @@ namespace Borland.Vcl.Variants
         /// <summary>
         /// Maps a value to its simple-type class through two lookup tables: type code to variant
         /// type, then variant type to simple type. Either index falling outside its table raises
-        /// the error from SystemUnit.bnk instead of an IndexOutOfRangeException.
+        /// the error from SystemUnit.CreateRangeError instead of an IndexOutOfRangeException.
         /// </summary>
         internal static TSimpleType GetSimpleType([In, Variant] object value, out int varType)
         {
@@ -49,7 +49,7 @@ namespace Borland.Vcl.Variants
             int index = (int) TypeCodeOf(value);
             if (((uint) index) > 20)
             {
-                throw SystemUnit.bnk();
+                throw SystemUnit.CreateRangeError();
             }
             varType = typeIndex[index];
             // Currency and TDateTime share one type code with other types, so they are told apart
@@ -69,7 +69,7 @@ namespace Borland.Vcl.Variants
             int simpleIndex = varType;
             if (((uint) simpleIndex) > 23)
             {
-                throw SystemUnit.bnk();
+                throw SystemUnit.CreateRangeError();
             }
             return simpleTypes[simpleIndex];
         }
@@ -206,7 +206,7 @@ namespace Borland.Vcl.Variants
                 }
                 catch (Exception exception)
                 {
-                    SystemUnit.bms = exception;
+                    SystemUnit.ExceptObject = exception;
                     // With at least one argument, the failure is passed on together with the first
                     // argument for reporting. With none, the exception propagates unchanged.
                     if (count > 0)
@@ -224,7 +224,7 @@ namespace Borland.Vcl.Variants
                     {
                         throw;
                     }
-                    SystemUnit.bms = null;
+                    SystemUnit.ExceptObject = null;
                 }
             }
             return invoked;
@@ -246,7 +246,7 @@ namespace Borland.Vcl.Variants
             bool invoked = TryInvokeMethodOnType(value, Unassigned(), methodNames, arguments, out object invokeResult);
             if (invoked)
             {
-                result = op_Implicit(invokeResult);
+                result = VarToBoolean(invokeResult);
             }
             return invoked;
         }
@@ -263,7 +263,7 @@ namespace Borland.Vcl.Variants
             bool invoked = TryInvokeMethodOnType(value, value, methodNames, arguments, out object invokeResult);
             if (invoked)
             {
-                result = op_Implicit(invokeResult);
+                result = VarToBoolean(invokeResult);
             }
             return invoked;
         }
@@ -296,7 +296,7 @@ namespace Borland.Vcl.Variants
                 catch (Exception exception1)
                 {
                     object caught = (exception1 is RuntimeWrappedException) ? ((object) ((RuntimeWrappedException) exception1).WrappedException) : ((object) exception1);
-                    SystemUnit.bms = caught;
+                    SystemUnit.ExceptObject = caught;
                     try
                     {
                         leftValue = CastToType(leftValue, rightType);
@@ -305,13 +305,13 @@ namespace Borland.Vcl.Variants
                     catch (Exception exception2)
                     {
                         object innerCaught = (exception2 is RuntimeWrappedException) ? ((object) ((RuntimeWrappedException) exception2).WrappedException) : ((object) exception2);
-                        SystemUnit.bms = innerCaught;
+                        SystemUnit.ExceptObject = innerCaught;
                         leftValue = null;
                         rightValue = null;
                         commonType = null;
-                        SystemUnit.bms = null;
+                        SystemUnit.ExceptObject = null;
                     }
-                    SystemUnit.bms = null;
+                    SystemUnit.ExceptObject = null;
                 }
             }
             convertedLeft = leftValue;
@@ -351,9 +351,9 @@ namespace Borland.Vcl.Variants
                 catch (Exception exception1)
                 {
                     object caught = (exception1 is RuntimeWrappedException) ? ((object) ((RuntimeWrappedException) exception1).WrappedException) : ((object) exception1);
-                    SystemUnit.bms = caught;
+                    SystemUnit.ExceptObject = caught;
                     compared = false;
-                    SystemUnit.bms = null;
+                    SystemUnit.ExceptObject = null;
                 }
             }
             else
@@ -401,14 +401,14 @@ namespace Borland.Vcl.Variants
                             {
                                 converted = CopyAsSystemType(right, parameters[1].ParameterType, true);
                                 found = candidate;
-                                SystemUnit.bms = null;
+                                SystemUnit.ExceptObject = null;
                                 return found;
                             }
                             catch (Exception exception1)
                             {
                                 object caught = (exception1 is RuntimeWrappedException) ? ((object) ((RuntimeWrappedException) exception1).WrappedException) : ((object) exception1);
-                                SystemUnit.bms = caught;
-                                SystemUnit.bms = null;
+                                SystemUnit.ExceptObject = caught;
+                                SystemUnit.ExceptObject = null;
                             }
                         }
                     }
@@ -418,14 +418,14 @@ namespace Borland.Vcl.Variants
                         {
                             converted = CopyAsSystemType(left, parameters[0].ParameterType, true);
                             found = candidate;
-                            SystemUnit.bms = null;
+                            SystemUnit.ExceptObject = null;
                             return found;
                         }
                         catch (Exception exception1)
                         {
                             object caught = (exception1 is RuntimeWrappedException) ? ((object) ((RuntimeWrappedException) exception1).WrappedException) : ((object) exception1);
-                            SystemUnit.bms = caught;
-                            SystemUnit.bms = null;
+                            SystemUnit.ExceptObject = caught;
+                            SystemUnit.ExceptObject = null;
                         }
                     }
                 }
@@ -492,9 +492,9 @@ namespace Borland.Vcl.Variants
                 }
                 catch (Exception exception)
                 {
-                    SystemUnit.bms = exception;
+                    SystemUnit.ExceptObject = exception;
                     UnhandledInvokeException(exception, method.Name, left, right);
-                    SystemUnit.bms = null;
+                    SystemUnit.ExceptObject = null;
                 }
             }
             return invoked;
@@ -506,7 +506,7 @@ namespace Borland.Vcl.Variants
             bool invoked = TryInvokeBinary(left, right, methodNames, out object invokeResult);
             if (invoked)
             {
-                result = op_Implicit(invokeResult);
+                result = VarToBoolean(invokeResult);
             }
             return invoked;
         }
@@ -526,9 +526,9 @@ namespace Borland.Vcl.Variants
         {
             if (value is DBNull)
             {
-                return op_Implicit(Null());
+                return (DBNull)Null();
             }
-            DBNull result = op_Implicit(Null());
+            DBNull result = (DBNull)Null();
             if (NullStrictConvert)
             {
                 VarTypeNullCastError(5);
@@ -546,15 +546,15 @@ namespace Borland.Vcl.Variants
                 // small-integer type rather than wrapping around.
                 if ((number < -32768) || (number > 0x7fff))
                 {
-                    throw SystemUnit.bnk();
+                    throw SystemUnit.CreateRangeError();
                 }
                 return (short) number;
             }
             catch (Exception exception1)
             {
-                SystemUnit.bms = exception1;
+                SystemUnit.ExceptObject = exception1;
                 UnhandledConversionException(exception1, VarTypeOfObject(value), 2);
-                SystemUnit.bms = null;
+                SystemUnit.ExceptObject = null;
                 return 0;
             }
         }
@@ -598,7 +598,7 @@ namespace Borland.Vcl.Variants
                         // test, while -2147483648 gives 0, which passes.
                         if (((ulong) (rounded + 0x80000000L)) > 0xffffffffL)
                         {
-                            throw SystemUnit.bnk();
+                            throw SystemUnit.CreateRangeError();
                         }
                         return (int) rounded;
                     }
@@ -607,7 +607,7 @@ namespace Borland.Vcl.Variants
                         long rounded = checked((long) Math.Round((double) value));
                         if (((ulong) (rounded + 0x80000000L)) > 0xffffffffL)
                         {
-                            throw SystemUnit.bnk();
+                            throw SystemUnit.CreateRangeError();
                         }
                         return (int) rounded;
                     }
@@ -618,7 +618,7 @@ namespace Borland.Vcl.Variants
                         long rounded = Currency.op_Round((Currency) value);
                         if (((ulong) (rounded + 0x80000000L)) > 0xffffffffL)
                         {
-                            throw SystemUnit.bnk();
+                            throw SystemUnit.CreateRangeError();
                         }
                         return (int) rounded;
                     }
@@ -627,12 +627,12 @@ namespace Borland.Vcl.Variants
                         long rounded = TDateTime.op_Round((TDateTime) value);
                         if (((ulong) (rounded + 0x80000000L)) > 0xffffffffL)
                         {
-                            throw SystemUnit.bnk();
+                            throw SystemUnit.CreateRangeError();
                         }
                         return (int) rounded;
                     }
                     case 8:
-                        return d(value as string);
+                        return ParseInt32(value as string);
 
                     case 11:
                         return BooleanToOrdinal((bool) value);
@@ -660,7 +660,7 @@ namespace Borland.Vcl.Variants
                         // as an overflow.
                         if (((int) unsigned) < 0)
                         {
-                            throw SystemUnit.bnk();
+                            throw SystemUnit.CreateRangeError();
                         }
                         return (int) unsigned;
                     }
@@ -669,7 +669,7 @@ namespace Borland.Vcl.Variants
                         long wide = (long) value;
                         if (((ulong) (wide + 0x80000000L)) > 0xffffffffL)
                         {
-                            throw SystemUnit.bnk();
+                            throw SystemUnit.CreateRangeError();
                         }
                         return (int) wide;
                     }
@@ -679,7 +679,7 @@ namespace Borland.Vcl.Variants
                         return Convert.ToInt32(Convert.ToUInt64(value));
 
                     case 0x16:
-                        return d(SystemUnit.boe((char) value));
+                        return ParseInt32(SystemUnit.CharToString((char) value));
 
                     case 0x17:
                     {
@@ -689,7 +689,7 @@ namespace Borland.Vcl.Variants
                         long rounded = checked((long) Math.Round(((DateTime) value).ToOADate()));
                         if (((ulong) (rounded + 0x80000000L)) > 0xffffffffL)
                         {
-                            throw SystemUnit.bnk();
+                            throw SystemUnit.CreateRangeError();
                         }
                         return (int) rounded;
                     }
@@ -699,9 +699,9 @@ namespace Borland.Vcl.Variants
             }
             catch (Exception exception1)
             {
-                SystemUnit.bms = exception1;
+                SystemUnit.ExceptObject = exception1;
                 UnhandledConversionException(exception1, VarTypeOfObject(value), 3);
-                SystemUnit.bms = null;
+                SystemUnit.ExceptObject = null;
             }
             return number;
         }
@@ -721,9 +721,9 @@ namespace Borland.Vcl.Variants
             }
             catch (Exception exception1)
             {
-                SystemUnit.bms = exception1;
+                SystemUnit.ExceptObject = exception1;
                 UnhandledConversionException(exception1, VarTypeOfObject(value), 4);
-                SystemUnit.bms = null;
+                SystemUnit.ExceptObject = null;
                 result = 0f;
             }
             return result;
@@ -778,7 +778,7 @@ namespace Borland.Vcl.Variants
                         break;
 
                     case 8:
-                        result = a(value as string);
+                        result = ParseDouble(value as string);
                         break;
 
                     // The Boolean mapping follows BooleanTrueAsOrdinalValue, the same as in
@@ -832,7 +832,7 @@ namespace Borland.Vcl.Variants
                         break;
                     }
                     case 0x16:
-                        result = a(SystemUnit.boe((char) value));
+                        result = ParseDouble(SystemUnit.CharToString((char) value));
                         break;
 
                     // Dates convert to OLE Automation day numbers. The fractional part holds the
@@ -848,9 +848,9 @@ namespace Borland.Vcl.Variants
             }
             catch (Exception exception1)
             {
-                SystemUnit.bms = exception1;
+                SystemUnit.ExceptObject = exception1;
                 UnhandledConversionException(exception1, VarTypeOfObject(value), 5);
-                SystemUnit.bms = null;
+                SystemUnit.ExceptObject = null;
             }
             return result;
         }

@@ -28,17 +28,17 @@ namespace Borland.Vcl.Variants
 			catch (System.Exception Ex)
 			{
 				// Objects thrown that do not derive from Exception arrive wrapped in
-				// RuntimeWrappedException. Unwrapping here means Unit.bms receives the object that
+				// RuntimeWrappedException. Unwrapping here means Borland.Delphi.System.Unit.ExceptObject receives the object that
 				// was actually thrown.
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				// Unit.bms holds the caught failure only while the fallback runs. Each deeper
+				// Borland.Delphi.System.Unit.ExceptObject holds the caught failure only while the fallback runs. Each deeper
 				// fallback overwrites it with its own exception and sets it to null before
 				// returning, so it is already null when this call comes back. If the fallback
 				// throws, the clear below is skipped.
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = LogicalXor(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -60,9 +60,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = XorOrdinal(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -84,9 +84,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = XorInteger(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -110,9 +110,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = XorLongInteger(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -135,14 +135,14 @@ namespace Borland.Vcl.Variants
 			catch (System.Exception Ex)
 			{
 				// Unlike the numeric steps, the caught exception is stored without unwrapping, so
-				// Unit.bms and the report both receive Ex itself.
-				Unit.bms = Ex;
+				// Borland.Delphi.System.Unit.ExceptObject and the report both receive Ex itself.
+				Borland.Delphi.System.Unit.ExceptObject = Ex;
 				Exception E = Ex;
 				// If UnhandledOperationException returns instead of throwing, the caller receives
 				// Unassigned() as the result.
 				UnhandledOperationException(E, "LeftShift", left, right);
 				result = Unassigned();
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -165,9 +165,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = LeftShiftUnhandled(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -191,9 +191,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = LeftShiftInteger(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -216,9 +216,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = LeftShiftLong(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -241,11 +241,11 @@ namespace Borland.Vcl.Variants
 			}
 			catch (System.Exception Ex)
 			{
-				Unit.bms = Ex;
+				Borland.Delphi.System.Unit.ExceptObject = Ex;
 				Exception E = Ex;
 				UnhandledOperationException(E, "RightShift", left, right);
 				result = Unassigned();
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -268,9 +268,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = RightShiftUnhandled(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -294,9 +294,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = RightShiftInteger(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -319,9 +319,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = RightShiftLong(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -329,7 +329,7 @@ namespace Borland.Vcl.Variants
 		
 		/// <summary>
 		/// Last step of every equality chain. Both values are turned into text and compared with
-		/// Unit.bnv, where zero means equal. If conversion or comparison fails and
+		/// Borland.Delphi.System.Unit.CompareStrings, where zero means equal. If conversion or comparison fails and
 		/// UnhandledOperationException returns, the result is false.
 		/// </summary>
 		private static bool EqualGeneric([In, Variant] object left, [In, Variant] object right)
@@ -338,15 +338,15 @@ namespace Borland.Vcl.Variants
 			
 			try
 			{
-				result = (Unit.bnv(VarToString(left), VarToString(right)) == 0);
+				result = (Borland.Delphi.System.Unit.CompareStrings(VarToString(left), VarToString(right)) == 0);
 			}
 			catch (System.Exception Ex)
 			{
-				Unit.bms = Ex;
+				Borland.Delphi.System.Unit.ExceptObject = Ex;
 				Exception E = Ex;
 				UnhandledOperationException(E, "Equal", left, right);
 				result = false;
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -370,9 +370,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = EqualGeneric(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -395,9 +395,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = EqualSingle(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -418,9 +418,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = EqualInt64(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -442,9 +442,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = EqualInt64(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -466,9 +466,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = EqualInt32(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -490,9 +490,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = EqualInt16(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -508,15 +508,15 @@ namespace Borland.Vcl.Variants
 			
 			try
 			{
-				result = (Unit.bnv(VarToString(left), VarToString(right)) != 0);
+				result = (Borland.Delphi.System.Unit.CompareStrings(VarToString(left), VarToString(right)) != 0);
 			}
 			catch (System.Exception Ex)
 			{
-				Unit.bms = Ex;
+				Borland.Delphi.System.Unit.ExceptObject = Ex;
 				Exception E = Ex;
 				UnhandledOperationException(E, "NotEqual", left, right);
 				result = false;
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -536,9 +536,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = NotEqualGeneric(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -556,9 +556,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = NotEqualSingle(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -576,9 +576,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = NotEqualInt64(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -596,9 +596,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = NotEqualInt64(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -616,9 +616,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = NotEqualInt32(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -640,16 +640,16 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = NotEqualInt16(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
 		}
 		
 		/// <summary>
-		/// At this step ordering follows the sign of Unit.bnv on the text forms, not numeric value.
+		/// At this step ordering follows the sign of Borland.Delphi.System.Unit.CompareStrings on the text forms, not numeric value.
 		/// A failure that is reported and returns gives false.
 		/// </summary>
 		private static bool LessThanGeneric([In, Variant] object left, [In, Variant] object right)
@@ -658,15 +658,15 @@ namespace Borland.Vcl.Variants
 			
 			try
 			{
-				result = (Unit.bnv(VarToString(left), VarToString(right)) < 0);
+				result = (Borland.Delphi.System.Unit.CompareStrings(VarToString(left), VarToString(right)) < 0);
 			}
 			catch (System.Exception Ex)
 			{
-				Unit.bms = Ex;
+				Borland.Delphi.System.Unit.ExceptObject = Ex;
 				Exception E = Ex;
 				UnhandledOperationException(E, "LessThan", left, right);
 				result = false;
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -686,9 +686,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = LessThanGeneric(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -706,9 +706,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = LessThanSingle(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -726,9 +726,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = LessThanInt64(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -749,9 +749,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = LessThanInt64(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -773,9 +773,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = LessThanInt32(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -797,9 +797,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = LessThanInt16(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -811,15 +811,15 @@ namespace Borland.Vcl.Variants
 			
 			try
 			{
-				result = (Unit.bnv(VarToString(left), VarToString(right)) <= 0);
+				result = (Borland.Delphi.System.Unit.CompareStrings(VarToString(left), VarToString(right)) <= 0);
 			}
 			catch (System.Exception Ex)
 			{
-				Unit.bms = Ex;
+				Borland.Delphi.System.Unit.ExceptObject = Ex;
 				Exception E = Ex;
 				UnhandledOperationException(E, "LessThanOrEqual", left, right);
 				result = false;
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -837,9 +837,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = LessThanOrEqualGeneric(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -857,9 +857,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = LessThanOrEqualSingle(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -877,9 +877,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = LessThanOrEqualInt64(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -897,9 +897,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = LessThanOrEqualInt64(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -917,9 +917,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = LessThanOrEqualInt32(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -941,9 +941,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = LessThanOrEqualInt16(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -959,15 +959,15 @@ namespace Borland.Vcl.Variants
 			
 			try
 			{
-				result = (Unit.bnv(VarToString(left), VarToString(right)) > 0);
+				result = (Borland.Delphi.System.Unit.CompareStrings(VarToString(left), VarToString(right)) > 0);
 			}
 			catch (System.Exception Ex)
 			{
-				Unit.bms = Ex;
+				Borland.Delphi.System.Unit.ExceptObject = Ex;
 				Exception E = Ex;
 				UnhandledOperationException(E, "GreaterThan", left, right);
 				result = false;
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -985,9 +985,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = GreaterThanGeneric(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -1005,9 +1005,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = GreaterThanSingle(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -1025,9 +1025,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = GreaterThanInt64(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -1045,9 +1045,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = GreaterThanInt64(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -1065,9 +1065,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = GreaterThanInt32(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -1089,16 +1089,16 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = GreaterThanInt16(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
 		}
 		
 		/// <summary>
-		/// Same text rule as the other Generic steps: the sign of Unit.bnv decides, and a reported
+		/// Same text rule as the other Generic steps: the sign of Borland.Delphi.System.Unit.CompareStrings decides, and a reported
 		/// failure gives false.
 		/// </summary>
 		private static bool GreaterThanOrEqualGeneric([In, Variant] object left, [In, Variant] object right)
@@ -1107,15 +1107,15 @@ namespace Borland.Vcl.Variants
 			
 			try
 			{
-				result = (Unit.bnv(VarToString(left), VarToString(right)) >= 0);
+				result = (Borland.Delphi.System.Unit.CompareStrings(VarToString(left), VarToString(right)) >= 0);
 			}
 			catch (System.Exception Ex)
 			{
-				Unit.bms = Ex;
+				Borland.Delphi.System.Unit.ExceptObject = Ex;
 				Exception E = Ex;
 				UnhandledOperationException(E, "GreaterThanOrEqual", left, right);
 				result = false;
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -1133,9 +1133,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = GreaterThanOrEqualGeneric(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -1153,9 +1153,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = GreaterThanOrEqualSingle(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -1173,9 +1173,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = GreaterThanOrEqualInt64(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -1193,9 +1193,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = GreaterThanOrEqualInt64(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -1213,9 +1213,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = GreaterThanOrEqualInt32(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;
@@ -1237,9 +1237,9 @@ namespace Borland.Vcl.Variants
 			{
 				object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
 
-				Unit.bms = E;
+				Borland.Delphi.System.Unit.ExceptObject = E;
 				result = GreaterThanOrEqualInt16(left, right);
-				Unit.bms = null;
+				Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			
 			return result;

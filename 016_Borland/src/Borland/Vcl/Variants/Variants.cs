@@ -9,9 +9,7 @@ namespace Borland.Vcl.Variants {
 	using Borland.Vcl.Classes;
 	using Borland.Vcl.RTLConsts;
 	using Borland.Vcl.TypInfo;
-	using Borland.Vcl.Sysconst;
-	using Borland.Vcl.SysInit;
-	using Borland.Vcl.Exceptions;
+	using Borland.Vcl.SysConst;
 	using Borland.Vcl.Windows;
 	public class EVariantArrayError : EVariantError {
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]

@@ -1,0 +1,6 @@
+using System;
+
+namespace Borland.Delphi.System
+{
+	public class TMethodAttribute : Attribute { }
+}

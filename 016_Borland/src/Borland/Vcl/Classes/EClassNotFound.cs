@@ -1,0 +1,28 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace Borland.Vcl.Classes
+{
+	public class EClassNotFound : EFilerError
+	{
+		[CLSCompliant(false), ComVisible(false)]
+		public class fa : EFilerError.EFilerErrorClass
+		{
+			public static fa bfl;
+			public fa() { FInstanceTypeHandle = typeof(EClassNotFound).TypeHandle; FClassParent = Instance4; }
+			static fa()
+			{
+				bfl = new fa();
+				RuntimeHelpers.RunClassConstructor(typeof(EClassNotFound).TypeHandle);
+			}
+			public override object CreateInstance() { return new EClassNotFound(); }
+			public override object CreateInstance(string message) { return new EClassNotFound(message); }
+			public override object CreateInstance(string message, Exception innerException) { return new EClassNotFound(message, innerException); }
+		}
+
+		public EClassNotFound() { }
+		public EClassNotFound(string message) : base(message) { }
+		public EClassNotFound(string message, Exception innerException) : base(message, innerException) { }
+	}
+}

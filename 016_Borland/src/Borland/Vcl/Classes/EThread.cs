@@ -1,0 +1,9 @@
+using System;
+
+namespace Borland.Vcl.Classes
+{
+	public class EThread : Exception
+	{
+		public EThread(string message) : base(message) { }
+	}
+}
