@@ -117,7 +117,7 @@ namespace Borland.Delphi.System
 			return RandomGenerator.Next(Range);
 		}
 
-		public static void MkDir(string Dir) { Directory.CreateDirectory(Dir); }
+		public static void MkDir(string Dir) { Directory.CreateDirectory(Borland.Vcl.SysUtils.Unit.NativePath(Dir)); }
 
 		public static Thread MainThread() { return LMainThread; }
 

@@ -15,12 +15,12 @@ namespace Borland.Vcl.Classes
 		public TFileStream(string FileName, ushort Mode)
 		{
 			if (Mode == 0xFFFF)
-				FStream = new FileStream(FileName, FileMode.Create, FileAccess.ReadWrite, FileShare.Read);
+				FStream = new FileStream(Borland.Vcl.SysUtils.Unit.NativePath(FileName), FileMode.Create, FileAccess.ReadWrite, FileShare.Read);
 			else
 			{
 				FileAccess access = (Mode & 3) == 0 ? FileAccess.Read : (Mode & 3) == 1 ? FileAccess.Write : FileAccess.ReadWrite;
 				FileShare[] shares = { FileShare.ReadWrite, FileShare.None, FileShare.Read, FileShare.Write, FileShare.ReadWrite };
-				FStream = new FileStream(FileName, FileMode.Open, access, shares[System.Math.Min((Mode >> 4) & 7, 4)]);
+				FStream = new FileStream(Borland.Vcl.SysUtils.Unit.NativePath(FileName), FileMode.Open, access, shares[System.Math.Min((Mode >> 4) & 7, 4)]);
 			}
 		}
 

@@ -140,12 +140,7 @@ namespace Borland.Vcl.Classes
 
 		public void SaveToFile(string FileName)
 		{
-			File.WriteAllText(FileName, Text, Borland.Delphi.System.Unit.AnsiEncoding);
-		}
-
-		public void LoadFromFile(string FileName)
-		{
-			Text = File.ReadAllText(FileName, Borland.Delphi.System.Unit.AnsiEncoding);
+			File.WriteAllText(Borland.Vcl.SysUtils.Unit.NativePath(FileName), Text, Borland.Delphi.System.Unit.AnsiEncoding);
 		}
 
 		public void Free() { TObjectHelper.Free(this); }

@@ -38,7 +38,7 @@ namespace Borland.Vcl.SysUtils
 			Win32Platform = Environment.OSVersion.Platform == PlatformID.Win32NT ? 2 : 0;
 		}
 
-		private static string NativePath(string FileName)
+		internal static string NativePath(string FileName)
 		{
 			return Path.DirectorySeparatorChar == '/' ? FileName.Replace('\\', '/') : FileName;
 		}
@@ -53,7 +53,7 @@ namespace Borland.Vcl.SysUtils
 		public static string ExtractFileDir(string FileName)
 		{
 			int i = LastDelimiter(FileName, "\\/:");
-			if (i > 0 && (FileName[i] == '\\' || FileName[i] == '/') && LastDelimiter(FileName.Substring(0, i), "\\/:") != i - 1 && FileName[i - 1] != ':') i--;
+			if (i > 0 && "\\/".IndexOf(FileName[i]) >= 0 && "\\/:".IndexOf(FileName[i - 1]) < 0) i--;
 			return FileName.Substring(0, i + 1);
 		}
 
@@ -347,7 +347,7 @@ namespace Borland.Vcl.SysUtils
 			{
 				if (Format[i] != '%') { sb.Append(Format[i]); continue; }
 				if (++i < Format.Length && Format[i] == '%') { sb.Append('%'); continue; }
-				int start = i, width = -1, prec = -1;
+				int width, prec = -1;
 				bool left = false;
 				int num = ReadFormatNumber(Format, ref i, Args, ref argIndex);
 				if (i < Format.Length && Format[i] == ':') { argIndex = num; i++; num = ReadFormatNumber(Format, ref i, Args, ref argIndex); }
