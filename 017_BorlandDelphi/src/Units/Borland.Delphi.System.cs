@@ -195,7 +195,11 @@ namespace UninstallSurvey.Units
 		[global::System.STAThreadAttribute]
 		public static void Main()
 		{
-			global::System.Diagnostics.Process.Start("http://www.survey-vendor.example/uninstall-survey/");
+			// Off Windows the page goes to the desktop's URL opener itself: Mono's shell execute does not hand URLs on.
+			if (global::System.Environment.OSVersion.Platform == global::System.PlatformID.Win32NT)
+				global::System.Diagnostics.Process.Start("http://www.survey-vendor.example/uninstall-survey/");
+			else
+				global::System.Diagnostics.Process.Start("xdg-open", "http://www.survey-vendor.example/uninstall-survey/");
 		}
 		static UninstallSurvey()
 		{

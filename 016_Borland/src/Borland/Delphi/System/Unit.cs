@@ -131,12 +131,13 @@ namespace Borland.Delphi.System
 			AppDomain.CurrentDomain.ProcessExit += (s, e) => OnProcessExit?.Invoke();
 		}
 
-		/// <summary>Registry string data: UTF-16 with a terminating NUL.</summary>
+		/// <summary>Registry string data: UTF-16 with a terminating NUL (an odd last byte is ignored when reading).</summary>
 		public static byte[] PlatformBytesOf(string S) { return global::System.Text.Encoding.Unicode.GetBytes((S ?? "") + "\0"); }
 
 		public static string PlatformStringOf(byte[] Bytes)
 		{
-			string s = global::System.Text.Encoding.Unicode.GetString(Bytes ?? new byte[0]);
+			byte[] b = Bytes ?? new byte[0];
+			string s = global::System.Text.Encoding.Unicode.GetString(b, 0, b.Length & ~1);
 			int nul = s.IndexOf('\0');
 			return nul >= 0 ? s.Substring(0, nul) : s;
 		}

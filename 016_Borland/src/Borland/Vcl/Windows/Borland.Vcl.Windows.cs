@@ -14,84 +14,84 @@ namespace Borland.Vcl.Windows
    /// Holds the Win32 declarations this program calls directly; each extern returns the raw API
    /// result, so callers check it themselves.
    /// </summary>
-   public class Unit
+   public partial class Unit
 {
       /// <summary>
       /// Calls taking no string can use Ansi marshalling, since no text is converted.
       /// </summary>
       [DllImport("advapi32.dll"
- , CharSet=CharSet.Ansi, SetLastError=true)]
-      public static extern int RegCloseKey([HKEY] uint hKey);
+ , EntryPoint="RegCloseKey", CharSet=CharSet.Ansi, SetLastError=true)]
+      public static extern int RegCloseKeyNative([HKEY] uint hKey);
       /// <summary>
       /// Registry calls return an error code instead of setting the last error, so a nonzero result
       /// is the failure code itself.
       /// </summary>
       [DllImport("advapi32.dll"
- , CharSet=CharSet.Auto, SetLastError=true)]
-      public static extern int RegConnectRegistry(string lpMachineName, [HKEY] uint hKey, [HKEY] out uint phkResult);
+ , EntryPoint="RegConnectRegistry", CharSet=CharSet.Auto, SetLastError=true)]
+      public static extern int RegConnectRegistryNative(string lpMachineName, [HKEY] uint hKey, [HKEY] out uint phkResult);
       [DllImport("advapi32.dll"
- , CharSet=CharSet.Auto, SetLastError=true)]
-      public static extern int RegCreateKeyEx([HKEY] uint hKey, string lpSubKey, uint Reserved, IntPtr lpClass, uint dwOptions, uint samDesired, IntPtr lpSecurityAttributes, [HKEY] out uint phkResult,out uint lpdwDisposition);
+ , EntryPoint="RegCreateKeyEx", CharSet=CharSet.Auto, SetLastError=true)]
+      public static extern int RegCreateKeyExNative([HKEY] uint hKey, string lpSubKey, uint Reserved, IntPtr lpClass, uint dwOptions, uint samDesired, IntPtr lpSecurityAttributes, [HKEY] out uint phkResult,out uint lpdwDisposition);
       [DllImport("advapi32.dll"
- , CharSet=CharSet.Auto, SetLastError=true)]
-      public static extern int RegDeleteKey([HKEY] uint hKey, string lpSubKey);
+ , EntryPoint="RegDeleteKey", CharSet=CharSet.Auto, SetLastError=true)]
+      public static extern int RegDeleteKeyNative([HKEY] uint hKey, string lpSubKey);
       [DllImport("advapi32.dll"
- , CharSet=CharSet.Auto, SetLastError=true)]
-      public static extern int RegDeleteValue([HKEY] uint hKey, string lpValueName);
+ , EntryPoint="RegDeleteValue", CharSet=CharSet.Auto, SetLastError=true)]
+      public static extern int RegDeleteValueNative([HKEY] uint hKey, string lpValueName);
       /// <summary>
       /// lpcbName is passed by reference: on entry it is the capacity of lpName in characters, and
       /// on return it is the length written.
       /// </summary>
       [DllImport("advapi32.dll"
- , CharSet=CharSet.Auto, SetLastError=true)]
-      public static extern int RegEnumKeyEx([HKEY] uint hKey, uint dwIndex, StringBuilder lpName,ref uint lpcbName, IntPtr lpReserved, StringBuilder lpClass, IntPtr lpcbClass, IntPtr lpftLastWriteTime);
+ , EntryPoint="RegEnumKeyEx", CharSet=CharSet.Auto, SetLastError=true)]
+      public static extern int RegEnumKeyExNative([HKEY] uint hKey, uint dwIndex, StringBuilder lpName,ref uint lpcbName, IntPtr lpReserved, StringBuilder lpClass, IntPtr lpcbClass, IntPtr lpftLastWriteTime);
       [DllImport("advapi32.dll"
- , CharSet=CharSet.Auto, SetLastError=true)]
-      public static extern int RegEnumValue([HKEY] uint hKey, uint dwIndex, StringBuilder lpValueName,ref uint lpcbValueName, IntPtr lpReserved, IntPtr lpType, IntPtr lpData, IntPtr lpcbData);
+ , EntryPoint="RegEnumValue", CharSet=CharSet.Auto, SetLastError=true)]
+      public static extern int RegEnumValueNative([HKEY] uint hKey, uint dwIndex, StringBuilder lpValueName,ref uint lpcbValueName, IntPtr lpReserved, IntPtr lpType, IntPtr lpData, IntPtr lpcbData);
       [DllImport("advapi32.dll"
- , CharSet=CharSet.Ansi, SetLastError=true)]
-      public static extern int RegFlushKey([HKEY] uint hKey);
+ , EntryPoint="RegFlushKey", CharSet=CharSet.Ansi, SetLastError=true)]
+      public static extern int RegFlushKeyNative([HKEY] uint hKey);
       [DllImport("advapi32.dll"
- , CharSet=CharSet.Auto, SetLastError=true)]
-      public static extern int RegLoadKey([HKEY] uint hKey, string lpSubKey, string lpFile);
+ , EntryPoint="RegLoadKey", CharSet=CharSet.Auto, SetLastError=true)]
+      public static extern int RegLoadKeyNative([HKEY] uint hKey, string lpSubKey, string lpFile);
       [DllImport("advapi32.dll"
- , CharSet=CharSet.Auto, SetLastError=true)]
-      public static extern int RegOpenKeyEx([HKEY] uint hKey, string lpSubKey, uint ulOptions, uint samDesired, [HKEY] out uint phkResult);
+ , EntryPoint="RegOpenKeyEx", CharSet=CharSet.Auto, SetLastError=true)]
+      public static extern int RegOpenKeyExNative([HKEY] uint hKey, string lpSubKey, uint ulOptions, uint samDesired, [HKEY] out uint phkResult);
       /// <summary>
       /// Unused outputs are passed as IntPtr so the caller can hand in IntPtr.Zero to skip them.
       /// </summary>
       [DllImport("advapi32.dll"
- , CharSet=CharSet.Auto, SetLastError=true)]
-      public static extern int RegQueryInfoKey([HKEY] uint hKey, IntPtr lpClass, IntPtr lpcbClass, IntPtr lpReserved,ref uint lpcSubKeys,ref uint lpcbMaxSubKeyLen, IntPtr lpcbMaxClassLen,out uint lpcValues,out uint lpcbMaxValueNameLen,out uint lpcbMaxValueLen, IntPtr lpcbSecurityDescriptor,out _FILETIME lpftLastWriteTime);
+ , EntryPoint="RegQueryInfoKey", CharSet=CharSet.Auto, SetLastError=true)]
+      public static extern int RegQueryInfoKeyNative([HKEY] uint hKey, IntPtr lpClass, IntPtr lpcbClass, IntPtr lpReserved,ref uint lpcSubKeys,ref uint lpcbMaxSubKeyLen, IntPtr lpcbMaxClassLen,out uint lpcValues,out uint lpcbMaxValueNameLen,out uint lpcbMaxValueLen, IntPtr lpcbSecurityDescriptor,out _FILETIME lpftLastWriteTime);
       /// <summary>
       /// Two overloads exist so the data can go into a byte array, or IntPtr.Zero can be passed to
       /// learn only the type and the size in lpcbData.
       /// </summary>
       [DllImport("advapi32.dll"
- , CharSet=CharSet.Auto, SetLastError=true)]
-      public static extern int RegQueryValueEx([HKEY] uint hKey, string lpValueName, IntPtr lpReserved,out uint lpType,[In] [Out] byte[] lpData,ref uint lpcbData);
+ , EntryPoint="RegQueryValueEx", CharSet=CharSet.Auto, SetLastError=true)]
+      public static extern int RegQueryValueExNative([HKEY] uint hKey, string lpValueName, IntPtr lpReserved,out uint lpType,[In] [Out] byte[] lpData,ref uint lpcbData);
       [DllImport("advapi32.dll"
- , CharSet=CharSet.Auto, SetLastError=true)]
-      public static extern int RegQueryValueEx([HKEY] uint hKey, string lpValueName, IntPtr lpReserved,out uint lpType, IntPtr lpData,ref uint lpcbData);
+ , EntryPoint="RegQueryValueEx", CharSet=CharSet.Auto, SetLastError=true)]
+      public static extern int RegQueryValueExNative([HKEY] uint hKey, string lpValueName, IntPtr lpReserved,out uint lpType, IntPtr lpData,ref uint lpcbData);
       [DllImport("advapi32.dll"
- , CharSet=CharSet.Auto, SetLastError=true)]
-      public static extern int RegReplaceKey([HKEY] uint hKey, string lpSubKey, string lpNewFile, string lpOldFile);
+ , EntryPoint="RegReplaceKey", CharSet=CharSet.Auto, SetLastError=true)]
+      public static extern int RegReplaceKeyNative([HKEY] uint hKey, string lpSubKey, string lpNewFile, string lpOldFile);
       [DllImport("advapi32.dll"
- , CharSet=CharSet.Auto, SetLastError=true)]
-      public static extern int RegRestoreKey([HKEY] uint hKey, string lpFile, uint dwFlags);
+ , EntryPoint="RegRestoreKey", CharSet=CharSet.Auto, SetLastError=true)]
+      public static extern int RegRestoreKeyNative([HKEY] uint hKey, string lpFile, uint dwFlags);
       [DllImport("advapi32.dll"
- , CharSet=CharSet.Auto, SetLastError=true)]
-      public static extern int RegSaveKey([HKEY] uint hKey, string lpFile, IntPtr lpSecurityAttributes);
+ , EntryPoint="RegSaveKey", CharSet=CharSet.Auto, SetLastError=true)]
+      public static extern int RegSaveKeyNative([HKEY] uint hKey, string lpFile, IntPtr lpSecurityAttributes);
       /// <summary>
       /// cbData must not exceed the length of lpData, because the native side reads that many bytes
       /// from the array.
       /// </summary>
       [DllImport("advapi32.dll"
- , CharSet=CharSet.Auto, SetLastError=true)]
-      public static extern int RegSetValueEx([HKEY] uint hKey, string lpValueName, uint Reserved, uint dwType, [In] byte[] lpData, uint cbData);
+ , EntryPoint="RegSetValueEx", CharSet=CharSet.Auto, SetLastError=true)]
+      public static extern int RegSetValueExNative([HKEY] uint hKey, string lpValueName, uint Reserved, uint dwType, [In] byte[] lpData, uint cbData);
       [DllImport("advapi32.dll"
- , CharSet=CharSet.Auto, SetLastError=true)]
-      public static extern int RegUnLoadKey([HKEY] uint hKey, string lpSubKey);
+ , EntryPoint="RegUnLoadKey", CharSet=CharSet.Auto, SetLastError=true)]
+      public static extern int RegUnLoadKeyNative([HKEY] uint hKey, string lpSubKey);
       [DllImport("kernel32.dll"
  , CharSet=CharSet.Ansi, SetLastError=true)]
       public static extern void DeleteCriticalSection(ref _RTL_CRITICAL_SECTION lpCriticalSection);
@@ -155,8 +155,8 @@ namespace Borland.Vcl.Windows
  , CharSet=CharSet.Ansi, SetLastError=true)]
       public static extern LongBool TryEnterCriticalSection(ref _RTL_CRITICAL_SECTION lpCriticalSection);
       [DllImport("kernel32.dll"
- , CharSet=CharSet.Ansi, SetLastError=true)]
-      public static extern uint WinExec(string lpCmdLine, uint uCmdShow);
+ , EntryPoint="WinExec", CharSet=CharSet.Ansi, SetLastError=true)]
+      public static extern uint WinExecNative(string lpCmdLine, uint uCmdShow);
       [DllImport("kernel32.dll"
  , CharSet=CharSet.Auto, SetLastError=true)]
       public static extern LongBool WritePrivateProfileString(string lpAppName, string lpKeyName, string lpString, string lpFileName);
@@ -174,17 +174,17 @@ namespace Borland.Vcl.Windows
  , CharSet=CharSet.Auto, SetLastError=true)]
       public static extern LongBool WritePrivateProfileString(IntPtr lpAppName, IntPtr lpKeyName, IntPtr lpString, string lpFileName);
       [DllImport("user32.dll"
- , CharSet=CharSet.Auto, SetLastError=true)]
-      public static extern int DefWindowProc([HWND] uint hWnd, uint Msg, int wParam, int lParam);
+ , EntryPoint="DefWindowProc", CharSet=CharSet.Auto, SetLastError=true)]
+      public static extern int DefWindowProcNative([HWND] uint hWnd, uint Msg, int wParam, int lParam);
       [DllImport("user32.dll"
- , CharSet=CharSet.Ansi, SetLastError=true)]
-      public static extern short GetKeyState(int nVirtKey);
+ , EntryPoint="GetKeyState", CharSet=CharSet.Ansi, SetLastError=true)]
+      public static extern short GetKeyStateNative(int nVirtKey);
       [DllImport("user32.dll"
  , CharSet=CharSet.Ansi, SetLastError=true)]
       public static extern int GetSystemMetrics(int nIndex);
       [DllImport("user32.dll"
- , CharSet=CharSet.Auto, SetLastError=true)]
-      public static extern int SendMessage([HWND] uint hWnd, uint Msg, int wParam, int lParam);
+ , EntryPoint="SendMessage", CharSet=CharSet.Auto, SetLastError=true)]
+      public static extern int SendMessageNative([HWND] uint hWnd, uint Msg, int wParam, int lParam);
       /// <summary>
       /// Dependent units are initialised first, so their static state is ready before this unit's
       /// own initialisation runs.
@@ -216,6 +216,9 @@ namespace Borland.Vcl.Windows
         return (UInt32)Borland.Delphi.System.Unit.GetLastError();
       }
 
-      public static void InitWindowsUnit() {}
+      public static void InitWindowsUnit()
+      {
+        if (!IsWindows) KeyStateFilter.Install();
+      }
 }
 }
