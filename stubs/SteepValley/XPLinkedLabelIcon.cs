@@ -1,35 +1,38 @@
 // Stand-in for SteepValley.Windows.Forms.XPLinkedLabelIcon (not in the tree): a link label with an
-// icon drawn to the left of its text; LinkClicked carries plain EventArgs.
+// icon to the left of its text; LinkClicked carries plain EventArgs.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace SteepValley.Windows.Forms
 {
-    public class XPLinkedLabelIcon : LinkLabel
+    public class XPLinkedLabelIcon : Control
     {
         public delegate void LinkClickedEventHandler(object sender, EventArgs e);
 
+        readonly LinkLabel link = new LinkLabel { Dock = DockStyle.Fill };
+        readonly PictureBox picture = new PictureBox { Dock = DockStyle.Left, Width = 20, SizeMode = PictureBoxSizeMode.CenterImage, Visible = false };
         Icon icon;
 
-        public new event LinkClickedEventHandler LinkClicked;
+        public event LinkClickedEventHandler LinkClicked;
+
+        public XPLinkedLabelIcon()
+        {
+            Controls.Add(link);
+            Controls.Add(picture);
+            link.LinkClicked += (s, e) => LinkClicked?.Invoke(this, e);
+        }
 
         public Icon Icon
         {
             get => icon;
-            set { icon = value; Padding = new Padding(value == null ? 0 : 18, 0, 0, 0); Invalidate(); }
+            set { icon = value; picture.Image = value?.ToBitmap(); picture.Visible = value != null; }
         }
 
-        protected override void OnLinkClicked(LinkLabelLinkClickedEventArgs e)
-        {
-            base.OnLinkClicked(e);
-            LinkClicked?.Invoke(this, e);
-        }
-
-        protected override void OnPaint(PaintEventArgs e)
-        {
-            base.OnPaint(e);
-            if (icon != null) e.Graphics.DrawIcon(icon, new Rectangle(0, (Height - 16) / 2, 16, 16));
-        }
+        public override string Text { get => link.Text; set => link.Text = value; }
+        public LinkArea LinkArea { get => link.LinkArea; set => link.LinkArea = value; }
+        public Color LinkColor { get => link.LinkColor; set => link.LinkColor = value; }
+        public Color VisitedLinkColor { get => link.VisitedLinkColor; set => link.VisitedLinkColor = value; }
+        public Color DisabledLinkColor { get => link.DisabledLinkColor; set => link.DisabledLinkColor = value; }
     }
 }
