@@ -33,34 +33,22 @@ namespace Tests.Studio
         public void ClipboardNotifierRaisesOnTextChange()
         {
             int raised = 0;
-            Exception error = null;
-            var thread = new Thread(() =>
-            {
-                try
-                {
-                    Clipboard.SetText("first");
-                    var notifier = new ClipboardChangeNotifier();
-                    notifier.ClipboardChanged += (s, e) => raised++;
-                    notifier.Install();
-                    Pump(1000);
-                    Assert.Equal(0, raised);
-                    Clipboard.SetText("second " + Guid.NewGuid());
-                    Pump(3000);
-                    notifier.Uninstall();
-                }
-                catch (Exception e) { error = e; }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(20000));
-            Assert.Null(error);
+            Clipboard.SetText("first");
+            var notifier = new ClipboardChangeNotifier();
+            notifier.ClipboardChanged += (s, e) => raised++;
+            notifier.Install();
+            Pump(1000, () => false);
+            Assert.Equal(0, raised);
+            Clipboard.SetText("second " + Guid.NewGuid());
+            Pump(3000, () => raised > 0);
+            notifier.Uninstall();
             Assert.Equal(1, raised);
+        }
 
-            void Pump(int ms)
-            {
-                DateTime end = DateTime.Now.AddMilliseconds(ms);
-                while (DateTime.Now < end && (ms < 3000 || raised == 0)) { Application.DoEvents(); Thread.Sleep(20); }
-            }
+        static void Pump(int ms, Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end && !done()) { Application.DoEvents(); Thread.Sleep(20); }
         }
     }
 }
