@@ -66,8 +66,12 @@ namespace Tests.Dalmemex
 				int clicks = 0;
 				CommandBarButtonItem item = new CommandBarButtonItem("Go", delegate { clicks++; });
 				item.ShowText = true;
-				CommandBar bar = AddBar(manager, 1, item);
+				// The combo paints through BeginPaint/EndPaint, which must end each WM_PAINT off Windows too.
+				CommandBarComboItem combo = new CommandBarComboItem("Zoom");
+				CommandBar bar = AddBar(manager, 1, item, combo);
 				form.Show();
+				Application.DoEvents();
+				combo.Combo.Refresh();
 				Application.DoEvents();
 				ClickAt(bar, Center(bar.GetItemRect(item)));
 				Assert.Equal(1, clicks);

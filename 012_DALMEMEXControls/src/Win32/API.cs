@@ -148,6 +148,7 @@ namespace DALMEMEX.Win32
 
 		#region Managed stand-in helpers (off Windows)
 		private static readonly Dictionary<IntPtr, Graphics> paints = new Dictionary<IntPtr, Graphics>();
+		private static readonly Dictionary<IntPtr, Bitmap> bitmaps = new Dictionary<IntPtr, Bitmap>();
 
 		private static Rectangle ScreenBounds(Control c)
 		{
@@ -221,14 +222,21 @@ namespace DALMEMEX.Win32
 			return s.Length;
 		}
 
+		// Off Windows the paint goes to a bitmap (whose HDC Graphics.FromHdc accepts there) that
+		// EndPaint copies onto the window.
 		public static IntPtr BeginPaint(IntPtr h, ref PAINTSTRUCT ps)
 		{
 			if (IsWindows) return U.BeginPaint(h, ref ps);
 			Control c = Control.FromHandle(h);
-			Graphics g = c.CreateGraphics();
+			// The default handling of WM_PAINT marks the window as painted, as BeginPaint does.
+			Message m = Message.Create(h, (int) WindowMessages.WM_PAINT, IntPtr.Zero, IntPtr.Zero);
+			NativeWindow.FromHandle(h).DefWndProc(ref m);
+			Bitmap bmp = new Bitmap(Math.Max(1, c.ClientSize.Width), Math.Max(1, c.ClientSize.Height));
+			Graphics g = Graphics.FromImage(bmp);
 			ps.hdc = g.GetHdc();
-			ps.rcPaint.right = c.ClientSize.Width; ps.rcPaint.bottom = c.ClientSize.Height;
+			ps.rcPaint.right = bmp.Width; ps.rcPaint.bottom = bmp.Height;
 			paints[ps.hdc] = g;
+			bitmaps[ps.hdc] = bmp;
 			return ps.hdc;
 		}
 
@@ -237,9 +245,14 @@ namespace DALMEMEX.Win32
 			if (IsWindows) return U.EndPaint(h, ref ps);
 			Graphics g;
 			if (!paints.TryGetValue(ps.hdc, out g)) return false;
+			Bitmap bmp = bitmaps[ps.hdc];
 			paints.Remove(ps.hdc);
+			bitmaps.Remove(ps.hdc);
 			g.ReleaseHdc(ps.hdc);
 			g.Dispose();
+			using (Graphics target = Control.FromHandle(h).CreateGraphics())
+				target.DrawImageUnscaled(bmp, 0, 0);
+			bmp.Dispose();
 			return true;
 		}
 
