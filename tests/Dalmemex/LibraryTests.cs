@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
-using System.Windows.Forms;
+using DALMEMEX.Controls.Bars;
 using DALMEMEX.Library;
 using Microsoft.Win32;
 using Xunit;
@@ -13,14 +13,6 @@ namespace Tests.Dalmemex
 	{
 		[LicenseProvider(typeof(DalmeMexLicenseProvider))]
 		class Licensed {}
-
-		public class Layout
-		{
-			public DockStyle Dock;
-			public bool IsFloating;
-			public Point FloatingLocation;
-			public int RowNumber;
-		}
 
 		[Fact]
 		public void ValidateGrantsEvaluationLicenceWhichPause2KSlowsDown()
@@ -39,11 +31,11 @@ namespace Tests.Dalmemex
 			try
 			{
 				using (RegistryKey key = Registry.CurrentUser.CreateSubKey(path))
-					Settings.Save(new Layout { Dock = DockStyle.Left, IsFloating = true, FloatingLocation = new Point(-5, 70), RowNumber = 3 }, key);
-				Layout back = new Layout();
+					Settings.Save(new BarSerializeInfo { Dock = DockLocation.Left, IsFloating = true, FloatingLocation = new Point(-5, 70), RowNumber = 3 }, key);
+				BarSerializeInfo back = new BarSerializeInfo();
 				using (RegistryKey key = Registry.CurrentUser.OpenSubKey(path))
 					Settings.Read(back, key);
-				Assert.Equal(DockStyle.Left, back.Dock);
+				Assert.Equal(DockLocation.Left, back.Dock);
 				Assert.True(back.IsFloating);
 				Assert.Equal(new Point(-5, 70), back.FloatingLocation);
 				Assert.Equal(3, back.RowNumber);
