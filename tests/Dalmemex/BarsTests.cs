@@ -79,6 +79,29 @@ namespace Tests.Dalmemex
 		}
 
 		[Fact]
+		public void ToolbarDrawsItemImages()
+		{
+			using (Form form = new Form())
+			using (Bitmap red = new Bitmap(16, 16))
+			{
+				using (Graphics g = Graphics.FromImage(red)) g.Clear(Color.Red);
+				CommandBarManager manager = NewManager(form);
+				CommandBarButtonItem item = new CommandBarButtonItem("Red");
+				item.Image = red;
+				CommandBar bar = AddBar(manager, 1, item);
+				form.Show();
+				Application.DoEvents();
+				using (Bitmap bmp = new Bitmap(bar.Width, bar.Height))
+				{
+					using (Graphics g = Graphics.FromImage(bmp))
+						Call(bar, "OnPaint", new PaintEventArgs(g, bar.ClientRectangle));
+					Rectangle r = bar.GetItemRect(item);
+					Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(r.X + r.Width / 2, r.Y + r.Height / 2).ToArgb());
+				}
+			}
+		}
+
+		[Fact]
 		public void HideAndShowBarAndLayoutRoundTrip()
 		{
 			using (Form form = new Form())

@@ -594,7 +594,7 @@ namespace DALMEMEX.Controls.Bars.CommandBarRenderers
                 lb.Dispose();
             }
 
-            if (bar.Style != CommandBarStyle.ToolBar)
+            if (bar.Style != CommandBarStyle.Menu)
             {
                 if (item.Items != null && item.Items.Count > 0 && item.Style != ButtonItemStyle.DropDown)
                 {
@@ -620,9 +620,8 @@ namespace DALMEMEX.Controls.Bars.CommandBarRenderers
                 }
             }
 
-            // Images are drawn here only for bars that are not toolbars. A toolbar button shows
-            // only its text.
-            if (item.Image != null && bar.Style != CommandBarStyle.ToolBar)
+            // Images are drawn on toolbars; a menu-bar item shows only its text.
+            if (item.Image != null && bar.Style != CommandBarStyle.Menu)
             {
                 Point imgLoc = new Point(0, 0);
                 // For vertical bars, x and y are computed along the bar's length and across it,
@@ -667,7 +666,7 @@ namespace DALMEMEX.Controls.Bars.CommandBarRenderers
                 }
             }
 
-            if (item.ShowText || bar.Style == CommandBarStyle.ToolBar)
+            if (item.ShowText || bar.Style == CommandBarStyle.Menu)
             {
                 // textx starts after half the padding and the image extent along the bar, which is
                 // image height when vertical and image width when horizontal. Text is then centred
