@@ -66,11 +66,38 @@ namespace Tests.Dalmemex
 				int clicks = 0;
 				CommandBarButtonItem item = new CommandBarButtonItem("Go", delegate { clicks++; });
 				item.ShowText = true;
-				CommandBar bar = AddBar(manager, 1, item);
+				// The combo paints through BeginPaint/EndPaint, which must end each WM_PAINT off Windows too.
+				CommandBarComboItem combo = new CommandBarComboItem("Zoom");
+				CommandBar bar = AddBar(manager, 1, item, combo);
 				form.Show();
+				Application.DoEvents();
+				combo.Combo.Refresh();
 				Application.DoEvents();
 				ClickAt(bar, Center(bar.GetItemRect(item)));
 				Assert.Equal(1, clicks);
+			}
+		}
+
+		[Fact]
+		public void ToolbarDrawsItemImages()
+		{
+			using (Form form = new Form())
+			using (Bitmap red = new Bitmap(16, 16))
+			{
+				using (Graphics g = Graphics.FromImage(red)) g.Clear(Color.Red);
+				CommandBarManager manager = NewManager(form);
+				CommandBarButtonItem item = new CommandBarButtonItem("Red");
+				item.Image = red;
+				CommandBar bar = AddBar(manager, 1, item);
+				form.Show();
+				Application.DoEvents();
+				using (Bitmap bmp = new Bitmap(bar.Width, bar.Height))
+				{
+					using (Graphics g = Graphics.FromImage(bmp))
+						Call(bar, "OnPaint", new PaintEventArgs(g, bar.ClientRectangle));
+					Rectangle r = bar.GetItemRect(item);
+					Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(r.X + r.Width / 2, r.Y + r.Height / 2).ToArgb());
+				}
 			}
 		}
 
