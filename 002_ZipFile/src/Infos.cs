@@ -193,7 +193,7 @@ namespace ZipFile
 			this.Text=ResourceMger.GetString("InfoTitre");
 			
 			// trouver le nom du fichier et de son extention
-			int i = file.LastIndexOf("\\")+1;
+			int i = file.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1;
 			textBox1.Text= file.Substring(i,file.Length-i);
 			labelFolder.Text= ResourceMger.GetString("Folder");
 			labelCompletFolder.Text = System.IO.Path.GetDirectoryName(file);
@@ -209,6 +209,12 @@ namespace ZipFile
 			labelTypeComplet.Text=SwitchExtensionType(System.IO.Path.GetExtension(file).ToLower());
 
 			// récup de l'icone du fichier
+			// shell32 exists only on Windows; elsewhere the managed call gives the file's icon.
+			if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+			{
+				ico = System.Drawing.Icon.ExtractAssociatedIcon(file);
+				return;
+			}
 			IntPtr hInst = Marshal.GetHINSTANCE(System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0]);
 			int index=0;
             // index 0 asks for the first icon of the file; the call may update it with the index

@@ -561,7 +561,7 @@ namespace ZipFile
 		private void Ouvrir_Click(object sender, System.EventArgs e)
 		{
 			// Initialisation du répertoire d'ouverture sur le lecteur principal !
-			this.openFileDialog.InitialDirectory = Environment.SystemDirectory.Substring(0,2);
+			this.openFileDialog.InitialDirectory = Environment.SystemDirectory.Length > 0 ? Environment.SystemDirectory.Substring(0,2) : "/";
 			this.openFileDialog.Filter = this._ResourceManager.GetString("FiltreOuvrir");
 			this.openFileDialog.Title = this._ResourceManager.GetString("TitreOuvrir");
 			this.openFileDialog.FileName = string.Empty;
@@ -574,7 +574,7 @@ namespace ZipFile
 			foreach(string s in mypath) 
 			{
 				// chemin du fichier
-				int longueurchemin = s.LastIndexOf("\\")+1;
+				int longueurchemin = s.LastIndexOf(Path.DirectorySeparatorChar)+1;
 				string nomfichier = s.Substring(longueurchemin,s.Length-longueurchemin);
 
 				// taille du fichier
@@ -931,7 +931,7 @@ namespace ZipFile
 		private void OuvrirZipArchive(object sender, System.EventArgs e)
 		{
 			// on ouvre la fêtre d'ouverture
-			this.openFileDialog.InitialDirectory = Environment.SystemDirectory.Substring(0,2);
+			this.openFileDialog.InitialDirectory = Environment.SystemDirectory.Length > 0 ? Environment.SystemDirectory.Substring(0,2) : "/";
 			this.openFileDialog.Filter = this._ResourceManager.GetString("FiltreOuvrirArchive");
 			this.openFileDialog.Title = this._ResourceManager.GetString("MenuOuvrirZipFile");
 			this.openFileDialog.FileName = string.Empty;
@@ -1009,13 +1009,13 @@ namespace ZipFile
 				{
 					// on extrait les repertoires si il y en a
 					if (directoryName != string.Empty)
-						Directory.CreateDirectory(this.FolderDialog.Path + "\\" + directoryName);
+						Directory.CreateDirectory(Path.Combine(this.FolderDialog.Path, directoryName));
 					// on extrait les fichiers maintenant
 					FileStream streamWriter;
 					if (directoryName != string.Empty)
-						streamWriter = System.IO.File.Create(this.FolderDialog.Path +  "\\" + directoryName + "\\" + fileName);
+						streamWriter = System.IO.File.Create(Path.Combine(this.FolderDialog.Path, directoryName, fileName));
 					else
-						streamWriter = System.IO.File.Create(this.FolderDialog.Path +  "\\" + fileName);
+						streamWriter = System.IO.File.Create(Path.Combine(this.FolderDialog.Path, fileName));
 
 					int size = 4196;
 					byte[] data = new byte[4196];

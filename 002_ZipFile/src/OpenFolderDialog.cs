@@ -13,6 +13,8 @@ namespace ZipFile
 		/// why this class inherits it rather than wrapping it.
 		/// </summary>
 		private FolderNameEditor.FolderBrowser m_frmBrowser;
+		// Mono does not implement FolderBrowser.ShowDialog: there the public FolderBrowserDialog is shown.
+		private FolderBrowserDialog m_dlgMono;
 		/// <summary>
 		/// a constructor that creates the objec
 		/// used to help select directory to zip.
@@ -30,7 +32,7 @@ namespace ZipFile
 			get
 			{
 				// Read this only after ShowDialog returns OK.
-				return m_frmBrowser.DirectoryPath;
+				return m_dlgMono != null ? m_dlgMono.SelectedPath : m_frmBrowser.DirectoryPath;
 			}
 		}
 
@@ -45,6 +47,12 @@ namespace ZipFile
 			// drive.
 			m_frmBrowser.Style = FolderNameEditor.FolderBrowserStyles.BrowseForComputer;
 			m_frmBrowser.Description = Title;
+			if (System.Environment.OSVersion.Platform != System.PlatformID.Win32NT)
+			{
+				m_dlgMono = new FolderBrowserDialog();
+				m_dlgMono.Description = Title;
+				return m_dlgMono.ShowDialog();
+			}
 			return m_frmBrowser.ShowDialog();
 		}
 	}
