@@ -5,20 +5,10 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
 using Borland.Delphi.System;
-using Borland.Delphi.Classes;
 using Borland.Vcl;
 using Borland.Vcl.Windows;
 using Borland.Vcl.SysUtils;
 using Borland.Vcl.Messages;
-using Borland.Vcl.Graphics;
-using Borland.Vcl.Controls;
-using Borland.Vcl.Forms;
-using Borland.Vcl.Dialogs;
-using Borland.Vcl.ExtCtrls;
-using Borland.Vcl.StdCtrls;
-using Borland.Vcl.ComCtrls;
-using Borland.Vcl.Menus;
-using Borland.Vcl.Buttons;
 using Borland.Vcl.WinUtils;
 using Borland.Vcl.Classes;
 using System.Resources;
@@ -195,7 +185,7 @@ namespace HelpIndexViewer
 				do
 				{
 					String Word = Borland.Vcl.SysUtils.Unit.Trim(Words.get_Strings(tt)).ToUpper();
-					if (Borland.Delphi.System.Unit.bnv(Word, KeyWord) == 0)
+					if (Borland.Delphi.System.Unit.CompareStrings(Word, KeyWord) == 0)
 					{
 						Result = true;
 						break;

@@ -193,9 +193,9 @@ namespace TrialWatcher
             // gives 11.5 here.
             DaysLeft += 1d;
             AResultStr = SysUtils.FloatToStr((double)DaysLeft);
-            Borland.Delphi.System.Unit.bny(ref AResultStr, 3, (AResultStr == null ? 0 : AResultStr.Length) - 2);
+            Borland.Delphi.System.Unit.Delete(ref AResultStr, 3, (AResultStr == null ? 0 : AResultStr.Length) - 2);
             if (Borland.Delphi.System.Unit.Pos(",", AResultStr) > 0)
-                Borland.Delphi.System.Unit.bny(ref AResultStr, 2, 1);
+                Borland.Delphi.System.Unit.Delete(ref AResultStr, 2, 1);
             // This is here in case you went back in time and the day difference is
             // negative
             if (AResultStr == "-1" || AResultStr == "-2" || AResultStr == "-3")

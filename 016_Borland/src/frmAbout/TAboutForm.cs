@@ -382,7 +382,7 @@ namespace frmAbout
                 // Each INI-style section under the Installed Products key is one product. It is
                 // added with no image and into group 0, the "Installed Products:" group.
                 for (int i = 0, lastIndex = ProductNames.Count - 1; i <= lastIndex; i++)
-                    this.lstvProducts.Items.Add(ProductNames.get_Strings(i), -1, 0);
+                    this.lstvProducts.Items.Add(new XPListViewItem(ProductNames.get_Strings(i), -1, 0));
 
                 if (ProductNames.Count > 0)
                 {
@@ -413,9 +413,9 @@ namespace frmAbout
             catch (Exception ex)
             {
                 object e = ex is RuntimeWrappedException ? ((RuntimeWrappedException)ex).WrappedException : ex;
-                Borland.Delphi.System.Unit.bms = e;
+                Borland.Delphi.System.Unit.ExceptObject = e;
                 this.imgProductLogo.Image = null;
-                Borland.Delphi.System.Unit.bms = null;
+                Borland.Delphi.System.Unit.ExceptObject = null;
             }
         }
 

@@ -1864,7 +1864,7 @@ namespace frmIntro
 		internal void ShowCurrentTip()
 		{
 			// Needs 0 <= tipIndex < tips.Count; both callers keep it inside that range.
-			lblTip.Text = tips[tipIndex];
+			lblTip.Text = tips.get_Strings(tipIndex);
 		}
 
 		public TIntroForm()

@@ -108,7 +108,7 @@ namespace frmMain
 
 		private void OnRowColChanged(object sender, C1.Win.C1TrueDBGrid.RowColChangeEventArgs e)
 		{
-			ShowCurrentDefinition();
+			RefreshCurrentRecord();
 			// The notes balloon shows only when a dictionary is open, the current row has a
 			// non-empty "d" field and clipboard watching is on, and it is skipped while the
 			// sidebar shows tab index 2.
@@ -206,7 +206,7 @@ namespace frmMain
 			// Cancel and EndEdit act on the definition only when the editor has focus; otherwise
 			// the navigator's own handling of the grid row applies.
 			if (object.Equals(e.Button, NavigatorEntries.Buttons.CancelEdit) && DefinitionEditor.Focused) {
-				ShowCurrentDefinition();
+				RefreshCurrentRecord();
 			} else if (object.Equals(e.Button, NavigatorEntries.Buttons.EndEdit) && DefinitionEditor.Focused) {
 				SaveDefinitionText(sender, null);
 				DefinitionEditor.Select(0, 0);
@@ -214,7 +214,7 @@ namespace frmMain
 			} else if (object.Equals(e.Button, NavigatorEntries.Buttons.Remove)) {
 				if (ConfirmDeleteReminder()) {
 					DictionaryGrid.Delete();
-					ShowCurrentDefinition();
+					RefreshCurrentRecord();
 				}
 				// Marked handled whether or not the delete was confirmed, so the navigator never
 				// deletes the row itself.
@@ -532,7 +532,7 @@ namespace frmMain
 			CommandSearchFilter.Checked = false;
 			CommandEditDefault.Enabled = true;
 			// Resetting the position to -1 makes the next search start from the top.
-			CurrentSearch.I = -1;
+			CurrentSearch.Position = -1;
 			ComboEditFont.BeginUpdate();
 			ComboEditFont.Select();
 			ComboEditFont.Select(ComboEditFont.Text == null ? 0 : ComboEditFont.Text.Length, 0);
@@ -546,7 +546,7 @@ namespace frmMain
 			CommandSearchReplace.Checked = true;
 			CommandSearchFilter.Checked = false;
 			CommandEditDefault.Enabled = true;
-			CurrentSearch.I = -1;
+			CurrentSearch.Position = -1;
 			ComboEditFont.BeginUpdate();
 			ComboEditFont.Select();
 			ComboEditFont.Select(ComboEditFont.Text == null ? 0 : ComboEditFont.Text.Length, 0);

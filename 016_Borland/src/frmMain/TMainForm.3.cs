@@ -32,28 +32,28 @@ namespace frmMain
 				// The layout file is written only after the XML save succeeds. If the save throws,
 				// the ".VPF" file keeps its old contents and the edit frame is not cleared.
 				DictionaryGrid.SaveLayout(global::Borland.Vcl.SysUtils.Unit.ChangeFileExt(global::frmMain.Unit.CurrDict, ".VPF"));
-				ClearEditFrame();
+				RefreshCurrentRecord();
 			}
 			catch (System.Security.SecurityException E)
 			{
 				// bms holds the exception only while the message box is shown and is set back to
 				// null afterwards. Each catch below follows the same pattern.
-				global::Borland.Delphi.System.Unit.bms = E;
+				global::Borland.Delphi.System.Unit.ExceptObject = E;
 				global::frmMsgBox.Unit.ShowMessage(0, global::frmMain.Unit.sProductName, "Error occured while trying to save your dictionary", "Dictionary " + global::Borland.Vcl.SysUtils.Unit.QuotedStr(global::Borland.Vcl.SysUtils.Unit.ExtractFileName(global::frmMain.Unit.CurrDict)) + " cannot be saved because you do not have such privileges. Contact your computer/system administrator for more information.", 0);
-				global::Borland.Delphi.System.Unit.bms = null;
+				global::Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			catch (System.UnauthorizedAccessException E)
 			{
-				global::Borland.Delphi.System.Unit.bms = E;
+				global::Borland.Delphi.System.Unit.ExceptObject = E;
 				global::frmMsgBox.Unit.ShowMessage(0, global::frmMain.Unit.sProductName, "Error occured while trying to save your dictionary", "Dictionary " + global::Borland.Vcl.SysUtils.Unit.QuotedStr(global::Borland.Vcl.SysUtils.Unit.ExtractFileName(global::frmMain.Unit.CurrDict)) + " cannot be saved because you do not have such privileges. Contact your computer/system administrator for more information.", 0);
-				global::Borland.Delphi.System.Unit.bms = null;
+				global::Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			catch (System.Exception E)
 			{
-				global::Borland.Delphi.System.Unit.bms = E;
+				global::Borland.Delphi.System.Unit.ExceptObject = E;
 				Exception Ex = E;
 				global::frmMsgBox.Unit.ShowMessage(0, global::frmMain.Unit.sProductName, "Error occured while trying to save your dictionary", Ex.Message, 0);
-				global::Borland.Delphi.System.Unit.bms = null;
+				global::Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			Cursor.Current = Cursors.Default;
 		}
@@ -84,25 +84,25 @@ namespace frmMain
 				}
 				catch (System.Security.SecurityException E)
 				{
-					global::Borland.Delphi.System.Unit.bms = E;
+					global::Borland.Delphi.System.Unit.ExceptObject = E;
 					global::frmMsgBox.Unit.ShowMessage(0, global::frmMain.Unit.sProductName, "Error occured while trying to save your dictionary", "Dictionary " + global::Borland.Vcl.SysUtils.Unit.QuotedStr(global::Borland.Vcl.SysUtils.Unit.ExtractFileName(global::frmMain.Unit.CurrDict)) + " cannot be saved because you do not have such privileges. Contact your computer/system administrator for more information.", 0);
 					Result = true;
-					global::Borland.Delphi.System.Unit.bms = null;
+					global::Borland.Delphi.System.Unit.ExceptObject = null;
 				}
 				catch (System.UnauthorizedAccessException E)
 				{
-					global::Borland.Delphi.System.Unit.bms = E;
+					global::Borland.Delphi.System.Unit.ExceptObject = E;
 					global::frmMsgBox.Unit.ShowMessage(0, global::frmMain.Unit.sProductName, "Error occured while trying to save your dictionary", "Dictionary " + global::Borland.Vcl.SysUtils.Unit.QuotedStr(global::Borland.Vcl.SysUtils.Unit.ExtractFileName(global::frmMain.Unit.CurrDict)) + " cannot be saved because you do not have such privileges. Contact your computer/system administrator for more information.", 0);
 					Result = true;
-					global::Borland.Delphi.System.Unit.bms = null;
+					global::Borland.Delphi.System.Unit.ExceptObject = null;
 				}
 				catch (System.Exception E)
 				{
-					global::Borland.Delphi.System.Unit.bms = E;
+					global::Borland.Delphi.System.Unit.ExceptObject = E;
 					Exception Ex = E;
 					global::frmMsgBox.Unit.ShowMessage(0, global::frmMain.Unit.sProductName, "Error occured while trying to save your dictionary", Ex.Message, 0);
 					Result = true;
-					global::Borland.Delphi.System.Unit.bms = null;
+					global::Borland.Delphi.System.Unit.ExceptObject = null;
 				}
 				Cursor.Current = Cursors.Default;
 				if (!Result)
@@ -131,7 +131,7 @@ namespace frmMain
 			int i = Convert.ToByte(DetailTabs.SelectedTab.Index);
 			// The cancel button appears only while a filter is typed, and never on tab 2. Case 2
 			// hides it again as well.
-			if (global::Borland.Delphi.System.Unit.bnv(TextBoxPreviewFilter.Text, "")==0 || i == 2)
+			if (global::Borland.Delphi.System.Unit.CompareStrings(TextBoxPreviewFilter.Text, "")==0 || i == 2)
 				ButtonPrintCancel.Visible = false;
 			else
 				ButtonPrintCancel.Visible = true;
@@ -155,7 +155,7 @@ namespace frmMain
 					DropDownPrint.Image = MenuButtonPrintOptions.Image;
 					ButtonItemNew.Enabled = true;
 					ButtonItemOpen.Enabled = true;
-					if (global::Borland.Delphi.System.Unit.bnv(TextBoxPreviewFilter.Text, "") == 0) TextBoxPreviewFilter.Select();
+					if (global::Borland.Delphi.System.Unit.CompareStrings(TextBoxPreviewFilter.Text, "") == 0) TextBoxPreviewFilter.Select();
 					break;
 				case 3: CommandFavoritesAdd.Pressed = SandBarMain.Visible; s = "Help";
 					DropDownPrint.Image = MenuButtonPrintClose.Image;
@@ -190,10 +190,10 @@ namespace frmMain
 				CommandPreviewPrintAll.Pressed = false;
 				CommandFavoritesAdd.Pressed = false;
 				CommandOptionsBrowse.Pressed = false;
-				if (global::Borland.Delphi.System.Unit.bnv(global::frmMain.Unit.CurrDict, "") != 0)
+				if (global::Borland.Delphi.System.Unit.CompareStrings(global::frmMain.Unit.CurrDict, "") != 0)
 				{
 					NavigatorEntries.Buttons.EndEdit.DoClick();
-					ButtonPrintCancel.Visible = global::Borland.Delphi.System.Unit.bnv(TextBoxPreviewFilter.Text, "") != 0;
+					ButtonPrintCancel.Visible = global::Borland.Delphi.System.Unit.CompareStrings(TextBoxPreviewFilter.Text, "") != 0;
 				}
 			}
 			else if (DetailTabs.SelectedTab.Index == 2)
@@ -243,7 +243,7 @@ namespace frmMain
 		private void RunSearch(System.Object by, System.EventArgs ch)
 		{
 			bool Yes = true;
-			if (global::Borland.Delphi.System.Unit.bnv(ColumnSearchBox.Text, "")!=0)
+			if (global::Borland.Delphi.System.Unit.CompareStrings(ColumnSearchBox.Text, "")!=0)
 			{
 				Cursor.Current = Cursors.WaitCursor;
 				int I;
@@ -294,7 +294,7 @@ namespace frmMain
 					}
 					else
 						global::frmMsgBox.Unit.ShowMessage(0, global::frmMain.Unit.sProductName, "Word/Phrase not found", "The text your tried to find does not exists in this column/dictionary.", 0);
-					if (global::Borland.Delphi.System.Unit.bnv(DictDataView.Sort, OldSort) != 0)
+					if (global::Borland.Delphi.System.Unit.CompareStrings(DictDataView.Sort, OldSort) != 0)
 						DictDataView.Sort = OldSort;
 					Cursor.Current = Cursors.Default;
 				}
@@ -324,7 +324,7 @@ namespace frmMain
 			bool Yes = true;
 			int I;
 			string S = DefinitionEditor.SelectedText.Trim();
-			if (global::Borland.Delphi.System.Unit.bnv(S, "")!=0)
+			if (global::Borland.Delphi.System.Unit.CompareStrings(S, "")!=0)
 			{
 				Cursor.Current = Cursors.WaitCursor;
 				string OldSort = DictDataView.Sort;
@@ -351,7 +351,7 @@ namespace frmMain
 					else
 						DictionaryGrid.Row = this.FindRowByColumn(global::frmMain.Unit.FirstColText, DictionaryGrid.Columns[0].DataField);
 				}
-				if (global::Borland.Delphi.System.Unit.bnv(DictDataView.Sort, OldSort)!=0)
+				if (global::Borland.Delphi.System.Unit.CompareStrings(DictDataView.Sort, OldSort)!=0)
 					DictDataView.Sort = OldSort;
 				Cursor.Current = Cursors.Default;
 			}
@@ -359,7 +359,7 @@ namespace frmMain
 		
 		private void HandleFindShortcut(System.Object by, System.Windows.Forms.KeyEventArgs ch)
 		{
-			if (ch.KeyCode == Keys.F3 && global::Borland.Delphi.System.Unit.bnv(global::frmMain.Unit.TextForSearch, "")!=0)
+			if (ch.KeyCode == Keys.F3 && global::Borland.Delphi.System.Unit.CompareStrings(global::frmMain.Unit.TextForSearch, "")!=0)
 			{
 				Cursor.Current = Cursors.WaitCursor;
 				// The next search starts on the row after the current one. The search stops once
@@ -446,7 +446,7 @@ namespace frmMain
 		private void UpdateFormattingButtons(System.Object by, System.EventArgs ch)
 		{
 			bool Yes = true;
-			CommandSpeakWord.Enabled = global::Borland.Delphi.System.Unit.bnv(DefinitionEditor.SelectedText, "")!=0;
+			CommandSpeakWord.Enabled = global::Borland.Delphi.System.Unit.CompareStrings(DefinitionEditor.SelectedText, "")!=0;
 			CommandFontBigger.Enabled = CommandSpeakWord.Enabled;
 			// Formatting buttons are updated only in edit mode. SelectionFont is null when the
 			// selection mixes fonts, and in that case the font-based buttons are disabled and the
@@ -584,7 +584,7 @@ namespace frmMain
 			bool Yes = true;
 			int I;
 			string S = GetClipboardText().Trim();
-			if (global::Borland.Delphi.System.Unit.bnv(S, "")!=0)
+			if (global::Borland.Delphi.System.Unit.CompareStrings(S, "")!=0)
 			{
 				Cursor.Current = Cursors.WaitCursor;
 				String OldSort = DictDataView.Sort;
@@ -611,7 +611,7 @@ namespace frmMain
 					else
 						DictionaryGrid.Row = this.FindRowByColumn(global::frmMain.Unit.FirstColText, DictionaryGrid.Columns[0].DataField);
 				}
-				if (global::Borland.Delphi.System.Unit.bnv(DictDataView.Sort, OldSort) != 0)
+				if (global::Borland.Delphi.System.Unit.CompareStrings(DictDataView.Sort, OldSort) != 0)
 					DictDataView.Sort = OldSort;
 				Cursor.Current = Cursors.Default;
 			}
@@ -683,7 +683,7 @@ namespace frmMain
 		private void CopyTextOrAll(System.Object by, System.EventArgs ch)
 		{
  			TextBox Temp = TextBoxPreviewFilter;
-			if (global::Borland.Delphi.System.Unit.bnv(Temp.SelectedText, "")!=0)
+			if (global::Borland.Delphi.System.Unit.CompareStrings(Temp.SelectedText, "")!=0)
 				TextBoxPreviewFilter.Copy();
 			else
 			{
@@ -747,10 +747,10 @@ namespace frmMain
 			}
 			catch (System.Exception E)
 			{
-				global::Borland.Delphi.System.Unit.bms = E;
+				global::Borland.Delphi.System.Unit.ExceptObject = E;
 				Exception Ex = E;
 				global::frmMsgBox.Unit.ShowMessage(0, global::frmMain.Unit.sProductName, "Error while trying to print", Ex.Message, 0);
-				global::Borland.Delphi.System.Unit.bms = null;
+				global::Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			CommandListenPronunciation.Pressed = false;
 			Application.DoEvents();
@@ -764,10 +764,10 @@ namespace frmMain
 			}
 			catch (System.Exception E)
 			{
-				global::Borland.Delphi.System.Unit.bms = E;
+				global::Borland.Delphi.System.Unit.ExceptObject = E;
 				Exception Ex = E;
 				global::frmMsgBox.Unit.ShowMessage(0, global::frmMain.Unit.sProductName, "Error occured while trying to print", Ex.Message, 0);
-				global::Borland.Delphi.System.Unit.bms = null;
+				global::Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 
 		}
@@ -783,10 +783,10 @@ namespace frmMain
 				}
 				catch (System.Exception E)
 				{
-					global::Borland.Delphi.System.Unit.bms = E;
+					global::Borland.Delphi.System.Unit.ExceptObject = E;
 					Exception Ex = E;
 					global::frmMsgBox.Unit.ShowMessage(0, global::frmMain.Unit.sProductName, "Error occured while trying to print", Ex.Message, 0);
-					global::Borland.Delphi.System.Unit.bms = null;
+					global::Borland.Delphi.System.Unit.ExceptObject = null;
 				}
 			}
 			CommandRecordPronunciation.Pressed = false;

@@ -135,7 +135,7 @@ namespace frmMain
             this.OpenDictionary(X1.Tag as string);
 			this.WaitCursorForm.Close();
 			// A non-empty CurrDict means the open succeeded, so focus returns to the find box.
-			if (Borland.Delphi.System.Unit.bnv(Unit.CurrDict , "") != 0 )
+			if (Borland.Delphi.System.Unit.CompareStrings(Unit.CurrDict , "") != 0 )
 			{
 				this.ComboEditFont.BeginUpdate();
 				this.ComboEditFont.Select();
@@ -224,7 +224,7 @@ namespace frmMain
 			
 			// Backspace is handled here instead of by the combo box so it works even when focus is
 			// in the grid. It is skipped when the box is empty and in edit mode.
-			if ((e.KeyCode == Keys.Back) && (Borland.Delphi.System.Unit.bnv(this.ComboEditFont.Text , "") != 0) && !Unit.EditMode)
+			if ((e.KeyCode == Keys.Back) && (Borland.Delphi.System.Unit.CompareStrings(this.ComboEditFont.Text , "") != 0) && !Unit.EditMode)
 			{
 				// get the current content
 				int i;
@@ -235,7 +235,7 @@ namespace frmMain
 				s = this.ComboEditFont.Text;
 
 				// remove the last character typed
-				Borland.Delphi.System.Unit.bny(ref s, i, 1);
+				Borland.Delphi.System.Unit.Delete(ref s, i, 1);
 				// After removing one character the caret belongs at the new end, the old length
 				// minus one.
 				i --;
@@ -272,7 +272,7 @@ namespace frmMain
 			{
 				// In edit mode, Escape in the definition editor reloads the stored definition,
 				// dropping unsaved edits, and clears the find box.
-				this.RefreshDefinition();
+				this.RefreshCurrentRecord();
 				this.ComboEditFont.BeginUpdate();
 				this.ComboEditFont.Text = "";
 				this.ComboEditFont.Select();
@@ -282,7 +282,7 @@ namespace frmMain
 			{
 				// delete word on Del
 				this.DictionaryGrid.Delete();
-				this.RefreshDefinition();
+				this.RefreshCurrentRecord();
 			}
 		}
 		
@@ -302,7 +302,7 @@ namespace frmMain
 					string _SysTmp6 = this.ComboEditFont.Text;
 					// Append the typed character at the end of the text, whatever the current
 					// caret position.
-					_SysTmp4.Text = _SysTmp5.Insert(_SysTmp6?.Length ?? 0, Borland.Delphi.System.Unit.boe(ch.KeyChar));
+					_SysTmp4.Text = _SysTmp5.Insert(_SysTmp6?.Length ?? 0, Borland.Delphi.System.Unit.CharToString(ch.KeyChar));
 					System.Windows.Forms.ComboBox _SysTmp7 = this.ComboEditFont;
 					string _SysTmp8 = this.ComboEditFont.Text;
 					_SysTmp7.Select(_SysTmp8?.Length ?? 0, 0);
@@ -366,7 +366,7 @@ namespace frmMain
 			{
 				// update settings
 				this.DefinitionEditor.Font = new System.Drawing.Font(_F.MemoFont, _F.MemoFont.Style);
-				this.RefreshDefinition();
+				this.RefreshCurrentRecord();
 				if (_F.btnCheckAutoOpen.Checked == _B) this.OpacityLevel = 1;
 				else if (_F.btnCheckOpenDefault.Checked == _B) this.OpacityLevel = 2;
 				else this.OpacityLevel = 0;
@@ -401,7 +401,7 @@ namespace frmMain
 				// Apply the collected option flags only after all fields have been copied.
 				this.ApplyOptionState();
 				// update controls state
-				if (Borland.Delphi.System.Unit.bnv(Unit.CurrDict, "") == 0) this.NavigatorEntries.Visible = false;
+				if (Borland.Delphi.System.Unit.CompareStrings(Unit.CurrDict, "") == 0) this.NavigatorEntries.Visible = false;
 			}
 			// Refresh our window so it doesn't remain black
 			Application.DoEvents();
@@ -414,7 +414,7 @@ namespace frmMain
 			
 			// Copying needs an open dictionary. With no selection in the editor the whole
 			// definition is copied; otherwise the grid column decides which copy command runs.
-			if (Borland.Delphi.System.Unit.bnv(Unit.CurrDict, "") != 0)
+			if (Borland.Delphi.System.Unit.CompareStrings(Unit.CurrDict, "") != 0)
 				if (this.DefinitionEditor.Focused == _isCopyAction)
 					// copy text in dictionary definition
 					if (this.DefinitionEditor.SelectionLength > 0) this.DefinitionEditor.Copy(); else this.CommandAlignCenter.PerformClick();
@@ -425,7 +425,7 @@ namespace frmMain
 		private void UpdateUndoRedoState(object by, System.EventArgs ch)
 		{
 			// has user modified the dictionary definition?
-			this.DefinitionEditor.Modified = Borland.Delphi.System.Unit.bnv(this.DefinitionEditor.Rtf, this.LastSearchText) != 0;
+			this.DefinitionEditor.Modified = Borland.Delphi.System.Unit.CompareStrings(this.DefinitionEditor.Rtf, this.LastSearchText) != 0;
 
 			// update undo & redo
 			this.CommandFormat.Enabled = this.DefinitionEditor.CanUndo;
@@ -479,7 +479,7 @@ namespace frmMain
 		{
 			// The layout is restored only after one was captured on minimize, so startup is not
 			// overwritten by an empty layout.
-			if (Borland.Delphi.System.Unit.bnv(this.LastFileName, "") != 0)
+			if (Borland.Delphi.System.Unit.CompareStrings(this.LastFileName, "") != 0)
 			{
 				this.CommandHolder.Layout = this.LastFileName;
 				Application.DoEvents();
@@ -623,7 +623,7 @@ namespace frmMain
                 string _Dict = this.GetDictionaryByLang(ch.Culture.EnglishName);
                 // Switch only when a dictionary is mapped to this language and it is not already
                 // open.
-                if ((Borland.Delphi.System.Unit.bnv(_Dict, "") != 0) && (Borland.Delphi.System.Unit.bnv(_Dict, Unit.CurrDict) != 0))
+                if ((Borland.Delphi.System.Unit.CompareStrings(_Dict, "") != 0) && (Borland.Delphi.System.Unit.CompareStrings(_Dict, Unit.CurrDict) != 0))
 				{
 				  // open
 				  if (Environment.OSVersion.Version.Major >= 5)
@@ -782,7 +782,7 @@ namespace frmMain
 		{
 			bool a = true;
 			// header text change of first column
-			if ((this.TextBoxFilter.Focused == a) && (Borland.Delphi.System.Unit.bnv(this.DictionaryGrid.Columns[0].Text, this.TextBoxFilter.Text) != 0))
+			if ((this.TextBoxFilter.Focused == a) && (Borland.Delphi.System.Unit.CompareStrings(this.DictionaryGrid.Columns[0].Text, this.TextBoxFilter.Text) != 0))
 			{
 				this.DictionaryGrid.Columns[0].Text = this.TextBoxFilter.Text;
 				this.DictionaryGrid.Columns[0].Refresh();
@@ -793,7 +793,7 @@ namespace frmMain
 		{
 			bool a = true;
 			// header text change of second column
-			if ((this.TextBoxOptionsPath.Focused == a) && (this.DictionaryGrid.Columns.Count > 1) && (Borland.Delphi.System.Unit.bnv(this.DictionaryGrid.Columns[1].Text, this.TextBoxOptionsPath.Text) != 0))
+			if ((this.TextBoxOptionsPath.Focused == a) && (this.DictionaryGrid.Columns.Count > 1) && (Borland.Delphi.System.Unit.CompareStrings(this.DictionaryGrid.Columns[1].Text, this.TextBoxOptionsPath.Text) != 0))
 			{
 				this.DictionaryGrid.Columns[1].Text = this.TextBoxOptionsPath.Text;
 				this.DictionaryGrid.Columns[1].Refresh();
@@ -817,7 +817,7 @@ namespace frmMain
 				// End the pending navigator edit, then refresh the grid and definition so the new
 				// header and values appear.
 				this.DictionaryGrid.RefreshCol(0);
-				this.RefreshDefinition();
+				this.RefreshCurrentRecord();
 			}
 		}
 
@@ -855,7 +855,7 @@ namespace frmMain
 			bool a = true;
 			
 			if (Unit.EditMode == a)
-				this.RefreshDefinition();
+				this.RefreshCurrentRecord();
 		}
 		
 		private void MarkSearchPending(object by, System.EventArgs ch)
@@ -985,7 +985,7 @@ namespace frmMain
 			// Only the first dropped file is considered, and only if its extension is .dictionary,
 			// compared without case.
 			if ((tLoadFiles != null ? tLoadFiles.Length : 0) - 1 >= 0)
-				if (Borland.Delphi.System.Unit.bnv(Borland.Vcl.SysUtils.Unit.ExtractFileExt(tLoadFiles[0]).ToUpper(), ".DICTIONARY") == 0)
+				if (Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.ExtractFileExt(tLoadFiles[0]).ToUpper(), ".DICTIONARY") == 0)
 				{
 					// open dictionary
 					this.Activate();
@@ -1014,7 +1014,7 @@ namespace frmMain
 				int _idx = this.ListViewTray.FocusedItem.Index;
 				// url of help item
 				string _URL = this.FilteredView[_idx]["URL"] as string;
-				if (Borland.Delphi.System.Unit.bnv(Borland.Delphi.System.Unit.bnx(_URL, 1, 7).ToLower(), "http://") == 0)
+				if (Borland.Delphi.System.Unit.CompareStrings(Borland.Delphi.System.Unit.Copy(_URL, 1, 7).ToLower(), "http://") == 0)
 					Process.Start(_URL);
 				else
 				{

@@ -59,10 +59,10 @@ namespace frmMain
       string S = GetClipboardText();
       // CommandFontSmaller follows the clipboard content only while in edit mode with a dictionary
       // open.
-      if ((Borland.Delphi.System.Unit.CompareString(S, "") != 0) && (Unit.EditMode == true) && (Borland.Delphi.System.Unit.CompareString(Unit.CurrDict, "") != 0))
+      if ((Borland.Delphi.System.Unit.CompareStrings(S, "") != 0) && (Unit.EditMode == true) && (Borland.Delphi.System.Unit.CompareStrings(Unit.CurrDict, "") != 0))
         CommandFontSmaller.Enabled = true;
-      else if ((Unit.EditMode == true) && (Borland.Delphi.System.Unit.CompareString(Unit.CurrDict, "") != 0)) CommandFontSmaller.Enabled = false;
-      CommandSpellCheck.Enabled = Borland.Delphi.System.Unit.CompareString(S, "") != 0;
+      else if ((Unit.EditMode == true) && (Borland.Delphi.System.Unit.CompareStrings(Unit.CurrDict, "") != 0)) CommandFontSmaller.Enabled = false;
+      CommandSpellCheck.Enabled = Borland.Delphi.System.Unit.CompareStrings(S, "") != 0;
       if (IsHotkeyEnabled == false) IsHotkeyEnabled = true;
       else if (ZoomLevel != 0)
       {
@@ -75,9 +75,9 @@ namespace frmMain
           Borland.Vcl.SysUtils.Unit.FreeAndNil( ref TObject_1 );
           ClipboardNotifier = TObject_1 as vbAccelerator.Components.Clipboard.ClipboardChangeNotifier;
           TimerAutoHide.Start();
-          if ((IsClipboardWatching == false) && (Borland.Delphi.System.Unit.CompareString(Unit.CurrDict, "") != 0) && (IsMinimizedToTray == false))
-            if (Borland.Delphi.System.Unit.CompareString(S, "") != 0)
-              if ((Borland.Delphi.System.Unit.CompareString(PendingText, "") == 0) || (Borland.Delphi.System.Unit.CompareString(PendingText, S) != 0))
+          if ((IsClipboardWatching == false) && (Borland.Delphi.System.Unit.CompareStrings(Unit.CurrDict, "") != 0) && (IsMinimizedToTray == false))
+            if (Borland.Delphi.System.Unit.CompareStrings(S, "") != 0)
+              if ((Borland.Delphi.System.Unit.CompareStrings(PendingText, "") == 0) || (Borland.Delphi.System.Unit.CompareStrings(PendingText, S) != 0))
               {
                 PendingText = S;
                 LookupWord(S);
@@ -313,13 +313,13 @@ namespace frmMain
       int BestScore = 0;
       int BestRow = 0;
       // An empty search string never matches and returns -1.
-      if (Borland.Delphi.System.Unit.CompareString(UpperLower, "") != 0)
+      if (Borland.Delphi.System.Unit.CompareStrings(UpperLower, "") != 0)
       {
         bool NeedScan = true;
         char LastChars;
         if (tmpState.Enabled == false)
         {
-          LastChars = char.ToLower(CurrentSearch.C);
+          LastChars = char.ToLower(CurrentSearch.Character);
           UpperLower = Borland.Vcl.SysUtils.Unit.LowerCase(UpperLower);
           int tmpPos = FindRowByColumn(UpperLower, WhereShall);
           if (tmpPos != -1)
@@ -328,22 +328,22 @@ namespace frmMain
             // later search starting with the same letter can then begin its scan there.
             if ((Unit.EditMode == false) && (UpperLower.Length == 1))
             {
-              CurrentSearch.C = UpperLower[0];
-              CurrentSearch.I = BestRow;
+              CurrentSearch.Character = UpperLower[0];
+              CurrentSearch.Position = BestRow;
             }
             RetVal = tmpPos;
             Unit.FirstColText = DictDataView[tmpPos].Row[0].ToString();
             NeedScan = false;
           }
         }
-        else LastChars = CurrentSearch.C;
+        else LastChars = CurrentSearch.Character;
         if (NeedScan == true)
         {
           int StartRow;
           // The cached row is reused only when the first letter is unchanged and a row was cached
           // (I > -1). Otherwise the scan starts at the exact row for that letter, or at row 0.
-          if ((Unit.EditMode == false) && (LastChars == UpperLower[0]) && (CurrentSearch.I > -1))
-            StartRow = CurrentSearch.I;
+          if ((Unit.EditMode == false) && (LastChars == UpperLower[0]) && (CurrentSearch.Position > -1))
+            StartRow = CurrentSearch.Position;
           else
           {
             StartRow = FindRowByColumn(UpperLower[0].ToString(), WhereShall);
@@ -363,7 +363,7 @@ namespace frmMain
               MyDataRow = tmpGefView[tmpIndex];
               SidE = MyDataRow[WhereShall] as string;
               if (tmpState.Enabled == false) SidE = Borland.Vcl.SysUtils.Unit.LowerCase(SidE);
-              if (Borland.Delphi.System.Unit.CompareString(SidE, "") != 0)
+              if (Borland.Delphi.System.Unit.CompareStrings(SidE, "") != 0)
               {
                 // The scan stops once a match has been scored and the first character changes.
                 // Because the view is sorted on the column, no later row can share the letter.
@@ -398,8 +398,8 @@ namespace frmMain
             if (Unit.EditMode == false)
               if (UpperLower.Length == 1)
               {
-                CurrentSearch.C = UpperLower[0];
-                CurrentSearch.I = BestRow;
+                CurrentSearch.Character = UpperLower[0];
+                CurrentSearch.Position = BestRow;
               }
             RetVal = BestRow;
             Unit.FirstColText = DictDataView[BestRow].Row[0].ToString();
@@ -535,7 +535,7 @@ namespace frmMain
       // DataView.Find searches only on the current sort key, so the view must be sorted on the
       // searched column. The sort is reassigned only when it differs, because each assignment
       // rebuilds the view's index.
-      if (Borland.Delphi.System.Unit.CompareString(tmpGefView.Sort, WhereShall + " ASC") != 0) tmpGefView.Sort = WhereShall + " ASC";
+      if (Borland.Delphi.System.Unit.CompareStrings(tmpGefView.Sort, WhereShall + " ASC") != 0) tmpGefView.Sort = WhereShall + " ASC";
       // Find matches the whole key value and returns -1 when no row equals it.
       int Result = tmpGefView.Find(tmpValue);
       return Result;
@@ -632,9 +632,9 @@ namespace frmMain
     {
       // Paths are compared case-insensitively against the three recent slots, so reopening a
       // listed dictionary adds no duplicate.
-      if ((Borland.Delphi.System.Unit.CompareString( Borland.Vcl.SysUtils.Unit.UpperCase((LabelLinkBrowse.Tag as string) ?? ""),  Borland.Vcl.SysUtils.Unit.UpperCase(pFilePath) ) != 0) &&
-          (Borland.Delphi.System.Unit.CompareString(Borland.Vcl.SysUtils.Unit.UpperCase((LabelLinkAdd.Tag as string) ?? ""), Borland.Vcl.SysUtils.Unit.UpperCase(pFilePath)) != 0) &&
-          (Borland.Delphi.System.Unit.CompareString(Borland.Vcl.SysUtils.Unit.UpperCase((LabelLinkRemove.Tag as string) ?? ""), Borland.Vcl.SysUtils.Unit.UpperCase(pFilePath)) != 0))
+      if ((Borland.Delphi.System.Unit.CompareStrings( Borland.Vcl.SysUtils.Unit.UpperCase((LabelLinkBrowse.Tag as string) ?? ""),  Borland.Vcl.SysUtils.Unit.UpperCase(pFilePath) ) != 0) &&
+          (Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.UpperCase((LabelLinkAdd.Tag as string) ?? ""), Borland.Vcl.SysUtils.Unit.UpperCase(pFilePath)) != 0) &&
+          (Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.UpperCase((LabelLinkRemove.Tag as string) ?? ""), Borland.Vcl.SysUtils.Unit.UpperCase(pFilePath)) != 0))
       {
         string tmpText = Borland.Vcl.SysUtils.Unit.ChangeFileExt(Borland.Vcl.SysUtils.Unit.ExtractFileName(pFilePath), "");
         // Names over 24 characters are cut to their first 20 plus "...". A 30-character name
@@ -699,7 +699,7 @@ namespace frmMain
       do
       {
         string tmpFilePath = Unit.RegistryStore.ReadString("Recent Dictionaries", "Recent Dictionary " + Borland.Vcl.SysUtils.Unit.IntToStr(i), "");
-        if (Borland.Delphi.System.Unit.CompareString(tmpFilePath, "") == 0)
+        if (Borland.Delphi.System.Unit.CompareStrings(tmpFilePath, "") == 0)
         {
           break;
         }
@@ -732,7 +732,7 @@ namespace frmMain
       if (ZoomLevel == 0)
       {
        MenuItemTrayOptions.Checked = false;
-       if (Borland.Delphi.System.Unit.CompareString(Unit.CurrDict, "") != 0)
+       if (Borland.Delphi.System.Unit.CompareStrings(Unit.CurrDict, "") != 0)
          CommandFontSmaller.Enabled = false;
        else CommandFontSmaller.Enabled = true;
        CommandSpellCheck.Enabled = CommandFontSmaller.Enabled;
@@ -770,7 +770,7 @@ namespace frmMain
     internal void CloseDictionary()
     {
       bool DoIt = true;
-      if (Borland.Delphi.System.Unit.CompareString( Unit.CurrDict, "" ) != 0) 
+      if (Borland.Delphi.System.Unit.CompareStrings( Unit.CurrDict, "" ) != 0) 
       {
         if (Unit.EditMode == DoIt)
         {
@@ -808,8 +808,8 @@ namespace frmMain
         DetailTabs.SelectedTab = DetailTabs.Tabs[0];
         // The cached letter search is reset so the next dictionary does not start scanning at a
         // stale row.
-        CurrentSearch.C = 'a';
-        CurrentSearch.I = -1;
+        CurrentSearch.Character = 'a';
+        CurrentSearch.Position = -1;
         Unit.CurrDict = "";
         Unit.TextForSearch = "";
         CaptionDefinitions.Text = Unit.sProductName;

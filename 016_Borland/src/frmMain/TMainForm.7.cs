@@ -173,7 +173,7 @@ namespace frmMain
 			else
 			{
 				DictionaryGrid.Select();
-				RefreshCurrentEntry();
+				RefreshCurrentRecord();
 			}
 		}
 		internal void LoadSettings()

@@ -57,11 +57,11 @@ namespace frmMain
 			// on key presses.
 			System.Windows.Forms.Application.Idle += new System.EventHandler(OnSearchBoxKeyDown);
 			Unit.ThemeListen = new SteepValley.Windows.Forms.ThemedControls.ThemeListener(this, true);
-			Unit.ThemeListen.ThemeChanged += new SteepValley.Windows.Forms.ThemedControls.ThemeListener.ThemeChangedEventHandler(this.OnThemeChanged);
+			Unit.ThemeListen.ThemeChanged += new SteepValley.Windows.Forms.ThemedControls.ThemeListener.ThemeChangedEventHandler(this.ApplyThemeColors);
 			SteepValley.Windows.Forms.ThemedControls.ThemeChangedEventArgs _by = new SteepValley.Windows.Forms.ThemedControls.ThemeChangedEventArgs(TaskBoxFileOpen.Theme);
 			// Calls the theme handler once by hand so the starting theme is applied before any
 			// ThemeChanged event fires.
-			this.OnThemeChanged(null, _by);
+			this.ApplyThemeColors(null, _by);
 			DictionaryGrid.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.OnGridMouseWheel);
 			LabelPreviewTitle.Appearance.BackColor = lblDefinition.Appearance.BackColor;
 			LabelPreviewTitle.Appearance.BackColor2 = lblDefinition.Appearance.BackColor2;
@@ -69,8 +69,8 @@ namespace frmMain
 			// DictList has to exist before any call that fills the dictionary menu, because
 			// PopulateDictionaryMenu adds paths to it.
 			Unit.DictList = new TStringList();
-			CurrentSearch.C = 'a';
-			CurrentSearch.I = -1;
+			CurrentSearch.Character = 'a';
+			CurrentSearch.Position = -1;
 			IsHotkeyEnabled = true;
 			IsMinimizedToTray = false;
 			IsCaseSensitive = true;
@@ -122,7 +122,7 @@ namespace frmMain
 					{
 						_cx = new System.Windows.Forms.MenuItem();
 						_cx.Text = Borland.Vcl.SysUtils.Unit.ChangeFileExt(_cy.Name, "");
-						_cx.Click += new System.EventHandler(_by.OnDictionaryMenuItemClick);
+						_cx.Click += new System.EventHandler(_by.OpenDictionaryFromMenu);
 						_by.ContextMenuEntries.MenuItems.Add(_cx);
 						Unit.DictList.Add(_ch + "\\" + _cy.Name);
 					} while (Borland.Vcl.SysUtils.Unit.FindNext(ref _cy) == 0);
@@ -300,7 +300,7 @@ namespace frmMain
 				TextBoxPreviewFilter.DataBindings.Add(BindingSearchText);
 				if (Unit.DictTable.Rows.Count > 0)
 					DictionaryGrid.Row = 0;
-				this.RefreshDictionaryInfo();
+				this.RefreshCurrentRecord();
 				this.AddRecentDictionary(Unit.CurrDict);
 				NotifyIconTray.Text = Unit.sProductName + " (" + _alpha4 + ")";
 				Borland.Delphi.System.TObjectHelper.Free(BindingSearchText);

@@ -74,6 +74,7 @@ namespace frmMain
 		/// </summary>
 		internal DataView FilteredView;
 		internal bool IsFilterActive;
+		internal bool WasMaximized;
 		internal System.Drawing.Point LastMouseLocation;
 		internal bool IsMouseDown;
 		internal bool IsFullVersion;

@@ -161,8 +161,8 @@ namespace frmMain
                     object exceptionObject = flag ? ((System.Runtime.CompilerServices.RuntimeWrappedException)ex).WrappedException : ex;                   
                     // The exception object is passed to the runtime's hook and then cleared at
                     // once, so nothing keeps a reference to it.
-                    Borland.Delphi.System.Unit.ExceptObjProc = exceptionObject;
-                    Borland.Delphi.System.Unit.ExceptObjProc = null;
+                    Borland.Delphi.System.Unit.ExceptObject = exceptionObject;
+                    Borland.Delphi.System.Unit.ExceptObject = null;
                 }
             }
             return;

@@ -3,27 +3,16 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
 using Borland.Delphi.System;
-using Borland.Delphi.Classes;
 using Borland.Vcl;
 using Borland.Vcl.Windows;
 using Borland.Vcl.SysUtils;
 using Borland.Vcl.Messages;
-using Borland.Vcl.Graphics;
-using Borland.Vcl.Controls;
-using Borland.Vcl.Forms;
-using Borland.Vcl.Dialogs;
-using Borland.Vcl.ExtCtrls;
-using Borland.Vcl.StdCtrls;
-using Borland.Vcl.ComCtrls;
-using Borland.Vcl.Menus;
-using Borland.Vcl.Buttons;
 using Borland.Vcl.WinUtils;
 using Borland.Vcl.Classes;
 using System.Resources;
 
 using DALMEMEX.Controls.Docking;
 using C1.Win.C1TrueDBGrid;
-using XPCommonControls;
 
 namespace frmMain
 {

@@ -34,6 +34,12 @@ namespace frmOptions
             return converter.ConvertToString(K);
         }
 
+        public static System.Windows.Forms.Keys GetKeyFromString(String S)
+        {
+            KeysConverter converter = new KeysConverter();
+            return (System.Windows.Forms.Keys)converter.ConvertFromString(S);
+        }
+
         public static void frmOptions()
         {
         }

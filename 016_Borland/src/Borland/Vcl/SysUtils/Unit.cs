@@ -72,6 +72,15 @@ namespace Borland.Vcl.SysUtils
 
 		public static bool FileExists(string FileName) { return File.Exists(NativePath(FileName)); }
 
+		public static bool DeleteFile(string FileName)
+		{
+			if (!FileExists(FileName)) return false;
+			File.Delete(NativePath(FileName));
+			return true;
+		}
+
+		public static int CreateGUID(out Guid Guid) { Guid = System.Guid.NewGuid(); return 0; }
+
 		public static bool DirectoryExists(string Directory) { return System.IO.Directory.Exists(NativePath(Directory)); }
 
 		/// <summary>Returns 0 and fills F with the first match, or an error code (2: nothing found).</summary>
@@ -103,6 +112,8 @@ namespace Borland.Vcl.SysUtils
 		public static void FindClose(ref TSearchRec F) { F.FEntries = null; }
 
 		public static string QuotedStr(string S) { return "'" + S.Replace("'", "''") + "'"; }
+
+		public static string QuotedStr(string S, char Quote) { string q = Quote.ToString(); return q + S.Replace(q, q + q) + q; }
 
 		public static string UpperCase(string S) { return S.ToUpperInvariant(); }
 
