@@ -129,5 +129,13 @@ namespace Tests.Studio
 			}
 			Directory.Delete(dir, true);
 		}
+
+		// The options page lists these names (TOptionsForm.comboHotKey) and finds the stored key by its name.
+		[Fact]
+		public void HotkeyNamesReadBackAsTheSameKey()
+		{
+			foreach (string name in new[] { "F2", "Back", "Enter", "Del", "Ins", "PgUp", "PgDn", "End" })
+				Assert.Equal(name, frmOptions.Unit.GetStringFromKey(frmOptions.Unit.GetKeyFromString(name)));
+		}
 	}
 }

@@ -30,15 +30,24 @@ namespace frmOptions
         /// </summary>
         public static String GetStringFromKey(System.Windows.Forms.Keys K)
         {
+            int i = Array.IndexOf(NamedKeys, K);
+            if (i >= 0) return KeyNames[i];
             KeysConverter converter = new KeysConverter();
             return converter.ConvertToString(K);
         }
 
         public static System.Windows.Forms.Keys GetKeyFromString(String S)
         {
+            int i = Array.IndexOf(KeyNames, S);
+            if (i >= 0) return NamedKeys[i];
             KeysConverter converter = new KeysConverter();
             return (System.Windows.Forms.Keys)converter.ConvertFromString(S);
         }
+
+        // The .NET converter's names for these keys, which the hotkey list of the options form
+        // uses; Mono's converter names them Return, Delete, Insert, PageUp, PageDown (and reads no "Ins").
+        static readonly String[] KeyNames = { "Enter", "Del", "Ins", "PgUp", "PgDn" };
+        static readonly System.Windows.Forms.Keys[] NamedKeys = { Keys.Enter, Keys.Delete, Keys.Insert, Keys.PageUp, Keys.PageDown };
 
         public static void frmOptions()
         {
