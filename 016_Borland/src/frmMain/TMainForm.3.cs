@@ -36,7 +36,7 @@ namespace frmMain
 			}
 			catch (System.Security.SecurityException E)
 			{
-				// bms holds the exception only while the message box is shown and is set back to
+				// ExceptObject holds the exception only while the message box is shown and is set back to
 				// null afterwards. Each catch below follows the same pattern.
 				global::Borland.Delphi.System.Unit.ExceptObject = E;
 				global::frmMsgBox.Unit.ShowMessage(0, global::frmMain.Unit.sProductName, "Error occured while trying to save your dictionary", "Dictionary " + global::Borland.Vcl.SysUtils.Unit.QuotedStr(global::Borland.Vcl.SysUtils.Unit.ExtractFileName(global::frmMain.Unit.CurrDict)) + " cannot be saved because you do not have such privileges. Contact your computer/system administrator for more information.", 0);
