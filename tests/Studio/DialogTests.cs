@@ -24,15 +24,19 @@ namespace Tests.Studio
 			return dir;
 		}
 
-		// Runs action on the UI thread once the modal dialog's loop is running.
-		static void WhenShown(Action action)
+		// Runs action on the first idle pass of a message loop that shows a T.
+		static void WhenShown<T>(Action<T> action) where T : Form
 		{
-			Timer timer = new Timer { Interval = 50 };
-			timer.Tick += (s, e) => { timer.Stop(); timer.Dispose(); action(); };
-			timer.Start();
+			EventHandler idle = null;
+			idle = (s, e) =>
+			{
+				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+				if (form == null) return;
+				Application.Idle -= idle;
+				action(form);
+			};
+			Application.Idle += idle;
 		}
-
-		static T Open<T>() => Application.OpenForms.OfType<T>().Single();
 
 		[Theory]
 		[InlineData(true, DialogResult.OK)]
@@ -40,13 +44,15 @@ namespace Tests.Studio
 		public void QuestionAnswersWithTheButtonPressed(bool yes, DialogResult expected)
 		{
 			string shownText = null;
-			WhenShown(() =>
+			Form shown = null;
+			WhenShown<frmMsgBox.MessageBoxForm>(box =>
 			{
-				frmMsgBox.MessageBoxForm box = Open<frmMsgBox.MessageBoxForm>();
+				shown = box;
 				shownText = box.Text + "|" + box.Button2.Text + "|" + box.Button1.Text + "|" + box.imgQuestion.Visible;
 				(yes ? box.Button2 : box.Button1).PerformClick();
 			});
 			Assert.Equal(expected, frmMsgBox.Unit.ShowMessage(2, "Studio", "Created", "Edit it now?", 0));
+			shown.Dispose();
 			Assert.Equal("Studio|&Yes|&No|True", shownText);
 		}
 
@@ -54,27 +60,29 @@ namespace Tests.Studio
 		public void NewDictionaryWizardBuildsTheSchemaTablesAndTheAuthorRow()
 		{
 			string dir = TempDir();
-			frmNewDict.TWizardForm form = new frmNewDict.TWizardForm();
-			form.editDictName.Text = " Spanish ";
-			Wizard wizard = form.Controls.OfType<Wizard>().Single();
-			string[] pages = new string[5];
-			WhenShown(() =>
+			using (frmNewDict.TWizardForm form = new frmNewDict.TWizardForm())
 			{
-				for (int i = 0; i < 5; i++)
+				form.editDictName.Text = " Spanish ";
+				Wizard wizard = form.Controls.OfType<Wizard>().Single();
+				string[] pages = new string[5];
+				WhenShown<frmNewDict.TWizardForm>(shown =>
 				{
-					pages[i] = wizard.CurrentPage?.Heading;
-					if (i == 3) wizard.CurrentPage.Controls.OfType<TextBox>().First().Text = "Ana";
-					wizard.NextButton.PerformClick();
-				}
-			});
-			Assert.Equal(DialogResult.OK, form.ShowDialog());
-			Assert.Equal(new[] { null, "Name and Location", "Columns", "Author", null }, pages);
-			Assert.Equal("Spanish", form.editDictName.Text);
-			Assert.Equal(dir, form.GetDirectory());
-			Assert.Equal(new[] { "a", "b", "c", "d" }, form.NewDS.Tables[0].Columns.Cast<DataColumn>().Select(c => c.ColumnName));
-			Assert.Equal(typeof(byte[]), form.NewDS.Tables[0].Columns["c"].DataType);
-			Assert.Equal("Ana", form.NewDS.Tables[1].Rows.Cast<DataRow>().Single()["AuthorName"]);
-			Assert.Equal(new[] { "Word", "Translation" }, form.PreviewGrid.Columns.Select(c => c.Caption));
+					for (int i = 0; i < 5; i++)
+					{
+						pages[i] = wizard.CurrentPage?.Heading;
+						if (i == 3) wizard.CurrentPage.Controls.OfType<TextBox>().First().Text = "Ana";
+						wizard.NextButton.PerformClick();
+					}
+				});
+				Assert.Equal(DialogResult.OK, form.ShowDialog());
+				Assert.Equal(new[] { null, "Name and Location", "Columns", "Author", null }, pages);
+				Assert.Equal("Spanish", form.editDictName.Text);
+				Assert.Equal(dir, form.GetDirectory());
+				Assert.Equal(new[] { "a", "b", "c", "d" }, form.NewDS.Tables[0].Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+				Assert.Equal(typeof(byte[]), form.NewDS.Tables[0].Columns["c"].DataType);
+				Assert.Equal("Ana", form.NewDS.Tables[1].Rows.Cast<DataRow>().Single()["AuthorName"]);
+				Assert.Equal(new[] { "Word", "Translation" }, form.PreviewGrid.Columns.Select(c => c.Caption));
+			}
 			Directory.Delete(dir, true);
 		}
 
@@ -83,25 +91,30 @@ namespace Tests.Studio
 		{
 			string dir = TempDir();
 			File.WriteAllText(Path.Combine(dir, "Spanish.dictionary"), "");
-			frmNewDict.TWizardForm form = new frmNewDict.TWizardForm();
-			form.editDictName.Text = "Spanish";
-			Wizard wizard = form.Controls.OfType<Wizard>().Single();
-			string refused = null, page = null;
-			WhenShown(() =>
+			using (frmNewDict.TWizardForm form = new frmNewDict.TWizardForm())
 			{
-				WhenShown(() =>
+				form.editDictName.Text = "Spanish";
+				Wizard wizard = form.Controls.OfType<Wizard>().Single();
+				string refused = null, page = null;
+				Form refusal = null;
+				WhenShown<frmNewDict.TWizardForm>(shown =>
 				{
-					refused = Open<frmMsgBox.MessageBoxForm>().lblInfo2.Text;
-					Open<frmMsgBox.MessageBoxForm>().Button1.PerformClick();
+					WhenShown<frmMsgBox.MessageBoxForm>(box =>
+					{
+						refused = box.lblInfo2.Text;
+						box.Button1.PerformClick();
+						refusal = box;
+					});
+					wizard.NextButton.PerformClick();
+					wizard.NextButton.PerformClick();
+					page = wizard.CurrentPage.Heading;
+					form.Close();
 				});
-				wizard.NextButton.PerformClick();
-				wizard.NextButton.PerformClick();
-				page = wizard.CurrentPage.Heading;
-				form.Close();
-			});
-			form.ShowDialog();
-			Assert.Equal("Dictionary already exists", refused);
-			Assert.Equal("Name and Location", page);
+				form.ShowDialog();
+				refusal.Dispose();
+				Assert.Equal("Dictionary already exists", refused);
+				Assert.Equal("Name and Location", page);
+			}
 			Directory.Delete(dir, true);
 		}
 

@@ -16,7 +16,6 @@ namespace frmCancelFilter
             btnCancelFilter.Click += (s, e) => Close();
             Controls.Add(lblInfo);
             Controls.Add(btnCancelFilter);
-            Font = new Font("Tahoma", 8.25F);
             ClientSize = new Size(270, 80);
             FormBorderStyle = FormBorderStyle.FixedToolWindow;
             ShowInTaskbar = false;

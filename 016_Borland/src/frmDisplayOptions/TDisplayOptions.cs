@@ -65,7 +65,6 @@ namespace frmDisplayOptions
             Controls.AddRange(new Control[] { PreviewGrid, new Label { Text = "Schemes:", Location = new Point(324, 12), Size = new Size(140, 16) }, lstSchemes, btnFont, groupAuthor, btnOK, btnCancel });
             AcceptButton = btnOK;
             CancelButton = btnCancel;
-            Font = new Font("Tahoma", 8.25F);
             ClientSize = new Size(476, 384);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;

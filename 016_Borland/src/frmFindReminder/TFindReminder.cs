@@ -14,14 +14,13 @@ namespace frmFindReminder
 
         public TFindReminder()
         {
-            PictureBox imgInfo = new PictureBox { Image = SystemIcons.Information.ToBitmap(), Location = new Point(12, 12), Size = new Size(32, 32) };
+            PictureBox imgInfo = new PictureBox { Image = frmMsgBox.MessageBoxForm.InfoImage, Location = new Point(12, 12), Size = new Size(32, 32) };
             Label lblInfo = new Label { Location = new Point(56, 12), Size = new Size(280, 56), Text = "The word was found in a definition and is selected there. The search continues from the next entry when you search again." };
             btnCheckShowNoMore = new CheckBox { Text = "Do not remind me this any more", Location = new Point(16, 76), Size = new Size(220, 24), Checked = true, FlatStyle = FlatStyle.System };
             Button btnOK = new Button { Text = "&Close", Location = new Point(262, 108), DialogResult = DialogResult.OK, FlatStyle = FlatStyle.System };
             Controls.AddRange(new Control[] { imgInfo, lblInfo, btnCheckShowNoMore, btnOK });
             AcceptButton = btnOK;
             CancelButton = btnOK;
-            Font = new Font("Tahoma", 8.25F);
             ClientSize = new Size(346, 142);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;

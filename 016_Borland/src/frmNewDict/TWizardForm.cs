@@ -58,7 +58,6 @@ namespace frmNewDict
             NewDictWizard.ValidatePage += new Wizard.ValidatePageEventHandler(NewDictWizard_ValidatePage);
             NewDictWizard.BeforeSummaryPageDisplayed += new Wizard.BeforeSummaryPageDisplayedEventHandler(NewDictWizard_BeforeSummaryPageDisplayed);
             Controls.Add(NewDictWizard);
-            Font = new Font("Tahoma", 8.25F);
             ClientSize = new Size(497, 360);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;

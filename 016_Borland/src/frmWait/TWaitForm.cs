@@ -17,7 +17,6 @@ namespace frmWait
             Controls.Add(lblInfo);
             Controls.Add(btnCancel);
             CancelButton = btnCancel;
-            Font = new Font("Tahoma", 8.25F);
             ClientSize = new Size(290, 80);
             FormBorderStyle = FormBorderStyle.FixedToolWindow;
             ShowInTaskbar = false;
