@@ -13,6 +13,7 @@ namespace Quavitix
 	using GalriTix;
 	using DALMEMEX.Controls;
 	using DALMEMEX.Controls.TaskPane;
+	using Quavitix.InSite;
 
 	/// <summary>
 	/// Summary description for Form1.
@@ -44,6 +45,7 @@ namespace Quavitix
 		private const string PROJ_EXT = ".pro";
 
 		private Thread crawlerThread;
+		private bool quitting = false;
 
 		private JalriVia.SSProject currentProject = null;
 		private SpellCheckOptions spellOptions = null;
@@ -1413,6 +1415,7 @@ namespace Quavitix
 		private void Quit_Click(object sender, System.EventArgs e)
 		{
 			if (!this.CheckModifiedProject()) return;
+			this.quitting = true;
 			Application.Exit();
 		}
 
@@ -1611,11 +1614,12 @@ namespace Quavitix
 		}
 
 		/// <summary>
-		/// Closing is always cancelled here; the window only closes through Application.Exit in
-		/// Quit_Click, so the unsaved-changes prompt runs first and Cancel keeps the form open.
+		/// Closing is cancelled here until Quit_Click has run; the window only closes through
+		/// Application.Exit in Quit_Click, so the unsaved-changes prompt runs first and Cancel keeps the form open.
 		/// </summary>
 		private void Form1_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
+			if (this.quitting) return;
 			e.Cancel = true;
 			this.Quit_Click(sender,e);
 		}

@@ -54,10 +54,10 @@ namespace Quavitix
                 c.SetExceptions(currentProject.ExcludedURLs, rootURL);
                 parent.Status(CRAWLING + c.CrawlPeek());
                 string html = null; WebLink link = null; bool ht = false;
-                // CrawlNext fills html, link and ht by reference and returns Unused when no links
+                // CrawlNext fills html, link and ht as out parameters and returns Unused when no links
                 // remain; ht is true only for HTML content, which alone counts toward the page
                 // limit.
-                while((status = c.CrawlNext(ref html, ref link, ref ht)) != HttpStatusCode.Unused)
+                while((status = c.CrawlNext(out html, out link, out ht)) != HttpStatusCode.Unused)
                 {
                     // Enforce the DEMO_LIMIT on number of pages checked
                     if (pages >= DEMO_LIMIT)

@@ -1,5 +1,5 @@
 using System;
-using Quavitix.InSite.SpellChecker;
+using GalriTix;
 using System.Collections;
 
 namespace Quavitix.InSite
