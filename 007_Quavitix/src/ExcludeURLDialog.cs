@@ -16,6 +16,7 @@ namespace Quavitix
 		/// The project whose ExcludedURLs list is replaced on OK.
 		/// </summary>
 		private JalriVia.SSProject p;
+		private JalriVia.QuavitixProject qp;
 		private System.Windows.Forms.ListBox lbExcludedURLs;
 		private System.Windows.Forms.TextBox tbNewURL;
 		private DALMEMEX.Controls.XPButton bNewURL;
@@ -34,6 +35,16 @@ namespace Quavitix
 			// The cast to string[] assumes ExcludedURLs holds only strings. Any other element
 			// makes ToArray throw.
 			this.lbExcludedURLs.Items.AddRange( (string[])this.p.ExcludedURLs.ToArray(typeof(string)) );
+		}
+
+		/// <summary>
+		/// Version 2 projects hold ExclusionPaths: listed and read back in their "Exclude=" form.
+		/// </summary>
+		public ExcludeURLDialog(JalriVia.QuavitixProject currentProject)
+		{
+			InitializeComponent();
+			this.qp = currentProject;
+			foreach (JalriVia.ExclusionPath ep in currentProject.ExcludedURLs) this.lbExcludedURLs.Items.Add(ep.ToString());
 		}
 
 		/// <summary>
@@ -161,7 +172,10 @@ namespace Quavitix
 			{
 				eList.Add(TestString);
 			}
-			this.p.ExcludedURLs = eList;
+			if (this.qp != null)
+				this.qp.ExcludedURLs = Array.ConvertAll((string[])eList.ToArray(typeof(string)), JalriVia.ExclusionPath.FromString);
+			else
+				this.p.ExcludedURLs = eList;
 			this.Close();
 		}
 

@@ -19,6 +19,7 @@ namespace Quavitix.InSite
     using JalriVia;
     using DALMEMEX.Controls.Bars;
     using Skybound.VisualStyles;
+    using Globals = Quavitix.InSite.Lib.Globals;
 
     public class Form2 : QuavitixMainForm
     {
@@ -36,7 +37,7 @@ namespace Quavitix.InSite
         private ExcludedPathListView eplvExcludedPaths;
         private ComboBox cbLanguage;
         private Label label3;
-        private XPButton bSmartSense;
+        private DALMEMEX.Controls.XPButton bSmartSense;
         private TabControl tcResults;
         private TabPage tpSpell;
         private QuavitixListView lvSpellingMistakes;
@@ -87,7 +88,7 @@ namespace Quavitix.InSite
         private CloneableContextMenuStrip cmDensity;
         private CloneableContextMenuStrip cmVerifiedLinks;
         private CloneableToolStripMenuItem miOpenVerifiedPage;
-        private XPButton bCustomWords;
+        private DALMEMEX.Controls.XPButton bCustomWords;
         private CommandBarButtonItem cbbiEmailSettings;
         private CommandBarButtonItem cbbiWordCount;
         private CommandBarButtonItem cbbiCustomDictionary;
@@ -786,6 +787,7 @@ namespace Quavitix.InSite
             this.miOpenReferrerInEditor});
             this.cmErrors.Name = "cmErrors";
             this.cmErrors.Size = new System.Drawing.Size(209, 48);
+            this.cmErrors.Opening += new System.ComponentModel.CancelEventHandler(this.cmErrors_Popup);
             // 
             // miOpenReferrer
             // 
@@ -907,7 +909,7 @@ namespace Quavitix.InSite
             this.miOpenVerifiedPage.Size = new System.Drawing.Size(191, 22);
             this.miOpenVerifiedPage.Text = "Open Page in Browser";
 
-            this.miOpenVerifiedPage.Click += new System.EventHandler(this.miOpenPage_Click);             
+            this.miOpenVerifiedPage.Click += new System.EventHandler(this.miOpenVerifiedPage_Click);             
             // 
             // tpKeywordDensity
             // 
@@ -1487,7 +1489,7 @@ namespace Quavitix.InSite
         /// project. After a delete, the first project is selected and loaded through the selection
         /// handler.
         /// </summary>
-        private void miDeleteProject_Click(object sender, EventArgs e)
+        protected override void miDeleteProject_Click(object sender, EventArgs e)
         {
             if (this.lbProjects.SelectedIndex != -1 && this.lbProjects.Items.Count > 1) {
 

@@ -1,0 +1,4 @@
+namespace Quavitix.InSite
+{
+    public delegate void WordCountSummaryFinishedHandler(object sender, System.EventArgs e);
+}

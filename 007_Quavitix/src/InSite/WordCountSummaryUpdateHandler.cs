@@ -1,0 +1,4 @@
+namespace Quavitix.InSite
+{
+    public delegate void WordCountSummaryUpdateHandler(object sender, WordCountEventArgs e);
+}
