@@ -1322,7 +1322,7 @@ namespace Quavitix.InSite
         /// </summary>
         protected override void bClear_Click(object sender, System.EventArgs e)
         {                        
-            String projDir = Path.Combine(Globals.COMMON_APP_DIR, Globals.PROJECT_FILES_DIR + "\\" + this.currentProject.Name);
+            String projDir = Path.Combine(Globals.COMMON_APP_DIR, Path.Combine(Globals.PROJECT_FILES_DIR, this.currentProject.Name));
 
             this.lvSpellCheckedPages.Clear();
             if (File.Exists(Path.Combine(projDir, "Checked.lv"))) {
@@ -1372,7 +1372,7 @@ namespace Quavitix.InSite
             this.Status("Loading saved results...please wait.");
             Application.DoEvents();
 
-            string projDir = Path.Combine(Globals.COMMON_APP_DIR, Globals.PROJECT_FILES_DIR + "\\" + this.currentProject.Name);
+            string projDir = Path.Combine(Globals.COMMON_APP_DIR, Path.Combine(Globals.PROJECT_FILES_DIR, this.currentProject.Name));
 
             ListViewSerializer.ListViewFromFile(this.lvKeywordPages, Path.Combine(projDir, "KeyPhrasePages.lv"));
 
@@ -1422,7 +1422,7 @@ namespace Quavitix.InSite
             Cursor.Current = Cursors.WaitCursor;
             Application.DoEvents();
 
-            String projDir = Path.Combine(Globals.COMMON_APP_DIR, Globals.PROJECT_FILES_DIR + "\\" + projectName);
+            String projDir = Path.Combine(Globals.COMMON_APP_DIR, Path.Combine(Globals.PROJECT_FILES_DIR, projectName));
 
             if (!Directory.Exists(projDir)) {
                 Directory.CreateDirectory(projDir);
@@ -1496,9 +1496,9 @@ namespace Quavitix.InSite
 
                 if (DialogResult.Yes == MessageBox.Show(this, "Are you sure you want to delete this project?",
                     "Confirm Delete", MessageBoxButtons.YesNo, MessageBoxIcon.Question)) {
-                    File.Delete(Path.Combine(Globals.COMMON_APP_DIR, @"Projects\" + this.lbProjects.Items[this.lbProjects.SelectedIndex] + PROJ_EXT));
+                    File.Delete(Path.Combine(Globals.COMMON_APP_DIR, Path.Combine(PROJ_DIR, this.lbProjects.Items[this.lbProjects.SelectedIndex] + PROJ_EXT)));
 
-                    String projDir = Path.Combine(Globals.COMMON_APP_DIR, Globals.PROJECT_FILES_DIR + "\\" + this.lbProjects.Items[this.lbProjects.SelectedIndex]);
+                    String projDir = Path.Combine(Globals.COMMON_APP_DIR, Path.Combine(Globals.PROJECT_FILES_DIR, (string)this.lbProjects.Items[this.lbProjects.SelectedIndex]));
 
                     if (Directory.Exists(projDir)) {
                         Directory.Delete(projDir, true);
@@ -1558,20 +1558,20 @@ namespace Quavitix.InSite
 
             this.Save_Click(this, new EventArgs());
 
-            String path = Path.Combine(Globals.COMMON_APP_DIR, "Projects\\" + newName + PROJ_EXT);
+            String path = Path.Combine(Globals.COMMON_APP_DIR, Path.Combine(PROJ_DIR, newName + PROJ_EXT));
 
             if (File.Exists(path))
                 File.Delete(path);
 
-            File.Move(Path.Combine(Globals.COMMON_APP_DIR, @"Projects\" + this.lbProjects.Items[this.lbProjects.SelectedIndex] + PROJ_EXT), path);
+            File.Move(Path.Combine(Globals.COMMON_APP_DIR, Path.Combine(PROJ_DIR, this.lbProjects.Items[this.lbProjects.SelectedIndex] + PROJ_EXT)), path);
 
-            String projDir = Path.Combine(Globals.COMMON_APP_DIR, Globals.PROJECT_FILES_DIR + "\\" + newName);
+            String projDir = Path.Combine(Globals.COMMON_APP_DIR, Path.Combine(Globals.PROJECT_FILES_DIR, newName));
 
             if (Directory.Exists(projDir)) {
                 Directory.Delete(projDir, true);
             }
 
-            Directory.Move(Path.Combine(Globals.COMMON_APP_DIR, Globals.PROJECT_FILES_DIR + @"\" + this.lbProjects.Items[this.lbProjects.SelectedIndex]), projDir);
+            Directory.Move(Path.Combine(Globals.COMMON_APP_DIR, Path.Combine(Globals.PROJECT_FILES_DIR, (string)this.lbProjects.Items[this.lbProjects.SelectedIndex])), projDir);
 
             // currentProject is cleared before the list changes, so that selecting the new name
             // loads the moved project instead of saving the old one over it.
@@ -1695,7 +1695,7 @@ namespace Quavitix.InSite
                     return;
                 }
 
-                this.currentProject.WriteProject(Path.Combine(Globals.COMMON_APP_DIR, @"Projects\" + rd.NewName + PROJ_EXT));
+                this.currentProject.WriteProject(Path.Combine(Globals.COMMON_APP_DIR, Path.Combine(PROJ_DIR, rd.NewName + PROJ_EXT)));
 
                 this.SaveResults(rd.NewName);
 
@@ -2502,7 +2502,7 @@ namespace Quavitix.InSite
                 if (page.StartsWith("/"))
                     page = page.Substring("/".Length);
 
-                String local = Path.Combine(CurrentProject.LocalPath, page.Replace("/", @"\").TrimStart('\\'));
+                String local = Path.Combine(CurrentProject.LocalPath, page.Replace('/', Path.DirectorySeparatorChar).TrimStart(Path.DirectorySeparatorChar));
 
                 try {
                     Process.Start(this.CurrentProject.Editor, "\"" + local + "\"");
@@ -2605,7 +2605,7 @@ namespace Quavitix.InSite
         /// The dictionary is reloaded only when none is loaded yet, or when its file name without
         /// extension differs from the project language. Switching between projects that use the
         /// same language therefore reuses the loaded word list. The file is expected at
-        /// Dictionaries\&lt;Language&gt;.dic under the startup folder, which is the same folder the
+        /// Dictionaries/&lt;Language&gt;.dic under the startup folder, which is the same folder the
         /// constructor lists.
         /// </summary>
         private void LoadDictionary()
@@ -2618,7 +2618,7 @@ namespace Quavitix.InSite
                 this.dictionary = new WordDictionary();
 
                 this.dictionary.DictionaryFile = Path.Combine
-                                (Application.StartupPath, @"Dictionaries\" + this.CurrentProject.Language + ".dic");
+                                (Application.StartupPath, Path.Combine("Dictionaries", this.CurrentProject.Language + ".dic"));
 
                 this.dictionary.Initialize();
                 this.Status("Done.");
