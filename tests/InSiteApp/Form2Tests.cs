@@ -214,6 +214,24 @@ namespace Tests.InSiteApp
         }
 
         [Fact]
+        public void StopEndsACheckThatWaitsOnTheSite()
+        {
+            var silent = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            silent.Start();
+            try {
+                Form2 f = Open();
+                f.CurrentProject.RootURL = "http://127.0.0.1:" + ((System.Net.IPEndPoint)silent.LocalEndpoint).Port + "/";
+                f.bGo_Click(f, EventArgs.Empty);
+                Pump(() => Status(f).StartsWith("Crawling"));
+                Call(f, "bStop_Click", f, EventArgs.Empty);
+                Pump(() => !Get<Thread>(f, "crawlerThread").IsAlive);
+                Assert.Equal("Stopped", Status(f));
+                Assert.True(Get<Button>(f, "bGo").Enabled);
+            }
+            finally { silent.Stop(); }
+        }
+
+        [Fact]
         public void ClosingTheWindowEndsWithoutLooping()
         {
             Form2 f = Open();

@@ -5,6 +5,7 @@ namespace Quavitix.InSite
     using System.Collections.Generic;
     using System.Net;
     using System.Text.RegularExpressions;
+    using System.Threading;
     using BrivaVio;
     using GalriTix;
     using JalriVia;
@@ -51,7 +52,8 @@ namespace Quavitix.InSite
         public void Run()
         {
             int pages = 0;
-            HttpStatusCode status = HttpStatusCode.Unused;
+            bool done = false;
+            HttpStatusCode status;
 
             try {
                 SpellCheckOptions spellOptions = new SpellCheckOptions();
@@ -83,6 +85,10 @@ namespace Quavitix.InSite
                 while ((status = c.CrawlNext(out html, out link, out ht)) != HttpStatusCode.Unused) {
                     if (pages >= DEMO_LIMIT)
                         break;
+                    // Stop aborts this thread; an abort that lands in a web request can come back
+                    // (under Mono) as a failed request with the abort still pending.
+                    if ((Thread.CurrentThread.ThreadState & ThreadState.AbortRequested) != 0)
+                        break;
 
                     int depth = 0;
                     depths.TryGetValue(link.Referer, out depth);
@@ -108,25 +114,24 @@ namespace Quavitix.InSite
                         this.parent.AddVerifiedLink(new VerifiedLink(link.URL, link.Referer, link.External));
                     }
 
-                    if (this.checkSingle) {
-                        status = HttpStatusCode.Unused;
+                    if (this.checkSingle)
                         break;
-                    }
                     this.parent.Status(CRAWLING + c.CrawlPeek());
                 }
+                done = status == HttpStatusCode.Unused || this.checkSingle;
             }
             catch (CrawlerURLException ue) {
                 this.parent.AddErrorRow(new LinkErrorRow(ue.URL, "Not a valid URL", ue.Referrer, 1));
             }
-            catch (System.Threading.ThreadAbortException) { }
+            catch (ThreadAbortException) { }
             catch (Exception e) {
                 this.parent.RaiseErrorBox(e);
             }
             finally {
-                if (status != HttpStatusCode.Unused && pages >= DEMO_LIMIT)
-                    this.parent.Status("Trial limit reached. Checking stopped.");
-                else if (status == HttpStatusCode.Unused)
+                if (done)
                     this.parent.Status("Done!");
+                else if (pages >= DEMO_LIMIT)
+                    this.parent.Status("Trial limit reached. Checking stopped.");
                 else
                     this.parent.Status("Stopped");
                 this.parent.WorkerFinished();
@@ -156,7 +161,7 @@ namespace Quavitix.InSite
                         this.parent.AddDensityPage(url);
                 }
             }
-            catch (System.Threading.ThreadAbortException) {
+            catch (ThreadAbortException) {
                 throw;
             }
             catch (Exception) {
