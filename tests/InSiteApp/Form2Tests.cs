@@ -31,16 +31,26 @@ namespace Tests.InSiteApp
         {
             Directory.CreateDirectory(dir);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
-            string dict = Path.Combine(Application.StartupPath, "Dictionaries");
-            Directory.CreateDirectory(dict);
-            File.WriteAllLines(Path.Combine(dict, "English.dic"), Words.Split(' '));
         }
+
+        /// <summary>
+        /// Form2 lists the dictionaries beside the program, here the shared test host folder: the
+        /// test's own language keeps clear of other tests' files there.
+        /// </summary>
+        static void WriteDictionary()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(DictFile));
+            File.WriteAllLines(DictFile, Words.Split(' '));
+        }
+
+        static readonly string DictFile = Path.Combine(Application.StartupPath, "Dictionaries", "InSiteTest.dic");
 
         public void Dispose()
         {
             foreach (Form2 f in forms) f.Dispose();
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfig);
             Directory.Delete(dir, true);
+            File.Delete(DictFile);
         }
 
         static Dictionary<string, string> Site(int extraPages)
@@ -58,6 +68,7 @@ namespace Tests.InSiteApp
 
         Form2 Open()
         {
+            WriteDictionary();
             Form2 f = new Form2(false);
             forms.Add(f);
             f.Show();
@@ -90,7 +101,9 @@ namespace Tests.InSiteApp
         static void Check(Form2 f, string root)
         {
             f.CurrentProject.RootURL = root;
+            f.CurrentProject.Language = "InSiteTest";
             f.CurrentProject.AddWordsAlert = false;
+            WriteDictionary();
             f.bGo_Click(f, EventArgs.Empty);
             Pump(() => !Get<Thread>(f, "crawlerThread").IsAlive);
         }
@@ -187,6 +200,9 @@ namespace Tests.InSiteApp
                 Call(f, "miSuggest_Click", suggestion, EventArgs.Empty);
                 Assert.Equal("spelling", Clipboard.GetText());
 
+                Call(f, "miCopyWordToClipboard_Click", f, EventArgs.Empty);
+                Assert.Equal("speling", Clipboard.GetText());
+
                 Call(f, "miAddWord_Click", f, EventArgs.Empty);
                 Assert.Contains("speling", Dictionary.ReadDictionary(f.CurrentProject.CustomDictionaryFilename));
                 Assert.DoesNotContain(Rows<MisspelledWord>(f, "lvSpellingMistakes"), w => w.Word == "speling");
@@ -214,6 +230,54 @@ namespace Tests.InSiteApp
         }
 
         [Fact]
+        public void RecheckRunsThatPageAlone()
+        {
+            using (var site = new TestSite(Site(0))) {
+                Form2 f = Open();
+                Check(f, site.Root);
+                var lv = Get<QuavitixListView>(f, "lvSpellingMistakes");
+                lv.SelectedItem = Rows<MisspelledWord>(f, "lvSpellingMistakes").Find(w => w.Word == "wrds");
+                OpenMenu(Get<ContextMenuStrip>(f, "cmResults"), lv);
+                int requests = site.Requests.Count;
+                Call(f, "miRecheck_Click", Get<ToolStripMenuItem>(f, "miRecheck"), EventArgs.Empty);
+                Pump(() => !Get<Thread>(f, "crawlerThread").IsAlive);
+                Assert.Equal(new[] { "/page2.html" }, site.Requests.GetRange(requests, site.Requests.Count - requests).ToArray());
+                Assert.Single(Rows<MisspelledWord>(f, "lvSpellingMistakes"), w => w.Word == "wrds");
+                Assert.Equal(3, lv.Count);
+            }
+        }
+
+        [Fact]
+        public void CheckedRowsAreHiddenWhenTheProjectSaysSo()
+        {
+            using (var site = new TestSite(Site(0))) {
+                Form2 f = Open();
+                Check(f, site.Root);
+                f.CurrentProject.HideCheckedResults = true;
+                var lv = Get<QuavitixListView>(f, "lvSpellingMistakes");
+                ((ListView)lv).Items[0].Checked = true;
+                Pump(() => lv.Count == 2);
+                Assert.Equal(2, lv.Count);
+                Assert.Equal("Spelling Errors: 2", Get<TabPage>(f, "tpSpell").Text);
+            }
+        }
+
+        [Fact]
+        public void WordCountSumsTheCheckedPages()
+        {
+            using (var site = new TestSite(Site(0))) {
+                Form2 f = Open();
+                Check(f, site.Root);
+                WordCountDialog wc = new WordCountDialog(f.CurrentProject, f);
+                wc.Show();
+                Pump(() => Get<Label>(wc, "lStatus").Text.StartsWith("Total Words"));
+                Assert.Contains(Get<QuavitixListView>(wc, "lvByWord").Items, w => ((WordCountByWordItem)w).Word == "page" && ((WordCountByWordItem)w).Count == 4);
+                Assert.Equal(2, Get<QuavitixListView>(wc, "lvByPage").Count);
+                wc.Close();
+            }
+        }
+
+        [Fact]
         public void StopEndsACheckThatWaitsOnTheSite()
         {
             var silent = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
@@ -221,6 +285,8 @@ namespace Tests.InSiteApp
             try {
                 Form2 f = Open();
                 f.CurrentProject.RootURL = "http://127.0.0.1:" + ((System.Net.IPEndPoint)silent.LocalEndpoint).Port + "/";
+                f.CurrentProject.Language = "InSiteTest";
+                WriteDictionary();
                 f.bGo_Click(f, EventArgs.Empty);
                 Pump(() => Status(f).StartsWith("Crawling"));
                 Call(f, "bStop_Click", f, EventArgs.Empty);

@@ -2402,10 +2402,14 @@ namespace Quavitix.InSite
 
                 Application.DoEvents();
                 Thread.Sleep(500);
-                lv.Remove(lv.Items[e.Index]);
+                // Removed once the check has finished: the list still raises ItemChecked for the row.
+                QuavitixListViewable row = lv.Items[e.Index];
+                this.BeginInvoke(new MethodInvoker(delegate {
+                    lv.Remove(row);
 
-                this.UpdateCounters();
-                this.ResultsChanged();
+                    this.UpdateCounters();
+                    this.ResultsChanged();
+                }));
             }
         }
 
