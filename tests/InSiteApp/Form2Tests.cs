@@ -248,6 +248,35 @@ namespace Tests.InSiteApp
         }
 
         [Fact]
+        public void APagePasswordSetFromTheResultsGoesToTheProject()
+        {
+            using (var site = new TestSite(Site(0))) {
+                Form2 f = Open();
+                Check(f, site.Root);
+                var lv = Get<QuavitixListView>(f, "lvSpellingMistakes");
+                lv.SelectedItem = Rows<MisspelledWord>(f, "lvSpellingMistakes").Find(w => w.Word == "wrds");
+                OpenMenu(Get<ContextMenuStrip>(f, "cmResults"), lv);
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += delegate {
+                    foreach (Form d in Application.OpenForms) {
+                        if (!(d is Quavitix.PasswordPageDialog)) continue;
+                        timer.Stop();
+                        Get<ComboBox>(d, "cbMode").SelectedItem = "HTTP";
+                        Get<TextBox>(d, "tbCredentials").Text = "user:pw";
+                        Call(d, "bAdd_Click", d, EventArgs.Empty);
+                        Call(d, "bOK_Click", d, EventArgs.Empty);
+                        return;
+                    }
+                };
+                timer.Start();
+                Call(f, "miSetPasswordInfo_Click", Get<ToolStripMenuItem>(f, "miSetPasswordInfo"), EventArgs.Empty);
+                PassSite p = Assert.Single(f.CurrentProject.Passwords);
+                Assert.Equal("page2.html|HTTP|user:pw", p.Serialize());
+                Assert.Single(Get<ListView>(f, "lvPasswords").Items);
+            }
+        }
+
+        [Fact]
         public void CheckedRowsAreHiddenWhenTheProjectSaysSo()
         {
             using (var site = new TestSite(Site(0))) {
