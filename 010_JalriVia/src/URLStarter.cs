@@ -6,7 +6,11 @@ namespace JalriVia {
     /// </summary>
     public class URLStarter {
         public static void RunURL(string url) {
-            Process.Start(url);
+            // Off Windows the shell would try to run a file such as a report itself.
+            if (System.Environment.OSVersion.Platform == System.PlatformID.Unix)
+                Process.Start("xdg-open", "\"" + url + "\"");
+            else
+                Process.Start(url);
         }
     }
 }
