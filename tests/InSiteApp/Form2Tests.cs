@@ -192,6 +192,22 @@ namespace Tests.InSiteApp
         }
 
         [Fact]
+        public void LinkDepthAndNameExclusionsLimitTheCheck()
+        {
+            var pages = Site(0);
+            pages["/page2.html"] = pages["/page2.html"].Replace("</body>", "<a href=\"deep.html\">next</a></body>");
+            pages["/deep.html"] = "<html><body><p>Another wrds page.</p></body></html>";
+            using (var site = new TestSite(pages)) {
+                Form2 f = Open();
+                f.CurrentProject.MaxLinkDepth = 1;
+                f.CurrentProject.ExcludedURLs = new[] { new ExclusionPath("missing.html", ExclusionType.NameOnly) };
+                Check(f, site.Root);
+                Assert.Equal(2, Rows<SpellCheckedPage>(f, "lvSpellCheckedPages").Count);
+                Assert.Empty(Rows<LinkErrorRow>(f, "lvLinkErrors"));
+            }
+        }
+
+        [Fact]
         public void SuggestionsGoToTheClipboardAndTheWordToTheCustomDictionary()
         {
             using (var site = new TestSite(Site(0))) {
