@@ -1,4 +1,5 @@
-// Stand-in for Chilkat.Zip (zip component) on System.IO.Compression. UnlockComponent answers "unlicensed" (false).
+// Stand-in for Chilkat.Zip (outside code, not to be had): writes the archive with
+// System.IO.Compression. UnlockComponent answers "unlicensed"; zipping itself still works.
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
@@ -7,43 +8,38 @@ namespace Chilkat
 {
     public class Zip
     {
-        private string zipPath;
-        private readonly List<string> files = new List<string>();
+        private string fileName;
+        private List<string> files = new List<string>();
 
         public bool UnlockComponent(string unlockCode)
         {
             return false;
         }
 
-        public bool NewZip(string zipPath)
+        public bool NewZip(string zipFileName)
         {
-            this.zipPath = zipPath;
-            files.Clear();
+            this.fileName = zipFileName;
+            this.files.Clear();
             return true;
         }
 
-        /// <summary>A file name or a wildcard pattern in a folder.</summary>
-        public bool AppendFiles(string pattern, bool recurse)
+        /// <summary>
+        /// Adds the files matching a path with an optional wildcard in its file name.
+        /// </summary>
+        public bool AppendFiles(string filePattern, bool recurse)
         {
-            string dir = Path.GetDirectoryName(Path.GetFullPath(pattern));
-            string[] found = Directory.Exists(dir) ? Directory.GetFiles(dir, Path.GetFileName(pattern), recurse ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly) : new string[0];
-            files.AddRange(found);
+            string dir = Path.GetDirectoryName(Path.GetFullPath(filePattern));
+            string[] found = Directory.GetFiles(dir, Path.GetFileName(filePattern), recurse ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly);
+            this.files.AddRange(found);
             return found.Length > 0;
         }
 
         public bool WriteZipAndClose()
         {
-            try
-            {
-                using (ZipArchive zip = ZipFile.Open(zipPath, ZipArchiveMode.Create))
-                    foreach (string f in files)
-                        zip.CreateEntryFromFile(f, Path.GetFileName(f));
-                return true;
+            using (ZipArchive zip = ZipFile.Open(this.fileName, ZipArchiveMode.Create)) {
+                foreach (string f in this.files) zip.CreateEntryFromFile(f, Path.GetFileName(f));
             }
-            catch (IOException)
-            {
-                return false;
-            }
+            return true;
         }
     }
 }
