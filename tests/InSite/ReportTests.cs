@@ -1,0 +1,143 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Xml.Linq;
+using GalriTix;
+using Quavitix.InSite;
+using Quavitix.InSite.Lib;
+using Xunit;
+
+namespace Tests.InSite
+{
+    public class ReportTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "insite-rep-" + Guid.NewGuid().ToString("N"));
+        private readonly string oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+
+        public ReportTests()
+        {
+            Directory.CreateDirectory(dir);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
+            // The runner shadow-copies the exe; its Reports folder has to sit beside the copy.
+            string reports = Path.Combine(Path.GetDirectoryName(typeof(InSiteReportEngine).Assembly.Location), "Reports");
+            string source = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports");
+            Directory.CreateDirectory(reports);
+            foreach (string f in Directory.GetFiles(source))
+                if (Path.GetFullPath(reports) != Path.GetFullPath(source)) File.Copy(f, Path.Combine(reports, Path.GetFileName(f)), true);
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfig);
+            Directory.Delete(dir, true);
+        }
+
+        private static Exception Run(OutputType type, string output, bool zip, InSiteOptions options = null)
+        {
+            InSiteProject p = new InSiteProject();
+            p.Name = "Shop";
+            p.RootURL = "http://127.0.0.1/shop/";
+            InSiteReportEngine engine = new InSiteReportEngine(p, options ?? new InSiteOptions(),
+                new List<MisspelledWord> { new MisspelledWord("a teh cat", "teh", "http://127.0.0.1/shop/a.html", WordErrorType.Spelling) },
+                new List<LinkErrorRow> { new LinkErrorRow("http://127.0.0.1/shop/gone.html", "404 Not Found", "http://127.0.0.1/shop/", 2) },
+                new List<SpellCheckedPage> { new SpellCheckedPage("http://127.0.0.1/shop/a.html") },
+                new List<VerifiedLink> { new VerifiedLink("http://127.0.0.1/shop/logo.png", "http://127.0.0.1/shop/", false) },
+                new string[0], null, new ReportOptions(true, true, true, true, false, false, false, type, output, zip));
+            engine.GenerateReport();
+            return engine.LastException;
+        }
+
+        [Fact]
+        public void CsvReportListsEachSection()
+        {
+            string file = Path.Combine(dir, "r.csv");
+            Assert.Null(Run(OutputType.CSV, file, false));
+            string csv = File.ReadAllText(file);
+            Assert.StartsWith("Shop (http://127.0.0.1/shop/)", csv);
+            Assert.Contains("\"http://127.0.0.1/shop/a.html\",\"teh\",\"Spelling\",\"a teh cat\"", csv);
+            Assert.Contains("\"http://127.0.0.1/shop/gone.html\",\"404 Not Found\",\"2\",\"http://127.0.0.1/shop/\"", csv);
+            Assert.Contains("\"http://127.0.0.1/shop/logo.png\",\"Internal\",\"http://127.0.0.1/shop/\"", csv);
+        }
+
+        [Fact]
+        public void PdfReportRendersTheDefinitionWithLogoAndRows()
+        {
+            string file = Path.Combine(dir, "r.pdf");
+            Assert.Null(Run(OutputType.PDF, file, false));
+            string pdf = Encoding.GetEncoding(28591).GetString(File.ReadAllBytes(file));
+            Assert.StartsWith("%PDF-1.4", pdf);
+            Assert.EndsWith("%%EOF\n", pdf);
+            Assert.Contains("/Filter /DCTDecode", pdf);
+            Assert.Contains("(Website Report) Tj", pdf);
+            Assert.Contains("(teh) Tj", pdf);
+            Assert.Contains("(404 Not Found) Tj", pdf);
+        }
+
+        [Fact]
+        public void ExcelReportIsASpreadsheetWithNumbers()
+        {
+            string file = Path.Combine(dir, "r.xls");
+            Assert.Null(Run(OutputType.Excel, file, false));
+            XNamespace ss = "urn:schemas-microsoft-com:office:spreadsheet";
+            List<XElement> data = new List<XElement>(XDocument.Load(file).Descendants(ss + "Data"));
+            Assert.Contains(data, d => d.Value == "http://127.0.0.1/shop/" );
+            Assert.Contains(data, d => d.Value == "2" && (string)d.Attribute(ss + "Type") == "Number");
+            Assert.Contains(data, d => d.Value == "teh");
+        }
+
+        [Fact]
+        public void EmailedReportIsZippedAndSentThroughTheSmtpServer()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 25);
+            listener.Start();
+            string mail = null;
+            Thread server = new Thread(() => mail = Smtp(listener));
+            server.Start();
+            InSiteOptions o = new InSiteOptions();
+            o.EmailServer = "127.0.0.1";
+            o.EmailSender = "insite@example.test";
+            Exception e = Run(OutputType.CSV, "boss@example.test", true, o);
+            Assert.True(server.Join(10000));
+            listener.Stop();
+            Assert.Null(e);
+            Assert.Contains("RCPT TO:<boss@example.test>", mail);
+            Assert.Contains("Subject: InSite Website Report - Shop (http://127.0.0.1/shop/)", mail);
+            Assert.Contains("Total Spelling Errors: 1", mail);
+            string zip = Regex.Match(mail, "name=\"?Report.zip\"?[\\s\\S]*?\r\n\r\n([A-Za-z0-9+/=\r\n]+)\r\n\r\n").Groups[1].Value;
+            string archive = Encoding.GetEncoding(28591).GetString(Convert.FromBase64String(zip));
+            Assert.StartsWith("PK\x03\x04", archive);
+            Assert.Contains("Report.csv", archive);
+            Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), "Report.zip")));
+        }
+
+        /// <summary>A one-message SMTP server; returns the commands and data it received.</summary>
+        private static string Smtp(TcpListener listener)
+        {
+            StringBuilder got = new StringBuilder();
+            using (TcpClient c = listener.AcceptTcpClient())
+            {
+                c.ReceiveTimeout = 5000;
+                StreamReader r = new StreamReader(c.GetStream());
+                StreamWriter w = new StreamWriter(c.GetStream()) { AutoFlush = true, NewLine = "\r\n" };
+                w.WriteLine("220 localhost");
+                for (string line; (line = r.ReadLine()) != null;)
+                {
+                    got.AppendLine(line);
+                    if (line.StartsWith("DATA"))
+                    {
+                        w.WriteLine("354 go on");
+                        while ((line = r.ReadLine()) != "." && line != null) got.Append(line).Append("\r\n");
+                    }
+                    w.WriteLine(line.StartsWith("QUIT") ? "221 bye" : "250 ok");
+                    if (line.StartsWith("QUIT")) break;
+                }
+            }
+            return got.ToString();
+        }
+    }
+}
