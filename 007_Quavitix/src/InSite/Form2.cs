@@ -1655,6 +1655,9 @@ namespace Quavitix.InSite
                 ErrorReport err = new ErrorReport(ex, this.version, this.currentProject);
                 err.ShowDialog();
             }
+            else {
+                this.exitCode = Globals.E_CRAWLER;
+            }
         }
 
         /// <summary>
@@ -1942,8 +1945,8 @@ namespace Quavitix.InSite
         /// <summary>
         /// Marshalled to the UI thread so that a scheduled run can call it from another thread. The
         /// list contents are copied into plain lists for the report engine, and the keyword pages
-        /// are sorted alphabetically. A file report is opened when it completes. An email report is
-        /// not.
+        /// are sorted alphabetically. In an interactive run a file report is opened when it completes
+        /// (an email report is not) and a failure is shown; otherwise a failure becomes the exit code.
         /// </summary>
         public void DoReport(ReportOptions repOptions)
         {
@@ -1988,17 +1991,23 @@ namespace Quavitix.InSite
 
                 wait.ShowDialog();
 
-                if (wait.Status == ReportEngineStatus.Complete && !repOptions.IsEmail) {
+                if (wait.Status == ReportEngineStatus.Complete && !repOptions.IsEmail && this.interactive) {
                     URLStarter.RunURL(repOptions.OutputPath);
                 }
             }
             catch (System.Web.HttpException) {
-                MessageBox.Show("An error occurred while trying to email your report. " +
-                                 "Check your mail settings under options and try again.", "Export Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                this.exitCode = Globals.E_REPORT_ENG;
+                if (this.interactive) {
+                    MessageBox.Show("An error occurred while trying to email your report. " +
+                                     "Check your mail settings under options and try again.", "Export Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                }
             }
             catch (Exception x) {
-                MessageBox.Show("An error occurred while trying to generate your report. " + x.Message, "Export Error",
-                                    MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                this.exitCode = Globals.E_REPORT_ENG;
+                if (this.interactive) {
+                    MessageBox.Show("An error occurred while trying to generate your report. " + x.Message, "Export Error",
+                                        MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                }
             }
             finally {
 
@@ -2580,6 +2589,50 @@ namespace Quavitix.InSite
         
         static Form2 mainForm;
 
+        private int exitCode;
+
+        /// <summary>
+        /// Checks the project the switches name and writes its report. Returns 0, or the exit code of
+        /// the step that failed (a project that is not listed cannot be crawled).
+        /// </summary>
+        private int RunReport(string[] args)
+        {
+            string[] sections = { Globals.CL_SPELLING, Globals.CL_LINKERRORS, Globals.CL_PAGESUMMARY, Globals.CL_LINKSUMMARY,
+                                  Globals.CL_WORDCOUNTBYWORD, Globals.CL_WORDCOUNTBYPAGE, Globals.CL_WORDDENSITY };
+            bool[] include = new bool[sections.Length];
+            string project = null, output = null;
+            OutputType type = OutputType.PDF;
+            bool zip = false;
+            foreach (string arg in args) {
+                if (arg.StartsWith(Globals.CL_PROJECT)) project = arg.Substring(Globals.CL_PROJECT.Length);
+                else if (arg.StartsWith(Globals.CL_OUTPUTFILE)) output = arg.Substring(Globals.CL_OUTPUTFILE.Length);
+                else if (arg.StartsWith(Globals.CL_OUTPUTTYPE)) type = (OutputType)Enum.Parse(typeof(OutputType), arg.Substring(Globals.CL_OUTPUTTYPE.Length));
+                else if (arg == Globals.CL_ZIP) zip = true;
+                else if (Array.IndexOf(sections, arg) >= 0) include[Array.IndexOf(sections, arg)] = true;
+            }
+
+            int index = this.lbProjects.Items.IndexOf(project);
+            if (index < 0) {
+                return Globals.E_CRAWLER;
+            }
+            this.lbProjects.SelectedIndex = index;
+
+            // The worker hands its rows over through Invoke, which needs the window handle and a
+            // message loop.
+            this.CreateHandle();
+            this.bGo_Click(this, EventArgs.Empty);
+            while (this.crawlerThread.IsAlive) {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            Application.DoEvents();
+
+            if (this.exitCode == 0) {
+                this.DoReport(new ReportOptions(include[0], include[1], include[2], include[3], include[4], include[5], include[6], type, output, zip));
+            }
+            return this.exitCode;
+        }
+
         /// <summary>
         /// The form is created before the exception handlers are attached, so that the handlers
         /// always have a mainForm to read. The visual style context wraps the whole message loop.
@@ -2589,11 +2642,15 @@ namespace Quavitix.InSite
         {
             using(VisualStyleContext vsc = VisualStyleContext.Create())
             {
-                Form2.mainForm = new Form2(true);
+                // Switches, as InSiteScheduleEditor.GetParameters writes them, ask for an unattended run.
+                Form2.mainForm = new Form2(args.Length == 0);
 
                 Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(Application_ThreadException);
                 AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(CurrentDomain_UnhandledException);
 
+                if (args.Length > 0) {
+                    return Form2.mainForm.RunReport(args);
+                }
                 Application.Run(Form2.mainForm);
             }
 

@@ -94,7 +94,8 @@ namespace Quavitix.Forms
                 MessageBox.Show(this, "Please select a project.", "Scheduler", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            // Handing the run GetParameters() describes to the system scheduler is not written yet.
+            TaskScheduler.ScheduledTasks.Add(this.version.ProductName() + " - " + this.lbProj.SelectedItem, Application.ExecutablePath,
+                this.GetParameters(), this.dtpTime.Value, (string)this.cbFrequency.SelectedItem);
         }
     }
 }
