@@ -1,15 +1,20 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Xml.Linq;
+using System.Windows.Forms;
 using GalriTix;
+using QuavitixVersion = JalriVia.QuavitixVersion;
 using Quavitix.InSite;
 using Quavitix.InSite.Lib;
+using Tests.Libraries;
 using Xunit;
 
 namespace Tests.InSite
@@ -113,6 +118,56 @@ namespace Tests.InSite
             Assert.StartsWith("PK\x03\x04", archive);
             Assert.Contains("Report.csv", archive);
             Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), "Report.zip")));
+        }
+
+        [Fact]
+        public void ScheduledCommandLineRunsTheProjectToItsReport()
+        {
+            using (TestSite site = new TestSite(new Dictionary<string, string> {
+                { "/", "<html><body><p>A speling mistake.</p><a href=\"gone.html\">gone</a></body></html>" } }))
+            {
+                InSiteProject p = new InSiteProject();
+                p.RootURL = site.Root;
+                Directory.CreateDirectory(Path.Combine(Globals.COMMON_APP_DIR, "Projects"));
+                p.WriteProject(Path.Combine(Globals.COMMON_APP_DIR, "Projects", "Site.pro"));
+                string report = Path.Combine(dir, "site report.csv");
+                using (InSiteScheduleEditor ed = new InSiteScheduleEditor(new[] { "Site" }, "Site", new QuavitixVersion("InSite", "Trial Edition", "2.0.10", "20001")))
+                {
+                    ed.Show();
+                    Controls(ed).OfType<TextBox>().Single().Text = report;
+                    Controls(ed).OfType<ComboBox>().Single(c => c.Items.Contains("CSV")).SelectedItem = "CSV";
+                    Controls(ed).OfType<Button>().Single(b => b.Text == "Add to Schedule").PerformClick();
+                }
+                string job = Directory.GetFiles(Path.Combine(dir, "Scheduled Tasks"), "*.job").Single();
+                string args = File.ReadAllLines(job).Single(l => l.StartsWith("Arguments=")).Substring("Arguments=".Length);
+                File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Dictionaries")).FullName, "English.dic"), "a\nmistake\ngone\n");
+
+                Assert.Equal(0, RunExe(args));
+                string csv = File.ReadAllText(report);
+                Assert.Contains("\"speling\",\"Spelling\"", csv);
+                Assert.Contains("gone.html\",\"404", csv);
+                Assert.Equal(Globals.E_CRAWLER, RunExe(args.Replace("-project=Site", "-project=Other")));
+            }
+        }
+
+        private int RunExe(string args)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "QuavitixInSite.exe") + "\" " + args);
+            psi.UseShellExecute = false;
+            psi.RedirectStandardOutput = psi.RedirectStandardError = true;
+            psi.EnvironmentVariables["XDG_CONFIG_HOME"] = dir;
+            using (Process p = Process.Start(psi))
+            {
+                p.StandardOutput.ReadToEndAsync();
+                p.StandardError.ReadToEndAsync();
+                if (!p.WaitForExit(60000)) p.Kill();
+                return p.HasExited ? p.ExitCode : -1;
+            }
+        }
+
+        private static IEnumerable<Control> Controls(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Controls(x)));
         }
 
         /// <summary>A one-message SMTP server; returns the commands and data it received.</summary>
