@@ -17,6 +17,10 @@ using Quavitix.InSite.Lib;
 using Tests.Libraries;
 using Xunit;
 
+// tests/xunit.runner.json is not copied beside Tests.dll, so its "parallelizeTestCollections": false
+// had no effect: test classes ran at once and raced on XDG_CONFIG_HOME (the application data folder).
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests.InSite
 {
     public class ReportTests : IDisposable
