@@ -151,6 +151,7 @@ namespace Tests.InSite
                 Assert.Contains("\"speling\",\"Spelling\"", csv);
                 Assert.Contains("gone.html\",\"404", csv);
                 Assert.Equal(Globals.E_CRAWLER, RunExe(args.Replace("-project=Site", "-project=Other")));
+                Assert.Equal(Globals.E_REPORT_ENG, RunExe(args.Replace(report, Path.Combine(dir, "missing", "r.csv"))));
             }
         }
 
