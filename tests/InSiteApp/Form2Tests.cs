@@ -14,6 +14,11 @@ using Quavitix.InSite.SpellChecker;
 using Tests.Libraries;
 using Xunit;
 
+// tests/xunit.runner.json asks for no parallel test collections but is not copied beside the test
+// assembly; tests here and in other areas change process-wide state (XDG_CONFIG_HOME, the test host's
+// Dictionaries folder).
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests.InSiteApp
 {
     /// <summary>
@@ -31,16 +36,26 @@ namespace Tests.InSiteApp
         {
             Directory.CreateDirectory(dir);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
-            string dict = Path.Combine(Application.StartupPath, "Dictionaries");
-            Directory.CreateDirectory(dict);
-            File.WriteAllLines(Path.Combine(dict, "English.dic"), Words.Split(' '));
         }
+
+        /// <summary>
+        /// Form2 lists the dictionaries beside the program, here the shared test host folder: the
+        /// test's own language keeps clear of other tests' files there.
+        /// </summary>
+        static void WriteDictionary()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(DictFile));
+            File.WriteAllLines(DictFile, Words.Split(' '));
+        }
+
+        static readonly string DictFile = Path.Combine(Application.StartupPath, "Dictionaries", "InSiteTest.dic");
 
         public void Dispose()
         {
             foreach (Form2 f in forms) f.Dispose();
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfig);
             Directory.Delete(dir, true);
+            File.Delete(DictFile);
         }
 
         static Dictionary<string, string> Site(int extraPages)
@@ -58,6 +73,7 @@ namespace Tests.InSiteApp
 
         Form2 Open()
         {
+            WriteDictionary();
             Form2 f = new Form2(false);
             forms.Add(f);
             f.Show();
@@ -90,7 +106,9 @@ namespace Tests.InSiteApp
         static void Check(Form2 f, string root)
         {
             f.CurrentProject.RootURL = root;
+            f.CurrentProject.Language = "InSiteTest";
             f.CurrentProject.AddWordsAlert = false;
+            WriteDictionary();
             f.bGo_Click(f, EventArgs.Empty);
             Pump(() => !Get<Thread>(f, "crawlerThread").IsAlive);
         }
@@ -174,6 +192,22 @@ namespace Tests.InSiteApp
         }
 
         [Fact]
+        public void LinkDepthAndNameExclusionsLimitTheCheck()
+        {
+            var pages = Site(0);
+            pages["/page2.html"] = pages["/page2.html"].Replace("</body>", "<a href=\"deep.html\">next</a></body>");
+            pages["/deep.html"] = "<html><body><p>Another wrds page.</p></body></html>";
+            using (var site = new TestSite(pages)) {
+                Form2 f = Open();
+                f.CurrentProject.MaxLinkDepth = 1;
+                f.CurrentProject.ExcludedURLs = new[] { new ExclusionPath("missing.html", ExclusionType.NameOnly) };
+                Check(f, site.Root);
+                Assert.Equal(2, Rows<SpellCheckedPage>(f, "lvSpellCheckedPages").Count);
+                Assert.Empty(Rows<LinkErrorRow>(f, "lvLinkErrors"));
+            }
+        }
+
+        [Fact]
         public void SuggestionsGoToTheClipboardAndTheWordToTheCustomDictionary()
         {
             using (var site = new TestSite(Site(0))) {
@@ -186,6 +220,9 @@ namespace Tests.InSiteApp
                 Assert.Equal("spelling", suggestion.Text);
                 Call(f, "miSuggest_Click", suggestion, EventArgs.Empty);
                 Assert.Equal("spelling", Clipboard.GetText());
+
+                Call(f, "miCopyWordToClipboard_Click", f, EventArgs.Empty);
+                Assert.Equal("speling", Clipboard.GetText());
 
                 Call(f, "miAddWord_Click", f, EventArgs.Empty);
                 Assert.Contains("speling", Dictionary.ReadDictionary(f.CurrentProject.CustomDictionaryFilename));
@@ -211,6 +248,103 @@ namespace Tests.InSiteApp
                 Check(f, site.Root);
                 Assert.Equal(before, page2());
             }
+        }
+
+        [Fact]
+        public void RecheckRunsThatPageAlone()
+        {
+            using (var site = new TestSite(Site(0))) {
+                Form2 f = Open();
+                Check(f, site.Root);
+                var lv = Get<QuavitixListView>(f, "lvSpellingMistakes");
+                lv.SelectedItem = Rows<MisspelledWord>(f, "lvSpellingMistakes").Find(w => w.Word == "wrds");
+                OpenMenu(Get<ContextMenuStrip>(f, "cmResults"), lv);
+                int requests = site.Requests.Count;
+                Call(f, "miRecheck_Click", Get<ToolStripMenuItem>(f, "miRecheck"), EventArgs.Empty);
+                Pump(() => !Get<Thread>(f, "crawlerThread").IsAlive);
+                Assert.Equal(new[] { "/page2.html" }, site.Requests.GetRange(requests, site.Requests.Count - requests).ToArray());
+                Assert.Single(Rows<MisspelledWord>(f, "lvSpellingMistakes"), w => w.Word == "wrds");
+                Assert.Equal(3, lv.Count);
+            }
+        }
+
+        [Fact]
+        public void APagePasswordSetFromTheResultsGoesToTheProject()
+        {
+            using (var site = new TestSite(Site(0))) {
+                Form2 f = Open();
+                Check(f, site.Root);
+                var lv = Get<QuavitixListView>(f, "lvSpellingMistakes");
+                lv.SelectedItem = Rows<MisspelledWord>(f, "lvSpellingMistakes").Find(w => w.Word == "wrds");
+                OpenMenu(Get<ContextMenuStrip>(f, "cmResults"), lv);
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += delegate {
+                    foreach (Form d in Application.OpenForms) {
+                        if (!(d is Quavitix.PasswordPageDialog)) continue;
+                        timer.Stop();
+                        Get<ComboBox>(d, "cbMode").SelectedItem = "HTTP";
+                        Get<TextBox>(d, "tbCredentials").Text = "user:pw";
+                        Call(d, "bAdd_Click", d, EventArgs.Empty);
+                        Call(d, "bOK_Click", d, EventArgs.Empty);
+                        return;
+                    }
+                };
+                timer.Start();
+                Call(f, "miSetPasswordInfo_Click", Get<ToolStripMenuItem>(f, "miSetPasswordInfo"), EventArgs.Empty);
+                PassSite p = Assert.Single(f.CurrentProject.Passwords);
+                Assert.Equal("page2.html|HTTP|user:pw", p.Serialize());
+                Assert.Single(Get<ListView>(f, "lvPasswords").Items);
+            }
+        }
+
+        [Fact]
+        public void CheckedRowsAreHiddenWhenTheProjectSaysSo()
+        {
+            using (var site = new TestSite(Site(0))) {
+                Form2 f = Open();
+                Check(f, site.Root);
+                f.CurrentProject.HideCheckedResults = true;
+                var lv = Get<QuavitixListView>(f, "lvSpellingMistakes");
+                ((ListView)lv).Items[0].Checked = true;
+                Pump(() => lv.Count == 2);
+                Assert.Equal(2, lv.Count);
+                Assert.Equal("Spelling Errors: 2", Get<TabPage>(f, "tpSpell").Text);
+            }
+        }
+
+        [Fact]
+        public void WordCountSumsTheCheckedPages()
+        {
+            using (var site = new TestSite(Site(0))) {
+                Form2 f = Open();
+                Check(f, site.Root);
+                WordCountDialog wc = new WordCountDialog(f.CurrentProject, f);
+                wc.Show();
+                Pump(() => Get<Label>(wc, "lStatus").Text.StartsWith("Total Words"));
+                Assert.Contains(Get<QuavitixListView>(wc, "lvByWord").Items, w => ((WordCountByWordItem)w).Word == "page" && ((WordCountByWordItem)w).Count == 4);
+                Assert.Equal(2, Get<QuavitixListView>(wc, "lvByPage").Count);
+                wc.Close();
+            }
+        }
+
+        [Fact]
+        public void StopEndsACheckThatWaitsOnTheSite()
+        {
+            var silent = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            silent.Start();
+            try {
+                Form2 f = Open();
+                f.CurrentProject.RootURL = "http://127.0.0.1:" + ((System.Net.IPEndPoint)silent.LocalEndpoint).Port + "/";
+                f.CurrentProject.Language = "InSiteTest";
+                WriteDictionary();
+                f.bGo_Click(f, EventArgs.Empty);
+                Pump(() => Status(f).StartsWith("Crawling"));
+                Call(f, "bStop_Click", f, EventArgs.Empty);
+                Pump(() => !Get<Thread>(f, "crawlerThread").IsAlive);
+                Assert.Equal("Stopped", Status(f));
+                Assert.True(Get<Button>(f, "bGo").Enabled);
+            }
+            finally { silent.Stop(); }
         }
 
         [Fact]
