@@ -17,7 +17,6 @@ using Xunit;
 // tests/xunit.runner.json asks for no parallel test collections but is not copied beside the test
 // assembly; tests here and in other areas change process-wide state (XDG_CONFIG_HOME, the test host's
 // Dictionaries folder).
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Tests.InSiteApp
 {
