@@ -14,9 +14,6 @@ using Quavitix.InSite.SpellChecker;
 using Tests.Libraries;
 using Xunit;
 
-// tests/xunit.runner.json asks for no parallel test collections but is not copied beside the test
-// assembly; tests here and in other areas change process-wide state (XDG_CONFIG_HOME, the test host's
-// Dictionaries folder).
 
 namespace Tests.InSiteApp
 {
