@@ -1490,7 +1490,7 @@ namespace Quavitix
 			// mistake counter is then rebuilt from the rows that remain.
 			foreach (string word in sa)
 			{
-				foreach (ListViewItem lvi in this.lvResults.Items)
+				foreach (ListViewItem lvi in new System.Collections.ArrayList(this.lvResults.Items))
 				{
 					if (lvi.SubItems[WORD_COLUMN].Text == word)
 					{
@@ -1685,7 +1685,7 @@ namespace Quavitix
 				//spin through ListView result items and remove any that appear in dictionary
 				for (int i=0;i<words.Length;i++) words[i] = words[i].ToLower();
 
-				foreach (ListViewItem lvi in this.lvResults.Items)
+				foreach (ListViewItem lvi in new System.Collections.ArrayList(this.lvResults.Items))
 				{
 					string lviWord = lvi.SubItems[WORD_COLUMN].Text.ToLower();
 

@@ -31,7 +31,8 @@ namespace Quavitix
         public void Run()
         {
             int pages = 0;
-            HttpStatusCode status = HttpStatusCode.Unused;
+            // Not Unused before the first page, so a stop during it is not reported as "Done!".
+            HttpStatusCode status = HttpStatusCode.Continue;
             ArrayList mistakes;
 
             try
