@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -59,9 +58,9 @@ namespace Tests.Quavitix
             foreach (var f in new[] { "custom.dic", "Options.cfg" }) File.Delete(Path.Combine(Dir, f));
         }
 
-        static void Project(string name, string root, params string[] lines)
+        static void Project(string name, string root)
         {
-            File.WriteAllLines(Path.Combine(Dir, "Projects/" + name + ".pro"), new[] { "Language=English", "RootURL=" + root }.Concat(lines));
+            File.WriteAllLines(Path.Combine(Dir, "Projects/" + name + ".pro"), new[] { "Language=English", "RootURL=" + root });
         }
 
         T Get<T>(string field, object owner = null)
@@ -83,6 +82,8 @@ namespace Tests.Quavitix
             cm.MenuItems.Cast<MenuItem>().First(m => m.Text == item).PerformClick();
         }
 
+        /// <summary>Types a root URL and leaves the box, which stores it in the project.</summary>
+        void Root(string url) { Get<TextBox>("tbURL").Text = url; Get<TextBox>("tbURL").Focus(); Get<ListBox>("lbProjects").Focus(); }
         string Status { get { return Get<Label>("lStatus").Text; } }
         string[] Rows(string list) { return Get<ListView>(list).Items.Cast<ListViewItem>().Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))).ToArray(); }
         string[] Crawled { get { return Get<ListBox>("lbCrawled").Items.Cast<string>().ToArray(); } }
@@ -124,8 +125,7 @@ namespace Tests.Quavitix
             bool served = false;
             using (var slow = new Server(ctx => { served = true; return big; }))
             {
-                Get<TextBox>("tbURL").Text = slow.Root + "index.html";
-                Get<TextBox>("tbURL").Focus(); Get<ListBox>("lbProjects").Focus();
+                Root(slow.Root + "index.html");
                 Click("bGo");
                 WaitFor(() => served);
                 Thread.Sleep(300);
@@ -144,8 +144,7 @@ namespace Tests.Quavitix
             var pages = Enumerable.Range(0, 12).ToDictionary(i => "/p" + i + ".html", i => "<a href=\"p" + (i + 1) + ".html\">next</a>");
             using (var many = new TestSite(pages))
             {
-                Get<TextBox>("tbURL").Text = many.Root + "p0.html";
-                Get<TextBox>("tbURL").Focus(); Get<ListBox>("lbProjects").Focus();
+                Root(many.Root + "p0.html");
                 Go();
                 Assert.Equal("Trial limit reached. Checking stopped.", Status);
                 Assert.Equal(10, Crawled.Length);
@@ -158,7 +157,7 @@ namespace Tests.Quavitix
         {
             Project("Other", "http://127.0.0.1/");
             using (var second = new V1.Form1())
-                Assert.Equal(1, Get<ListBox>("lbProjects", second).Items.Count);
+                Assert.Single(Get<ListBox>("lbProjects", second).Items);
             var captions = new List<string>();
             Answer(DialogResult.OK, captions);
             Click("bNew");
@@ -217,8 +216,7 @@ namespace Tests.Quavitix
                 return null;
             }))
             {
-                Get<TextBox>("tbURL").Text = locked.Root + "index.html";
-                Get<TextBox>("tbURL").Focus(); Get<ListBox>("lbProjects").Focus();
+                Root(locked.Root + "index.html");
                 Go();
                 Assert.Equal(2, Rows("lvErrors").Count(r => r.Contains("401 - Unauthorized")));
                 Answer(f => {
@@ -323,8 +321,7 @@ namespace Tests.Quavitix
         [Fact]
         public void ClosingAsksToSaveChangesThenCloses()
         {
-            Get<TextBox>("tbURL").Text = "http://127.0.0.1/changed/";
-            Get<TextBox>("tbURL").Focus(); Get<ListBox>("lbProjects").Focus();
+            Root("http://127.0.0.1/changed/");
             var captions = new List<string>();
             Answer(DialogResult.Cancel, captions);
             form.Close();
