@@ -122,13 +122,12 @@ namespace Tests.Quavitix
         {
             // The abort is sent while the worker spell checks a long page (under Mono an abort during a blocked request is lost).
             var big = "<p>" + string.Concat(Enumerable.Repeat("the cat sat and a cat is bad ", 200000)) + "</p><a href=\"next.html\">next</a>";
-            bool served = false;
-            using (var slow = new Server(ctx => { served = true; return big; }))
+            using (var slow = new Server(ctx => big))
             {
                 Root(slow.Root + "index.html");
                 Click("bGo");
-                WaitFor(() => served);
-                Thread.Sleep(300);
+                WaitFor(() => slow.Sent > 0);
+                Thread.Sleep(200);
                 Click("bStop");
                 WaitFor(() => Get<Button>("bGo").Enabled);
             }
@@ -340,6 +339,7 @@ namespace Tests.Quavitix
     {
         readonly HttpListener listener = new HttpListener();
         public readonly string Root = "http://127.0.0.1:" + new Random().Next(40000, 60000) + "/";
+        public int Sent;
 
         public Server(Func<HttpListenerContext, string> page)
         {
@@ -356,6 +356,7 @@ namespace Tests.Quavitix
                             var body = page(ctx);
                             if (body != null) { ctx.Response.ContentType = "text/html"; var data = Encoding.UTF8.GetBytes(body); ctx.Response.OutputStream.Write(data, 0, data.Length); }
                             ctx.Response.Close();
+                            Interlocked.Increment(ref Sent);
                         }
                         catch { }
                     });
