@@ -7,19 +7,21 @@ namespace Quavitix
 	/// </summary>
 	public class Version
 	{
+		private static JalriVia.QuavitixVersion version = new JalriVia.QuavitixVersion("InSite", "Trial Edition", "1.0.0", "20001");
+
 		public static string ProductName()
 		{
-			return "Quavitix InSite";
+			return version.ProductName();
 		}
 
 		public static string VersionNumber()
 		{
-			return "1.0.0";
+			return version.VersionNumber();
 		}
 
 		public static string ProductEdition()
 		{
-			return "Trial Edition";
+			return version.ProductEdition();
 		}
 	}
 }
