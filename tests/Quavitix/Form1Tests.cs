@@ -11,6 +11,10 @@ using Tests.Libraries;
 using Xunit;
 using V1 = Quavitix;
 
+// tests/xunit.runner.json (parallelizeTestCollections false) is not copied beside Tests.dll, so test classes ran in
+// parallel: forms of one class then answer or close (Application.Exit) the windows of another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests.Quavitix
 {
     /// <summary>Version 1 (Form1) driven through its own buttons, menus and dialogs; data lives beside the running exe.</summary>
@@ -21,7 +25,9 @@ namespace Tests.Quavitix
         readonly TestSite site;
         readonly V1.Form1 form;
         readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
+        readonly List<Form> handled = Application.OpenForms.Cast<Form>().ToList();
         readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+        DateTime unanswered = DateTime.MaxValue;
 
         public Form1Tests()
         {
@@ -37,9 +43,15 @@ namespace Tests.Quavitix
             Project("Site", site.Root + "site/index.html");
             form = new V1.Form1();
             form.Show();
+            // Each new modal window gets the next answer; one nobody answers is closed after 10 s so a test fails instead of hanging.
             timer.Tick += (s, e) => {
-                var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != form && f.Modal && f.Visible);
-                if (dialog != null && answers.Count > 0) answers.Dequeue()(dialog);
+                var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != form && f.Modal && f.Visible && !f.InvokeRequired && !handled.Contains(f));
+                if (dialog == null) return;
+                if (unanswered == DateTime.MaxValue) unanswered = DateTime.Now.AddSeconds(10);
+                if (answers.Count == 0 && DateTime.Now < unanswered) return;
+                handled.Add(dialog);
+                unanswered = DateTime.MaxValue;
+                if (answers.Count > 0) answers.Dequeue()(dialog); else dialog.Close();
             };
             timer.Start();
         }
