@@ -276,7 +276,7 @@ namespace Tests.InSiteApp
                 var timer = new System.Windows.Forms.Timer { Interval = 100 };
                 timer.Tick += delegate {
                     foreach (Form d in Application.OpenForms) {
-                        if (!(d is Quavitix.PasswordPageDialog)) continue;
+                        if (!(d is global::Quavitix.PasswordPageDialog)) continue;
                         timer.Stop();
                         Get<ComboBox>(d, "cbMode").SelectedItem = "HTTP";
                         Get<TextBox>(d, "tbCredentials").Text = "user:pw";
