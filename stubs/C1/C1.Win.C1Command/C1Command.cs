@@ -1,5 +1,6 @@
 // Stand-in for C1.Win.C1Command.C1Command: a command whose state is shown by every link to it;
-// PerformClick (or clicking a shown link) raises Click with the command as sender.
+// PerformClick (or clicking a shown link) raises Click with the command as sender (after flipping
+// Checked when CheckAutoToggle is set).
 using System.ComponentModel;
 using System.Drawing;
 using System;
@@ -24,11 +25,15 @@ namespace C1.Win.C1Command
 		public bool Visible { get { return visible; } set { visible = value; OnChanged(); } }
 		public bool Checked { get { return isChecked; } set { isChecked = value; OnChanged(); } }
 		public bool Pressed { get { return pressed; } set { pressed = value; OnChanged(); } }
+		public bool CheckAutoToggle { get; set; }
 
 		public void PerformClick()
 		{
-			if (enabled)
-				Click?.Invoke(this, new ClickEventArgs());
+			if (!enabled)
+				return;
+			if (CheckAutoToggle)
+				Checked = !Checked;
+			Click?.Invoke(this, new ClickEventArgs());
 		}
 
 		void OnChanged() { Changed?.Invoke(this, EventArgs.Empty); }
