@@ -72,6 +72,8 @@ namespace frmMain
 			this.ContextMenuNotify = new ContextMenu(new[] { this.MenuItemNotifyOpen, this.MenuItemNotifyClose, this.MenuItemNotifySettings, new MenuItem("-"), this.MenuItemNotifyAbout });
 			this.ContextMenuNotify.Popup += new EventHandler(this.MarkSearchPending);
 			this.ContextMenuEntries = new ContextMenu();
+			this.DictDataSet = new System.Data.DataSet();
+			this.DictDataView = new System.Data.DataView();
 
 			// ---------------- commands
 			this.CommandHolder = new C1CommandHolder { Owner = this };
@@ -523,9 +525,11 @@ namespace frmMain
 			this.Load += new EventHandler(this.RefreshState);
 			this.Paint += new PaintEventHandler(this.OnFirstPaint);
 			this.Layout += new LayoutEventHandler(this.ProcessPendingOnLayout);
-			this.Activated += new EventHandler(this.RestoreWindowLayout);
-			this.Deactivate += new EventHandler(this.HandleDeactivate);
-			this.Resize += new EventHandler(this.HandleWindowStateChange);
+			// IsClipboardWatching is set while the window is active (HandleDeactivate) and cleared when
+			// it is left or minimized (HandleWindowStateChange, which also keeps the toolbar layout).
+			this.Activated += new EventHandler(this.HandleDeactivate);
+			this.Deactivate += new EventHandler(this.HandleWindowStateChange);
+			this.Resize += new EventHandler(this.RestoreWindowLayout);
 			this.Closing += new System.ComponentModel.CancelEventHandler(this.ConfirmFormClosing);
 			this.Closed += new EventHandler(this.HandleClosing);
 			this.InputLanguageChanged += new InputLanguageChangedEventHandler(this.OnInputLanguageChanged);

@@ -67,7 +67,7 @@ namespace frmMain
         public static DataTable DictTable;
         public static String CommonDictPath;
         public static String UserDictPath;
-        public static String CurrDict;
+        public static String CurrDict = "";
         public static String MyPath;
         public static String FirstColText;
         public static TStringList DictList;
