@@ -83,5 +83,43 @@ namespace Tests.Studio
 			Field<C1CommandMenu>("MenuSearch").PerformClick();
 			Assert.Equal("house", form.DictDataView[Field<C1.Win.C1TrueDBGrid.C1TrueDBGrid>("DictionaryGrid").Row][0]);
 		}
+
+		[Fact]
+		public void EditModeThenSaveWritesTheNewEntry()
+		{
+			string file = NewDictionary(new[] { "apple", "pomme" });
+			form.OpenDictionary(file);
+			Field<C1Command>("CommandIndent").PerformClick();
+			Assert.True(frmMain.Unit.EditMode);
+			Assert.True(Field<C1Command>("CommandTranslate").Visible);
+			form.DictDataSet.Tables[0].Rows.Add("house", "maison", null, null);
+			Field<C1Command>("CommandTranslate").PerformClick();
+			Assert.Equal(new[] { "apple", "house" }, new XMLDictionary.TXMLDictionary(file, null).LoadFromXML().Tables[0].Rows.Cast<DataRow>().Select(r => (string)r["a"]).OrderBy(a => a));
+		}
+
+		[Fact]
+		public void BookmarkCommandGoesBackToTheWord()
+		{
+			form.OpenDictionary(NewDictionary(new[] { "apple", "pomme" }, new[] { "house", "maison" }, new[] { "tree", "arbre" }));
+			C1.Win.C1TrueDBGrid.C1TrueDBGrid grid = Field<C1.Win.C1TrueDBGrid.C1TrueDBGrid>("DictionaryGrid");
+			grid.Row = 2;
+			Field<C1Command>("CommandBookmark").PerformClick();
+			C1CommandLink bookmark = Field<C1CommandMenu>("MenuView").CommandLinks[10];
+			Assert.True(bookmark.Visible);
+			Assert.Equal("tree", bookmark.Text);
+			grid.Row = 0;
+			bookmark.Command.PerformClick();
+			Assert.Equal(2, grid.Row);
+		}
+
+		[Fact]
+		public void CloseCommandReturnsToTheStartPage()
+		{
+			form.OpenDictionary(NewDictionary(new[] { "apple", "pomme" }));
+			Field<C1Command>("CommandFileSave").PerformClick();
+			Assert.Equal("", frmMain.Unit.CurrDict);
+			Assert.Equal(1, Field<Infragistics.Win.UltraWinTabControl.UltraTabControl>("ModeTabs").SelectedTab.Index);
+			Assert.False(Field<C1Command>("CommandFormatUnderline").Enabled);
+		}
 	}
 }

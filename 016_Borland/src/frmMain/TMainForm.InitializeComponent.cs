@@ -235,10 +235,11 @@ namespace frmMain
 				bar.Text = name;
 				bar.CommandHolder = this.CommandHolder;
 				bar.Dock = DockStyle.Top;
+				bar.ButtonLookHorz = ButtonLookFlags.TextAndImage;
 				foreach (C1CommandLink link in links) bar.CommandLinks.Add(link);
 				return bar;
 			}
-			this.MainToolBar = Bar(new C1ToolBar { ButtonLookHorz = ButtonLookFlags.TextAndImage }, "Standard", Lnk(this.CommandFileNew), Lnk(this.CommandFileOpen), Lnk(this.MenuFavorites),
+			this.MainToolBar = Bar(new C1ToolBar(), "Standard", Lnk(this.CommandFileNew), Lnk(this.CommandFileOpen), Lnk(this.MenuFavorites),
 				Lnk(this.CommandTranslate, true), this.LinkColorBlack, Lnk(this.CommandFormatItalic), Lnk(this.CommandIndent, true), Lnk(this.CommandOptionsBrowse, true),
 				Lnk(this.CommandListenPronunciation), Lnk(this.CommandTrayToggle, true));
 			this.ToolBarEdit = Bar(new C1ToolBar(), "Find", Lnk(this.ControlExportOptions), Lnk(this.MenuSearch));
