@@ -125,5 +125,15 @@ namespace Tests.Studio
 			Assert.Equal(1, Field<Infragistics.Win.UltraWinTabControl.UltraTabControl>("ModeTabs").SelectedTab.Index);
 			Assert.False(Field<C1Command>("CommandFormatUnderline").Enabled);
 		}
+
+		[Fact]
+		public void LetterBarTabMovesToTheFirstWordOfItsLetter()
+		{
+			form.OpenDictionary(NewDictionary(new[] { "apple", "pomme" }, new[] { "house", "maison" }, new[] { "tree", "arbre" }));
+			Infragistics.Win.UltraWinTabControl.UltraTabStripControl letters = form.LetterBar;
+			Assert.Equal(new[] { "A", "H", "T" }, Enumerable.Range(0, letters.Tabs.Count).Select(i => letters.Tabs[i].Text));
+			letters.SelectedTab = letters.Tabs[2];
+			Assert.Equal("tree", form.DictDataView[Field<C1.Win.C1TrueDBGrid.C1TrueDBGrid>("DictionaryGrid").Row][0]);
+		}
 	}
 }

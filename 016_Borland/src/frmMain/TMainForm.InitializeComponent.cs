@@ -259,6 +259,8 @@ namespace frmMain
 			this.DictionaryGrid.RowColChange += new C1.Win.C1TrueDBGrid.RowColChangeEventHandler(this.SyncColumnTitleBoxes);
 			this.DictionaryGrid.Enter += new EventHandler(this.SetViewModeTwo);
 			this.DictionaryGrid.Leave += new EventHandler(this.EndGridEdit);
+			this.DictionaryGrid.KeyDown += new KeyEventHandler(this.HandleSearchKeyDown);
+			this.DictionaryGrid.KeyPress += new KeyPressEventHandler(this.HandleSearchKeyPress);
 			this.SplitterMain = new Splitter { Dock = DockStyle.Left, Width = 4 };
 			this.lblDefinition = new Infragistics.Win.Misc.UltraLabel { Dock = DockStyle.Fill, Text = "Definition" };
 			this.GradientPanelTop = new XPGradientPanel { Dock = DockStyle.Top, Height = 20 };
@@ -269,6 +271,8 @@ namespace frmMain
 			this.DefinitionEditor.Leave += new EventHandler(this.SaveDefinitionText);
 			this.DefinitionEditor.SelectionChanged += new EventHandler(this.UpdateFormattingButtons);
 			this.DefinitionEditor.TextChanged += new EventHandler(this.UpdateUndoRedoState);
+			this.DefinitionEditor.KeyDown += new KeyEventHandler(this.HandleSearchKeyDown);
+			this.DefinitionEditor.KeyPress += new KeyPressEventHandler(this.HandleSearchKeyPress);
 			this.RichTextPreview = new Borland.Examples.Delphi.RichTextBoxEx.TRichTextBoxEx { Visible = false };
 			this.LabelWord = new Label { AutoSize = true, Location = new Point(6, 8), Text = "Word:" };
 			this.LabelWord.Resize += new EventHandler(this.LayoutTitleLabel);
@@ -536,9 +540,7 @@ namespace frmMain
 			this.InputLanguageChanged += new InputLanguageChangedEventHandler(this.OnInputLanguageChanged);
 			this.DragEnter += new DragEventHandler(this.OnDragEnterFile);
 			this.DragDrop += new DragEventHandler(this.OnFileDropped);
-			this.KeyDown += new KeyEventHandler(this.HandleSearchKeyDown);
 			this.KeyDown += new KeyEventHandler(this.HandleFindShortcut);
-			this.KeyPress += new KeyPressEventHandler(this.HandleSearchKeyPress);
 			this.ResumeLayout(false);
 		}
 	}

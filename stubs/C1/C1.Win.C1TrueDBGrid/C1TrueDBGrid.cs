@@ -38,6 +38,8 @@ namespace C1.Win.C1TrueDBGrid
 				lastCol = Col;
 			};
 			grid.MouseWheel += (s, e) => OnMouseWheel(e);
+			grid.KeyDown += (s, e) => OnKeyDown(e);
+			grid.KeyPress += (s, e) => OnKeyPress(e);
 			grid.RowPostPaint += PaintRowPicture;
 		}
 
