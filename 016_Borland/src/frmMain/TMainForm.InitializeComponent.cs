@@ -280,10 +280,10 @@ namespace frmMain
 			this.EditTitleLabel = new Label { AutoSize = true, Location = new Point(6, 26), Text = "Translation:" };
 			this.EditTitleLabel.Resize += new EventHandler(this.LayoutEditLabel);
 			this.EditCountLabel = new Label { AutoSize = true, Location = new Point(80, 27) };
-			this.ButtonPrintCancel = new Infragistics.Win.Misc.UltraButton { Anchor = AnchorStyles.Top | AnchorStyles.Right, Location = new Point(270, 4), Size = new Size(22, 22), Text = "!", Visible = false };
+			this.ButtonPrintCancel = new Infragistics.Win.Misc.UltraButton { Dock = DockStyle.Right, Width = 24, Text = "!", Visible = false };
 			this.ToolTipMain.SetToolTip(this.ButtonPrintCancel, "Show Annotations");
 			this.ButtonPrintCancel.Click += new EventHandler(this.ClickSidePanelButton);
-			this.GradientPanelBottom = new XPGradientPanel { Dock = DockStyle.Bottom, Height = 48 };
+			this.GradientPanelBottom = new XPGradientPanel { Dock = DockStyle.Bottom, Size = new Size(300, 48) };
 			this.GradientPanelBottom.Controls.AddRange(new Control[] { this.LabelWord, this.LabelPronunciation, this.EditTitleLabel, this.EditCountLabel, this.ButtonPrintCancel });
 			// The entry fields of edit mode.
 			this.LabelFilter = new Label { AutoSize = true, Location = new Point(4, 6), Text = "Word:" };
@@ -297,7 +297,7 @@ namespace frmMain
 			}
 			this.TextBoxFilter.TextChanged += new EventHandler(this.UpdateFirstColumnTitle);
 			this.TextBoxOptionsPath.TextChanged += new EventHandler(this.UpdateSecondColumnTitle);
-			this.SizerSecondary = new C1.Win.C1Sizer.C1Sizer { Dock = DockStyle.Fill };
+			this.SizerSecondary = new C1.Win.C1Sizer.C1Sizer { Dock = DockStyle.Fill, Size = new Size(300, 52) };
 			this.SizerSecondary.Controls.AddRange(new Control[] { this.LabelFilter, this.TextBoxFilter, this.LabelCount, this.TextBoxOptionsPath });
 			this.PanelNavigator = new Panel { Dock = DockStyle.Bottom, Height = 52, Visible = false };
 			this.PanelNavigator.Controls.Add(this.SizerSecondary);
@@ -333,7 +333,7 @@ namespace frmMain
 			this.TaskBoxFileOpen.Controls.AddRange(new Control[] { this.LabelLinkBrowse, this.LabelLinkAdd, this.LabelLinkRemove, this.LabelOptionsHint, this.WatermarkTopRight,
 				this.LineSeparator, this.LabelLinkEditHelp, this.LabelLinkSearch, this.LabelLinkSettingsMore });
 			this.GradientPanelStatus = new XPGradientPanel { Dock = DockStyle.Bottom, Height = 24 };
-			this.GradientPanelHistory = new XPGradientPanel { Dock = DockStyle.Fill };
+			this.GradientPanelHistory = new XPGradientPanel { Dock = DockStyle.Fill, Size = new Size(480, 320) };
 			this.GradientPanelHistory.Controls.AddRange(new Control[] { this.TaskBoxFileOpen, this.GradientPanelStatus });
 
 			// ---------------- favorites organiser (ModeTabs page 2)
@@ -365,7 +365,7 @@ namespace frmMain
 			this.GroupBoxEdit.Controls.AddRange(new Control[] { new Label { Text = "Display name:", Location = new Point(8, 23), AutoSize = true }, this.NewFavoriteEditor,
 				new Label { Text = "Dictionary:", Location = new Point(8, 51), AutoSize = true }, this.FavoriteTitleEditor });
 			this.LabelStatus = new Label { Location = new Point(12, 290), AutoSize = true, Text = "Your favorites list is empty.", Visible = false };
-			this.GradientPanelFavorites = new XPGradientPanel { Dock = DockStyle.Fill };
+			this.GradientPanelFavorites = new XPGradientPanel { Dock = DockStyle.Fill, Size = new Size(480, 320) };
 			this.GradientPanelFavorites.Controls.AddRange(new Control[] { this.lstvFavorites, this.ButtonAddWord, this.ButtonDeleteWord, this.ButtonSaveEdit, this.ButtonCancelEdit,
 				this.ButtonBrowseFile, this.btnFavClose, this.GroupBoxEdit, this.LabelStatus });
 
@@ -405,7 +405,7 @@ namespace frmMain
 			this.CheckBoxExportHeaders = new CheckBox { Location = new Point(8, 226), AutoSize = true, Text = "Fuzzy search" };
 			this.CheckBoxExportHeaders.CheckedChanged += new EventHandler(this.RefreshSearchBox);
 			this.LabelLinkEditMore = Link("Using the task pane", 254, this.ShowTranslateHelp);
-			this.GradientPanelEdit = new XPGradientPanel { Dock = DockStyle.Fill };
+			this.GradientPanelEdit = new XPGradientPanel { Dock = DockStyle.Fill, Size = new Size(220, 300) };
 			this.GradientPanelEdit.Controls.AddRange(new Control[] { this.LabelEditHint, this.PictureBoxEdit, this.ColumnSearchBox, this.ApplySearchButton, this.LabelEditSubtitle,
 				this.LineEdit, this.GroupBoxSettings, this.CheckBoxEditAutoSave, this.CheckBoxExportHeaders, this.LabelLinkEditMore });
 
@@ -457,7 +457,7 @@ namespace frmMain
 			// ---------------- the two tab controls (tabs switched by code, no headers)
 			UltraTabPageControl Page(params Control[] controls)
 			{
-				UltraTabPageControl page = new UltraTabPageControl();
+				UltraTabPageControl page = new UltraTabPageControl { Size = new Size(226, 300) };
 				page.Controls.AddRange(controls);
 				return page;
 			}
