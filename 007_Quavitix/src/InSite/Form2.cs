@@ -19,6 +19,7 @@ namespace Quavitix.InSite
     using JalriVia;
     using DALMEMEX.Controls.Bars;
     using Skybound.VisualStyles;
+    using Globals = Quavitix.InSite.Lib.Globals;
 
     public class Form2 : QuavitixMainForm
     {
@@ -36,7 +37,7 @@ namespace Quavitix.InSite
         private ExcludedPathListView eplvExcludedPaths;
         private ComboBox cbLanguage;
         private Label label3;
-        private XPButton bSmartSense;
+        private DALMEMEX.Controls.XPButton bSmartSense;
         private TabControl tcResults;
         private TabPage tpSpell;
         private QuavitixListView lvSpellingMistakes;
@@ -87,7 +88,7 @@ namespace Quavitix.InSite
         private CloneableContextMenuStrip cmDensity;
         private CloneableContextMenuStrip cmVerifiedLinks;
         private CloneableToolStripMenuItem miOpenVerifiedPage;
-        private XPButton bCustomWords;
+        private DALMEMEX.Controls.XPButton bCustomWords;
         private CommandBarButtonItem cbbiEmailSettings;
         private CommandBarButtonItem cbbiWordCount;
         private CommandBarButtonItem cbbiCustomDictionary;
@@ -786,6 +787,7 @@ namespace Quavitix.InSite
             this.miOpenReferrerInEditor});
             this.cmErrors.Name = "cmErrors";
             this.cmErrors.Size = new System.Drawing.Size(209, 48);
+            this.cmErrors.Opening += new System.ComponentModel.CancelEventHandler(this.cmErrors_Popup);
             // 
             // miOpenReferrer
             // 
@@ -907,7 +909,7 @@ namespace Quavitix.InSite
             this.miOpenVerifiedPage.Size = new System.Drawing.Size(191, 22);
             this.miOpenVerifiedPage.Text = "Open Page in Browser";
 
-            this.miOpenVerifiedPage.Click += new System.EventHandler(this.miOpenPage_Click);             
+            this.miOpenVerifiedPage.Click += new System.EventHandler(this.miOpenVerifiedPage_Click);             
             // 
             // tpKeywordDensity
             // 
@@ -1320,7 +1322,7 @@ namespace Quavitix.InSite
         /// </summary>
         protected override void bClear_Click(object sender, System.EventArgs e)
         {                        
-            String projDir = Path.Combine(Globals.COMMON_APP_DIR, Globals.PROJECT_FILES_DIR + "\\" + this.currentProject.Name);
+            String projDir = Path.Combine(Globals.COMMON_APP_DIR, Path.Combine(Globals.PROJECT_FILES_DIR, this.currentProject.Name));
 
             this.lvSpellCheckedPages.Clear();
             if (File.Exists(Path.Combine(projDir, "Checked.lv"))) {
@@ -1370,7 +1372,7 @@ namespace Quavitix.InSite
             this.Status("Loading saved results...please wait.");
             Application.DoEvents();
 
-            string projDir = Path.Combine(Globals.COMMON_APP_DIR, Globals.PROJECT_FILES_DIR + "\\" + this.currentProject.Name);
+            string projDir = Path.Combine(Globals.COMMON_APP_DIR, Path.Combine(Globals.PROJECT_FILES_DIR, this.currentProject.Name));
 
             ListViewSerializer.ListViewFromFile(this.lvKeywordPages, Path.Combine(projDir, "KeyPhrasePages.lv"));
 
@@ -1420,7 +1422,7 @@ namespace Quavitix.InSite
             Cursor.Current = Cursors.WaitCursor;
             Application.DoEvents();
 
-            String projDir = Path.Combine(Globals.COMMON_APP_DIR, Globals.PROJECT_FILES_DIR + "\\" + projectName);
+            String projDir = Path.Combine(Globals.COMMON_APP_DIR, Path.Combine(Globals.PROJECT_FILES_DIR, projectName));
 
             if (!Directory.Exists(projDir)) {
                 Directory.CreateDirectory(projDir);
@@ -1487,16 +1489,16 @@ namespace Quavitix.InSite
         /// project. After a delete, the first project is selected and loaded through the selection
         /// handler.
         /// </summary>
-        private void miDeleteProject_Click(object sender, EventArgs e)
+        protected override void miDeleteProject_Click(object sender, EventArgs e)
         {
             if (this.lbProjects.SelectedIndex != -1 && this.lbProjects.Items.Count > 1) {
 
 
                 if (DialogResult.Yes == MessageBox.Show(this, "Are you sure you want to delete this project?",
                     "Confirm Delete", MessageBoxButtons.YesNo, MessageBoxIcon.Question)) {
-                    File.Delete(Path.Combine(Globals.COMMON_APP_DIR, @"Projects\" + this.lbProjects.Items[this.lbProjects.SelectedIndex] + PROJ_EXT));
+                    File.Delete(Path.Combine(Globals.COMMON_APP_DIR, Path.Combine(PROJ_DIR, this.lbProjects.Items[this.lbProjects.SelectedIndex] + PROJ_EXT)));
 
-                    String projDir = Path.Combine(Globals.COMMON_APP_DIR, Globals.PROJECT_FILES_DIR + "\\" + this.lbProjects.Items[this.lbProjects.SelectedIndex]);
+                    String projDir = Path.Combine(Globals.COMMON_APP_DIR, Path.Combine(Globals.PROJECT_FILES_DIR, (string)this.lbProjects.Items[this.lbProjects.SelectedIndex]));
 
                     if (Directory.Exists(projDir)) {
                         Directory.Delete(projDir, true);
@@ -1556,20 +1558,20 @@ namespace Quavitix.InSite
 
             this.Save_Click(this, new EventArgs());
 
-            String path = Path.Combine(Globals.COMMON_APP_DIR, "Projects\\" + newName + PROJ_EXT);
+            String path = Path.Combine(Globals.COMMON_APP_DIR, Path.Combine(PROJ_DIR, newName + PROJ_EXT));
 
             if (File.Exists(path))
                 File.Delete(path);
 
-            File.Move(Path.Combine(Globals.COMMON_APP_DIR, @"Projects\" + this.lbProjects.Items[this.lbProjects.SelectedIndex] + PROJ_EXT), path);
+            File.Move(Path.Combine(Globals.COMMON_APP_DIR, Path.Combine(PROJ_DIR, this.lbProjects.Items[this.lbProjects.SelectedIndex] + PROJ_EXT)), path);
 
-            String projDir = Path.Combine(Globals.COMMON_APP_DIR, Globals.PROJECT_FILES_DIR + "\\" + newName);
+            String projDir = Path.Combine(Globals.COMMON_APP_DIR, Path.Combine(Globals.PROJECT_FILES_DIR, newName));
 
             if (Directory.Exists(projDir)) {
                 Directory.Delete(projDir, true);
             }
 
-            Directory.Move(Path.Combine(Globals.COMMON_APP_DIR, Globals.PROJECT_FILES_DIR + @"\" + this.lbProjects.Items[this.lbProjects.SelectedIndex]), projDir);
+            Directory.Move(Path.Combine(Globals.COMMON_APP_DIR, Path.Combine(Globals.PROJECT_FILES_DIR, (string)this.lbProjects.Items[this.lbProjects.SelectedIndex])), projDir);
 
             // currentProject is cleared before the list changes, so that selecting the new name
             // loads the moved project instead of saving the old one over it.
@@ -1653,6 +1655,9 @@ namespace Quavitix.InSite
                 ErrorReport err = new ErrorReport(ex, this.version, this.currentProject);
                 err.ShowDialog();
             }
+            else {
+                this.exitCode = Globals.E_CRAWLER;
+            }
         }
 
         /// <summary>
@@ -1693,7 +1698,7 @@ namespace Quavitix.InSite
                     return;
                 }
 
-                this.currentProject.WriteProject(Path.Combine(Globals.COMMON_APP_DIR, @"Projects\" + rd.NewName + PROJ_EXT));
+                this.currentProject.WriteProject(Path.Combine(Globals.COMMON_APP_DIR, Path.Combine(PROJ_DIR, rd.NewName + PROJ_EXT)));
 
                 this.SaveResults(rd.NewName);
 
@@ -1940,8 +1945,8 @@ namespace Quavitix.InSite
         /// <summary>
         /// Marshalled to the UI thread so that a scheduled run can call it from another thread. The
         /// list contents are copied into plain lists for the report engine, and the keyword pages
-        /// are sorted alphabetically. A file report is opened when it completes. An email report is
-        /// not.
+        /// are sorted alphabetically. In an interactive run a file report is opened when it completes
+        /// (an email report is not) and a failure is shown; otherwise a failure becomes the exit code.
         /// </summary>
         public void DoReport(ReportOptions repOptions)
         {
@@ -1986,17 +1991,23 @@ namespace Quavitix.InSite
 
                 wait.ShowDialog();
 
-                if (wait.Status == ReportEngineStatus.Complete && !repOptions.IsEmail) {
+                if (wait.Status == ReportEngineStatus.Complete && !repOptions.IsEmail && this.interactive) {
                     URLStarter.RunURL(repOptions.OutputPath);
                 }
             }
             catch (System.Web.HttpException) {
-                MessageBox.Show("An error occurred while trying to email your report. " +
-                                 "Check your mail settings under options and try again.", "Export Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                this.exitCode = Globals.E_REPORT_ENG;
+                if (this.interactive) {
+                    MessageBox.Show("An error occurred while trying to email your report. " +
+                                     "Check your mail settings under options and try again.", "Export Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                }
             }
             catch (Exception x) {
-                MessageBox.Show("An error occurred while trying to generate your report. " + x.Message, "Export Error",
-                                    MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                this.exitCode = Globals.E_REPORT_ENG;
+                if (this.interactive) {
+                    MessageBox.Show("An error occurred while trying to generate your report. " + x.Message, "Export Error",
+                                        MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                }
             }
             finally {
 
@@ -2400,10 +2411,14 @@ namespace Quavitix.InSite
 
                 Application.DoEvents();
                 Thread.Sleep(500);
-                lv.Remove(lv.Items[e.Index]);
+                // Removed once the check has finished: the list still raises ItemChecked for the row.
+                QuavitixListViewable row = lv.Items[e.Index];
+                this.BeginInvoke(new MethodInvoker(delegate {
+                    lv.Remove(row);
 
-                this.UpdateCounters();
-                this.ResultsChanged();
+                    this.UpdateCounters();
+                    this.ResultsChanged();
+                }));
             }
         }
 
@@ -2500,7 +2515,7 @@ namespace Quavitix.InSite
                 if (page.StartsWith("/"))
                     page = page.Substring("/".Length);
 
-                String local = Path.Combine(CurrentProject.LocalPath, page.Replace("/", @"\").TrimStart('\\'));
+                String local = Path.Combine(CurrentProject.LocalPath, page.Replace('/', Path.DirectorySeparatorChar).TrimStart(Path.DirectorySeparatorChar));
 
                 try {
                     Process.Start(this.CurrentProject.Editor, "\"" + local + "\"");
@@ -2578,6 +2593,50 @@ namespace Quavitix.InSite
         
         static Form2 mainForm;
 
+        private int exitCode;
+
+        /// <summary>
+        /// Checks the project the switches name and writes its report. Returns 0, or the exit code of
+        /// the step that failed (a project that is not listed cannot be crawled).
+        /// </summary>
+        private int RunReport(string[] args)
+        {
+            string[] sections = { Globals.CL_SPELLING, Globals.CL_LINKERRORS, Globals.CL_PAGESUMMARY, Globals.CL_LINKSUMMARY,
+                                  Globals.CL_WORDCOUNTBYWORD, Globals.CL_WORDCOUNTBYPAGE, Globals.CL_WORDDENSITY };
+            bool[] include = new bool[sections.Length];
+            string project = null, output = null;
+            OutputType type = OutputType.PDF;
+            bool zip = false;
+            foreach (string arg in args) {
+                if (arg.StartsWith(Globals.CL_PROJECT)) project = arg.Substring(Globals.CL_PROJECT.Length);
+                else if (arg.StartsWith(Globals.CL_OUTPUTFILE)) output = arg.Substring(Globals.CL_OUTPUTFILE.Length);
+                else if (arg.StartsWith(Globals.CL_OUTPUTTYPE)) type = (OutputType)Enum.Parse(typeof(OutputType), arg.Substring(Globals.CL_OUTPUTTYPE.Length));
+                else if (arg == Globals.CL_ZIP) zip = true;
+                else if (Array.IndexOf(sections, arg) >= 0) include[Array.IndexOf(sections, arg)] = true;
+            }
+
+            int index = this.lbProjects.Items.IndexOf(project);
+            if (index < 0) {
+                return Globals.E_CRAWLER;
+            }
+            this.lbProjects.SelectedIndex = index;
+
+            // The worker hands its rows over through Invoke, which needs the window handle and a
+            // message loop.
+            this.CreateHandle();
+            this.bGo_Click(this, EventArgs.Empty);
+            while (this.crawlerThread.IsAlive) {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            Application.DoEvents();
+
+            if (this.exitCode == 0) {
+                this.DoReport(new ReportOptions(include[0], include[1], include[2], include[3], include[4], include[5], include[6], type, output, zip));
+            }
+            return this.exitCode;
+        }
+
         /// <summary>
         /// The form is created before the exception handlers are attached, so that the handlers
         /// always have a mainForm to read. The visual style context wraps the whole message loop.
@@ -2587,11 +2646,15 @@ namespace Quavitix.InSite
         {
             using(VisualStyleContext vsc = VisualStyleContext.Create())
             {
-                Form2.mainForm = new Form2(true);
+                // Switches, as InSiteScheduleEditor.GetParameters writes them, ask for an unattended run.
+                Form2.mainForm = new Form2(args.Length == 0);
 
                 Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(Application_ThreadException);
                 AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(CurrentDomain_UnhandledException);
 
+                if (args.Length > 0) {
+                    return Form2.mainForm.RunReport(args);
+                }
                 Application.Run(Form2.mainForm);
             }
 
@@ -2603,7 +2666,7 @@ namespace Quavitix.InSite
         /// The dictionary is reloaded only when none is loaded yet, or when its file name without
         /// extension differs from the project language. Switching between projects that use the
         /// same language therefore reuses the loaded word list. The file is expected at
-        /// Dictionaries\&lt;Language&gt;.dic under the startup folder, which is the same folder the
+        /// Dictionaries/&lt;Language&gt;.dic under the startup folder, which is the same folder the
         /// constructor lists.
         /// </summary>
         private void LoadDictionary()
@@ -2616,7 +2679,7 @@ namespace Quavitix.InSite
                 this.dictionary = new WordDictionary();
 
                 this.dictionary.DictionaryFile = Path.Combine
-                                (Application.StartupPath, @"Dictionaries\" + this.CurrentProject.Language + ".dic");
+                                (Application.StartupPath, Path.Combine("Dictionaries", this.CurrentProject.Language + ".dic"));
 
                 this.dictionary.Initialize();
                 this.Status("Done.");
