@@ -8,10 +8,6 @@ using System.Windows.Forms;
 using C1.Win.C1Command;
 using Xunit;
 
-// tests/xunit.runner.json asks for no parallel collections but is not copied beside Tests.dll; the
-// Studio tests share frmMain.Unit's statics, so the same is asked here.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Tests.Studio
 {
 	// The main window behind the start-up checks: what Studio.Unit.Studio() sets up once they pass
