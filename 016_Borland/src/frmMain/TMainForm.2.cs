@@ -73,7 +73,7 @@ namespace frmMain
 					wizard.NewDS.Tables[0].Clear();
 					// For example a directory C:\Dicts and name Spanish give
 					// C:\Dicts\Spanish.dictionary.
-					fileName = string.Concat(wizard.GetDirectory(), "\\", wizard.editDictName.Text, ".dictionary");
+					fileName = System.IO.Path.Combine(wizard.GetDirectory(), wizard.editDictName.Text + ".dictionary");
 					dictionary = new XMLDictionary.TXMLDictionary(fileName, null);
 					dictionary.SaveAsXML(wizard.NewDS);
 					wizard.PreviewGrid.Caption = wizard.editDictName.Text;

@@ -444,7 +444,7 @@ namespace frmMain
           tmpData = ExpandDictionaryText(MyDataRow["c"] as byte[]);
           // Text starting with '{' is loaded as RTF, so that Text yields the plain words without
           // markup. Other text is used as it is.
-          if (tmpData[0] != '{') RichTextPreview.Text = tmpData;
+          if (tmpData.Length == 0 || tmpData[0] != '{') RichTextPreview.Text = tmpData;
           else RichTextPreview.Rtf = tmpData;
           tmpData = RichTextPreview.Text;
           if (AreaOption == false) tmpData = Borland.Vcl.SysUtils.Unit.LowerCase(tmpData);

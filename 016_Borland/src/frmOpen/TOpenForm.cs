@@ -1068,9 +1068,9 @@ namespace frmOpen
 				if (cmdBrowse.Pressed == BooleanTrue)
 					this.FileName = editFileName.Text;
 				else if (cmdCommon.Pressed == BooleanTrue)
-					this.FileName = frmMain.Unit.CommonDictPath + @"\" + lstvItem.Text + ".dictionary";
+					this.FileName = System.IO.Path.Combine(frmMain.Unit.CommonDictPath, lstvItem.Text + ".dictionary");
 				else if (cmdUser.Pressed == BooleanTrue)
-					this.FileName = frmMain.Unit.UserDictPath + @"\" + lstvItem.Text + ".dictionary";
+					this.FileName = System.IO.Path.Combine(frmMain.Unit.UserDictPath, lstvItem.Text + ".dictionary");
 				else
 					this.FileName = lstvItem.Tag as string;
 			}
@@ -1438,7 +1438,7 @@ namespace frmOpen
 						// The set is emptied before the next file is loaded into it.
 						dataSet.Clear();
 						dataSet.Reset();
-						xmlDictionary.Free();
+						Borland.Delphi.System.TObjectHelper.Free(xmlDictionary);
 					}
 				} while (Borland.Vcl.SysUtils.Unit.FindNext(ref sr) == 0);
 				Borland.Vcl.SysUtils.Unit.FindClose(ref sr);
@@ -1535,7 +1535,7 @@ namespace frmOpen
 						Borland.Delphi.System.TObjectHelper.Free(lstvItem);
 						dataSet.Clear();
 						dataSet.Reset();
-						xmlDictionary.Free();
+						Borland.Delphi.System.TObjectHelper.Free(xmlDictionary);
 					}
 				}
 			}

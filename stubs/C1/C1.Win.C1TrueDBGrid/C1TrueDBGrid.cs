@@ -32,7 +32,7 @@ namespace C1.Win.C1TrueDBGrid
 			Controls.Add(caption);
 			grid.CurrentCellChanged += (s, e) =>
 			{
-				if (Row >= 0 && (Row != lastRow || Col != lastCol))
+				if (grid.CurrentCellAddress.Y >= 0 && (Row != lastRow || Col != lastCol))
 					RowColChange?.Invoke(this, new RowColChangeEventArgs());
 				lastRow = Row;
 				lastCol = Col;
@@ -83,7 +83,8 @@ namespace C1.Win.C1TrueDBGrid
 
 		public int Row
 		{
-			get { return grid.CurrentCellAddress.Y; }
+			// Never negative: on an empty grid the row is the add-new row 0.
+			get { return Math.Max(grid.CurrentCellAddress.Y, 0); }
 			set { if (value >= 0 && value < grid.Rows.Count) grid.CurrentCell = grid.Rows[value].Cells[Math.Max(Col, 0)]; }
 		}
 

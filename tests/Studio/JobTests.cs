@@ -1,0 +1,165 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using C1.Win.C1Command;
+using Xunit;
+
+namespace Tests.Studio
+{
+	// The jobs of the main window and its dialogs, each from its control, behind the start-up checks:
+	// what Studio.Unit.Studio() sets up once they pass (MyPath = the folder holding the shipped
+	// Default.xsd and Edition.ini, the two registry stores, the opened key), then frmMain.TMainForm.
+	public class JobTests : IDisposable
+	{
+		const string Key = "SOFTWARE\\Dalvibex Solutions\\Top Dictionary Studio 2005\\2.0";
+		static readonly string Shipped = Path.GetDirectoryName(new Uri(typeof(frmMain.TMainForm).Assembly.CodeBase).LocalPath);
+		readonly string dir = Path.Combine(Path.GetTempPath(), "studio-jobs-" + Guid.NewGuid().ToString("N"));
+		readonly frmMain.TMainForm form;
+
+		T Field<T>(string name) => (T)typeof(frmMain.TMainForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+		void Click(string command) => Field<C1Command>(command).PerformClick();
+		string CurrentWord => (string)form.DictDataView[Field<C1.Win.C1TrueDBGrid.C1TrueDBGrid>("DictionaryGrid").Row][0];
+
+		// Message boxes that no test step waits for are closed and their text kept, so that a job
+		// that fails shows why instead of waiting for a click.
+		readonly System.Collections.Generic.List<string> boxes = new System.Collections.Generic.List<string>();
+		readonly EventHandler closer;
+		int waiting;
+
+		// Runs action on the first idle pass of a message loop that shows a T (not one run by
+		// Application.DoEvents in the form's own Load).
+		void WhenShown<T>(Action<T> action) where T : Form
+		{
+			EventHandler idle = null;
+			waiting++;
+			idle = (s, e) =>
+			{
+				T shown = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+				if (shown == null || new System.Diagnostics.StackTrace().GetFrames().Any(f => f.GetMethod().Name == "OnLoad")) return;
+				Application.Idle -= idle;
+				waiting--;
+				action(shown);
+			};
+			Application.Idle += idle;
+		}
+
+		public JobTests()
+		{
+			closer = (s, e) =>
+			{
+				frmMsgBox.MessageBoxForm box = Application.OpenForms.OfType<frmMsgBox.MessageBoxForm>().FirstOrDefault(f => f.Visible);
+				if (box == null || waiting > 0) return;
+				boxes.Add(box.lblInfo2.Text + ": " + box.lblMessage.Text);
+				box.Close();
+			};
+			Application.Idle += closer;
+			Directory.CreateDirectory(dir);
+			frmMain.Unit.MyPath = Shipped;
+			frmMain.Unit.CurrDict = "";
+			frmMain.Unit.RegistryStoreSecond = new Borland.Vcl.Registry.TRegIniFile { RootKey = 2147483650u };
+			frmMain.Unit.RegistryStore = new Borland.Vcl.Registry.TRegIniFile();
+			frmMain.Unit.RegistryStore.OpenKey(Key, true);
+			frmMain.Unit.RegistryStore.WriteBool("Configuration", "Firstrun", false);
+			frmMain.Unit.RegistryStore.WriteString("Paths", "My Dictionaries", dir);
+			frmMain.Unit.RegistryStore.WriteInteger("Configuration", "Clipboard Lookup Options", 0);
+			frmMain.Unit.RegistryStore.WriteBool("Configuration", "Enable HotKey", false);
+			foreach (string reminder in new[] { "Edit Mode", "Delete Entry", "Search In Definition" })
+				frmMain.Unit.RegistryStore.WriteBool("Configuration", "Show " + reminder + " Reminder", false);
+			frmMain.Unit.RegistryStore.EraseSection("Favorites");
+			frmMain.Unit.MainForm = form = new frmMain.TMainForm();
+			frmMain.Unit.CommonDictPath = frmMain.Unit.UserDictPath = dir;
+		}
+
+		public void Dispose()
+		{
+			Application.Idle -= closer;
+			form.Dispose();
+			frmMain.Unit.CurrDict = "";
+			Directory.Delete(dir, true);
+		}
+
+		internal string NewDictionary(string name = "French")
+		{
+			XMLDictionary.TXMLDictionary file = new XMLDictionary.TXMLDictionary(Path.Combine(dir, name + ".dictionary"), null);
+			DataSet ds = new DataSet();
+			ds.ReadXmlSchema(Path.Combine(Shipped, "Default.xsd"));
+			ds.Tables[0].Rows.Add("apple", "pomme", file.CompressString("a round fruit"), null);
+			ds.Tables[0].Rows.Add("house", "maison", null, null);
+			ds.Tables[0].Rows.Add("tree", "arbre", file.CompressString("a tall plant with a trunk"), null);
+			ds.Tables[1].Rows.Add("Ana", "ana@example.org", "", "Everyday words");
+			file.SaveAsXML(ds);
+			return Path.Combine(dir, name + ".dictionary");
+		}
+
+		[Fact]
+		public void StudioAloneShowsItsRefusal()
+		{
+			string refusal = null;
+			WhenShown<Form>(box => { refusal = box.Text; box.Close(); });
+			global::Studio.Unit.Studio();
+			Assert.Equal("Error starting program", refusal);
+		}
+
+		[Fact]
+		public void NewDictionaryIsWrittenAndOpenedForEditing()
+		{
+			WhenShown<frmNewDict.TWizardForm>(wizard =>
+			{
+				wizard.editDictName.Text = "Spanish";
+				WhenShown<frmMsgBox.MessageBoxForm>(box => box.Button2.PerformClick());
+				for (int i = 0; i < 5; i++) wizard.Controls.OfType<WizardControl.Wizard>().Single().NextButton.PerformClick();
+			});
+			Click("CommandFileNew");
+			Assert.True(File.Exists(Path.Combine(dir, "Spanish.dictionary")));
+			Assert.True(File.Exists(Path.Combine(dir, "Spanish.vpf")));
+			Assert.Equal(Path.Combine(dir, "Spanish.dictionary"), frmMain.Unit.CurrDict);
+			Assert.True(frmMain.Unit.EditMode);
+		}
+
+		[Fact]
+		public void OpenDialogOpensTheChosenDictionary()
+		{
+			string file = NewDictionary();
+			WhenShown<frmOpen.TOpenForm>(open =>
+			{
+				ListView list = (ListView)typeof(frmOpen.TOpenForm).GetField("lstvCommon", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(open);
+				list.Items[0].Selected = true;
+				((Button)typeof(frmOpen.TOpenForm).GetField("btnOK", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(open)).PerformClick();
+			});
+			Click("CommandFileOpen");
+			Assert.False(boxes.Any(), string.Join(" | ", boxes));
+			Assert.Equal(file, frmMain.Unit.CurrDict);
+			Assert.Equal(3, form.DictDataView.Count);
+		}
+
+		[Fact]
+		public void TypingInTheFindBoxMovesToTheWord()
+		{
+			form.OpenDictionary(NewDictionary());
+			Field<ComboBox>("ComboEditFont").Text = "tr";
+			Assert.Equal("tree", CurrentWord);
+		}
+
+		[Fact]
+		public void FuzzySearchFindsTheClosestWord()
+		{
+			form.OpenDictionary(NewDictionary());
+			Field<ComboBox>("ComboEditFont").Text = "hause";
+			Assert.Equal("house", CurrentWord);
+		}
+
+		[Fact]
+		public void DefinitionSearchSelectsTheWordInTheDefinition()
+		{
+			form.OpenDictionary(NewDictionary());
+			Click("CommandSearchFilter");
+			Field<ComboBox>("ComboEditFont").Text = "trunk";
+			Click("MenuSearch");
+			Assert.Equal("tree", CurrentWord);
+			Assert.Equal("trunk", Field<RichTextBox>("DefinitionEditor").SelectedText);
+		}
+	}
+}
