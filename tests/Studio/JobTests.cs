@@ -161,5 +161,100 @@ namespace Tests.Studio
 			Assert.Equal("tree", CurrentWord);
 			Assert.Equal("trunk", Field<RichTextBox>("DefinitionEditor").SelectedText);
 		}
+
+		static T Of<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+
+		// The open dialog on the common folder with its first dictionary selected; action runs in it,
+		// then the dialog is cancelled.
+		void InOpenDialog(Action<frmOpen.TOpenForm> action)
+		{
+			frmMain.Unit.CommonDictPath = Directory.CreateDirectory(Path.Combine(dir, "common")).FullName;
+			frmMain.Unit.UserDictPath = Directory.CreateDirectory(Path.Combine(dir, "user")).FullName;
+			File.Move(NewDictionary(), Path.Combine(frmMain.Unit.CommonDictPath, "French.dictionary"));
+			WhenShown<frmOpen.TOpenForm>(open => { action(open); open.Close(); });
+			Click("CommandFileOpen");
+		}
+
+		[Fact]
+		public void OpenDialogCopiesAndMovesBetweenCommonAndMyDictionaries()
+		{
+			InOpenDialog(open =>
+			{
+				Of<MenuItem>(open, "mnuCopy").PerformClick();
+				File.Delete(Path.Combine(frmMain.Unit.UserDictPath, "French.dictionary"));
+				Of<MenuItem>(open, "mnuMove").PerformClick();
+			});
+			Assert.Equal(new[] { "Dictionary 'French' was successfully copied.", "Dictionary 'French' was successfully moved." }, boxes.Select(b => b.Substring(b.IndexOf(": ") + 2)));
+			Assert.True(File.Exists(Path.Combine(frmMain.Unit.UserDictPath, "French.dictionary")));
+			Assert.False(File.Exists(Path.Combine(frmMain.Unit.CommonDictPath, "French.dictionary")));
+		}
+
+		[Fact]
+		public void OpenDialogDeletesTheDictionaryWhenConfirmed()
+		{
+			InOpenDialog(open =>
+			{
+				WhenShown<frmMsgBox.MessageBoxForm>(box => box.Button2.PerformClick());
+				Of<MenuItem>(open, "MenuItem5").PerformClick();
+			});
+			Assert.False(boxes.Any(), string.Join(" | ", boxes));
+			Assert.False(File.Exists(Path.Combine(frmMain.Unit.CommonDictPath, "French.dictionary")));
+		}
+
+		[Fact]
+		public void PublishIsRefusedInTheTrial()
+		{
+			InOpenDialog(open => Of<MenuItem>(open, "MenuItem7").PerformClick());
+			Assert.Equal(new[] { "This feature is not available in the trial version: You have to buy the full version of the program in order to publish dictionaries to the Online Dictionary Gallery." }, boxes);
+			Assert.Empty(Application.OpenForms.OfType<frmPublish.TPublishForm>());
+		}
+
+		[Fact]
+		public void FilterShowsOnlyMatchingWordsUntilCancelled()
+		{
+			form.OpenDictionary(NewDictionary());
+			Field<CheckBox>("CheckBoxEditAutoSave").Checked = true;
+			Field<ComboBox>("ColumnSearchBox").Text = "h";
+			Field<Infragistics.Win.Misc.UltraButton>("ApplySearchButton").PerformClick();
+			Assert.Equal(new[] { "house" }, form.DictDataView.Cast<DataRowView>().Select(r => (string)r[0]));
+			frmCancelFilter.Unit.CancelForm.Controls.OfType<Button>().Single().PerformClick();
+			Assert.Equal(3, form.DictDataView.Count);
+		}
+
+		[Fact]
+		public void BoldTogglesOnTheSelectedWords()
+		{
+			form.OpenDictionary(NewDictionary());
+			Click("CommandIndent");
+			RichTextBox editor = Field<RichTextBox>("DefinitionEditor");
+			editor.Select(2, 5);
+			bool bold = editor.SelectionFont.Bold;
+			Click("CommandInsertTable");
+			Assert.Equal(!bold, editor.SelectionFont.Bold);
+			Assert.Contains(bold ? "\\b0 round" : "\\b round", editor.Rtf);
+		}
+
+		[Fact]
+		public void FavoriteIsAddedAndOpensTheDictionary()
+		{
+			string file = NewDictionary();
+			form.OpenDictionary(file);
+			Click("CommandNavigatePrevious");
+			C1CommandLink favorite = Field<C1CommandMenu>("FavoritesMenu").CommandLinks[2];
+			Assert.Equal("French", favorite.Text);
+			Click("CommandFileSave");
+			favorite.Command.PerformClick();
+			Assert.Equal(file, frmMain.Unit.CurrDict);
+		}
+
+		[Fact]
+		public void PropertiesShowTheAuthor()
+		{
+			form.OpenDictionary(NewDictionary());
+			string author = null;
+			WhenShown<frmProperties.TPropForm>(props => { author = Of<Label>(props, "lblAuthorName").Text; props.Close(); });
+			Click("CommandDictionaryReset");
+			Assert.EndsWith(" Ana", author);
+		}
 	}
 }

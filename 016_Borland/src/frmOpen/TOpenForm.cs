@@ -1194,7 +1194,7 @@ namespace frmOpen
 					ThisPath = frmMain.Unit.UserDictPath;
 					AnotherPath = frmMain.Unit.CommonDictPath;
 				}
-				ThisPath = ThisPath + @"\" + lstvItem.Text + ".dictionary";
+				ThisPath = System.IO.Path.Combine(ThisPath, lstvItem.Text + ".dictionary");
 
 				if (CopyDictionaryFiles(ThisPath, AnotherPath) == BooleanTrue)
 					frmMsgBox.Unit.ShowMessage((byte)btInformation, frmMain.Unit.sProductName, "Dictionary Copying", "Dictionary " + Borland.Vcl.SysUtils.Unit.QuotedStr(lstvItem.Text) + " was successfully copied.", (byte)0);
@@ -1238,7 +1238,7 @@ namespace frmOpen
 					else
 						szDictName = frmMain.Unit.UserDictPath;
 
-					szDictName += @"\" + lstvItem.Text + ".dictionary";
+					szDictName = System.IO.Path.Combine(szDictName, lstvItem.Text + ".dictionary");
 
 					if (CopyDictionaryFiles(szDictName, TargetDir) == BooleanTrue)
 						frmMsgBox.Unit.ShowMessage((byte)btInformation, frmMain.Unit.sProductName, "Dictionary copying", "Dictionary " + Borland.Vcl.SysUtils.Unit.QuotedStr(lstvItem.Text) + " was successfully copied to " + Borland.Vcl.SysUtils.Unit.QuotedStr(TargetDir) + ".", (byte)0);
@@ -1269,7 +1269,7 @@ namespace frmOpen
 					AnotherPath = frmMain.Unit.CommonDictPath;
 				}
 
-				ThisPath += @"\" + lstvItem.Text + ".dictionary";
+				ThisPath = System.IO.Path.Combine(ThisPath, lstvItem.Text + ".dictionary");
 				FocusedIndex = lstvItem.Index;
 
 				if (MoveDictionaryFiles(ThisPath, AnotherPath) == BooleanTrue)
@@ -1402,7 +1402,7 @@ namespace frmOpen
 						// get dictionary info 
 						try
 						{
-							xmlDictionary = new XMLDictionary.TXMLDictionary(path + @"\" + sr.Name, null);
+							xmlDictionary = new XMLDictionary.TXMLDictionary(System.IO.Path.Combine(path, sr.Name), null);
 
 							dataSet = xmlDictionary.LoadFromXML();
 						}
@@ -1485,11 +1485,11 @@ namespace frmOpen
 				// AddToFavorites or a plain directory. With "English" and "(My Dictionary)", the
 				// path becomes UserDictPath\English.dictionary.
 				if (sDict == "(Common Dictionary)")
-					sDict = sCommonDict + @"\" + szDictName;
+					sDict = System.IO.Path.Combine(sCommonDict, szDictName);
 				else if (sDict == "(My Dictionary)")
-					sDict = sUserDict + @"\" + szDictName;
+					sDict = System.IO.Path.Combine(sUserDict, szDictName);
 				else
-					sDict = sDict + @"\" + szDictName;
+					sDict = System.IO.Path.Combine(sDict, szDictName);
 
 				sDict = sDict + ".dictionary";
 
@@ -1589,7 +1589,7 @@ namespace frmOpen
 						if (frmMsgBox.Unit.ShowMessage((byte)btConfirmation, frmMain.Unit.sProductName, "Delete confirmation", "Are you sure you want to delete " + Borland.Vcl.SysUtils.Unit.QuotedStr(FAVFILE) + " off from your computer?", (byte)0) != DialogResult.OK)
 							return;
 
-						szDictTmpFileName = frmMain.Unit.CommonDictPath + @"\" + FAVFILE;
+						szDictTmpFileName = System.IO.Path.Combine(frmMain.Unit.CommonDictPath, FAVFILE);
 						if (DeleteDictionaryFiles(szDictTmpFileName) != BooleanTrue)
 							return;
 					}
@@ -1599,7 +1599,7 @@ namespace frmOpen
 					if (frmMsgBox.Unit.ShowMessage((byte)btConfirmation, frmMain.Unit.sProductName, "Delete confirmation", "Are you sure you want to delete " + Borland.Vcl.SysUtils.Unit.QuotedStr(FAVFILE) + " off from your computer?", (byte)0) != DialogResult.OK)
 						return;
 
-					szDictTmpFileName = frmMain.Unit.UserDictPath + @"\" + FAVFILE;
+					szDictTmpFileName = System.IO.Path.Combine(frmMain.Unit.UserDictPath, FAVFILE);
 
 					if (DeleteDictionaryFiles(szDictTmpFileName) != BooleanTrue)
 						return;
@@ -1748,7 +1748,7 @@ namespace frmOpen
 			{
 				// The target is a folder; the source file name is appended. C:\D\Eng.dictionary
 				// into C:\U gives C:\U\Eng.dictionary, then C:\U\Eng.vpf.
-				target = target + "\\" + Borland.Vcl.SysUtils.Unit.ExtractFileName(path);
+				target = System.IO.Path.Combine(target, Borland.Vcl.SysUtils.Unit.ExtractFileName(path));
       
 				if (Borland.Vcl.SysUtils.Unit.FileExists(target) == BooleanTrue)
 					if (frmMsgBox.Unit.ShowMessage((byte)btConfirmation, "Top Dictionary 2005", "File overwrite confirmation", "Dictionary with the same name already exists in " + Borland.Vcl.SysUtils.Unit.QuotedStr(Borland.Vcl.SysUtils.Unit.ExtractFileDir(target)) + ". Do you wish to overwrite it?", (byte)0) != DialogResult.OK)
@@ -1790,7 +1790,7 @@ namespace frmOpen
 
 			try
 			{
-				target = target + "\\" +  Borland.Vcl.SysUtils.Unit.ExtractFileName(path);
+				target = System.IO.Path.Combine(target, Borland.Vcl.SysUtils.Unit.ExtractFileName(path));
 
 				if (Borland.Vcl.SysUtils.Unit.FileExists(target) == BooleanTrue)
 				{
@@ -1880,9 +1880,9 @@ namespace frmOpen
                     if (cmdBrowse.Pressed == BooleanTrue)
 						publishForm.DictName = editFileName.Text;
 					else if (cmdCommon.Pressed == BooleanTrue)
-						publishForm.DictName = frmMain.Unit.CommonDictPath + @"\" + lstvItem.Text + ".dictionary";
+						publishForm.DictName = System.IO.Path.Combine(frmMain.Unit.CommonDictPath, lstvItem.Text + ".dictionary");
 					else if (cmdUser.Pressed == BooleanTrue)
-						publishForm.DictName = frmMain.Unit.UserDictPath + @"\" + lstvItem.Text + ".dictionary";
+						publishForm.DictName = System.IO.Path.Combine(frmMain.Unit.UserDictPath, lstvItem.Text + ".dictionary");
 					else
                         publishForm.DictName = lstvItem.Tag as string;
 
