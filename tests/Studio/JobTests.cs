@@ -256,5 +256,73 @@ namespace Tests.Studio
 			Click("CommandDictionaryReset");
 			Assert.EndsWith(" Ana", author);
 		}
+
+		[Fact]
+		public void OptionsTurnFindAsYouTypeOff()
+		{
+			WhenShown<frmOptions.TOptionsForm>(options =>
+			{
+				options.btnCheckFindAsYouType.Checked = false;
+				Of<Button>(options, "btnOK").PerformClick();
+			});
+			Click("CommandSettings");
+			Assert.False(Field<C1Command>("CommandEditDefault").Checked);
+		}
+
+		[Fact]
+		public void LookOptionsSchemeColoursTheGrid()
+		{
+			form.OpenDictionary(NewDictionary());
+			WhenShown<frmDisplayOptions.TDisplayOptions>(look =>
+			{
+				look.Controls.OfType<ListBox>().Single().SelectedIndex = 2;
+				look.AcceptButton.PerformClick();
+			});
+			Click("CommandHelpContents");
+			Assert.False(boxes.Any(), string.Join(" | ", boxes));
+			Assert.Equal(System.Drawing.Color.AliceBlue, Field<C1.Win.C1TrueDBGrid.C1TrueDBGrid>("DictionaryGrid").Style.BackColor);
+		}
+
+		[Fact]
+		public void ClosingGoesToTheTrayAndTheTrayMenuBringsItBack()
+		{
+			form.Show();
+			form.Close();
+			HansBlomme.Windows.Forms.NotifyIcon tray = Field<HansBlomme.Windows.Forms.NotifyIcon>("NotifyIconTray");
+			Assert.False(form.Visible);
+			Assert.True(tray.Visible);
+			tray.ContextMenu.MenuItems[0].PerformClick();
+			Assert.True(form.Visible);
+			Assert.False(tray.Visible);
+		}
+
+		[Fact]
+		public void CopiedWordPopsUpItsTranslation()
+		{
+			form.OpenDictionary(NewDictionary());
+			form.Show();
+			Field<MenuItem>("MenuItemTrayOptions").PerformClick();
+			// Look-up by the clipboard timer (the options' third clipboard choice).
+			typeof(frmMain.TMainForm).GetField("ZoomLevel", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, (byte)2);
+			Clipboard.SetText("house");
+			// What the clipboard watcher calls on a change.
+			typeof(frmMain.TMainForm).GetMethod("OnClipboardCheckTick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+			PopupDescription.TPopupWindow popup = Application.OpenForms.OfType<PopupDescription.TPopupWindow>().Single();
+			Assert.Contains("maison", string.Join("|", Controls(popup).Select(c => c.Text)));
+			popup.Close();
+		}
+
+		static System.Collections.Generic.IEnumerable<Control> Controls(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Controls(x)));
+
+		[Fact]
+		public void HelpIndexListsTheMatchingTopics()
+		{
+			string help = Path.Combine(dir, "Studio.chm");
+			File.WriteAllText(Path.ChangeExtension(help, ".hindx"), "<Index><Topic><Title>Printing definitions</Title><URL>print.htm</URL><Keywords>print,printing</Keywords></Topic><Topic><Title>Favorites</Title><URL>fav.htm</URL><Keywords>favorites</Keywords></Topic></Index>");
+			frmMain.Unit.TDEdition.HelpFile = help;
+			Field<TextBox>("TextBoxOptionsName").Text = "print";
+			Field<Infragistics.Win.Misc.UltraButton>("ButtonOptionsApply").PerformClick();
+			Assert.Equal(new[] { "Printing definitions" }, Field<ListView>("ListViewTray").Items.Cast<ListViewItem>().Select(i => i.Text));
+		}
 	}
 }

@@ -518,12 +518,13 @@ namespace frmMain
     }
 
     /// <summary>
-    /// Returns "" when the clipboard holds no text format.
+    /// Returns "" when the clipboard holds no text format (Mono gives no data object at all for an
+    /// empty clipboard).
     /// </summary>
     internal string GetClipboardText()
     {
       System.Windows.Forms.IDataObject iData = System.Windows.Forms.Clipboard.GetDataObject();
-      if (iData.GetDataPresent(System.Windows.Forms.DataFormats.Text)) return iData.GetData(System.Windows.Forms.DataFormats.Text) as string;
+      if (iData != null && iData.GetDataPresent(System.Windows.Forms.DataFormats.Text)) return iData.GetData(System.Windows.Forms.DataFormats.Text) as string;
       else return "";
     }
 
