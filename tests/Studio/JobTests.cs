@@ -324,5 +324,15 @@ namespace Tests.Studio
 			Field<Infragistics.Win.Misc.UltraButton>("ButtonOptionsApply").PerformClick();
 			Assert.Equal(new[] { "Printing definitions" }, Field<ListView>("ListViewTray").Items.Cast<ListViewItem>().Select(i => i.Text));
 		}
+
+		// Under ten days the kept "5." must lose the decimal separator of the locale, not only ','.
+		[Fact]
+		public void TrialCountsItsLastDays()
+		{
+			frmMain.Unit.TDEdition.Name = "Days " + Guid.NewGuid().ToString("N");
+			TrialWatcher.TTrialEdition trial = new TrialWatcher.TTrialEdition("none.lic", frmMain.Unit.MyGuid, frmMain.Unit.TDEdition, 5);
+			try { Assert.Equal(5, trial.ReturnNumberOfDaysLeft()); }
+			finally { Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\Intel\\Indeo\\5.0", true).DeleteValue(Dalvibex.EnDeCrypt.EncDec.Encrypt(frmMain.Unit.TDEdition.Name, frmMain.Unit.MyGuid)); }
+		}
 	}
 }

@@ -194,7 +194,7 @@ namespace TrialWatcher
             DaysLeft += 1d;
             AResultStr = SysUtils.FloatToStr((double)DaysLeft);
             Borland.Delphi.System.Unit.Delete(ref AResultStr, 3, (AResultStr == null ? 0 : AResultStr.Length) - 2);
-            if (Borland.Delphi.System.Unit.Pos(",", AResultStr) > 0)
+            if (Borland.Delphi.System.Unit.Pos(SysUtils.DecimalSeparator.ToString(), AResultStr) > 0)
                 Borland.Delphi.System.Unit.Delete(ref AResultStr, 2, 1);
             // This is here in case you went back in time and the day difference is
             // negative
