@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using WizardControl;
 using Xunit;
@@ -13,7 +12,8 @@ namespace Tests.Studio
 	// set as Studio.Unit.Studio() and the main form set them, pointing at a temporary folder.
 	public class DialogTests
 	{
-		static string DataDir([CallerFilePath] string file = "") => Path.Combine(Path.GetDirectoryName(file), "Data");
+		// Where Studio.csproj ships Default.xsd and Edition.ini (beside the program).
+		static string DataDir() => Path.GetDirectoryName(new Uri(typeof(frmMain.TMainForm).Assembly.CodeBase).LocalPath);
 
 		static string TempDir()
 		{
