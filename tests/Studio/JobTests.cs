@@ -325,6 +325,21 @@ namespace Tests.Studio
 			Assert.Equal(new[] { "Printing definitions" }, Field<ListView>("ListViewTray").Items.Cast<ListViewItem>().Select(i => i.Text));
 		}
 
+		[Fact]
+		public void NavigatorAddsAndDeletesEntries()
+		{
+			string file = NewDictionary();
+			form.OpenDictionary(file);
+			Click("CommandIndent");
+			DevExpress.XtraEditors.DataNavigator navigator = Field<DevExpress.XtraEditors.DataNavigator>("NavigatorEntries");
+			navigator.Buttons.Remove.DoClick();
+			navigator.Buttons.Append.DoClick();
+			form.DictDataView[form.DictDataView.Count - 1][0] = "zebra";
+			navigator.Buttons.EndEdit.DoClick();
+			Click("CommandTranslate");
+			Assert.Equal(new[] { "house", "tree", "zebra" }, new XMLDictionary.TXMLDictionary(file, null).LoadFromXML().Tables[0].Rows.Cast<DataRow>().Select(r => (string)r["a"]).OrderBy(w => w));
+		}
+
 		// Under ten days the kept "5." must lose the decimal separator of the locale, not only ','.
 		[Fact]
 		public void TrialCountsItsLastDays()
