@@ -340,6 +340,19 @@ namespace Tests.Studio
 			Assert.Equal(new[] { "house", "tree", "zebra" }, new XMLDictionary.TXMLDictionary(file, null).LoadFromXML().Tables[0].Rows.Cast<DataRow>().Select(r => (string)r["a"]).OrderBy(w => w));
 		}
 
+		[Fact]
+		public void AboutAndWelcomeScreensShowTheTrialEdition()
+		{
+			string about = null, welcome = null;
+			WhenShown<frmAbout.TAboutForm>(f => { about = f.Text; f.Close(); });
+			Click("CommandHelpAbout");
+			WhenShown<frmIntro.TIntroForm>(f => { welcome = f.Text; f.Close(); });
+			Click("CommandViewFullscreen");
+			Assert.False(boxes.Any(), string.Join(" | ", boxes));
+			Assert.EndsWith(": Standard Edition Trial", about);
+			Assert.EndsWith(": Standard Edition", welcome);
+		}
+
 		// Under ten days the kept "5." must lose the decimal separator of the locale, not only ','.
 		[Fact]
 		public void TrialCountsItsLastDays()
