@@ -444,7 +444,7 @@ namespace frmMain
           tmpData = ExpandDictionaryText(MyDataRow["c"] as byte[]);
           // Text starting with '{' is loaded as RTF, so that Text yields the plain words without
           // markup. Other text is used as it is.
-          if (tmpData[0] != '{') RichTextPreview.Text = tmpData;
+          if (tmpData.Length == 0 || tmpData[0] != '{') RichTextPreview.Text = tmpData;
           else RichTextPreview.Rtf = tmpData;
           tmpData = RichTextPreview.Text;
           if (AreaOption == false) tmpData = Borland.Vcl.SysUtils.Unit.LowerCase(tmpData);
@@ -518,12 +518,13 @@ namespace frmMain
     }
 
     /// <summary>
-    /// Returns "" when the clipboard holds no text format.
+    /// Returns "" when the clipboard holds no text format (Mono gives no data object at all for an
+    /// empty clipboard).
     /// </summary>
     internal string GetClipboardText()
     {
       System.Windows.Forms.IDataObject iData = System.Windows.Forms.Clipboard.GetDataObject();
-      if (iData.GetDataPresent(System.Windows.Forms.DataFormats.Text)) return iData.GetData(System.Windows.Forms.DataFormats.Text) as string;
+      if (iData != null && iData.GetDataPresent(System.Windows.Forms.DataFormats.Text)) return iData.GetData(System.Windows.Forms.DataFormats.Text) as string;
       else return "";
     }
 

@@ -1,0 +1,366 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using C1.Win.C1Command;
+using Xunit;
+
+namespace Tests.Studio
+{
+	// The jobs of the main window and its dialogs, each from its control, behind the start-up checks:
+	// what Studio.Unit.Studio() sets up once they pass (MyPath = the folder holding the shipped
+	// Default.xsd and Edition.ini, the two registry stores, the opened key), then frmMain.TMainForm.
+	public class JobTests : IDisposable
+	{
+		const string Key = "SOFTWARE\\Dalvibex Solutions\\Top Dictionary Studio 2005\\2.0";
+		static readonly string Shipped = Path.GetDirectoryName(new Uri(typeof(frmMain.TMainForm).Assembly.CodeBase).LocalPath);
+		readonly string dir = Path.Combine(Path.GetTempPath(), "studio-jobs-" + Guid.NewGuid().ToString("N"));
+		readonly frmMain.TMainForm form;
+
+		T Field<T>(string name) => (T)typeof(frmMain.TMainForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+		void Click(string command) => Field<C1Command>(command).PerformClick();
+		string CurrentWord => (string)form.DictDataView[Field<C1.Win.C1TrueDBGrid.C1TrueDBGrid>("DictionaryGrid").Row][0];
+
+		// Message boxes that no test step waits for are closed and their text kept, so that a job
+		// that fails shows why instead of waiting for a click.
+		readonly System.Collections.Generic.List<string> boxes = new System.Collections.Generic.List<string>();
+		readonly EventHandler closer;
+		int waiting;
+
+		// Runs action on the first idle pass of a message loop that shows a T (not one run by
+		// Application.DoEvents in the form's own Load).
+		void WhenShown<T>(Action<T> action) where T : Form
+		{
+			EventHandler idle = null;
+			waiting++;
+			idle = (s, e) =>
+			{
+				T shown = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+				if (shown == null || new System.Diagnostics.StackTrace().GetFrames().Any(f => f.GetMethod().Name == "OnLoad")) return;
+				Application.Idle -= idle;
+				waiting--;
+				action(shown);
+			};
+			Application.Idle += idle;
+		}
+
+		public JobTests()
+		{
+			closer = (s, e) =>
+			{
+				frmMsgBox.MessageBoxForm box = Application.OpenForms.OfType<frmMsgBox.MessageBoxForm>().FirstOrDefault(f => f.Visible);
+				if (box == null || waiting > 0) return;
+				boxes.Add(box.lblInfo2.Text + ": " + box.lblMessage.Text);
+				box.Close();
+			};
+			Application.Idle += closer;
+			Directory.CreateDirectory(dir);
+			frmMain.Unit.MyPath = Shipped;
+			frmMain.Unit.CurrDict = "";
+			frmMain.Unit.RegistryStoreSecond = new Borland.Vcl.Registry.TRegIniFile { RootKey = 2147483650u };
+			frmMain.Unit.RegistryStore = new Borland.Vcl.Registry.TRegIniFile();
+			frmMain.Unit.RegistryStore.OpenKey(Key, true);
+			frmMain.Unit.RegistryStore.WriteBool("Configuration", "Firstrun", false);
+			frmMain.Unit.RegistryStore.WriteString("Paths", "My Dictionaries", dir);
+			frmMain.Unit.RegistryStore.WriteInteger("Configuration", "Clipboard Lookup Options", 0);
+			frmMain.Unit.RegistryStore.WriteBool("Configuration", "Enable HotKey", false);
+			foreach (string reminder in new[] { "Edit Mode", "Delete Entry", "Search In Definition" })
+				frmMain.Unit.RegistryStore.WriteBool("Configuration", "Show " + reminder + " Reminder", false);
+			frmMain.Unit.RegistryStore.EraseSection("Favorites");
+			frmMain.Unit.MainForm = form = new frmMain.TMainForm();
+			frmMain.Unit.CommonDictPath = frmMain.Unit.UserDictPath = dir;
+		}
+
+		public void Dispose()
+		{
+			Application.Idle -= closer;
+			form.Dispose();
+			frmMain.Unit.CurrDict = "";
+			Directory.Delete(dir, true);
+		}
+
+		internal string NewDictionary(string name = "French")
+		{
+			XMLDictionary.TXMLDictionary file = new XMLDictionary.TXMLDictionary(Path.Combine(dir, name + ".dictionary"), null);
+			DataSet ds = new DataSet();
+			ds.ReadXmlSchema(Path.Combine(Shipped, "Default.xsd"));
+			ds.Tables[0].Rows.Add("apple", "pomme", file.CompressString("a round fruit"), null);
+			ds.Tables[0].Rows.Add("house", "maison", null, null);
+			ds.Tables[0].Rows.Add("tree", "arbre", file.CompressString("a tall plant with a trunk"), null);
+			ds.Tables[1].Rows.Add("Ana", "ana@example.org", "", "Everyday words");
+			file.SaveAsXML(ds);
+			return Path.Combine(dir, name + ".dictionary");
+		}
+
+		[Fact]
+		public void StudioAloneShowsItsRefusal()
+		{
+			string refusal = null;
+			WhenShown<Form>(box => { refusal = box.Text; box.Close(); });
+			global::Studio.Unit.Studio();
+			Assert.Equal("Error starting program", refusal);
+		}
+
+		[Fact]
+		public void NewDictionaryIsWrittenAndOpenedForEditing()
+		{
+			WhenShown<frmNewDict.TWizardForm>(wizard =>
+			{
+				wizard.editDictName.Text = "Spanish";
+				WhenShown<frmMsgBox.MessageBoxForm>(box => box.Button2.PerformClick());
+				for (int i = 0; i < 5; i++) wizard.Controls.OfType<WizardControl.Wizard>().Single().NextButton.PerformClick();
+			});
+			Click("CommandFileNew");
+			Assert.True(File.Exists(Path.Combine(dir, "Spanish.dictionary")));
+			Assert.True(File.Exists(Path.Combine(dir, "Spanish.vpf")));
+			Assert.Equal(Path.Combine(dir, "Spanish.dictionary"), frmMain.Unit.CurrDict);
+			Assert.True(frmMain.Unit.EditMode);
+		}
+
+		[Fact]
+		public void OpenDialogOpensTheChosenDictionary()
+		{
+			string file = NewDictionary();
+			WhenShown<frmOpen.TOpenForm>(open =>
+			{
+				ListView list = (ListView)typeof(frmOpen.TOpenForm).GetField("lstvCommon", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(open);
+				list.Items[0].Selected = true;
+				((Button)typeof(frmOpen.TOpenForm).GetField("btnOK", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(open)).PerformClick();
+			});
+			Click("CommandFileOpen");
+			Assert.False(boxes.Any(), string.Join(" | ", boxes));
+			Assert.Equal(file, frmMain.Unit.CurrDict);
+			Assert.Equal(3, form.DictDataView.Count);
+		}
+
+		[Fact]
+		public void TypingInTheFindBoxMovesToTheWord()
+		{
+			form.OpenDictionary(NewDictionary());
+			Field<ComboBox>("ComboEditFont").Text = "tr";
+			Assert.Equal("tree", CurrentWord);
+		}
+
+		[Fact]
+		public void FuzzySearchFindsTheClosestWord()
+		{
+			form.OpenDictionary(NewDictionary());
+			Field<ComboBox>("ComboEditFont").Text = "hause";
+			Assert.Equal("house", CurrentWord);
+		}
+
+		[Fact]
+		public void DefinitionSearchSelectsTheWordInTheDefinition()
+		{
+			form.OpenDictionary(NewDictionary());
+			Click("CommandSearchFilter");
+			Field<ComboBox>("ComboEditFont").Text = "trunk";
+			Click("MenuSearch");
+			Assert.Equal("tree", CurrentWord);
+			Assert.Equal("trunk", Field<RichTextBox>("DefinitionEditor").SelectedText);
+		}
+
+		static T Of<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+
+		// The open dialog on the common folder with its first dictionary selected; action runs in it,
+		// then the dialog is cancelled.
+		void InOpenDialog(Action<frmOpen.TOpenForm> action)
+		{
+			frmMain.Unit.CommonDictPath = Directory.CreateDirectory(Path.Combine(dir, "common")).FullName;
+			frmMain.Unit.UserDictPath = Directory.CreateDirectory(Path.Combine(dir, "user")).FullName;
+			File.Move(NewDictionary(), Path.Combine(frmMain.Unit.CommonDictPath, "French.dictionary"));
+			WhenShown<frmOpen.TOpenForm>(open => { action(open); open.Close(); });
+			Click("CommandFileOpen");
+		}
+
+		[Fact]
+		public void OpenDialogCopiesAndMovesBetweenCommonAndMyDictionaries()
+		{
+			InOpenDialog(open =>
+			{
+				Of<MenuItem>(open, "mnuCopy").PerformClick();
+				File.Delete(Path.Combine(frmMain.Unit.UserDictPath, "French.dictionary"));
+				Of<MenuItem>(open, "mnuMove").PerformClick();
+			});
+			Assert.Equal(new[] { "Dictionary 'French' was successfully copied.", "Dictionary 'French' was successfully moved." }, boxes.Select(b => b.Substring(b.IndexOf(": ") + 2)));
+			Assert.True(File.Exists(Path.Combine(frmMain.Unit.UserDictPath, "French.dictionary")));
+			Assert.False(File.Exists(Path.Combine(frmMain.Unit.CommonDictPath, "French.dictionary")));
+		}
+
+		[Fact]
+		public void OpenDialogDeletesTheDictionaryWhenConfirmed()
+		{
+			InOpenDialog(open =>
+			{
+				WhenShown<frmMsgBox.MessageBoxForm>(box => box.Button2.PerformClick());
+				Of<MenuItem>(open, "MenuItem5").PerformClick();
+			});
+			Assert.False(boxes.Any(), string.Join(" | ", boxes));
+			Assert.False(File.Exists(Path.Combine(frmMain.Unit.CommonDictPath, "French.dictionary")));
+		}
+
+		[Fact]
+		public void PublishIsRefusedInTheTrial()
+		{
+			InOpenDialog(open => Of<MenuItem>(open, "MenuItem7").PerformClick());
+			Assert.Equal(new[] { "This feature is not available in the trial version: You have to buy the full version of the program in order to publish dictionaries to the Online Dictionary Gallery." }, boxes);
+			Assert.Empty(Application.OpenForms.OfType<frmPublish.TPublishForm>());
+		}
+
+		[Fact]
+		public void FilterShowsOnlyMatchingWordsUntilCancelled()
+		{
+			form.OpenDictionary(NewDictionary());
+			Field<CheckBox>("CheckBoxEditAutoSave").Checked = true;
+			Field<ComboBox>("ColumnSearchBox").Text = "h";
+			Field<Infragistics.Win.Misc.UltraButton>("ApplySearchButton").PerformClick();
+			Assert.Equal(new[] { "house" }, form.DictDataView.Cast<DataRowView>().Select(r => (string)r[0]));
+			frmCancelFilter.Unit.CancelForm.Controls.OfType<Button>().Single().PerformClick();
+			Assert.Equal(3, form.DictDataView.Count);
+		}
+
+		[Fact]
+		public void BoldTogglesOnTheSelectedWords()
+		{
+			form.OpenDictionary(NewDictionary());
+			Click("CommandIndent");
+			RichTextBox editor = Field<RichTextBox>("DefinitionEditor");
+			editor.Select(2, 5);
+			bool bold = editor.SelectionFont.Bold;
+			Click("CommandInsertTable");
+			Assert.Equal(!bold, editor.SelectionFont.Bold);
+			Assert.Contains(bold ? "\\b0 round" : "\\b round", editor.Rtf);
+		}
+
+		[Fact]
+		public void FavoriteIsAddedAndOpensTheDictionary()
+		{
+			string file = NewDictionary();
+			form.OpenDictionary(file);
+			Click("CommandNavigatePrevious");
+			C1CommandLink favorite = Field<C1CommandMenu>("FavoritesMenu").CommandLinks[2];
+			Assert.Equal("French", favorite.Text);
+			Click("CommandFileSave");
+			favorite.Command.PerformClick();
+			Assert.Equal(file, frmMain.Unit.CurrDict);
+		}
+
+		[Fact]
+		public void PropertiesShowTheAuthor()
+		{
+			form.OpenDictionary(NewDictionary());
+			string author = null;
+			WhenShown<frmProperties.TPropForm>(props => { author = Of<Label>(props, "lblAuthorName").Text; props.Close(); });
+			Click("CommandDictionaryReset");
+			Assert.EndsWith(" Ana", author);
+		}
+
+		[Fact]
+		public void OptionsTurnFindAsYouTypeOff()
+		{
+			WhenShown<frmOptions.TOptionsForm>(options =>
+			{
+				options.btnCheckFindAsYouType.Checked = false;
+				Of<Button>(options, "btnOK").PerformClick();
+			});
+			Click("CommandSettings");
+			Assert.False(Field<C1Command>("CommandEditDefault").Checked);
+		}
+
+		[Fact]
+		public void LookOptionsSchemeColoursTheGrid()
+		{
+			form.OpenDictionary(NewDictionary());
+			WhenShown<frmDisplayOptions.TDisplayOptions>(look =>
+			{
+				look.Controls.OfType<ListBox>().Single().SelectedIndex = 2;
+				look.AcceptButton.PerformClick();
+			});
+			Click("CommandHelpContents");
+			Assert.False(boxes.Any(), string.Join(" | ", boxes));
+			Assert.Equal(System.Drawing.Color.AliceBlue, Field<C1.Win.C1TrueDBGrid.C1TrueDBGrid>("DictionaryGrid").Style.BackColor);
+		}
+
+		[Fact]
+		public void ClosingGoesToTheTrayAndTheTrayMenuBringsItBack()
+		{
+			form.Show();
+			form.Close();
+			HansBlomme.Windows.Forms.NotifyIcon tray = Field<HansBlomme.Windows.Forms.NotifyIcon>("NotifyIconTray");
+			Assert.False(form.Visible);
+			Assert.True(tray.Visible);
+			tray.ContextMenu.MenuItems[0].PerformClick();
+			Assert.True(form.Visible);
+			Assert.False(tray.Visible);
+		}
+
+		[Fact]
+		public void CopiedWordPopsUpItsTranslation()
+		{
+			form.OpenDictionary(NewDictionary());
+			form.Show();
+			Field<MenuItem>("MenuItemTrayOptions").PerformClick();
+			// Look-up by the clipboard timer (the options' third clipboard choice).
+			typeof(frmMain.TMainForm).GetField("ZoomLevel", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, (byte)2);
+			Clipboard.SetText("house");
+			// What the clipboard watcher calls on a change.
+			typeof(frmMain.TMainForm).GetMethod("OnClipboardCheckTick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+			PopupDescription.TPopupWindow popup = Application.OpenForms.OfType<PopupDescription.TPopupWindow>().Single();
+			Assert.Contains("maison", string.Join("|", Controls(popup).Select(c => c.Text)));
+			popup.Close();
+		}
+
+		static System.Collections.Generic.IEnumerable<Control> Controls(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Controls(x)));
+
+		[Fact]
+		public void HelpIndexListsTheMatchingTopics()
+		{
+			string help = Path.Combine(dir, "Studio.chm");
+			File.WriteAllText(Path.ChangeExtension(help, ".hindx"), "<Index><Topic><Title>Printing definitions</Title><URL>print.htm</URL><Keywords>print,printing</Keywords></Topic><Topic><Title>Favorites</Title><URL>fav.htm</URL><Keywords>favorites</Keywords></Topic></Index>");
+			frmMain.Unit.TDEdition.HelpFile = help;
+			Field<TextBox>("TextBoxOptionsName").Text = "print";
+			Field<Infragistics.Win.Misc.UltraButton>("ButtonOptionsApply").PerformClick();
+			Assert.Equal(new[] { "Printing definitions" }, Field<ListView>("ListViewTray").Items.Cast<ListViewItem>().Select(i => i.Text));
+		}
+
+		[Fact]
+		public void NavigatorAddsAndDeletesEntries()
+		{
+			string file = NewDictionary();
+			form.OpenDictionary(file);
+			Click("CommandIndent");
+			DevExpress.XtraEditors.DataNavigator navigator = Field<DevExpress.XtraEditors.DataNavigator>("NavigatorEntries");
+			navigator.Buttons.Remove.DoClick();
+			navigator.Buttons.Append.DoClick();
+			form.DictDataView[form.DictDataView.Count - 1][0] = "zebra";
+			navigator.Buttons.EndEdit.DoClick();
+			Click("CommandTranslate");
+			Assert.Equal(new[] { "house", "tree", "zebra" }, new XMLDictionary.TXMLDictionary(file, null).LoadFromXML().Tables[0].Rows.Cast<DataRow>().Select(r => (string)r["a"]).OrderBy(w => w));
+		}
+
+		[Fact]
+		public void AboutAndWelcomeScreensShowTheTrialEdition()
+		{
+			string about = null, welcome = null;
+			WhenShown<frmAbout.TAboutForm>(f => { about = f.Text; f.Close(); });
+			Click("CommandHelpAbout");
+			WhenShown<frmIntro.TIntroForm>(f => { welcome = f.Text; f.Close(); });
+			Click("CommandViewFullscreen");
+			Assert.False(boxes.Any(), string.Join(" | ", boxes));
+			Assert.EndsWith(": Standard Edition Trial", about);
+			Assert.EndsWith(": Standard Edition", welcome);
+		}
+
+		// Under ten days the kept "5." must lose the decimal separator of the locale, not only ','.
+		[Fact]
+		public void TrialCountsItsLastDays()
+		{
+			frmMain.Unit.TDEdition.Name = "Days " + Guid.NewGuid().ToString("N");
+			TrialWatcher.TTrialEdition trial = new TrialWatcher.TTrialEdition("none.lic", frmMain.Unit.MyGuid, frmMain.Unit.TDEdition, 5);
+			try { Assert.Equal(5, trial.ReturnNumberOfDaysLeft()); }
+			finally { Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\Intel\\Indeo\\5.0", true).DeleteValue(Dalvibex.EnDeCrypt.EncDec.Encrypt(frmMain.Unit.TDEdition.Name, frmMain.Unit.MyGuid)); }
+		}
+	}
+}
