@@ -18,6 +18,8 @@ namespace SteepValley.Windows.Forms
 
         public XPLinkedLabelIcon()
         {
+            // Forms set a Transparent back colour on it (over gradient panels).
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             Controls.Add(link);
             Controls.Add(picture);
             link.LinkClicked += (s, e) => LinkClicked?.Invoke(this, e);

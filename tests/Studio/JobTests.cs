@@ -38,12 +38,20 @@ namespace Tests.Studio
 			idle = (s, e) =>
 			{
 				T shown = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-				if (shown == null || new System.Diagnostics.StackTrace().GetFrames().Any(f => f.GetMethod().Name == "OnLoad")) return;
+				if (shown == null || InnerLoad()) return;
 				Application.Idle -= idle;
 				waiting--;
 				action(shown);
 			};
 			Application.Idle += idle;
+		}
+
+		// True inside a form's Load that has not shown a modal dialog of its own yet.
+		static bool InnerLoad()
+		{
+			string[] frames = new System.Diagnostics.StackTrace().GetFrames().Select(f => f.GetMethod().Name).ToArray();
+			int load = Array.IndexOf(frames, "OnLoad"), dialog = Array.IndexOf(frames, "ShowDialog");
+			return load >= 0 && (dialog < 0 || load < dialog);
 		}
 
 		public JobTests()
@@ -68,6 +76,7 @@ namespace Tests.Studio
 			frmMain.Unit.RegistryStore.WriteBool("Configuration", "Enable HotKey", false);
 			foreach (string reminder in new[] { "Edit Mode", "Delete Entry", "Search In Definition" })
 				frmMain.Unit.RegistryStore.WriteBool("Configuration", "Show " + reminder + " Reminder", false);
+			frmMain.Unit.RegistryStore.WriteBool("Configuration", "Show Welcome Screen At Startup", false);
 			frmMain.Unit.RegistryStore.EraseSection("Favorites");
 			frmMain.Unit.MainForm = form = new frmMain.TMainForm();
 			frmMain.Unit.CommonDictPath = frmMain.Unit.UserDictPath = dir;
@@ -79,6 +88,15 @@ namespace Tests.Studio
 			form.Dispose();
 			frmMain.Unit.CurrDict = "";
 			Directory.Delete(dir, true);
+		}
+
+		// Shows the main window: its Load runs the trial check, whose nag screen goes to onNag (by
+		// default Continue). The trial's expiry entry is removed afterwards.
+		void ShowWindow(Action<frmNagScreen.TNagScreen> onNag = null)
+		{
+			WhenShown<frmNagScreen.TNagScreen>(onNag ?? (nag => Of<Infragistics.Win.Misc.UltraButton>(nag, "btnContinue").PerformClick()));
+			try { form.Show(); }
+			finally { Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\Intel\\Indeo\\5.0", true)?.DeleteValue(Dalvibex.EnDeCrypt.EncDec.Encrypt(frmMain.Unit.TDEdition.Name, frmMain.Unit.MyGuid), false); }
 		}
 
 		internal string NewDictionary(string name = "French")
@@ -286,7 +304,7 @@ namespace Tests.Studio
 		[Fact]
 		public void ClosingGoesToTheTrayAndTheTrayMenuBringsItBack()
 		{
-			form.Show();
+			ShowWindow();
 			form.Close();
 			HansBlomme.Windows.Forms.NotifyIcon tray = Field<HansBlomme.Windows.Forms.NotifyIcon>("NotifyIconTray");
 			Assert.False(form.Visible);
@@ -300,7 +318,7 @@ namespace Tests.Studio
 		public void CopiedWordPopsUpItsTranslation()
 		{
 			form.OpenDictionary(NewDictionary());
-			form.Show();
+			ShowWindow();
 			Field<MenuItem>("MenuItemTrayOptions").PerformClick();
 			// Look-up by the clipboard timer (the options' third clipboard choice).
 			typeof(frmMain.TMainForm).GetField("ZoomLevel", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, (byte)2);
@@ -351,6 +369,31 @@ namespace Tests.Studio
 			Assert.False(boxes.Any(), string.Join(" | ", boxes));
 			Assert.EndsWith(": Standard Edition Trial", about);
 			Assert.EndsWith(": Standard Edition", welcome);
+		}
+
+		[Fact]
+		public void ShowingTheWindowShowsTheNagScreenAndBuyingIsRefused()
+		{
+			string days = null, refusal = null;
+			ShowWindow(nag =>
+			{
+				days = Of<Label>(nag, "lblDaysLeft").Text;
+				EventHandler idle = null;
+				idle = (s, e) =>
+				{
+					Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().DeclaringType == typeof(MessageBox));
+					if (box == null) return;
+					Application.Idle -= idle;
+					refusal = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box) ?? box.Text;
+					box.Close();
+				};
+				Application.Idle += idle;
+				Of<Infragistics.Win.Misc.UltraButton>(nag, "btnBuyNow").PerformClick();
+				Of<Infragistics.Win.Misc.UltraButton>(nag, "btnContinue").PerformClick();
+			});
+			Assert.Equal("30 days left of your FREE evaluation period.", days);
+			Assert.Equal("The eSellerate Purchase engine was not found!", refusal);
+			Assert.False(Field<bool>("IsFullVersion"));
 		}
 
 		// Under ten days the kept "5." must lose the decimal separator of the locale, not only ','.
