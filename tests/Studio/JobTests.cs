@@ -332,16 +332,22 @@ namespace Tests.Studio
 
 		static System.Collections.Generic.IEnumerable<Control> Controls(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Controls(x)));
 
-		[Fact]
-		public void HelpIndexListsTheMatchingTopics()
+		// The help index search (one word: by keyword; several: by title) lists the topics it found.
+		string[] HelpIndexSearch(string words)
 		{
 			string help = Path.Combine(dir, "Studio.chm");
-			File.WriteAllText(Path.ChangeExtension(help, ".hindx"), "<Index><Topic><Title>Printing definitions</Title><URL>print.htm</URL><Keywords>print,printing</Keywords></Topic><Topic><Title>Favorites</Title><URL>fav.htm</URL><Keywords>favorites</Keywords></Topic></Index>");
+			File.WriteAllText(Path.ChangeExtension(help, ".hindx"), "<Index><Topic><Title></Title><URL>x.htm</URL><Keywords>x</Keywords></Topic><Topic><Title>Printing definitions</Title><URL>print.htm</URL><Keywords>print,printing</Keywords></Topic><Topic><Title>Favorites</Title><URL>fav.htm</URL><Keywords>favorites</Keywords></Topic></Index>");
 			frmMain.Unit.TDEdition.HelpFile = help;
-			Field<TextBox>("TextBoxOptionsName").Text = "print";
+			Field<TextBox>("TextBoxOptionsName").Text = words;
 			Field<Infragistics.Win.Misc.UltraButton>("ButtonOptionsApply").PerformClick();
-			Assert.Equal(new[] { "Printing definitions" }, Field<ListView>("ListViewTray").Items.Cast<ListViewItem>().Select(i => i.Text));
+			return Field<ListView>("ListViewTray").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
 		}
+
+		[Fact]
+		public void HelpIndexListsTheMatchingTopics() => Assert.Equal(new[] { "Printing definitions" }, HelpIndexSearch("print"));
+
+		[Fact]
+		public void HelpIndexSearchByTitleSkipsEmptyTitles() => Assert.Equal(new[] { "Printing definitions" }, HelpIndexSearch("printing definitions"));
 
 		[Fact]
 		public void NavigatorAddsAndDeletesEntries()

@@ -118,7 +118,7 @@ namespace HelpIndexViewer
 					if (MultipleTermSearch == true)
 					{
 						String URL;
-						if (Char.ToUpper(Title[0]) == KeyWord[0])
+						if (!String.IsNullOrEmpty(Title) && Char.ToUpper(Title[0]) == KeyWord[0])
 						{
 							MatchValue = StringCompare.Unit.StrSimilar(KeyWord, Title.ToUpper(), false);
 							if (MatchValue >= 30)
