@@ -253,6 +253,21 @@ namespace Tests.Studio
 		}
 
 		[Fact]
+		public void PrintPreviewShowsTheDefinitionOnAsManyPagesAsItNeeds()
+		{
+			// Without a printer Mono's preview waits on its own error box (.ci/run sets up a PDF printer).
+			Assert.NotEmpty(System.Drawing.Printing.PrinterSettings.InstalledPrinters);
+			form.OpenDictionary(NewDictionary());
+			Field<RichTextBox>("DefinitionEditor").Text = string.Join("\n", Enumerable.Range(1, 150).Select(i => "line " + i));
+			int pages = 0;
+			Field<System.Drawing.Printing.PrintDocument>("PrintDocumentMain").PrintPage += (s, e) => pages++;
+			WhenShown<PrintPreviewDialog>(preview => { preview.PrintPreviewControl.Refresh(); preview.Close(); });
+			Click("CommandListenPronunciation");
+			Assert.False(boxes.Any(), string.Join(" | ", boxes));
+			Assert.InRange(pages, 2, 5);
+		}
+
+		[Fact]
 		public void FavoriteIsAddedAndOpensTheDictionary()
 		{
 			string file = NewDictionary();

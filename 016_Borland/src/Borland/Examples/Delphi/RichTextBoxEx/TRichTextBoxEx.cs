@@ -22,6 +22,14 @@ namespace Borland.Examples.Delphi.RichTextBoxEx
 
 		public int FormatRange(bool MeasureOnly, PrintPageEventArgs E, int CharFrom, int CharTo)
 		{
+			// Off Windows there is no EM_FORMATRANGE: the plain text that fits the margins is drawn.
+			if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+			{
+				string rest = Text.Substring(CharFrom, CharTo - CharFrom);
+				E.Graphics.MeasureString(rest, Font, E.MarginBounds.Size, System.Drawing.StringFormat.GenericTypographic, out int fitted, out int lines);
+				if (!MeasureOnly) E.Graphics.DrawString(rest.Substring(0, fitted), Font, System.Drawing.Brushes.Black, E.MarginBounds, System.Drawing.StringFormat.GenericTypographic);
+				return CharFrom + fitted;
+			}
 			int _return_v;
 			_charrange _local_charrange = new _charrange();
 			_local_charrange.cpMin = CharFrom;
