@@ -1189,8 +1189,8 @@ namespace Quavitix
 			bStop.Enabled = false;
 			// Only Stop is disabled here. Go, SmartSense, Clear and the project list come back
 			// only in WorkerFinished.
-			crawlerThread.Abort();
 			this.Status("Stopping...");
+			crawlerThread.Abort();
 		}
 
 		/// <summary>
