@@ -3,7 +3,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using C1.Win.C1Command;
 using Xunit;
@@ -19,7 +18,7 @@ namespace Tests.Studio
 		readonly string dir = Path.Combine(Path.GetTempPath(), "studio-main-" + Guid.NewGuid().ToString("N"));
 		readonly frmMain.TMainForm form;
 
-		static string DataDir([CallerFilePath] string file = "") => Path.Combine(Path.GetDirectoryName(file), "Data");
+		static string DataDir() => Path.GetDirectoryName(new Uri(typeof(frmMain.TMainForm).Assembly.CodeBase).LocalPath);
 
 		static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
 		T Field<T>(string name) => Field<T>(form, name);
