@@ -1,6 +1,6 @@
 // Stand-in for the operating system's task scheduler (a host this machine lacks): a task is recorded as
 // "<name>.job" in the "Scheduled Tasks" folder of the application data, with its program, arguments,
-// first run and frequency, one "Key=value" line each. Nothing runs it.
+// first run and frequency, one "Key=value" line each; Folder is where they are shown. Nothing runs them.
 using System;
 using System.IO;
 
@@ -8,11 +8,14 @@ namespace TaskScheduler
 {
     public static class ScheduledTasks
     {
+        public static string Folder
+        {
+            get { return Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Scheduled Tasks")).FullName; }
+        }
+
         public static void Add(string name, string program, string arguments, DateTime start, string frequency)
         {
-            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Scheduled Tasks");
-            Directory.CreateDirectory(folder);
-            File.WriteAllLines(Path.Combine(folder, name + ".job"), new string[] {
+            File.WriteAllLines(Path.Combine(Folder, name + ".job"), new string[] {
                 "Program=" + program, "Arguments=" + arguments, "Start=" + start.ToString("s"), "Frequency=" + frequency });
         }
     }

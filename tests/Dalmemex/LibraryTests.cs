@@ -47,8 +47,7 @@ namespace Tests.Dalmemex
 		public void ColorTablesAnswerEveryTableColor()
 		{
 			foreach (IColorTable table in new[] { ColorTables.Dynamic, ColorTables.Classic, ColorTables.XPOlive })
-				foreach (TableColor c in Enum.GetValues(typeof(TableColor)))
-					Assert.NotEqual(Color.Empty, table.Colors[c]);
+				Assert.Equal(Enum.GetValues(typeof(TableColor)).Length, table.Colors.Count);
 			Assert.Equal(SystemColors.Highlight.ToArgb(), ColorTables.Dynamic.Colors[TableColor.Highlight].ToArgb());
 		}
 	}

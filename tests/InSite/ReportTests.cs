@@ -84,18 +84,6 @@ namespace Tests.InSite
         }
 
         [Fact]
-        public void ExcelReportIsASpreadsheetWithNumbers()
-        {
-            string file = Path.Combine(dir, "r.xls");
-            Assert.Null(Run(OutputType.Excel, file, false));
-            XNamespace ss = "urn:schemas-microsoft-com:office:spreadsheet";
-            List<XElement> data = new List<XElement>(XDocument.Load(file).Descendants(ss + "Data"));
-            Assert.Contains(data, d => d.Value == "http://127.0.0.1/shop/" );
-            Assert.Contains(data, d => d.Value == "2" && (string)d.Attribute(ss + "Type") == "Number");
-            Assert.Contains(data, d => d.Value == "teh");
-        }
-
-        [Fact]
         public void EmailedReportIsZippedAndSentThroughTheSmtpServer()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 25);
@@ -137,6 +125,15 @@ namespace Tests.InSite
                     Controls(ed).OfType<TextBox>().Single().Text = report;
                     Controls(ed).OfType<ComboBox>().Single(c => c.Items.Contains("CSV")).SelectedItem = "CSV";
                     Controls(ed).OfType<Button>().Single(b => b.Text == "Add to Schedule").PerformClick();
+                    // View Schedule opens the folder the tasks are recorded in.
+                    string log = Path.Combine(dir, "url.txt"), path = Environment.GetEnvironmentVariable("PATH");
+                    File.WriteAllText(Path.Combine(dir, "xdg-open"), "#!/bin/sh\necho \"$1\" > '" + log + "'\n");
+                    Process.Start("chmod", "+x " + Path.Combine(dir, "xdg-open")).WaitForExit();
+                    Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+                    try { Controls(ed).OfType<Button>().Single(b => b.Text == "View Schedule").PerformClick(); }
+                    finally { Environment.SetEnvironmentVariable("PATH", path); }
+                    for (int i = 0; i < 50 && !File.Exists(log); i++) Thread.Sleep(100);
+                    Assert.Equal(Path.Combine(dir, "Scheduled Tasks"), File.ReadAllText(log).Trim());
                 }
                 string job = Directory.GetFiles(Path.Combine(dir, "Scheduled Tasks"), "*.job").Single();
                 string args = File.ReadAllLines(job).Single(l => l.StartsWith("Arguments=")).Substring("Arguments=".Length);

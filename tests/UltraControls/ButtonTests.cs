@@ -9,6 +9,15 @@ namespace Tests.UltraControls
 {
 	public class ButtonTests
 	{
+		// A popup item that is shown until it is closed.
+		class TestPopup : IPopupItem
+		{
+			public event EventHandler Closed;
+			public bool IsDisplayed { get; private set; }
+			public void Show(PopupInfo popupInfo) { IsDisplayed = true; }
+			public void Close() { IsDisplayed = false; Closed(this, EventArgs.Empty); }
+		}
+
 		// Presses with the mouse and paints, as the window system would.
 		class TestButton : UltraButton
 		{
@@ -92,8 +101,7 @@ namespace Tests.UltraControls
 		{
 			using (Form form = new Form { ClientSize = new Size(200, 100) })
 			{
-				Panel popupPanel = new Panel { Size = new Size(80, 60) };
-				UltraPopupControlContainer popup = new UltraPopupControlContainer { PopupControl = popupPanel };
+				TestPopup popup = new TestPopup();
 				TestDropDownButton button = new TestDropDownButton { Bounds = new Rectangle(10, 10, 144, 28), Text = "More", PopupItem = popup };
 				form.Controls.Add(button);
 				form.Show();

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win;
-using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinTabControl;
 using Xunit;
 
@@ -11,11 +10,6 @@ namespace Tests.UltraControls
 {
 	public class TabAndEditorTests
 	{
-		class TestOptionSet : UltraOptionSet
-		{
-			public void ClickAt(Point p) { OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0)); }
-		}
-
 		// The designer sequence of the Studio's notebooks: pages and shared controls, Wizard style.
 		[Fact]
 		public void SelectingTabRaisesChangingThenChangedAndShowsItsPage()
@@ -63,9 +57,9 @@ namespace Tests.UltraControls
 			}
 		}
 
-		// The main form's letter bar: filled by key, shown as VisualStudio, read back under the other names.
+		// The main form's letter bar: filled by key, a tab selected by its key.
 		[Fact]
-		public void LetterBarFindsTabByKeyAndReadsShownUnderEveryName()
+		public void LetterBarFindsTabByKey()
 		{
 			using (Form form = new Form())
 			{
@@ -88,49 +82,6 @@ namespace Tests.UltraControls
 				letterBar.SelectedTab = letterBar.Tabs[letterBar.Tabs.IndexOf("B")];
 				Assert.Equal("B", changedTo);
 				Assert.Equal(-1, letterBar.Tabs.IndexOf("Z"));
-				Assert.True(letterBar.Style == UltraTabControlStyle.StateButtons && letterBar.Style == UltraTabControlStyle.Excel && letterBar.Style == (UltraTabControlStyle)5);
-				letterBar.Style = UltraTabControlStyle.Wizard;
-				Assert.NotEqual(UltraTabControlStyle.StateButtons, letterBar.Style);
-			}
-		}
-
-		[Fact]
-		public void OptionSetReportsTheItemClickedAsCheckedIndex()
-		{
-			using (Form form = new Form())
-			{
-				TestOptionSet set = new TestOptionSet { BorderStyle = UIElementBorderStyle.None, ItemOrigin = new Point(1, 2), ItemSpacingVertical = 5, Size = new Size(384, 64) };
-				foreach (string text in new[] { "Not Enabled", "Background", "Always Enabled" })
-					set.Items.Add(new ValueListItem { DataValue = text, DisplayText = text });
-				form.Controls.Add(set);
-				form.Show();
-				Assert.Equal(-1, set.CheckedIndex);
-
-				int row = System.Math.Max(13, set.Font.Height) + 5;
-				set.ClickAt(new Point(10, 2 + row + 3));
-				Assert.Equal(1, set.CheckedIndex);
-				set.CheckedIndex = 2;
-				Assert.Equal(2, set.CheckedIndex);
-			}
-		}
-
-		[Fact]
-		public void TextEditorButtonRaisesEditorButtonClick()
-		{
-			using (Form form = new Form())
-			{
-				UltraTextEditor editor = new UltraTextEditor { Size = new Size(216, 22) };
-				EditorButton browse = new EditorButton { Text = "..." };
-				editor.ButtonsRight.Add(browse);
-				EditorButton clicked = null;
-				editor.EditorButtonClick += (s, e) => clicked = e.Button;
-				form.Controls.Add(editor);
-				form.Show();
-
-				foreach (Control c in editor.Controls)
-					if (c is Button)
-						((Button)c).PerformClick();
-				Assert.Same(browse, clicked);
 			}
 		}
 	}

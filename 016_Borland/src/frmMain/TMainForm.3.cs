@@ -30,7 +30,7 @@ namespace frmMain
 				MyDict.SaveAsXML(DictDataSet);
 				DictDataSet.AcceptChanges();
 				// The layout file is written only after the XML save succeeds. If the save throws,
-				// the ".VPF" file keeps its old contents and the edit frame is not cleared.
+				// the ".VPF" file keeps its old contents and the current record is not refreshed.
 				DictionaryGrid.SaveLayout(global::Borland.Vcl.SysUtils.Unit.ChangeFileExt(global::frmMain.Unit.CurrDict, ".VPF"));
 				RefreshCurrentRecord();
 			}

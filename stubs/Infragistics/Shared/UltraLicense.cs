@@ -7,8 +7,6 @@ namespace Infragistics.Shared
 {
 	public class UltraLicense : License
 	{
-		public bool IsLicensed { get { return false; } }
-
 		public override string LicenseKey { get { return null; } }
 
 		public override void Dispose() { }

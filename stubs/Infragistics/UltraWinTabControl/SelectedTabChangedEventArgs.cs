@@ -5,13 +5,10 @@ namespace Infragistics.Win.UltraWinTabControl
 {
 	public class SelectedTabChangedEventArgs : EventArgs
 	{
-		public SelectedTabChangedEventArgs(UltraTab previousSelectedTab, UltraTab tab)
+		public SelectedTabChangedEventArgs(UltraTab tab)
 		{
-			PreviousSelectedTab = previousSelectedTab;
 			Tab = tab;
 		}
-
-		public UltraTab PreviousSelectedTab { get; private set; }
 
 		public UltraTab Tab { get; private set; }
 	}

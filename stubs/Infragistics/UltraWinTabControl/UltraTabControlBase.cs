@@ -157,7 +157,7 @@ namespace Infragistics.Win.UltraWinTabControl
 			ShowSelectedPage();
 			Invalidate();
 			if (SelectedTabChanged != null)
-				SelectedTabChanged(this, new SelectedTabChangedEventArgs(previous, tab));
+				SelectedTabChanged(this, new SelectedTabChangedEventArgs(tab));
 		}
 
 		// Tabs flow left to right in rows as wide as the control.

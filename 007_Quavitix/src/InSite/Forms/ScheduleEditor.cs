@@ -61,6 +61,7 @@ namespace Quavitix.Forms
             this.cbFrequency.SetBounds(152, 24, 120, 22);
             this.bViewSchedule.Text = "View Schedule";
             this.bViewSchedule.SetBounds(16, 380, 120, 26);
+            this.bViewSchedule.Click += new EventHandler(this.bViewSchedule_Click);
             this.bAdd.Text = "Add to Schedule";
             this.bAdd.SetBounds(228, 380, 120, 26);
             this.bAdd.Click += new EventHandler(this.bAdd_Click);
@@ -85,6 +86,11 @@ namespace Quavitix.Forms
         protected virtual string GetParameters()
         {
             return String.Empty;
+        }
+
+        private void bViewSchedule_Click(object sender, EventArgs e)
+        {
+            URLStarter.RunURL(TaskScheduler.ScheduledTasks.Folder);
         }
 
         private void bAdd_Click(object sender, EventArgs e)
