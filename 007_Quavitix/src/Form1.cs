@@ -1199,6 +1199,7 @@ namespace Quavitix
 		/// </summary>
 		public void WorkerFinished()
 		{
+			if (this.InvokeRequired) { this.Invoke(new MethodInvoker(this.WorkerFinished)); return; }
 			bGo.Enabled = true;
 			bGo2.Enabled = true;
 			this.lbProjects.Enabled = true;
@@ -1210,11 +1211,13 @@ namespace Quavitix
 
 		public void AddResultRow(GalriTix.MisspelledWord w)
 		{
+			if (this.InvokeRequired) { this.Invoke(new Action<MisspelledWord>(this.AddResultRow), w); return; }
 			lvResults.Items.Add(new ListViewItem(new string[] {w.Page,w.Word,MisspelledWord.WordErrorString(w.Type),w.Context}));
 		}
 
 		public void AddErrorRow(string page, string error, string referrer)
 		{
+			if (this.InvokeRequired) { this.Invoke(new Action<string, string, string>(this.AddErrorRow), page, error, referrer); return; }
 			string[] saTemp = {page,error,referrer};
 
 			ListViewItem lvi = new ListViewItem(saTemp);
@@ -1225,11 +1228,13 @@ namespace Quavitix
 
 		public void AddHTMLContentPage(BrivaVio.WebLink url)
 		{
+			if (this.InvokeRequired) { this.Invoke(new Action<WebLink>(this.AddHTMLContentPage), url); return; }
 			lbCrawled.Items.Add(url.URL);
 		}
 
 		public void AddNonHTMLContentPage(BrivaVio.WebLink url)
 		{
+			if (this.InvokeRequired) { this.Invoke(new Action<WebLink>(this.AddNonHTMLContentPage), url); return; }
 			if (url.External) lvNonHtmlCrawled.Items.Add(new ListViewItem(new string[] {url.URL,"External"}));
 			else lvNonHtmlCrawled.Items.Add(new ListViewItem(new string[] {url.URL,"Internal"}));
 		}
@@ -1428,6 +1433,7 @@ namespace Quavitix
 
 		public void Status(string status)
 		{
+			if (this.InvokeRequired) { this.Invoke(new Action<string>(this.Status), status); return; }
 			lStatus.Text = status;
 		}
 
@@ -1437,6 +1443,7 @@ namespace Quavitix
 		/// </summary>
 		public void AddPageCount(int count)
 		{
+			if (this.InvokeRequired) { this.Invoke(new Action<int>(this.AddPageCount), count); return; }
 			this.lPageCount.Text = (int.Parse(this.lPageCount.Text) + count).ToString();
 		}
 
@@ -1457,6 +1464,7 @@ namespace Quavitix
 
 		public void AddMistakes(int count)
 		{
+			if (this.InvokeRequired) { this.Invoke(new Action<int>(this.AddMistakes), count); return; }
 			this.lMistakes.Text = (int.Parse(this.lMistakes.Text) + count).ToString();
 		}
 

@@ -63,6 +63,10 @@ namespace Quavitix
                     // Enforce the DEMO_LIMIT on number of pages checked
                     if (pages >= DEMO_LIMIT)
                         break;
+                    // Stop aborts this thread; an abort that lands in a web request can come back
+                    // (under Mono) as a failed request with the abort still pending.
+                    if ((System.Threading.Thread.CurrentThread.ThreadState & System.Threading.ThreadState.AbortRequested) != 0)
+                        break;
 
                     if (ht)
                         pages++;

@@ -121,20 +121,13 @@ namespace BrivaVio
 		/// <returns>Whether the URL is restricted.</returns>
 		private bool GetPassword(string URL, out string credentials, out PasswordMode mode)
 		{
-			string requested = URL;
-			// The root prefix is removed so the address can be compared with the normalized
-			// restricted paths, which are relative to the root.
-			if (URL.ToLower().StartsWith(rootSite))
-			{
-				URL = URL.Remove(0, rootSite.Length);
-			}
 			credentials = null;
 			mode = PasswordMode.HTTP;
 			// The first matching entry wins, so the order of the password sites matters.
 			foreach (PassSite restrictedPage in passwords)
 			{
 				//if URL is restricted and the restriction's root reference is a page:
-				if (!IsSameServer(requested, restrictedPage.URL))
+				if (!IsSameServer(URL, restrictedPage.URL))
 				{
 					continue;
 				}

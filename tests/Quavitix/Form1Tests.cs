@@ -127,21 +127,23 @@ namespace Tests.Quavitix
         }
 
         [Fact]
-        public void StopAbortsTheCrawlAndRestoresTheIdleState()
+        public void StopDuringASlowPageEndsTheCheckAndFetchesNoFurtherPage()
         {
-            // The abort is sent while the worker spell checks a long page (under Mono an abort during a blocked request is lost).
-            var big = "<p>" + string.Concat(Enumerable.Repeat("the cat sat and a cat is bad ", 200000)) + "</p><a href=\"next.html\">next</a>";
-            using (var slow = new Server(ctx => big))
+            var asked = new List<string>();
+            using (var slow = new Server(ctx => {
+                lock (asked) asked.Add(ctx.Request.Url.AbsolutePath);
+                if (ctx.Request.Url.AbsolutePath == "/slow.html") Thread.Sleep(3000);
+                return "<a href=\"slow.html\">slow</a> <a href=\"page2.html\">next</a>";
+            }))
             {
                 Root(slow.Root + "index.html");
                 Click("bGo");
-                WaitFor(() => slow.Sent > 0);
-                Thread.Sleep(200);
+                WaitFor(() => { lock (asked) return asked.Contains("/slow.html"); });
                 Click("bStop");
                 WaitFor(() => Get<Button>("bGo").Enabled);
             }
             Assert.Equal("Stopped", Status);
-            Assert.Empty(Crawled);
+            Assert.Equal(new[] { "/index.html", "/slow.html" }, asked);
             Assert.False(Get<Button>("bStop").Enabled);
             Assert.True(Get<ListBox>("lbProjects").Enabled);
         }
@@ -212,11 +214,11 @@ namespace Tests.Quavitix
         }
 
         [Fact]
-        public void ProtectedPagesAreReadWithPostAndHttpCredentials()
+        public void ProtectedPagesUnderAFolderRootAreReadWithPostAndHttpCredentials()
         {
             using (var locked = new Server(ctx => {
                 var path = ctx.Request.Url.AbsolutePath;
-                if (path == "/index.html") return "<a href=\"login.html\">a</a> <a href=\"members/page.html\">a</a>";
+                if (path == "/") return "<a href=\"login.html\">a</a> <a href=\"members/page.html\">a</a>";
                 if (path == "/login.html" && ctx.Request.HttpMethod == "POST" && new StreamReader(ctx.Request.InputStream).ReadToEnd() == "user=cat&pass=sat") return "secret";
                 if (path == "/members/page.html" && ctx.Request.Headers["Authorization"] == "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes("cat:sat"))) return "secret";
                 ctx.Response.AddHeader("WWW-Authenticate", "Basic realm=\"m\"");
@@ -224,7 +226,7 @@ namespace Tests.Quavitix
                 return null;
             }))
             {
-                Root(locked.Root + "index.html");
+                Root(locked.Root);
                 Go();
                 Assert.Equal(2, Rows("lvErrors").Count(r => r.Contains("401 - Unauthorized")));
                 Answer(f => {
@@ -348,7 +350,6 @@ namespace Tests.Quavitix
     {
         readonly HttpListener listener = new HttpListener();
         public readonly string Root = "http://127.0.0.1:" + new Random().Next(40000, 60000) + "/";
-        public int Sent;
 
         public Server(Func<HttpListenerContext, string> page)
         {
@@ -365,7 +366,6 @@ namespace Tests.Quavitix
                             var body = page(ctx);
                             if (body != null) { ctx.Response.ContentType = "text/html"; var data = Encoding.UTF8.GetBytes(body); ctx.Response.OutputStream.Write(data, 0, data.Length); }
                             ctx.Response.Close();
-                            Interlocked.Increment(ref Sent);
                         }
                         catch { }
                     });
