@@ -239,17 +239,47 @@ namespace Tests.Studio
 			Assert.Equal(3, form.DictDataView.Count);
 		}
 
+		// Drags the mouse over the editor from one character to another, as a user selects words.
+		static void Drag(RichTextBox editor, int from, int to)
+		{
+			MethodInfo wndProc = typeof(RichTextBox).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+			foreach (var (message, at) in new[] { (0x201, from), (0x200, to), (0x202, to) })
+			{
+				System.Drawing.Point p = editor.GetPositionFromCharIndex(at);
+				wndProc.Invoke(editor, new object[] { Message.Create(editor.Handle, message, (IntPtr)(message == 0x202 ? 0 : 1), (IntPtr)((p.Y + 3) << 16 | (p.X + 1))) });
+			}
+		}
+
 		[Fact]
-		public void BoldTogglesOnTheSelectedWords()
+		public void BoldTogglesTheSelectedWordOnAndOff()
 		{
 			form.OpenDictionary(NewDictionary());
+			ShowWindow();
 			Click("CommandIndent");
 			RichTextBox editor = Field<RichTextBox>("DefinitionEditor");
-			editor.Select(2, 5);
-			bool bold = editor.SelectionFont.Bold;
+			Drag(editor, 2, 7);
 			Click("CommandInsertTable");
-			Assert.Equal(!bold, editor.SelectionFont.Bold);
+			bool bold = Field<C1Command>("CommandInsertTable").Pressed;
+			Assert.Contains(bold ? "\\b round" : "\\b0 round", editor.Rtf);
+			Click("CommandInsertTable");
+			Assert.Equal(!bold, Field<C1Command>("CommandInsertTable").Pressed);
 			Assert.Contains(bold ? "\\b0 round" : "\\b round", editor.Rtf);
+		}
+
+		[Fact]
+		public void FindInDefinitionSelectsEachOccurrenceInTurn()
+		{
+			form.OpenDictionary(NewDictionary());
+			Field<C1.Win.C1TrueDBGrid.C1TrueDBGrid>("DictionaryGrid").Row = 2;
+			Click("CommandWordCount");
+			frmFind.TFindForm find = Application.OpenForms.OfType<frmFind.TFindForm>().Single();
+			Of<Infragistics.Win.UltraWinEditors.UltraTextEditor>(find, "editFind").Text = "a";
+			Of<CheckBox>(find, "btnCheckWhole").Checked = true;
+			RichTextBox editor = Field<RichTextBox>("DefinitionEditor");
+			int[] found = Enumerable.Range(0, 2).Select(i => { Of<Button>(find, "btnOK").PerformClick(); return editor.SelectionStart; }).ToArray();
+			find.Close();
+			Assert.Equal(new[] { 0, 18 }, found);
+			Assert.Equal("a", editor.SelectedText);
 		}
 
 		[Fact]
@@ -314,6 +344,7 @@ namespace Tests.Studio
 			Click("CommandHelpContents");
 			Assert.False(boxes.Any(), string.Join(" | ", boxes));
 			Assert.Equal(System.Drawing.Color.AliceBlue, Field<C1.Win.C1TrueDBGrid.C1TrueDBGrid>("DictionaryGrid").Style.BackColor);
+			Assert.True(Field<C1.Win.C1TrueDBGrid.C1TrueDBGrid>("DictionaryGrid").Splits[0].DisplayColumns[0].Width > TextRenderer.MeasureText("house", form.Font).Width);
 		}
 
 		[Fact]
@@ -356,6 +387,38 @@ namespace Tests.Studio
 			Field<TextBox>("TextBoxOptionsName").Text = words;
 			Field<Infragistics.Win.Misc.UltraButton>("ButtonOptionsApply").PerformClick();
 			return Field<ListView>("ListViewTray").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+		}
+
+		// The shipped Edition.ini names the help file in the current folder: the program's, as the
+		// start-up check requires, and the test host's here, which holds the shipped files too.
+		[Fact]
+		public void HelpSearchWithTheShippedIndexFindsNoTopics()
+		{
+			ShowWindow();
+			Field<TextBox>("TextBoxOptionsName").Text = "print";
+			Field<Infragistics.Win.Misc.UltraButton>("ButtonOptionsApply").PerformClick();
+			Assert.True(Field<Label>("LabelTrayStatus").Visible);
+			Assert.Equal("No help topics were found.", Field<Label>("LabelTrayStatus").Text);
+		}
+
+		[Fact]
+		public void F1OpensTheHelpPane()
+		{
+			ShowWindow();
+			Message f1 = Message.Create(form.Handle, 0x100, (IntPtr)Keys.F1, IntPtr.Zero);
+			Assert.True(form.PreProcessMessage(ref f1));
+			Assert.True(Field<C1Command>("CommandFavoritesAdd").Pressed);
+			Assert.Equal(3, Field<Infragistics.Win.UltraWinTabControl.UltraTabControl>("DetailTabs").SelectedTab.Index);
+		}
+
+		[Fact]
+		public void OrganizeFavoritesButtonsStayClickableBesideTheList()
+		{
+			ShowWindow();
+			form.Size = new System.Drawing.Size(1000, 700);
+			Click("CommandNavigateNext");
+			Control add = Field<Control>("ButtonSaveEdit");
+			Assert.Same(add, add.Parent.GetChildAtPoint(new System.Drawing.Point(add.Left + add.Width / 2, add.Top + add.Height / 2)));
 		}
 
 		[Fact]

@@ -454,6 +454,8 @@ namespace frmMain
 			if ((Unit.EditMode == Yes))
 			{
 				CommandAlignRight.Enabled = CommandSpeakWord.Enabled;
+				// Under Mono SelectionFont follows the last length set, not a mouse or keyboard selection.
+				DefinitionEditor.SelectionLength = DefinitionEditor.SelectionLength;
 				global::System.Drawing.Font TempFont = DefinitionEditor.SelectionFont;
 				CommandInsertTable.Enabled = TempFont != null;
 				CommandInsertDate.Enabled = CommandInsertTable.Enabled;
@@ -488,6 +490,7 @@ namespace frmMain
 			bool Yes = true;
 			if (ComboSearchScope.Focused == Yes)
 				DefinitionEditor.Select();
+			DefinitionEditor.SelectionLength = DefinitionEditor.SelectionLength;
 			FontStyle I;
 			// Removes the bold flag if it is set, and adds it if it is not. The other style flags
 			// are kept.
@@ -506,6 +509,7 @@ namespace frmMain
 			bool Yes = true;
 			if (ComboSearchScope.Focused == Yes)
 				DefinitionEditor.Select();
+			DefinitionEditor.SelectionLength = DefinitionEditor.SelectionLength;
 			FontStyle I;
 			if (DefinitionEditor.SelectionFont.Italic)
 				I = DefinitionEditor.SelectionFont.Style ^ FontStyle.Italic;
@@ -518,6 +522,7 @@ namespace frmMain
 		private void ToggleUnderline(System.Object by, C1.Win.C1Command.ClickEventArgs ch)
 		{
 			DefinitionEditor.Select();
+			DefinitionEditor.SelectionLength = DefinitionEditor.SelectionLength;
 			FontStyle I;
 			if (DefinitionEditor.SelectionFont.Underline)
 				I = DefinitionEditor.SelectionFont.Style ^ FontStyle.Underline;

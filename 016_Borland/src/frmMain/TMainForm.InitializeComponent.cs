@@ -142,6 +142,7 @@ namespace frmMain
 			this.CommandThesaurus = Cmd("&Advanced Search", this.ToggleSideBar);
 			this.CommandPreviewPrintAll = Cmd("A&nnotations", this.ToggleSidePanel);
 			this.CommandFavoritesAdd = Cmd("&Help Pane", this.ToggleHelpPanel);
+			this.CommandFavoritesAdd.Shortcut = Shortcut.F1;
 			this.CommandHelpContents = Cmd("Dictionary &Look Options...", this.ShowDisplayOptions);
 			this.CommandSettings = Cmd("&Options...", this.ShowOptions);
 			this.CommandSpeak = Cmd("&Customize Toolbars...", this.CustomizeToolbars);
@@ -345,7 +346,7 @@ namespace frmMain
 			this.lstvFavorites.SelectedIndexChanged += new EventHandler(this.RefreshDisplay);
 			Infragistics.Win.Misc.UltraButton Button(string text, int left, int top, EventHandler click)
 			{
-				Infragistics.Win.Misc.UltraButton button = new Infragistics.Win.Misc.UltraButton { Text = text, Location = new Point(left, top), Size = new Size(80, 24) };
+				Infragistics.Win.Misc.UltraButton button = new Infragistics.Win.Misc.UltraButton { Text = text, Location = new Point(left, top), Size = new Size(80, 24), Anchor = AnchorStyles.Top | AnchorStyles.Right };
 				button.Click += click;
 				return button;
 			}

@@ -1,6 +1,6 @@
 // Stand-in for C1.Win.C1Command.C1Command: a command whose state is shown by every link to it;
-// PerformClick (or clicking a shown link) raises Click with the command as sender (after flipping
-// Checked when CheckAutoToggle is set).
+// PerformClick (or clicking a shown link, or its Shortcut key) raises Click with the command as
+// sender (after flipping Checked when CheckAutoToggle is set).
 using System.ComponentModel;
 using System.Drawing;
 using System;
@@ -26,6 +26,7 @@ namespace C1.Win.C1Command
 		public bool Checked { get { return isChecked; } set { isChecked = value; OnChanged(); } }
 		public bool Pressed { get { return pressed; } set { pressed = value; OnChanged(); } }
 		public bool CheckAutoToggle { get; set; }
+		public System.Windows.Forms.Shortcut Shortcut { get; set; }
 
 		public void PerformClick()
 		{

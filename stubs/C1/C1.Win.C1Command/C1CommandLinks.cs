@@ -83,7 +83,10 @@ namespace C1.Win.C1Command
 			if (item is ToolStripButton button)
 				button.Checked = command.Checked || command.Pressed;
 			else if (item is ToolStripMenuItem menuItem)
+			{
 				menuItem.Checked = command.Checked || command.Pressed;
+				menuItem.ShortcutKeys = (Keys)command.Shortcut;
+			}
 		}
 	}
 }

@@ -41,8 +41,7 @@ namespace C1.Win.C1TrueDBGrid
 
 		public void AutoSize()
 		{
-			if (GridColumn.DataGridView != null)
-				GridColumn.Width = GridColumn.GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, true);
+			GridColumn.DataGridView?.AutoResizeColumn(GridColumn.Index, DataGridViewAutoSizeColumnMode.AllCells);
 		}
 
 		public void Refresh()

@@ -30,6 +30,7 @@ namespace C1.Win.C1TrueDBGrid
 			Styles = new Dictionary<string, Style> { { "Normal", new Style(grid.DefaultCellStyle.Clone(), () => Font) } };
 			Controls.Add(grid);
 			Controls.Add(caption);
+			grid.Leave += (s, e) => BeginInvoke((Action)FocusActiveControl);
 			grid.CurrentCellChanged += (s, e) =>
 			{
 				if (grid.CurrentCellAddress.Y >= 0 && (Row != lastRow || Col != lastCol))
@@ -126,6 +127,18 @@ namespace C1.Win.C1TrueDBGrid
 			Image picture = row.IsNewRow ? PictureAddnewRow : e.RowIndex != Row ? null : EditActive ? PictureModifiedRow : PictureCurrentRow;
 			if (picture != null && grid.RowHeadersVisible)
 				e.Graphics.DrawImage(picture, e.RowBounds.Left + (grid.RowHeadersWidth - picture.Width) / 2, e.RowBounds.Top + (e.RowBounds.Height - picture.Height) / 2);
+		}
+
+		// Mono's grid ends an edit on leaving by removing its focused editor before the control being
+		// entered takes the focus, so nothing would have it: that control gets it once the click is done.
+		void FocusActiveControl()
+		{
+			Control active = FindForm();
+			if (active == null || active.ContainsFocus)
+				return;
+			while (active is ContainerControl container && container.ActiveControl != null)
+				active = container.ActiveControl;
+			active.Focus();
 		}
 
 		static readonly TypeConverter FontText = TypeDescriptor.GetConverter(typeof(Font)), ColorText = TypeDescriptor.GetConverter(typeof(Color));
