@@ -1,6 +1,7 @@
 // Stand-in for vbAccelerator.Components.Clipboard.ClipboardChangeNotifier (a clipboard-viewer
 // window hook, not in the tree): instead of joining the Win32 clipboard-viewer chain it polls the
-// clipboard text on a UI timer and raises ClipboardChanged when the text changes.
+// clipboard text on a UI timer and raises ClipboardChanged when the text changes (and once after
+// Install, as joining the chain does).
 using System;
 using System.Windows.Forms;
 
@@ -18,11 +19,13 @@ namespace vbAccelerator.Components.Clipboard
         public void Install()
         {
             last = ReadText();
-            timer = new Timer { Interval = 300 };
+            // The first tick, at once, is the notice that joining the viewer chain brings.
+            timer = new Timer { Interval = 1 };
             timer.Tick += delegate
             {
                 string text = ReadText();
-                if (text == last) return;
+                if (text == last && timer.Interval > 1) return;
+                timer.Interval = 300;
                 last = text;
                 ClipboardChanged?.Invoke(this, EventArgs.Empty);
             };

@@ -360,20 +360,32 @@ namespace Tests.Studio
 			Assert.False(tray.Visible);
 		}
 
+		// Runs the message loop until done() holds, for at most 5 s.
+		static bool Until(Func<bool> done)
+		{
+			for (int i = 0; i < 50 && !done(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
+			return done();
+		}
+
 		[Fact]
-		public void CopiedWordPopsUpItsTranslation()
+		public void CopiedWordsPopUpTheirTranslations()
 		{
 			form.OpenDictionary(NewDictionary());
 			ShowWindow();
 			Field<MenuItem>("MenuItemTrayOptions").PerformClick();
-			// Look-up by the clipboard timer (the options' third clipboard choice).
+			// Look-up whenever the clipboard changes (the options' third clipboard choice).
 			typeof(frmMain.TMainForm).GetField("ZoomLevel", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, (byte)2);
+			string Popup() => string.Join("|", Application.OpenForms.OfType<PopupDescription.TPopupWindow>().SelectMany(Controls).Select(c => c.Text));
 			Clipboard.SetText("house");
-			// What the clipboard watcher calls on a change.
-			typeof(frmMain.TMainForm).GetMethod("OnClipboardCheckTick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
-			PopupDescription.TPopupWindow popup = Application.OpenForms.OfType<PopupDescription.TPopupWindow>().Single();
-			Assert.Contains("maison", string.Join("|", Controls(popup).Select(c => c.Text)));
-			popup.Close();
+			Assert.True(Until(() => Popup().Contains("maison")), Popup());
+			// Each look-up sets the watcher up again (a second later); it then takes the next copy.
+			Func<bool> watching = () => Field<object>("ClipboardNotifier") != null && Field<bool>("IsHotkeyEnabled");
+			Until(watching);
+			Clipboard.SetText("tree");
+			Assert.True(Until(() => Popup().Contains("a tall plant with a trunk")), Popup());
+			Until(watching);
+			Field<MenuItem>("MenuItemTrayOptions").PerformClick();
+			foreach (Form popup in Application.OpenForms.OfType<PopupDescription.TPopupWindow>().ToArray()) popup.Close();
 		}
 
 		static System.Collections.Generic.IEnumerable<Control> Controls(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Controls(x)));
@@ -434,12 +446,69 @@ namespace Tests.Studio
 			form.OpenDictionary(file);
 			Click("CommandIndent");
 			DevExpress.XtraEditors.DataNavigator navigator = Field<DevExpress.XtraEditors.DataNavigator>("NavigatorEntries");
+			Field<C1.Win.C1TrueDBGrid.C1TrueDBGrid>("DictionaryGrid").Row = 2;
 			navigator.Buttons.Remove.DoClick();
+			Assert.Equal("house", CurrentWord);
 			navigator.Buttons.Append.DoClick();
 			form.DictDataView[form.DictDataView.Count - 1][0] = "zebra";
 			navigator.Buttons.EndEdit.DoClick();
 			Click("CommandTranslate");
-			Assert.Equal(new[] { "house", "tree", "zebra" }, new XMLDictionary.TXMLDictionary(file, null).LoadFromXML().Tables[0].Rows.Cast<DataRow>().Select(r => (string)r["a"]).OrderBy(w => w));
+			Assert.Equal(new[] { "apple", "house", "zebra" }, new XMLDictionary.TXMLDictionary(file, null).LoadFromXML().Tables[0].Rows.Cast<DataRow>().Select(r => (string)r["a"]).OrderBy(w => w));
+		}
+
+		[Fact]
+		public void WordsTypedInTheNewRowAreSavedAsEntries()
+		{
+			string file = NewDictionary();
+			form.OpenDictionary(file);
+			ShowWindow();
+			Click("CommandIndent");
+			DataGridView grid = Field<Control>("DictionaryGrid").Controls.OfType<DataGridView>().Single();
+			foreach (string word in new[] { "yak", "cat" })
+			{
+				grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[0];
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = word;
+				// Enter, as the user ends the word.
+				typeof(DataGridView).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { Keys.Enter });
+			}
+			Click("CommandTranslate");
+			Assert.Equal(new[] { "apple", "cat", "house", "tree", "yak" }, new XMLDictionary.TXMLDictionary(file, null).LoadFromXML().Tables[0].Rows.Cast<DataRow>().Select(r => (string)r["a"]).OrderBy(w => w));
+		}
+
+		[Fact]
+		public void PrintAfterPreviewGoesToThePrinter()
+		{
+			Assert.NotEmpty(System.Drawing.Printing.PrinterSettings.InstalledPrinters);
+			form.OpenDictionary(NewDictionary());
+			System.Drawing.Printing.PrintDocument document = Field<System.Drawing.Printing.PrintDocument>("PrintDocumentMain");
+			System.Collections.Generic.List<bool> previews = new System.Collections.Generic.List<bool>();
+			document.BeginPrint += (s, e) => previews.Add(document.PrintController.IsPreview);
+			WhenShown<PrintPreviewDialog>(preview => { preview.PrintPreviewControl.Refresh(); preview.Close(); });
+			Click("CommandListenPronunciation");
+			WhenShown<Form>(dialog => Controls(dialog).OfType<Button>().Single(b => b.Text == "OK").PerformClick());
+			Click("CommandRecordPronunciation");
+			Assert.Equal(new[] { true, false }, previews);
+		}
+
+		[Fact]
+		public void LookOptionsAreKeptAfterClosingAndReopening()
+		{
+			string file = NewDictionary();
+			form.OpenDictionary(file);
+			WhenShown<frmDisplayOptions.TDisplayOptions>(look =>
+			{
+				look.Controls.OfType<ListBox>().Single().SelectedIndex = 2;
+				look.AcceptButton.PerformClick();
+			});
+			Click("CommandHelpContents");
+			Click("CommandFileSave");
+			form.OpenDictionary(file);
+			Assert.Equal(System.Drawing.Color.AliceBlue, Field<C1.Win.C1TrueDBGrid.C1TrueDBGrid>("DictionaryGrid").Style.BackColor);
+			Click("CommandIndent");
+			Click("CommandTranslate");
+			// One layout file beside the dictionary, the one the open dialog copies, moves and deletes.
+			Assert.Equal(new[] { "French.dictionary", "French.vpf" }, Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(f => f));
 		}
 
 		[Fact]

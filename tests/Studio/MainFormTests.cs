@@ -79,8 +79,13 @@ namespace Tests.Studio
 			form.OpenDictionary(NewDictionary(new[] { "apple", "pomme" }, new[] { "house", "maison" }, new[] { "tree", "arbre" }));
 			Assert.Equal(3, form.DictDataView.Count);
 			Field<ComboBox>("ComboEditFont").Text = "house";
-			Field<C1CommandMenu>("MenuSearch").PerformClick();
-			Assert.Equal("house", form.DictDataView[Field<C1.Win.C1TrueDBGrid.C1TrueDBGrid>("DictionaryGrid").Row][0]);
+			C1.Win.C1TrueDBGrid.C1TrueDBGrid grid = Field<C1.Win.C1TrueDBGrid.C1TrueDBGrid>("DictionaryGrid");
+			grid.Row = 0;
+			// The tool bar's Find button (its arrow drops the search scopes down).
+			C1ToolBar bar = Field<C1ToolBar>("ToolBarEdit");
+			Assert.NotEqual(IntPtr.Zero, bar.Handle);
+			bar.Items.OfType<ToolStripSplitButton>().Single().PerformButtonClick();
+			Assert.Equal("house", form.DictDataView[grid.Row][0]);
 		}
 
 		[Fact]

@@ -12,7 +12,7 @@ namespace frmMain
 	{
 		/// <summary>
 		/// Saves the dictionary to CurrDict and stores the grid layout next to it under the same
-		/// name with a ".VPF" extension. The definition text being edited is flushed into the data
+		/// name with a ".vpf" extension. The definition text being edited is flushed into the data
 		/// set first, so the save includes it.
 		/// </summary>
 		private void SaveDictionary(System.Object by, C1.Win.C1Command.ClickEventArgs ch)
@@ -30,8 +30,8 @@ namespace frmMain
 				MyDict.SaveAsXML(DictDataSet);
 				DictDataSet.AcceptChanges();
 				// The layout file is written only after the XML save succeeds. If the save throws,
-				// the ".VPF" file keeps its old contents and the current record is not refreshed.
-				DictionaryGrid.SaveLayout(global::Borland.Vcl.SysUtils.Unit.ChangeFileExt(global::frmMain.Unit.CurrDict, ".VPF"));
+				// the ".vpf" file keeps its old contents and the current record is not refreshed.
+				DictionaryGrid.SaveLayout(global::Borland.Vcl.SysUtils.Unit.ChangeFileExt(global::frmMain.Unit.CurrDict, ".vpf"));
 				RefreshCurrentRecord();
 			}
 			catch (System.Security.SecurityException E)
@@ -80,7 +80,7 @@ namespace frmMain
 					DictDataSet.AcceptChanges();
 					MyDict.FileName = global::frmMain.Unit.CurrDict;
 					MyDict.SaveAsXML(DictDataSet);
-					DictionaryGrid.SaveLayout(global::Borland.Vcl.SysUtils.Unit.ChangeFileExt(global::frmMain.Unit.CurrDict, ".VPF"));
+					DictionaryGrid.SaveLayout(global::Borland.Vcl.SysUtils.Unit.ChangeFileExt(global::frmMain.Unit.CurrDict, ".vpf"));
 				}
 				catch (System.Security.SecurityException E)
 				{
@@ -748,6 +748,7 @@ namespace frmMain
 			CommandListenPronunciation.Pressed = true;
 			try
 			{
+				PrintDocumentMain.PrintController = new System.Drawing.Printing.PreviewPrintController();
 				PrintPreviewDialogMain.ShowDialog();
 			}
 			catch (System.Exception E)
@@ -784,6 +785,7 @@ namespace frmMain
 			{
 				try
 				{						
+					PrintDocumentMain.PrintController = new PrintControllerWithStatusDialog(new System.Drawing.Printing.StandardPrintController());
 					PrintDocumentMain.Print();
 				}
 				catch (System.Exception E)

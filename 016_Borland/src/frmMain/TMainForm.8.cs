@@ -148,7 +148,7 @@ namespace frmMain
 			if (IsCaseSensitive == _on)
 				System.Windows.Forms.Application.DoEvents();
 			_alpha4 = Borland.Vcl.SysUtils.Unit.ExtractFileName(Borland.Vcl.SysUtils.Unit.ChangeFileExt(FileName, ""));
-			_alpha2 = Borland.Vcl.SysUtils.Unit.ChangeFileExt(FileName, ".VPF");
+			_alpha2 = Borland.Vcl.SysUtils.Unit.ChangeFileExt(FileName, ".vpf");
 			if (!Borland.Vcl.SysUtils.Unit.FileExists(FileName))
 				frmMsgBox.Unit.ShowMessage(0, Unit.sProductName, "Dictionary does not exists", "Dictionary " + Borland.Vcl.SysUtils.Unit.QuotedStr(_alpha4) + "does not exists. Please make sure you spelled its name correctly.", 0);
 			else if (Borland.Vcl.SysUtils.Unit.ExtractFileExt(FileName).ToUpper() != ".DICTIONARY")
@@ -180,7 +180,7 @@ namespace frmMain
 					NavigatorEntries.DataSource = DictDataView;
 					if (IsCaseSensitive == _on)
 						System.Windows.Forms.Application.DoEvents();
-					// A ".VPF" file next to the dictionary holds its saved grid layout; without
+					// A ".vpf" file next to the dictionary holds its saved grid layout; without
 					// one the grid gets the default "Normal" style and a "Word" caption.
 					if (Borland.Vcl.SysUtils.Unit.FileExists(_alpha2) == _on)
 					{
@@ -410,7 +410,7 @@ namespace frmMain
 			string _ch = System.Environment.GetEnvironmentVariable("TEMP");
 			if (frmDisplayOptions.Unit.DisplayOptions.StyleModified == _cx)
 			{
-				frmDisplayOptions.Unit.DisplayOptions.CurrentVPF = Borland.Vcl.SysUtils.Unit.ChangeFileExt(Unit.CurrDict, ".VPF");
+				frmDisplayOptions.Unit.DisplayOptions.CurrentVPF = Borland.Vcl.SysUtils.Unit.ChangeFileExt(Unit.CurrDict, ".vpf");
 				frmDisplayOptions.Unit.DisplayOptions.PreviewGrid.SaveLayout(_ch + "\\PreviewGrid.VPF");
 				LoadVPF(_ch + "\\PreviewGrid.VPF", DictionaryGrid);
 				Unit.MainForm.LoadGridBackColor(ref DictionaryGrid);

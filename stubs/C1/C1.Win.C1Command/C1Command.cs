@@ -15,6 +15,7 @@ namespace C1.Win.C1Command
 
 		public event ClickEventHandler Click;
 		internal event EventHandler Changed;
+		internal bool HasClick => Click != null;
 
 		public string Name { get; set; }
 		public object UserData { get; set; }

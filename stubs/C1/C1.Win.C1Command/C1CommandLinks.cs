@@ -1,5 +1,6 @@
 // Stand-in for C1.Win.C1Command.C1CommandLinks: the links of a toolbar or menu, and the
-// ToolStrip items that show them (each item follows later changes of its link and command).
+// ToolStrip items that show them (each item follows later changes of its link and command; on a
+// toolbar a menu with a Click of its own is a split button: the button clicks, the arrow drops down).
 using System;
 using System.Collections.ObjectModel;
 using System.Drawing;
@@ -30,7 +31,9 @@ namespace C1.Win.C1Command
 					item = new ToolStripControlHost(control.Control);
 				else if (menu != null && menu.CommandLinks.Count > 0)
 				{
-					ToolStripDropDownItem dropDown = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripDropDownButton();
+					ToolStripDropDownItem dropDown = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : menu.HasClick ? new ToolStripSplitButton() : new ToolStripDropDownButton();
+					if (dropDown is ToolStripSplitButton split)
+						split.ButtonClick += (s, e) => command.PerformClick();
 					menu.CommandLinks.Fill(dropDown.DropDownItems, true, ButtonLookFlags.TextAndImage);
 					dropDown.DropDownOpening += (s, e) => { menu.OnDropDown(); menu.CommandLinks.Fill(dropDown.DropDownItems, true, ButtonLookFlags.TextAndImage); };
 					item = dropDown;

@@ -33,6 +33,8 @@ namespace C1.Win.C1TrueDBGrid
 			grid.Leave += (s, e) => BeginInvoke((Action)FocusActiveControl);
 			grid.CurrentCellChanged += (s, e) =>
 			{
+				// Mono's grid adds the new row's record just after it is entered: the move is reported then.
+				if (grid.CurrentCellAddress.Y >= ((DataSource as IList)?.Count ?? 0)) return;
 				if (grid.CurrentCellAddress.Y >= 0 && (Row != lastRow || Col != lastCol))
 					RowColChange?.Invoke(this, new RowColChangeEventArgs());
 				lastRow = Row;
@@ -42,6 +44,13 @@ namespace C1.Win.C1TrueDBGrid
 			grid.KeyDown += (s, e) => OnKeyDown(e);
 			grid.KeyPress += (s, e) => OnKeyPress(e);
 			grid.RowPostPaint += PaintRowPicture;
+			// An ended cell edit is written to its record at once, so a word typed in the new row is a
+			// record; Mono's grid is first told its new row is done (else it loops on a sorted view).
+			grid.CellEndEdit += (s, e) =>
+			{
+				typeof(DataGridView).GetField("new_row_editing", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.SetValue(grid, false);
+				(grid.BindingContext?[grid.DataSource] as CurrencyManager)?.EndCurrentEdit();
+			};
 		}
 
 		public C1DataColumnCollection Columns { get; }
@@ -106,7 +115,12 @@ namespace C1.Win.C1TrueDBGrid
 		public void Delete()
 		{
 			if (AllowDelete && DataSource is IList list && Row >= 0 && Row < list.Count)
-				list.RemoveAt(Row);
+			{
+				// The grid first leaves the row: it then stands on the next record (the one before, for the last).
+				int row = Row;
+				Row = row + 1 < list.Count ? row + 1 : row - 1;
+				list.RemoveAt(row);
+			}
 		}
 
 		public void RefreshCol(int col) { grid.InvalidateColumn(col); }
