@@ -2168,7 +2168,8 @@ namespace DALMEMEX.Controls.Bars {
 			frmDocking.DoubleClick -= new EventHandler(frmDocking_DoubleClick);
 			frmDocking.Move -= new EventHandler(frmDocking_Move);
 			dockNew.Controls.Add(this);
-			frmDocking.Close();
+			// Closed once the move that docks the bar has ended (Mono is still placing the window).
+			frmDocking.BeginInvoke(new MethodInvoker(frmDocking.Close));
 			parentDock = null;
 			floatingForm = null;
 			Size = DefaultSize;
@@ -2508,9 +2509,10 @@ namespace DALMEMEX.Controls.Bars {
 			try {
 				Form form = FindForm();
 				// Filtering applies only when this bar is a menu, its handle exists and its form
-				// is the active form. Otherwise every message would be inspected for bars in
-				// inactive or other windows.
-				if(form != null && IsHandleCreated && style == CommandBarStyle.Menu && form == Form.ActiveForm) {
+				// holds the focus (is the active form; without a window manager Mono knows no
+				// active form). Otherwise every message would be inspected for bars in inactive or
+				// other windows.
+				if(form != null && IsHandleCreated && style == CommandBarStyle.Menu && form.ContainsFocus) {
 					bool inMenu = false;
 					if(m.Msg == API.WM_KEYDOWN || m.Msg == API.WM_SYSKEYDOWN) {
 						Keys keys = (Keys)(int)m.WParam | ModifierKeys;

@@ -1131,8 +1131,9 @@ namespace DALMEMEX.Controls.Bars
 				if (wasCaretHidden)
 					WindowsApi.ShowCaret(System.IntPtr.Zero);
 
-				// Close the window:
+				// Close the window (Mono keeps a destroyed NativeWindow's handle, .NET drops it):
 				this.DestroyHandle();
+				this.ReleaseHandle();
 
 				// Release the mouse:
 				this.ReleaseMouse();
@@ -1476,6 +1477,7 @@ namespace DALMEMEX.Controls.Bars
 				rememberExpansion = false;
 
 				DestroyHandle();
+				ReleaseHandle();
 			}
 		}
 

@@ -137,20 +137,36 @@ namespace Tests.Dalmemex
 		}
 
 		[Fact]
-		public void DropDownFailsFastOffWindows()
+		public void DropDownItemClickedRunsItsHandler()
 		{
-			if (DALMEMEX.Win32.API.IsWindows) return;
 			using (Form form = new Form())
+			using (Timer timer = new Timer())
 			{
 				CommandBarManager manager = NewManager(form);
+				int clicks = 0;
 				CommandBarButtonItem file = new CommandBarButtonItem("&File");
-				file.Items.Add(new CommandBarButtonItem("E&xit"));
+				CommandBarButtonItem exit = new CommandBarButtonItem("E&xit", delegate { clicks++; });
+				file.Items.Add(exit);
 				CommandBar bar = AddBar(manager, 1, file);
 				bar.Style = CommandBarStyle.Menu;
 				form.Show();
 				Application.DoEvents();
-				Exception e = Assert.Throws<TargetInvocationException>(() => ClickAt(bar, Center(bar.GetItemRect(file))));
-				Assert.IsType<PlatformNotSupportedException>(e.InnerException);
+				// Once the drop-down is open, the mouse clicks its item (Escape after, should it stay open).
+				timer.Interval = 100;
+				timer.Tick += delegate {
+					CommandContextMenu menu = (CommandContextMenu) typeof(CommandBar).GetField("contextMenu", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(bar);
+					if (menu == null || menu.Handle == IntPtr.Zero) return;
+					timer.Stop();
+					Point p = Center(menu.GetItemRect(exit));
+					DALMEMEX.Win32.API.PostMessage(menu.Handle, 0x201, 1, (IntPtr) (p.Y << 16 | p.X));
+					DALMEMEX.Win32.API.PostMessage(menu.Handle, 0x202, 0, (IntPtr) (p.Y << 16 | p.X));
+					DALMEMEX.Win32.API.PostMessage(menu.Handle, DALMEMEX.Win32.API.WM_KEYDOWN, (int) Keys.Escape, IntPtr.Zero);
+				};
+				timer.Start();
+				// Mono fires timers outside Application.Run only within DoEvents: the click runs there.
+				form.BeginInvoke(new MethodInvoker(delegate { ClickAt(bar, Center(bar.GetItemRect(file))); }));
+				Application.DoEvents();
+				Assert.Equal(1, clicks);
 			}
 		}
 

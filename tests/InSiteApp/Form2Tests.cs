@@ -344,6 +344,31 @@ namespace Tests.InSiteApp
         }
 
         [Fact]
+        public void DeleteOnTheClickedProjectListDeletesTheProjectOnceConfirmed()
+        {
+            Form2 f = Open();
+            var lb = Get<ListBox>(f, "lbProjects");
+            string two = Path.Combine(dir, "Quavitix InSite", "Projects", "Two.pro");
+            f.CurrentProject.WriteProject(two);
+            lb.Items.Add("Two");
+            // The focus is elsewhere (after a dialog, Mono without a window manager leaves none in the
+            // form): the click on the project gives the list the keys.
+            Get<TextBox>(f, "tbURL").Focus();
+            System.Drawing.Rectangle r = lb.GetItemRectangle(1);
+            Call(lb, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, r.X + 5, r.Y + 5, 0));
+            Assert.True(lb.Focused);
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate {
+                foreach (Form d in Application.OpenForms)
+                    if (d.Modal && d.Text == "Confirm Delete") { timer.Stop(); d.DialogResult = DialogResult.Yes; return; }
+            };
+            timer.Start();
+            Call(lb, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+            Assert.False(File.Exists(two));
+            Assert.Equal(new object[] { "Default" }, lb.Items.Cast());
+        }
+
+        [Fact]
         public void ClosingTheWindowEndsWithoutLooping()
         {
             Form2 f = Open();

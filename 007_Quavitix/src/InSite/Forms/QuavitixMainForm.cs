@@ -296,6 +296,9 @@ namespace Quavitix.Forms
             this.lbProjects.Size = new System.Drawing.Size(167, 290);
             this.lbProjects.Sorted = true;
             this.lbProjects.KeyDown += new KeyEventHandler(this.lbProjects_KeyDown);
+            // Mono gives a clicked list the keys only while its form holds the focus, which after a
+            // dialog it no longer does without a window manager: the list takes the focus itself.
+            this.lbProjects.MouseDown += delegate { this.lbProjects.Focus(); };
             this.lbProjects.SelectedIndexChanged += new EventHandler(this.lbProjects_SelectedIndexChanged);
             //
             // gbProjectSettings
