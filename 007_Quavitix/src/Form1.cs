@@ -1398,6 +1398,7 @@ namespace Quavitix
 
 		public void RaiseErrorBox(string text, string caption)
 		{
+			if (this.InvokeRequired) { this.Invoke(new Action<string, string>(this.RaiseErrorBox), text, caption); return; }
 			MessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 
@@ -1406,6 +1407,7 @@ namespace Quavitix
 		/// </summary>
 		public bool ErrorPrompt(string text, string caption)
 		{
+			if (this.InvokeRequired) return (bool)this.Invoke(new Func<string, string, bool>(this.ErrorPrompt), text, caption);
 			DialogResult dr = MessageBox.Show(text,caption,MessageBoxButtons.YesNo,MessageBoxIcon.Question);
 
 			if (DialogResult.Yes == dr) return true;
@@ -1421,6 +1423,12 @@ namespace Quavitix
 		{
 			if (!this.CheckModifiedProject()) return;
 			this.quitting = true;
+			// A running check is stopped first, since its worker reports to this window until it ends.
+			if (crawlerThread != null && crawlerThread.IsAlive)
+			{
+				crawlerThread.Abort();
+				while (!crawlerThread.Join(10)) Application.DoEvents();
+			}
 			Application.Exit();
 		}
 

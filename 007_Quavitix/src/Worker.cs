@@ -129,6 +129,11 @@ namespace Quavitix
                             }
                             parent.AddPageCount(1);
                         }
+                        // Stop aborts this thread; that is no parse error.
+                        catch (System.Threading.ThreadAbortException)
+                        {
+                            throw;
+                        }
                         catch (Exception)
                         {
                             if (!parent.ErrorPrompt("A parse error occurred on the following page: " + link.URL + "\n\nWould you like to continue checking this site?", "Parse Error"))

@@ -328,6 +328,16 @@ namespace BrivaVio
 					return HttpStatusCode.RequestTimeout;
 				}
 			}
+			catch (System.Threading.ThreadAbortException)
+			{
+				// Stop aborts the crawling thread; a request it leaves open keeps its pooled
+				// connection (under Mono), so it is cancelled here.
+				if (req != null)
+				{
+					req.Abort();
+				}
+				throw;
+			}
 			catch (UriFormatException)
 			{
 				// A malformed address is surfaced with its referer so the caller can report the

@@ -149,6 +149,39 @@ namespace Tests.Quavitix
         }
 
         [Fact]
+        public void StopWhileAPagesRowsAreListedAsksNothing()
+        {
+            var captions = new List<string>();
+            Answer(DialogResult.No, captions);
+            // Rows are added one Invoke at a time, all within one DoEvents: a timer's tick comes between them.
+            var stop = new System.Windows.Forms.Timer { Interval = 10 };
+            stop.Tick += (s, e) => { if (Get<ListView>("lvResults").Items.Count > 0) { stop.Dispose(); Click("bStop"); } };
+            using (var big = new Server(ctx => string.Join(" ", Enumerable.Range(0, 600).Select(i => "zork" + i))))
+            {
+                Root(big.Root + "index.html");
+                stop.Start();
+                Go();
+            }
+            Assert.Equal("Stopped", Status);
+            Assert.Empty(captions);
+        }
+
+        [Fact]
+        public void QuitDuringACheckEndsTheWorkerFirst()
+        {
+            using (var slow = new Server(ctx => { Thread.Sleep(3000); return "slow"; }))
+            {
+                Root(slow.Root + "index.html");
+                Click("bGo");
+                Thread.Sleep(500);
+                Answer(DialogResult.No);
+                Click("bQuit");
+                Assert.False(Get<Thread>("crawlerThread").IsAlive);
+                Assert.False(form.Visible);
+            }
+        }
+
+        [Fact]
         public void CrawlStopsAtTheTrialLimitOfTenPages()
         {
             var pages = Enumerable.Range(0, 12).ToDictionary(i => "/p" + i + ".html", i => "<a href=\"p" + (i + 1) + ".html\">next</a>");
