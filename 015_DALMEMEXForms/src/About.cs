@@ -135,12 +135,12 @@ namespace DALMEMEX.Forms
 			// AssembliesGrp
 			this.AssembliesGrp.Controls.Add(this.ListOfAssemblies);
 			this.AssembliesGrp.Location = new System.Drawing.Point(19, 244);
-			this.AssembliesGrp.Size = new System.Drawing.Size(490, 56);
+			this.AssembliesGrp.Size = new System.Drawing.Size(395, 48);
 			this.AssembliesGrp.Text = "Loaded Assemblies";
 			// ListOfAssemblies
 			this.ListOfAssemblies.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.ListOfAssemblies.Location = new System.Drawing.Point(10, 20);
-			this.ListOfAssemblies.Size = new System.Drawing.Size(471, 23);
+			this.ListOfAssemblies.Size = new System.Drawing.Size(376, 23);
 			// CloseButton
 			this.CloseButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.CloseButton.Location = new System.Drawing.Point(424, 256);
