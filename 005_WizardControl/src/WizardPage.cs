@@ -88,8 +88,10 @@ public class WizardPage : ContainerControl
     private void Initialize()
     {
         // The following control style bits are set in the wizard:
-        // 1: Opaque - to preven redraw issues when refreshing the parent
-        SetStyle(ControlStyles.Opaque, true);
+        // 1: Opaque - to preven redraw issues when refreshing the parent (on Windows, where the
+        // wizard's painting shows through; under Mono the page is a window of its own and paints
+        // its background, the wizard's colour)
+        SetStyle(ControlStyles.Opaque, Environment.OSVersion.Platform == PlatformID.Win32NT);
 
         // 2: DoubleBuffer - to prevent flicker
         SetStyle(ControlStyles.DoubleBuffer, true);

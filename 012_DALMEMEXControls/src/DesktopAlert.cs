@@ -346,6 +346,9 @@ namespace DALMEMEX.Controls
 
 		protected virtual void CloseButton_MouseLeave(object sender, EventArgs e)
 		{
+			// Under Mono a new BorderStyle recreates the box's window under the pointer, which
+			// reports a leave: the box keeps its hover state while the pointer is on it.
+			if (CloseButton.ClientRectangle.Contains(CloseButton.PointToClient(Control.MousePosition))) return;
 			Timer3.Enabled = true;
 			CloseButtonPanel.BackColor = Color.Transparent;
 			CloseButtonPanel.BorderStyle = BorderStyle.None;

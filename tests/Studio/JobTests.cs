@@ -266,6 +266,38 @@ namespace Tests.Studio
 			Assert.Contains(bold ? "\\b0 round" : "\\b round", editor.Rtf);
 		}
 
+		// Presses keys in the editor as the user does, shift held down or not (Mono's keyboard state).
+		static void Press(RichTextBox editor, bool shift, Keys key, int times = 1)
+		{
+			object keyboard = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+			byte[] state = (byte[])keyboard.GetType().GetField("key_state_table", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(keyboard);
+			state[(int)Keys.ShiftKey] = (byte)(shift ? 0x80 : 0);
+			for (int i = 0; i < times; i++)
+				typeof(RichTextBox).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { Message.Create(editor.Handle, 0x100, (IntPtr)key, IntPtr.Zero) });
+			state[(int)Keys.ShiftKey] = 0;
+		}
+
+		[Fact]
+		public void KeyboardSelectionIsKeptAndShowsItsBoldState()
+		{
+			form.OpenDictionary(NewDictionary());
+			Click("CommandIndent");
+			RichTextBox editor = Field<RichTextBox>("DefinitionEditor");
+			Press(editor, false, Keys.End);
+			Press(editor, true, Keys.Left, 5);
+			Assert.Equal("fruit", editor.SelectedText);
+			Click("CommandInsertTable");
+			bool bold = Field<C1Command>("CommandInsertTable").Pressed;
+			Press(editor, false, Keys.End);
+			Press(editor, true, Keys.Left, 5);
+			Assert.Equal("fruit", editor.SelectedText);
+			Assert.Equal(bold, Field<C1Command>("CommandInsertTable").Pressed);
+			// "round fruit" mixes both: no bold state.
+			Press(editor, true, Keys.Left, 6);
+			Assert.Equal("round fruit", editor.SelectedText);
+			Assert.False(Field<C1Command>("CommandInsertTable").Enabled);
+		}
+
 		[Fact]
 		public void FindInDefinitionSelectsEachOccurrenceInTurn()
 		{

@@ -454,8 +454,10 @@ namespace frmMain
 			if ((Unit.EditMode == Yes))
 			{
 				CommandAlignRight.Enabled = CommandSpeakWord.Enabled;
-				// Under Mono SelectionFont follows the last length set, not a mouse or keyboard selection.
-				DefinitionEditor.SelectionLength = DefinitionEditor.SelectionLength;
+				// Under Mono SelectionFont follows the last length set (its field selection_length), not a
+				// mouse or keyboard selection. The field is set alone, on each selection change (the
+				// formatting commands read it too): setting SelectionLength moves the selection's anchor.
+				typeof(TextBoxBase).GetField("selection_length", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.SetValue(DefinitionEditor, DefinitionEditor.SelectionLength);
 				global::System.Drawing.Font TempFont = DefinitionEditor.SelectionFont;
 				CommandInsertTable.Enabled = TempFont != null;
 				CommandInsertDate.Enabled = CommandInsertTable.Enabled;
@@ -490,7 +492,6 @@ namespace frmMain
 			bool Yes = true;
 			if (ComboSearchScope.Focused == Yes)
 				DefinitionEditor.Select();
-			DefinitionEditor.SelectionLength = DefinitionEditor.SelectionLength;
 			FontStyle I;
 			// Removes the bold flag if it is set, and adds it if it is not. The other style flags
 			// are kept.
@@ -509,7 +510,6 @@ namespace frmMain
 			bool Yes = true;
 			if (ComboSearchScope.Focused == Yes)
 				DefinitionEditor.Select();
-			DefinitionEditor.SelectionLength = DefinitionEditor.SelectionLength;
 			FontStyle I;
 			if (DefinitionEditor.SelectionFont.Italic)
 				I = DefinitionEditor.SelectionFont.Style ^ FontStyle.Italic;
@@ -522,7 +522,6 @@ namespace frmMain
 		private void ToggleUnderline(System.Object by, C1.Win.C1Command.ClickEventArgs ch)
 		{
 			DefinitionEditor.Select();
-			DefinitionEditor.SelectionLength = DefinitionEditor.SelectionLength;
 			FontStyle I;
 			if (DefinitionEditor.SelectionFont.Underline)
 				I = DefinitionEditor.SelectionFont.Style ^ FontStyle.Underline;

@@ -750,7 +750,6 @@ namespace frmMain
 			{
 				string _Temp = this.GetSelectedComboText(ref this.ComboSearchScope);
 				this.DefinitionEditor.Select();
-				this.DefinitionEditor.SelectionLength = this.DefinitionEditor.SelectionLength;
 				// SelectionFont is null when the selection mixes fonts; the fallback then uses
 				// 8.25 pt with the new face.
 				if (this.DefinitionEditor.SelectionFont != null)
@@ -769,7 +768,6 @@ namespace frmMain
 			if ((this.ComboPreviewFont.SelectedIndex != -1) && (Unit.EditMode == true))
 			{
 				this.DefinitionEditor.Select();
-				this.DefinitionEditor.SelectionLength = this.DefinitionEditor.SelectionLength;
 				System.Drawing.Font _Current = this.DefinitionEditor.SelectionFont;
 				// A mixed-font selection has no single SelectionFont, so the editor's base font
 				// supplies name and style.

@@ -67,8 +67,9 @@ namespace frmMain
       else if (ZoomLevel != 0)
       {
         // Outside zoom level 1, or while the main window is minimized, the change notifier is
-        // removed, and lookups then come from this timer.
-        if ((ZoomLevel != 1) || (Unit.MainForm.WindowState == System.Windows.Forms.FormWindowState.Minimized))
+        // removed, and lookups then come from this timer. Under Mono a hidden window reports Normal:
+        // in the tray the state MinimizeToTray set counts (Minimized unless it was maximized).
+        if ((ZoomLevel != 1) || (Unit.MainForm.WindowState == System.Windows.Forms.FormWindowState.Minimized) || (NotifyIconTray.Visible && (WasMaximized == false)))
         {
           ClipboardNotifier.Uninstall();
           object TObject_1 = ClipboardNotifier;

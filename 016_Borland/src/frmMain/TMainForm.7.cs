@@ -372,6 +372,9 @@ namespace frmMain
 					Unit.MainForm.Visible = false;
 				}
 				NotifyIconTray.Visible = true;
+				// Hiding the window deactivates it on Windows (HandleWindowStateChange clears the flag);
+				// under Mono no Deactivate comes while the window manager keeps the hidden window active.
+				IsClipboardWatching = false;
 				PopupTimeout = -1;
 				bool show;
 				show = Unit.RegistryStore.ReadBool("Configuration", "Show Go To Background Reminder", true);

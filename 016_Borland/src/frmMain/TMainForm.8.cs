@@ -319,7 +319,8 @@ namespace frmMain
 		{
 			Borland.Examples.Delphi.RichTextBoxEx.TRichTextBoxEx _rtb = DefinitionEditor;
 			int _ch = _rtb.SelectionStart + _rtb.SelectionLength;
-			if ((_ch = _rtb.Find(FindWhat, _ch, Options)) == -1)
+			// Text of spaces comes trimmed to "": rich edit finds no empty text, Mono's Find throws on it.
+			if ((_ch = FindWhat == "" ? -1 : _rtb.Find(FindWhat, _ch, Options)) == -1)
 				frmMsgBox.Unit.ShowMessage(1, Unit.sProductName, "The search item was not found", "Top Dictionary has finished searching the definition. The search item was not found.", 0);
 			else _rtb.Select(_ch, FindWhat.Length);
 		}
