@@ -1,7 +1,11 @@
+using System;
 using System.Data;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using C1.Win.C1TrueDBGrid;
+using DevExpress.XtraEditors;
 using Xunit;
 
 namespace Tests.Studio
@@ -41,5 +45,57 @@ namespace Tests.Studio
 				Assert.Equal(new[] { "Word", "b" }, new[] { grid.Columns[0].Caption, grid.Columns[1].Caption });
 			}
 		}
+
+		// The word grid as the main window joins it (behind the start-up checks, see JobTests): the French
+		// dictionary (apple, house, tree) in edit mode; a word is typed into the current cell and ended with Enter.
+		static void InMainWindow(Action<JobTests, C1TrueDBGrid, DataGridView, Action<string>> test)
+		{
+			using (JobTests main = new JobTests())
+			{
+				main.form.OpenDictionary(main.NewDictionary());
+				main.ShowWindow();
+				main.Click("CommandIndent");
+				C1TrueDBGrid grid = main.Field<C1TrueDBGrid>("DictionaryGrid");
+				DataGridView cells = grid.Controls.OfType<DataGridView>().Single();
+				test(main, grid, cells, word =>
+				{
+					cells.BeginEdit(true);
+					cells.EditingControl.Text = word;
+					typeof(DataGridView).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(cells, new object[] { Keys.Enter });
+				});
+			}
+		}
+
+		static string[] Words(JobTests main) => main.form.DictDataSet.Tables[0].Rows.Cast<DataRow>().Select(r => r["a"] as string ?? "").OrderBy(w => w).ToArray();
+
+		[Fact]
+		public void EnterAfterRenamingTheLastWordKeepsTheWord() => InMainWindow((main, grid, cells, type) =>
+		{
+			grid.Row = 2;
+			type("trees");
+			Assert.Equal(new[] { "apple", "house", "trees" }, Words(main));
+			cells.CurrentCell = cells.Rows[0].Cells[0];
+			Assert.Equal(main.form.DictDataView.Count + 1, cells.Rows.Count);
+		});
+
+		[Fact]
+		public void NavigatorAddGivesOneNewRecordToTypeIn() => InMainWindow((main, grid, cells, type) =>
+		{
+			DataNavigator navigator = main.Field<DataNavigator>("NavigatorEntries");
+			navigator.Buttons.Append.DoClick();
+			navigator.Buttons.EndEdit.DoClick();
+			Assert.Equal(main.form.DictDataView.Count + 1, cells.Rows.Count);
+			cells.CurrentCell = cells.Rows[cells.NewRowIndex].Cells[0];
+			type("yak");
+			Assert.Equal(new[] { "", "apple", "house", "tree", "yak" }, Words(main));
+		});
+
+		[Fact]
+		public void NavigatorDeleteOfAMiddleWordStandsOnTheNextWord() => InMainWindow((main, grid, cells, type) =>
+		{
+			grid.Row = 1;
+			main.Field<DataNavigator>("NavigatorEntries").Buttons.Remove.DoClick();
+			Assert.Equal("tree", main.form.DictDataView[grid.Row][0]);
+		});
 	}
 }

@@ -17,10 +17,10 @@ namespace Tests.Studio
 		const string Key = "SOFTWARE\\Dalvibex Solutions\\Top Dictionary Studio 2005\\2.0";
 		static readonly string Shipped = Path.GetDirectoryName(new Uri(typeof(frmMain.TMainForm).Assembly.CodeBase).LocalPath);
 		readonly string dir = Path.Combine(Path.GetTempPath(), "studio-jobs-" + Guid.NewGuid().ToString("N"));
-		readonly frmMain.TMainForm form;
+		internal readonly frmMain.TMainForm form;
 
-		T Field<T>(string name) => (T)typeof(frmMain.TMainForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
-		void Click(string command) => Field<C1Command>(command).PerformClick();
+		internal T Field<T>(string name) => (T)typeof(frmMain.TMainForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+		internal void Click(string command) => Field<C1Command>(command).PerformClick();
 		string CurrentWord => (string)form.DictDataView[Field<C1.Win.C1TrueDBGrid.C1TrueDBGrid>("DictionaryGrid").Row][0];
 
 		// Message boxes that no test step waits for are closed and their text kept, so that a job
@@ -92,7 +92,7 @@ namespace Tests.Studio
 
 		// Shows the main window: its Load runs the trial check, whose nag screen goes to onNag (by
 		// default Continue). The trial's expiry entry is removed afterwards.
-		void ShowWindow(Action<frmNagScreen.TNagScreen> onNag = null)
+		internal void ShowWindow(Action<frmNagScreen.TNagScreen> onNag = null)
 		{
 			WhenShown<frmNagScreen.TNagScreen>(onNag ?? (nag => Of<Infragistics.Win.Misc.UltraButton>(nag, "btnContinue").PerformClick()));
 			try { form.Show(); }

@@ -20,7 +20,9 @@ namespace C1.Win.C1TrueDBGrid
 		public string DataField { get { return GridColumn.DataPropertyName; } set { GridColumn.DataPropertyName = value; } }
 		public string Caption { get { return GridColumn.HeaderText; } set { GridColumn.HeaderText = value; } }
 		public string FooterText { get; set; } = "";
-		public int Width { get { return GridColumn.Width; } set { GridColumn.Width = value; } }
+		public int Width { get { return GridColumn.Width; } set { GridColumn.Width = OwnWidth = value; } }
+		// The width set, which a column that filled the grid as its last takes back (see ExtendRightColumn).
+		internal int OwnWidth = 100;
 		public Style Style => new Style(GridColumn.DefaultCellStyle, () => grid.Style.Font);
 		public Style HeadingStyle => new Style(GridColumn.HeaderCell.Style, () => grid.Font);
 

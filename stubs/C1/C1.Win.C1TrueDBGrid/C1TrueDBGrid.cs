@@ -9,6 +9,7 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 
@@ -16,7 +17,7 @@ namespace C1.Win.C1TrueDBGrid
 {
 	public class C1TrueDBGrid : Control
 	{
-		readonly DataGridView grid = new DataGridView { Dock = DockStyle.Fill, AutoGenerateColumns = false, AllowUserToDeleteRows = false };
+		readonly DataGridView grid = new Grid { Dock = DockStyle.Fill, AutoGenerateColumns = false, AllowUserToDeleteRows = false };
 		readonly Label caption = new Label { Dock = DockStyle.Top, Visible = false, TextAlign = ContentAlignment.MiddleCenter, BackColor = SystemColors.Control };
 		int lastRow = -1, lastCol = -1;
 		bool extendRightColumn;
@@ -34,7 +35,12 @@ namespace C1.Win.C1TrueDBGrid
 			grid.CurrentCellChanged += (s, e) =>
 			{
 				// Mono's grid adds the new row's record just after it is entered: the move is reported then.
-				if (grid.CurrentCellAddress.Y >= ((DataSource as IList)?.Count ?? 0)) return;
+				// Adding, it removes that row, which cancels the record while the row's cell is current
+				// (and adds it again and again on a sorted view): the grid first stands on the last record.
+				int count = (DataSource as IList)?.Count ?? 0;
+				if (Grid.Adding != null && grid.CurrentCellAddress.Y == grid.NewRowIndex && grid.CurrentCellAddress.Y == count)
+					grid.CurrentCell = count > 0 ? grid.Rows[count - 1].Cells[grid.CurrentCellAddress.X] : null;
+				if (grid.CurrentCellAddress.Y >= count) return;
 				if (grid.CurrentCellAddress.Y >= 0 && (Row != lastRow || Col != lastCol))
 					RowColChange?.Invoke(this, new RowColChangeEventArgs());
 				lastRow = Row;
@@ -44,13 +50,18 @@ namespace C1.Win.C1TrueDBGrid
 			grid.KeyDown += (s, e) => OnKeyDown(e);
 			grid.KeyPress += (s, e) => OnKeyPress(e);
 			grid.RowPostPaint += PaintRowPicture;
+			// Mono's grid sizes a filling column again on layout only, not when another column's width changes.
+			grid.ColumnWidthChanged += (s, e) => grid.PerformLayout();
 			// An ended cell edit is written to its record at once, so a word typed in the new row is a
-			// record; Mono's grid is first told its new row is done (else it loops on a sorted view).
+			// record; Mono's grid is first told its new row is done (else it adds a record for the row again).
 			grid.CellEndEdit += (s, e) =>
 			{
-				typeof(DataGridView).GetField("new_row_editing", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.SetValue(grid, false);
+				Grid.Adding?.SetValue(grid, false);
 				(grid.BindingContext?[grid.DataSource] as CurrencyManager)?.EndCurrentEdit();
 			};
+			// The record is edited with its cell (Mono's grid writes the cell straight into it, which a
+			// sorted view moves while the cell is still being edited).
+			grid.CellBeginEdit += (s, e) => ((grid.BindingContext?[grid.DataSource] as CurrencyManager)?.Current as IEditableObject)?.BeginEdit();
 		}
 
 		public C1DataColumnCollection Columns { get; }
@@ -87,6 +98,17 @@ namespace C1.Win.C1TrueDBGrid
 					Columns.Clear();
 					foreach (DataColumn column in view.Table.Columns)
 						Columns.Add(new C1DataColumn(this, column.ColumnName, column.ColumnName));
+					// Mono's grid adds a row for the view's notice of a committed new record too: once it has
+					// (it hears the view through its currency manager), its rows are made again, its new row
+					// taken away meanwhile (Mono's grid keeps its last row when it clears them).
+					if (grid.BindingContext?[view] is CurrencyManager list)
+						view.ListChanged += (s, e) =>
+						{
+							if (e.ListChangedType != ListChangedType.ItemAdded || grid.Rows.Count <= list.Count + 1) return;
+							grid.AllowUserToAddRows = false;
+							list.Refresh();
+							grid.AllowUserToAddRows = true;
+						};
 				}
 			}
 		}
@@ -120,6 +142,8 @@ namespace C1.Win.C1TrueDBGrid
 				int row = Row;
 				Row = row + 1 < list.Count ? row + 1 : row - 1;
 				list.RemoveAt(row);
+				// Mono's grid keeps the old address of a cell whose row moves up: the cell is taken again.
+				grid.CurrentCell = grid.CurrentCell;
 			}
 		}
 
@@ -130,7 +154,11 @@ namespace C1.Win.C1TrueDBGrid
 			grid.Columns.Clear();
 			foreach (C1DataColumn column in Columns)
 			{
-				column.GridColumn.AutoSizeMode = extendRightColumn && column == Columns.Last() ? DataGridViewAutoSizeColumnMode.Fill : DataGridViewAutoSizeColumnMode.NotSet;
+				// Mono's grid makes the rest of the width the filling column's own: a column no longer last takes back its width.
+				bool fill = extendRightColumn && column == Columns.Last();
+				column.GridColumn.AutoSizeMode = fill ? DataGridViewAutoSizeColumnMode.Fill : DataGridViewAutoSizeColumnMode.NotSet;
+				if (!fill)
+					column.GridColumn.Width = column.OwnWidth;
 				grid.Columns.Add(column.GridColumn);
 			}
 		}
@@ -200,6 +228,38 @@ namespace C1.Win.C1TrueDBGrid
 				column.GridColumn.DefaultCellStyle.Font = ToFont(c.Attribute("Font"));
 				column.GridColumn.HeaderCell.Style.Font = ToFont(c.Attribute("HeadingFont"));
 				Columns.Add(column);
+			}
+		}
+
+		// Mono's grid takes the cell it moves to before it ends the edit, whose record a sorted view may
+		// move (the rows are then made again, that cell no longer among them): the edit ends first. Leaving
+		// its new row's record untouched, it drops the record and moves back into the row, which adds it
+		// again: those moves are not made. Left for another control, it keeps that record (which the next
+		// record added or ended would make a blank word): the grid then leaves the row.
+		sealed class Grid : DataGridView
+		{
+			internal static readonly FieldInfo Adding = typeof(DataGridView).GetField("new_row_editing", BindingFlags.Instance | BindingFlags.NonPublic);
+			bool dropping;
+
+			protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
+			{
+				if (dropping && rowIndex == NewRowIndex || IsCurrentCellInEditMode && !EndEdit())
+					return dropping;
+				if (Equals(Adding?.GetValue(this), true) && CurrentCellAddress.Y == NewRowIndex && CurrentCellAddress != new Point(columnIndex, rowIndex))
+				{
+					Adding.SetValue(this, false);
+					dropping = true;
+					CancelEdit();
+					dropping = false;
+				}
+				return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+			}
+
+			protected override void OnLeave(EventArgs e)
+			{
+				if (Equals(Adding?.GetValue(this), true) && !IsCurrentCellInEditMode)
+					CurrentCell = NewRowIndex > 0 ? Rows[NewRowIndex - 1].Cells[CurrentCellAddress.X] : null;
+				base.OnLeave(e);
 			}
 		}
 	}
