@@ -231,18 +231,18 @@ namespace Quavitix
 		#region Event Handlers
 		private void ProdInfoLink_Click(object sender, EventArgs e)
 		{
-			// Process.Start hands the address to the shell, so it opens in the user's default
+			// URLStarter hands the address to the system, so it opens in the user's default
 			// browser.
-			System.Diagnostics.Process.Start(PROD_URL);
+			JalriVia.URLStarter.RunURL(PROD_URL);
 		}
 		private void LookForUpdatesLink_Click(object sender, EventArgs e)
 		{
-			System.Diagnostics.Process.Start(UPDATES_URL);
+			JalriVia.URLStarter.RunURL(UPDATES_URL);
 		}
 
 		private void OrderOnlineLink_Click(object sender, System.EventArgs e)
 		{
-			System.Diagnostics.Process.Start(BUY_URL);
+			JalriVia.URLStarter.RunURL(BUY_URL);
 		}
 
 		private void bHelp_Click(object sender, System.EventArgs e)

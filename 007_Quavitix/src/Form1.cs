@@ -1558,14 +1558,14 @@ namespace Quavitix
 					string url;
 					if (source == this.lvErrors) url = this.lvErrors.SelectedItems[0].SubItems[VERIFIED_URL_COLUMN].Text;
 					else url = this.lvResults.SelectedItems[0].SubItems[VERIFIED_URL_COLUMN].Text;
-					System.Diagnostics.Process.Start(url);
+					JalriVia.URLStarter.RunURL(url);
 				}
 			}
 			else if (cm.GetType() == typeof(ContextMenu))
 			{
 				ListBox source = (ListBox)cm.SourceControl;
 
-				if (source.SelectedIndex > -1) System.Diagnostics.Process.Start(source.Items[source.SelectedIndex].ToString());
+				if (source.SelectedIndex > -1) JalriVia.URLStarter.RunURL(source.Items[source.SelectedIndex].ToString());
 			}
 		}
 
@@ -1671,7 +1671,7 @@ namespace Quavitix
 			if (this.lvErrors.SelectedIndices.Count > 0)
 			{
 				string url = this.lvErrors.SelectedItems[0].SubItems[ERROR_REF_COLUMN].Text;
-				System.Diagnostics.Process.Start(url);
+				JalriVia.URLStarter.RunURL(url);
 			}
 		}
 
@@ -1727,7 +1727,7 @@ namespace Quavitix
 			if (this.lvNonHtmlCrawled.SelectedItems.Count > 0)
 			{
 				string url = this.lvNonHtmlCrawled.SelectedItems[0].SubItems[VERIFIED_URL_COLUMN].Text;
-				System.Diagnostics.Process.Start(url);
+				JalriVia.URLStarter.RunURL(url);
 			}
 		}
 

@@ -127,6 +127,21 @@ namespace Tests.Quavitix
         }
 
         [Fact]
+        public void OrderOnlineAndOpenPageHandTheirAddressOn()
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT) return;
+            Go();
+            using (var opener = new UrlOpener())
+            {
+                Get<ListView>("lvResults").Items[0].Selected = true;
+                Menu("cmResults", "Open Page in Browser", "lvResults");
+                Answer(about => { typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Get<LinkLabel>("OrderOnlineLink", about), new object[] { EventArgs.Empty }); about.Close(); });
+                Click("bHelp");
+                Assert.Equal(new[] { site.Root + "site/index.html", "http://www.vendor.example/Products/InSite.php" }, opener.Opened(2).OrderBy(u => u));
+            }
+        }
+
+        [Fact]
         public void StopDuringASlowPageEndsTheCheckAndFetchesNoFurtherPage()
         {
             var asked = new List<string>();

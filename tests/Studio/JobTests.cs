@@ -557,6 +557,20 @@ namespace Tests.Studio
 		}
 
 		[Fact]
+		public void WebCommandsAndTheWelcomeScreensHomePageHandTheirAddressOn()
+		{
+			if (Environment.OSVersion.Platform == PlatformID.Win32NT) return;
+			using (UrlOpener opener = new UrlOpener())
+			{
+				Click("CommandZoomIn");
+				Click("CommandFavoritesExport");
+				WhenShown<frmIntro.TIntroForm>(f => { typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Of<Control>(f, "linkHomePage"), new object[] { EventArgs.Empty }); f.Close(); });
+				Click("CommandViewFullscreen");
+				Assert.Equal(new[] { "http://premium.vendor.example", "http://www.dalvibex-solutions.example", "http://www.vendor.example" }, opener.Opened(3).OrderBy(u => u));
+			}
+		}
+
+		[Fact]
 		public void ShowingTheWindowShowsTheNagScreenAndBuyingIsRefused()
 		{
 			string days = null, refusal = null;

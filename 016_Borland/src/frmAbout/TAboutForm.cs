@@ -297,7 +297,7 @@ namespace frmAbout
         private void linkWebSite_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // The label text is the address opened, so editing the text changes the target.
-            Process.Start(this.linkWebSite.Text);
+            frmMain.Unit.OpenURL(this.linkWebSite.Text);
         }
 
         private void lstvProducts_SelectedIndexChanged(object sender, EventArgs e)

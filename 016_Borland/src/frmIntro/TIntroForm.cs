@@ -1728,7 +1728,7 @@ namespace frmIntro
 
 		private void linkHomePage_Click(object sender, EventArgs e)
 		{
-			Process.Start("http://www.dalvibex-solutions.example");
+			frmMain.Unit.OpenURL("http://www.dalvibex-solutions.example");
 		}
 
 		private void linkShowReadMe_Click(object sender, EventArgs e)
@@ -1803,27 +1803,27 @@ namespace frmIntro
 
 		private void linkHelpODG_LinkClicked(object sender, EventArgs e)
 		{
-			Process.Start("http://premium.dalvibex-solutions.example");
+			frmMain.Unit.OpenURL("http://premium.dalvibex-solutions.example");
 		}
 
 		private void imgTutorial1_Click(object sender, EventArgs e)
 		{
-			Process.Start("http://www.dalvibex-solutions.example/videos/quick-introductory-movie.htm");
+			frmMain.Unit.OpenURL("http://www.dalvibex-solutions.example/videos/quick-introductory-movie.htm");
 		}
 
 		private void imgTutorial4_Click(object sender, EventArgs e)
 		{
-			Process.Start("http://www.dalvibex-solutions.example/videos/");
+			frmMain.Unit.OpenURL("http://www.dalvibex-solutions.example/videos/");
 		}
 
 		private void imgTutorial3_Click(object sender, EventArgs e)
 		{
-			Process.Start("http://www.dalvibex-solutions.example/videos/translating-words-and-phrases-movie.htm");
+			frmMain.Unit.OpenURL("http://www.dalvibex-solutions.example/videos/translating-words-and-phrases-movie.htm");
 		}
 
 		private void imgTutorial2_Click(object sender, EventArgs e)
 		{
-			Process.Start("http://www.dalvibex-solutions.example/videos/presenting-user-interface-movie.htm");
+			frmMain.Unit.OpenURL("http://www.dalvibex-solutions.example/videos/presenting-user-interface-movie.htm");
 		}
 
 		protected override void Dispose(bool disposing)

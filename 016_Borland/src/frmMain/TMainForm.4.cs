@@ -830,7 +830,7 @@ namespace frmMain
 
 		private void OpenVendorWebsite(object by, C1.Win.C1Command.ClickEventArgs ch)
 		{
-			Process.Start("http://www.vendor.example");
+			Unit.OpenURL("http://www.vendor.example");
 		}
 
 		private void MoveCaretToEnd(object by, C1.Win.C1Command.ClickEventArgs ch)
@@ -1015,7 +1015,7 @@ namespace frmMain
 				// url of help item
 				string _URL = this.FilteredView[_idx]["URL"] as string;
 				if (Borland.Delphi.System.Unit.CompareStrings(Borland.Delphi.System.Unit.Copy(_URL, 1, 7).ToLower(), "http://") == 0)
-					Process.Start(_URL);
+					Unit.OpenURL(_URL);
 				else
 				{
 					Help.ShowHelp(this, Unit.TDEdition.HelpFile, 

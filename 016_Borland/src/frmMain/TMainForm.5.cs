@@ -41,7 +41,7 @@ namespace frmMain
 
     private void OpenPremiumSite(object by, C1.Win.C1Command.ClickEventArgs ch)
     {
-      System.Diagnostics.Process.Start("http://premium.vendor.example");
+      Unit.OpenURL("http://premium.vendor.example");
     }
 
     private void OnFavoritesRemoveClick(object by, System.EventArgs ch)

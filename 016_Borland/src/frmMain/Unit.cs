@@ -131,6 +131,16 @@ namespace frmMain
         }
         
         /// <summary>
+        /// Opens a web or e-mail address in the user's program for it. Off Windows the address goes
+        /// to the desktop's URL opener itself: Mono's shell execute does not hand addresses on.
+        /// </summary>
+        public static void OpenURL(string URL)
+        {
+            bool OnWindows = Environment.OSVersion.Platform == PlatformID.Win32NT;
+            Process.Start(OnWindows ? URL : "xdg-open", OnWindows ? "" : "\"" + URL + "\"");
+        }
+
+        /// <summary>
         /// Sets the maximum and minimum working set of the application.
         /// </summary>
         /// <param name="Max">Hard max memory</param>

@@ -412,15 +412,15 @@ namespace frmNagScreen2
 		}
 		private void linkHomePage_Click(System.Object sender, System.EventArgs e)
 		{
-			System.Diagnostics.Process.Start("http://www.dalvibex-solutions.com");
+			frmMain.Unit.OpenURL("http://www.dalvibex-solutions.com");
 		}
 		private void lblEmail_Click(System.Object sender, System.EventArgs e)
 		{
-			System.Diagnostics.Process.Start("mailto:support@dalvibex-solutions.com");
+			frmMain.Unit.OpenURL("mailto:support@dalvibex-solutions.com");
 		}
 		private void linkBuyNow_Click(System.Object sender, System.EventArgs e)
 		{
-			System.Diagnostics.Process.Start(this.OrderURL);
+			frmMain.Unit.OpenURL(this.OrderURL);
 		}
 		private void TNagScreen2_Load(System.Object sender, System.EventArgs e)
 		{

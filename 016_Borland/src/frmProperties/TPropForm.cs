@@ -398,13 +398,13 @@ namespace frmProperties
 			// Only http and https links are opened. Any other scheme is ignored without a message.
 			if (Uri.TryCreate(url, UriKind.Absolute, out uri) && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps))
 			{
-				System.Diagnostics.Process.Start(uri.AbsoluteUri);
+				frmMain.Unit.OpenURL(uri.AbsoluteUri);
 			}
 		}
 
 		private void linkEmail_Click(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			System.Diagnostics.Process.Start("mailto:" + linkEmail.Text);
+			frmMain.Unit.OpenURL("mailto:" + linkEmail.Text);
 		}
 
 		private void btnOK_Click(object sender, System.EventArgs e)

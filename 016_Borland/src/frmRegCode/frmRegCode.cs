@@ -267,7 +267,7 @@ namespace frmRegCode
 	  private void linkRecoverInfo_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
     {
 		  // Opens the support page in the user's default browser.
-		  Process.Start("http://store.esellerate.net/store/support/");
+		  frmMain.Unit.OpenURL("http://store.esellerate.net/store/support/");
 	  }
 
   	protected override void Dispose(bool Disposing)
