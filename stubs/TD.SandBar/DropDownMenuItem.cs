@@ -10,6 +10,8 @@ namespace TD.SandBar
 
         public ToolbarItemCollection Items { get; }
 
-        public void Show() => ((ToolStripDropDownButton)Item).ShowDropDown();
+        // Opened once the click that asks for it is done: Mono's ToolStripButton closes its strip's
+        // drop-downs after its Click handlers have run.
+        public void Show() => Item.Owner.BeginInvoke((MethodInvoker)((ToolStripDropDownButton)Item).ShowDropDown);
     }
 }

@@ -180,6 +180,28 @@ namespace Tests.Studio
 			Assert.Equal("trunk", Field<RichTextBox>("DefinitionEditor").SelectedText);
 		}
 
+		[Fact]
+		public void DefinitionsSearchIsOffInFilterModeFromTheStart()
+		{
+			form.OpenDictionary(NewDictionary());
+			Click("CommandThesaurus");
+			Assert.False(Field<RadioButton>("AllColumnsRadio").Enabled);
+			Field<CheckBox>("CheckBoxEditAutoSave").Checked = false;
+			Field<RadioButton>("AllColumnsRadio").PerformClick();
+			Field<ComboBox>("ColumnSearchBox").Text = "trunk";
+			Field<Infragistics.Win.Misc.UltraButton>("ApplySearchButton").PerformClick();
+			Assert.Equal("tree", CurrentWord);
+		}
+
+		[Fact]
+		public void OtherTaskPanesButtonOpensTheTaskPaneList()
+		{
+			ShowWindow();
+			ToolStrip bar = Field<Control>("SandBarMain").Controls.OfType<ToolStrip>().Single();
+			bar.Items[3].PerformClick();
+			Assert.True(Until(() => ((ToolStripDropDownItem)bar.Items[2]).DropDown.Visible));
+		}
+
 		static T Of<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
 
 		// The open dialog on the common folder with its first dictionary selected; action runs in it,

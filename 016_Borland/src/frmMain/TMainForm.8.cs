@@ -97,6 +97,8 @@ namespace frmMain
 			this.LoadSettings();
 			this.EnsureDictionaryPaths();
 			this.ApplyOptionState();
+			// Filter mode starts checked: the search choices are set as after a change of the box.
+			this.UpdateSearchOptions(null, null);
 			System.Windows.Forms.Application.DoEvents();
 		}
 
