@@ -91,6 +91,22 @@ namespace Tests.Studio
 		});
 
 		[Fact]
+		public void NavigatorCancelAfterAddDropsTheNewRecord() => InMainWindow((main, grid, cells, type) =>
+		{
+			grid.Row = 1;
+			grid.Select();
+			DataNavigator navigator = main.Field<DataNavigator>("NavigatorEntries");
+			navigator.Buttons.Append.DoClick();
+			// The window's idle pass (Mono's RaiseIdle) begins the new record's edit; a click on X takes the focus.
+			typeof(Application).GetMethod("RaiseIdle").Invoke(null, new object[] { EventArgs.Empty });
+			Button cancel = navigator.Controls.OfType<Button>().Single(b => b.Text == "X");
+			cancel.Select();
+			cancel.PerformClick();
+			Assert.Equal(new[] { "apple", "house", "tree" }, main.form.DictDataView.Cast<DataRowView>().Select(r => r[0] as string ?? ""));
+			Assert.Equal("house", main.form.DictDataView[grid.Row][0]);
+		});
+
+		[Fact]
 		public void NavigatorDeleteOfAMiddleWordStandsOnTheNextWord() => InMainWindow((main, grid, cells, type) =>
 		{
 			grid.Row = 1;

@@ -162,6 +162,23 @@ namespace Tests.Studio
 		}
 
 		[Fact]
+		public void StartPageLinkOpensTheDictionaryAfterClosingASearchedOne()
+		{
+			string file = NewDictionary();
+			form.OpenDictionary(file);
+			ShowWindow();
+			Field<ComboBox>("ComboEditFont").Select();
+			Field<ComboBox>("ComboEditFont").Text = "tr";
+			Click("CommandFileSave");
+			// A click on the link (its mouse down takes the focus from the Find box).
+			LinkLabel link = Field<Control>("LabelLinkBrowse").Controls.OfType<LinkLabel>().Single();
+			MethodInfo wndProc = typeof(LinkLabel).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+			foreach (int message in new[] { 0x201, 0x202 })
+				wndProc.Invoke(link, new object[] { Message.Create(link.Handle, message, (IntPtr)(message == 0x202 ? 0 : 1), (IntPtr)(5 << 16 | 5)) });
+			Assert.Equal(file, frmMain.Unit.CurrDict);
+		}
+
+		[Fact]
 		public void FuzzySearchFindsTheClosestWord()
 		{
 			form.OpenDictionary(NewDictionary());

@@ -150,6 +150,8 @@ namespace frmMain
 			// Stop the pending type-ahead search so it does not fire after the word has been
 			// committed.
 			this.SearchTimer.Stop();
+			// With no word in the view (no dictionary open) there is nothing to keep.
+			if (this.DictDataView.Count == 0) return;
 			string _WordToAdd;
 
 			// Which text goes into the history depends on the search mode: the grid's first

@@ -53,11 +53,14 @@ namespace C1.Win.C1TrueDBGrid
 			// Mono's grid sizes a filling column again on layout only, not when another column's width changes.
 			grid.ColumnWidthChanged += (s, e) => grid.PerformLayout();
 			// An ended cell edit is written to its record at once, so a word typed in the new row is a
-			// record; Mono's grid is first told its new row is done (else it adds a record for the row again).
+			// record (a new record with nothing typed in it is left new); Mono's grid is first told its
+			// new row is done (else it adds a record for the row again).
 			grid.CellEndEdit += (s, e) =>
 			{
 				Grid.Adding?.SetValue(grid, false);
-				(grid.BindingContext?[grid.DataSource] as CurrencyManager)?.EndCurrentEdit();
+				CurrencyManager list = grid.BindingContext?[grid.DataSource] as CurrencyManager;
+				if (!(list?.Current is DataRowView record && record.IsNew && string.Concat(record.Row.ItemArray) == ""))
+					list?.EndCurrentEdit();
 			};
 			// The record is edited with its cell (Mono's grid writes the cell straight into it, which a
 			// sorted view moves while the cell is still being edited).
@@ -243,6 +246,10 @@ namespace C1.Win.C1TrueDBGrid
 
 			protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
 			{
+				// Mono's grid moves from a removed record's row to the next row, its new row too (adding a record
+				// for it): the grid then stands on the record before, if any.
+				if (rowIndex == NewRowIndex && NewRowIndex > (DataSource as IList)?.Count)
+					return SetCurrentCellAddressCore(rowIndex > 1 ? columnIndex : -1, rowIndex - 2, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
 				if (dropping && rowIndex == NewRowIndex || IsCurrentCellInEditMode && !EndEdit())
 					return dropping;
 				if (Equals(Adding?.GetValue(this), true) && CurrentCellAddress.Y == NewRowIndex && CurrentCellAddress != new Point(columnIndex, rowIndex))
