@@ -66,7 +66,7 @@ namespace Tests.Studio
 			}
 		}
 
-		static string[] Words(JobTests main) => main.form.DictDataSet.Tables[0].Rows.Cast<DataRow>().Select(r => r["a"] as string ?? "").OrderBy(w => w).ToArray();
+		static string[] Words(JobTests main) => main.form.DictDataSet.Tables[0].Select().Select(r => r["a"] as string ?? "").OrderBy(w => w).ToArray();
 
 		[Fact]
 		public void EnterAfterRenamingTheLastWordKeepsTheWord() => InMainWindow((main, grid, cells, type) =>
@@ -88,6 +88,16 @@ namespace Tests.Studio
 			cells.CurrentCell = cells.Rows[cells.NewRowIndex].Cells[0];
 			type("yak");
 			Assert.Equal(new[] { "", "apple", "house", "tree", "yak" }, Words(main));
+		});
+
+		[Fact]
+		public void NavigatorAddInAnEmptyDictionaryGivesANewRecordToTypeIn() => InMainWindow((main, grid, cells, type) =>
+		{
+			DataNavigator navigator = main.Field<DataNavigator>("NavigatorEntries");
+			for (int i = 0; i < 3; i++) navigator.Buttons.Remove.DoClick();
+			navigator.Buttons.Append.DoClick();
+			type("yak");
+			Assert.Equal(new[] { "yak" }, Words(main));
 		});
 
 		[Fact]

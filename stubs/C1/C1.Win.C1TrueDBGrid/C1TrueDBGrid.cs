@@ -250,6 +250,10 @@ namespace C1.Win.C1TrueDBGrid
 				// for it): the grid then stands on the record before, if any.
 				if (rowIndex == NewRowIndex && NewRowIndex > (DataSource as IList)?.Count)
 					return SetCurrentCellAddressCore(rowIndex > 1 ? columnIndex : -1, rowIndex - 2, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+				// A first record added moves the list onto it before the grid has its row: the move to the new
+				// row (not being added) would add a record for it; the grid moves onto the record once it has the row.
+				if (rowIndex >= 0 && rowIndex == NewRowIndex && rowIndex < (DataSource as IList)?.Count && Equals(Adding?.GetValue(this), false))
+					return false;
 				if (dropping && rowIndex == NewRowIndex || IsCurrentCellInEditMode && !EndEdit())
 					return dropping;
 				if (Equals(Adding?.GetValue(this), true) && CurrentCellAddress.Y == NewRowIndex && CurrentCellAddress != new Point(columnIndex, rowIndex))
