@@ -1,6 +1,5 @@
 using System;
-using System.IO;
-using System.Threading;
+using System.Linq;
 using Xunit;
 
 namespace Tests.Delphi
@@ -11,22 +10,10 @@ namespace Tests.Delphi
 		public void MainHandsTheSurveyPageToTheUrlOpener()
 		{
 			if (Environment.OSVersion.Platform == PlatformID.Win32NT) return;
-			string dir = Path.Combine(Path.GetTempPath(), "xdg-" + Guid.NewGuid().ToString("N")), log = Path.Combine(dir, "url.txt");
-			Directory.CreateDirectory(dir);
-			File.WriteAllText(Path.Combine(dir, "xdg-open"), "#!/bin/sh\necho \"$1\" > '" + log + "'\n");
-			System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(dir, "xdg-open")).WaitForExit();
-			string path = Environment.GetEnvironmentVariable("PATH");
-			try
+			using (UrlOpener opener = new UrlOpener())
 			{
-				Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
 				UninstallSurvey.Units.UninstallSurvey.Main();
-				for (int i = 0; i < 50 && !File.Exists(log); i++) Thread.Sleep(100);
-				Assert.Equal("http://www.survey-vendor.example/uninstall-survey/", File.ReadAllText(log).Trim());
-			}
-			finally
-			{
-				Environment.SetEnvironmentVariable("PATH", path);
-				Directory.Delete(dir, true);
+				Assert.Equal("http://www.survey-vendor.example/uninstall-survey/", opener.Opened(1).Single());
 			}
 		}
 	}

@@ -126,14 +126,11 @@ namespace Tests.InSite
                     Controls(ed).OfType<ComboBox>().Single(c => c.Items.Contains("CSV")).SelectedItem = "CSV";
                     Controls(ed).OfType<Button>().Single(b => b.Text == "Add to Schedule").PerformClick();
                     // View Schedule opens the folder the tasks are recorded in.
-                    string log = Path.Combine(dir, "url.txt"), path = Environment.GetEnvironmentVariable("PATH");
-                    File.WriteAllText(Path.Combine(dir, "xdg-open"), "#!/bin/sh\necho \"$1\" > '" + log + "'\n");
-                    Process.Start("chmod", "+x " + Path.Combine(dir, "xdg-open")).WaitForExit();
-                    Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
-                    try { Controls(ed).OfType<Button>().Single(b => b.Text == "View Schedule").PerformClick(); }
-                    finally { Environment.SetEnvironmentVariable("PATH", path); }
-                    for (int i = 0; i < 50 && !File.Exists(log); i++) Thread.Sleep(100);
-                    Assert.Equal(Path.Combine(dir, "Scheduled Tasks"), File.ReadAllText(log).Trim());
+                    using (UrlOpener opener = new UrlOpener())
+                    {
+                        Controls(ed).OfType<Button>().Single(b => b.Text == "View Schedule").PerformClick();
+                        Assert.Equal(Path.Combine(dir, "Scheduled Tasks"), opener.Opened(1).Single());
+                    }
                 }
                 string job = Directory.GetFiles(Path.Combine(dir, "Scheduled Tasks"), "*.job").Single();
                 string args = File.ReadAllLines(job).Single(l => l.StartsWith("Arguments=")).Substring("Arguments=".Length);
