@@ -66,6 +66,7 @@ namespace ZipFile
 		// Gestion des archives
 		private ICSharpCode.SharpZipLib.Zip.ZipInputStream InputStream = null;
 		private OpenFolderDialog FolderDialog = null;
+		private string archiveChemin = null;
 		private System.Windows.Forms.MenuItem menuItem23;
 		private System.Windows.Forms.MenuItem menuItem24;
 		private System.Windows.Forms.MenuItem menuItem25;
@@ -747,6 +748,7 @@ namespace ZipFile
 			{
 				this.listviewfiles.Items.Clear();
 			}
+			this.archiveChemin = null;
 		}
 	
 		private void ToucheAppuyée(object sender, System.Windows.Forms.KeyEventArgs e)
@@ -938,6 +940,7 @@ namespace ZipFile
 			if(this.openFileDialog.ShowDialog()==DialogResult.Cancel)
 				return;
 			// on met le zip scanner sur le nom du fichier
+			this.archiveChemin = this.openFileDialog.FileName;
 			ZipInputStream zFile = new ZipInputStream(System.IO.File.OpenRead(this.openFileDialog.FileName));
 			ZipEntry entry =null;
 			// Puis scanne tout le contenu de l'archive!
@@ -954,6 +957,16 @@ namespace ZipFile
 				}
 			}
 			zFile.Close();
+		}
+
+		// vérifie que l'entrée reste dans le répertoire de destination
+		private bool EstDansRepertoire(string racine, string nomEntree)
+		{
+			string baseComplete = Path.GetFullPath(racine);
+			if (!baseComplete.EndsWith(Path.DirectorySeparatorChar.ToString()))
+				baseComplete += Path.DirectorySeparatorChar;
+			string cible = Path.GetFullPath(Path.Combine(baseComplete, nomEntree));
+			return cible.StartsWith(baseComplete, StringComparison.OrdinalIgnoreCase);
 		}
 
 		// gestion du unzip
@@ -980,7 +993,13 @@ namespace ZipFile
 			}
 			
 			// on défini l'archive à inspecter !
-			this.InputStream = new ZipInputStream(System.IO.File.OpenRead(this.openFileDialog.FileName));
+			if (this.archiveChemin == null)
+			{
+				this.Cursor = Cursors.Default;
+				MessageBox.Show(this._ResourceManager.GetString("NoFiles"),this._ResourceManager.GetString("Error"),MessageBoxButtons.OK,MessageBoxIcon.Error);
+				return;
+			}
+			this.InputStream = new ZipInputStream(System.IO.File.OpenRead(this.archiveChemin));
 			System.Collections.ArrayList fichiers = new System.Collections.ArrayList(this.listviewfiles.SelectedItems.Count);
 			// on récupère les fichiers à extraire
 			foreach(ListViewItem i in this.listviewfiles.SelectedItems)
@@ -1005,7 +1024,7 @@ namespace ZipFile
 					fileName = entry.Name;
 				}
 				// on vérifie que l'on a des fichiers a décompressés mais pas des répertoires
-				if (entry.Name != string.Empty && fichiers.Contains(entry.Name))
+				if (entry.Name != string.Empty && fichiers.Contains(entry.Name) && this.EstDansRepertoire(this.FolderDialog.Path, entry.Name))
 				{
 					// on extrait les repertoires si il y en a
 					if (directoryName != string.Empty)
