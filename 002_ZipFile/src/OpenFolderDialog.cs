@@ -43,9 +43,8 @@ namespace ZipFile
 		/// <returns>DialogResult of what the user did with the dialog.</returns>
 		public DialogResult ShowDialog(string Title)
 		{
-			// BrowseForComputer starts the tree at the computer level, so the user can reach any
-			// drive.
-			m_frmBrowser.Style = FolderNameEditor.FolderBrowserStyles.BrowseForComputer;
+			// RestrictToFilesystem lets the user pick any drive or folder on the file system.
+			m_frmBrowser.Style = FolderNameEditor.FolderBrowserStyles.RestrictToFilesystem;
 			m_frmBrowser.Description = Title;
 			if (System.Environment.OSVersion.Platform != System.PlatformID.Win32NT)
 			{
