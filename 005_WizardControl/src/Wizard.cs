@@ -809,6 +809,7 @@ namespace WizardControl
             }
 
             WizardPageDisplayedEventArgs displayedArgs = default;
+            int previousPage = intSelectedPage;
             if (intSelectedPage != -1)
             {
                 // NextPage is 1-based. The default of intSelectedPage + 2 names the page after the
@@ -853,7 +854,7 @@ namespace WizardControl
                 // they were.
                 if (displayedArgs.Cancel)
                 {
-                    intSelectedPage = intSelectedPage - 1;
+                    intSelectedPage = previousPage;
                     return;
                 }
             }
