@@ -1579,10 +1579,10 @@ namespace Quavitix
 		{
 			if (DialogResult.OK == this.sfdExport.ShowDialog())
 			{
-				// Export writes ASCII and replaces the file. Each cell is quoted and followed by a
-				// comma, so a spell row comes out as "page","word","type","context", with a
-				// trailing comma.
-				StreamWriter sw = new StreamWriter(this.sfdExport.FileName,false, System.Text.Encoding.ASCII);
+				// Export writes UTF-8 with no byte order mark and replaces the file. Each cell is quoted, with embedded quotes
+				// doubled, and followed by a comma, so a spell row comes out as
+				// "page","word","type","context", with a trailing comma.
+				StreamWriter sw = new StreamWriter(this.sfdExport.FileName,false, new System.Text.UTF8Encoding(false));
 
 				sw.WriteLine(this.currentProject.Name + "(" + this.currentProject.RootURL + ")");
 				sw.WriteLine(string.Empty);
@@ -1590,7 +1590,7 @@ namespace Quavitix
 				sw.WriteLine("Spell Check Results");
 				for (int i=0;i<this.lvResults.Items.Count;i++)
 				{
-					for (int j=0;j<this.lvResults.Items[i].SubItems.Count;j++) sw.Write("\"" + this.lvResults.Items[i].SubItems[j].Text + "\",");
+					for (int j=0;j<this.lvResults.Items[i].SubItems.Count;j++) sw.Write("\"" + this.lvResults.Items[i].SubItems[j].Text.Replace("\"","\"\"") + "\",");
 					sw.WriteLine(string.Empty);
 				}
 
@@ -1598,7 +1598,7 @@ namespace Quavitix
 				sw.WriteLine("Link Check Results");
 				for (int i=0;i<this.lvErrors.Items.Count;i++)
 				{
-					for (int j=0;j<this.lvErrors.Items[i].SubItems.Count;j++) sw.Write("\"" + this.lvErrors.Items[i].SubItems[j].Text + "\",");
+					for (int j=0;j<this.lvErrors.Items[i].SubItems.Count;j++) sw.Write("\"" + this.lvErrors.Items[i].SubItems[j].Text.Replace("\"","\"\"") + "\",");
 					sw.WriteLine(string.Empty);
 				}
 
@@ -1737,7 +1737,7 @@ namespace Quavitix
 			{
 				this.tbURL_Leave(sender,e);
 
-				if (DialogResult.Yes == MessageBox.Show("Do you want to check this site now?","Site Check",
+				if (this.bGo.Enabled && DialogResult.Yes == MessageBox.Show("Do you want to check this site now?","Site Check",
 					MessageBoxButtons.YesNo,MessageBoxIcon.Question,MessageBoxDefaultButton.Button1))
 				{
 					this.bGo_Click(sender,e);
