@@ -372,6 +372,15 @@ namespace Quavitix.InSite
         }
 
         /// <summary>
+        /// Returns the value's text with each double quote doubled, for use inside a quoted CSV
+        /// field.
+        /// </summary>
+        private static string CsvField(object value)
+        {
+            return value == null ? string.Empty : value.ToString().Replace("\"", "\"\"");
+        }
+
+        /// <summary>
         /// Writes each enabled section in a fixed order. Each section has a title line, a header
         /// line and one quoted row per item. Always returns true.
         /// </summary>
@@ -390,13 +399,13 @@ namespace Quavitix.InSite
                 foreach (MisspelledWord mispelled in this.spellingMistakes)
                 {
                     sw.Write("\"");
-                    sw.Write(mispelled.Page);
+                    sw.Write(CsvField(mispelled.Page));
                     sw.Write("\",\"");
-                    sw.Write(mispelled.Word);
+                    sw.Write(CsvField(mispelled.Word));
                     sw.Write("\",\"");
-                    sw.Write(mispelled.Type);
+                    sw.Write(CsvField(mispelled.Type));
                     sw.Write("\",\"");
-                    sw.Write(mispelled.Context);
+                    sw.Write(CsvField(mispelled.Context));
                     sw.WriteLine("\"");
                 }
                 sw.WriteLine(string.Empty);
@@ -410,13 +419,13 @@ namespace Quavitix.InSite
                 foreach (LinkErrorRow ler in this.linkErrors)
                 {
                     sw.Write("\"");
-                    sw.Write(ler.Link);
+                    sw.Write(CsvField(ler.Link));
                     sw.Write("\",\"");
-                    sw.Write(ler.Error);
+                    sw.Write(CsvField(ler.Error));
                     sw.Write("\",\"");
                     sw.Write(ler.Count);
                     sw.Write("\",\"");
-                    sw.Write(ler.Referrer);
+                    sw.Write(CsvField(ler.Referrer));
                     sw.WriteLine("\"");
                 }
                 sw.WriteLine(string.Empty);
@@ -429,7 +438,7 @@ namespace Quavitix.InSite
                 foreach (SpellCheckedPage scp in this.spellCheckedPages)
                 {
                     sw.Write("\"");
-                    sw.Write(scp.Page);
+                    sw.Write(CsvField(scp.Page));
                     sw.WriteLine("\"");
                 }
                 sw.WriteLine(string.Empty);
@@ -442,14 +451,14 @@ namespace Quavitix.InSite
                 foreach (VerifiedLink vl in verifiedLinks)
                 {
                     sw.Write("\"");
-                    sw.Write(vl.Page);
+                    sw.Write(CsvField(vl.Page));
                     sw.Write("\",\"");
                     // The Type column holds the text "External" or "Internal" rather than the
                     // bool.
                     if (vl.External) sw.Write("External");
                     else sw.Write("Internal");
                     sw.Write("\",\"");
-                    sw.Write(vl.Referrer);
+                    sw.Write(CsvField(vl.Referrer));
                     sw.WriteLine("\"");
                 }
                 sw.WriteLine(string.Empty);
@@ -463,7 +472,7 @@ namespace Quavitix.InSite
                 foreach (WordCountByPageItem page in wordCountByPage)
                 {
                     sw.Write("\"");
-                    sw.Write(page.Page);
+                    sw.Write(CsvField(page.Page));
                     sw.Write("\",\"");
                     sw.Write(page.Count);
                     sw.WriteLine("\"");
@@ -479,7 +488,7 @@ namespace Quavitix.InSite
                 foreach (WordCountByWordItem word in wordCountByWord)
                 {
                     sw.Write("\"");
-                    sw.Write(word.Word);
+                    sw.Write(CsvField(word.Word));
                     sw.Write("\",\"");
                     sw.Write(word.Count);
                     sw.WriteLine("\"");
@@ -494,9 +503,9 @@ namespace Quavitix.InSite
                 foreach (KeywordDensityItem keyword in keywordDensities)
                 {
                     sw.Write("\"");
-                    sw.Write(keyword.Page);
+                    sw.Write(CsvField(keyword.Page));
                     sw.Write("\",\"");
-                    sw.Write(keyword.Keyword);
+                    sw.Write(CsvField(keyword.Keyword));
                     sw.Write("\",\"");
                     sw.Write(keyword.Count);
                     sw.Write("\",\"");
