@@ -19,7 +19,7 @@ namespace Quavitix.InSite
 		public static bool ListViewToFile(ListView lv, string filename)
 		{
 			//Create directory if necessary
-			if(!Directory.Exists(Path.GetDirectoryName(filename)))
+			if(!String.IsNullOrEmpty(Path.GetDirectoryName(filename)) && !Directory.Exists(Path.GetDirectoryName(filename)))
 			{
 				Directory.CreateDirectory(Path.GetDirectoryName(filename));
 			}
