@@ -227,7 +227,15 @@ namespace GalriTix
 
 				return (string[])al.ToArray(typeof(string));
 			}
-			catch
+			catch (FileNotFoundException)
+			{
+				return new string[0];
+			}
+			catch (DirectoryNotFoundException)
+			{
+				return new string[0];
+			}
+			catch (ArgumentException)
 			{
 				return new string[0];
 			}
@@ -243,7 +251,7 @@ namespace GalriTix
 		public static int AddWords(string filename, string[] newWords)
 		{
 			ArrayList al = new ArrayList();
-			// An unreadable file gives an empty list, so the file is then rewritten holding only
+			// A missing file gives an empty list, so the file is then created holding only
 			// the new words.
 			al.AddRange(Dictionary.ReadDictionary(filename));
 
