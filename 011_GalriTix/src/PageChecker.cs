@@ -182,7 +182,7 @@ namespace GalriTix
 			pagebody = this.CleanPage(pagebody);
 
 			//split pagebody into words by whitespace ( | |\v|\f|\n|\r\t )
-			string[] words = pagebody.Split((char[])null);
+			string[] words = pagebody.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 
 			//spellcheck every word
 			for (int i = 0; i < words.Length; i++)
