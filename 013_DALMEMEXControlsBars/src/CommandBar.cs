@@ -308,6 +308,10 @@ namespace DALMEMEX.Controls.Bars {
 				if(mdiContainer != value) {
 					if(mdiContainer != null) {
 						mdiContainer.MdiChildActivate -= new EventHandler(OnMdiChildActivate);
+						if(activeChild != null) {
+							activeChild.SizeChanged -= new EventHandler(OnMdiChildSizeChanged);
+							activeChild = null;
+						}
 						RemovePendantButtons();
 						if(clientSubclass != null) {
 							clientSubclass.ReleaseHandle();
@@ -715,6 +719,7 @@ namespace DALMEMEX.Controls.Bars {
 				else
 					ret.Width += ev1.Width;
 			}
+			g.Dispose();
 			// The length is clamped up to MinLength. The thickness gets one extra pixel, or is
 			// raised to the 20-pixel default when smaller.
 			if(Vertical) { if(ret.Height < MinLength) ret.Height = MinLength; }
@@ -1198,6 +1203,7 @@ namespace DALMEMEX.Controls.Bars {
 				Size szMin = mdiMinimize.CalculateSize(this, g),
 					szRestore = mdiRestore.CalculateSize(this, g),
 					szClose = mdiClose.CalculateSize(this, g);
+				g.Dispose();
 				style = CommandBarStyle.Menu;
 				int x = (Vertical ? ((sz.Width / 2) - (szClose.Width / 2)) : (Width - szClose.Width)),
 					y = (Vertical ? Height - szClose.Height : (sz.Height / 2) - (szClose.Height / 2)),
