@@ -178,7 +178,12 @@ namespace DALMEMEX.Controls.Bars
 				// The renderer's return value decides paint handling: true means it draws the
 				// whole control, so the message is answered with its own BeginPaint and EndPaint
 				// and the default painting is skipped.
-				bool skipPaint = OnPaint(this.CreateGraphics());
+				bool skipPaint;
+
+				using (Graphics cg = this.CreateGraphics())
+				{
+					skipPaint = OnPaint(cg);
+				}
 
 				if (skipPaint)
 				{
@@ -255,13 +260,13 @@ namespace DALMEMEX.Controls.Bars
 			bool doRemoveTheme = false;
 
 			// SetWindowTheme is called only on version 5.1 or later, the first version with visual
-			// styles. Environment.Version gives the runtime's version, not the operating system's,
-			// so this check compares runtime version numbers.
-			if (Environment.Version.Major > 5)
+			// styles. Environment.OSVersion gives the operating system's version, so this check
+			// compares operating system version numbers.
+			if (Environment.OSVersion.Version.Major > 5)
 			{
 				doRemoveTheme = true;
 			}
-			else if (Environment.Version.Major == 5 && Environment.Version.Minor >= 1)
+			else if (Environment.OSVersion.Version.Major == 5 && Environment.OSVersion.Version.Minor >= 1)
 			{
 				doRemoveTheme = true;
 			}
