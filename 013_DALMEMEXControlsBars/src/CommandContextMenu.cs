@@ -269,7 +269,8 @@ namespace DALMEMEX.Controls.Bars
 			Size windowSize = new Size(_margins.Left+_margins.Right, _margins.Top+_margins.Bottom);
 
 		    // A screen DC is used because the window may not exist yet when sizes are measured.
-		    Graphics g = Graphics.FromHdc(WindowsApi.GetDC(IntPtr.Zero));
+		    IntPtr hdcScreen = WindowsApi.GetDC(IntPtr.Zero);
+		    Graphics g = Graphics.FromHdc(hdcScreen);
 
 				foreach (CommandBarItem item in items)
 				{
@@ -289,6 +290,7 @@ namespace DALMEMEX.Controls.Bars
 				}
 
 			g.Dispose();
+			WindowsApi.ReleaseDC(IntPtr.Zero, hdcScreen);
 
 			return windowSize;
 		}
@@ -301,17 +303,17 @@ namespace DALMEMEX.Controls.Bars
 		/// </summary>
 		private void CalculateItemRects()
 		{
-			// This runs before UpdatePersonalized, which may append the expansion item, so that
-			// item's index can be one past the array end. CreateAndShowWindow calls
-			// CalculateWindowSize (which adds the item) before this, so the sizes match there.
-			itemRects = new Rectangle[items.Count];
-
+			// This runs after UpdatePersonalized, which may append the expansion item, so the
+			// array also covers that item's index.
 			UpdatePersonalized();
+
+			itemRects = new Rectangle[items.Count];
 
 			Margins margins = new Margins(3, 3, 3, 3);
 			Rectangle runningRect = new Rectangle(margins.Left, margins.Top, 0, 0);
 
-		    Graphics g = Graphics.FromHdc(WindowsApi.GetDC(IntPtr.Zero));
+		    IntPtr hdcScreen = WindowsApi.GetDC(IntPtr.Zero);
+		    Graphics g = Graphics.FromHdc(hdcScreen);
 				int itemIndex = 0;
 				foreach (CommandBarItem item in items)
 				{
@@ -338,6 +340,7 @@ namespace DALMEMEX.Controls.Bars
 					itemIndex++;
 				}
 			g.Dispose();
+			WindowsApi.ReleaseDC(IntPtr.Zero, hdcScreen);
 		}
 
 		#endregion
@@ -811,7 +814,10 @@ namespace DALMEMEX.Controls.Bars
 						// menu is dropped instead of reaching the control, so that control does
 						// not open the menu again straight away.
 						if ( sourceControl != null && eatFinalClick && msg.hwnd == sourceControl.Handle )
+						{
 							leaveMsg = false;
+							eatMessage = true;
+						}
 					}
 				}
 				else
@@ -1088,8 +1094,10 @@ namespace DALMEMEX.Controls.Bars
 			if ( lastPos.x == 0 && lastPos.y == 0 )
 				WindowsApi.GetCursorPos(ref lastPos);
 
-			// Any exception in the show-and-loop sequence is swallowed, and the cleanup below
-			// still runs.
+			bool wasCaretHidden = false;
+
+			// After the show-and-loop sequence, also when it throws, the window and shadows are
+			// closed and the caret is restored; an exception is passed on to the caller.
 			try
 			{
 				// Pause while closing menus.
@@ -1114,7 +1122,7 @@ namespace DALMEMEX.Controls.Bars
 				
 				// The caret is hidden while the menu is open, and shown again only if this call
 				// hid it.
-				bool wasCaretHidden = (WindowsApi.HideCaret(System.IntPtr.Zero) == 1);
+				wasCaretHidden = (WindowsApi.HideCaret(System.IntPtr.Zero) == 1);
 
 				// We have to fake tracking
 				this.SetTrack();
@@ -1124,7 +1132,9 @@ namespace DALMEMEX.Controls.Bars
 
 				// Run the message loop.
 				this.MessageLoop();
-
+			}
+			finally
+			{
 				// Clean up the shadow.
 				this.DestroyShadowWindow();
 
@@ -1137,12 +1147,10 @@ namespace DALMEMEX.Controls.Bars
 
 				// Release the mouse:
 				this.ReleaseMouse();
-
-				if (MenuQuitEvent != null)
-					MenuQuitEvent.Invoke(this, System.EventArgs.Empty);
 			}
-			catch (Exception)
-			{}
+
+			if (MenuQuitEvent != null)
+				MenuQuitEvent.Invoke(this, System.EventArgs.Empty);
 
 			// Clean up unused items
 			if ( items.Contains(this.itemExpansion) )
