@@ -401,10 +401,13 @@ namespace DALMEMEX.Controls.Bars
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            // The color table is refreshed before drawing. Manager must be set before the first
-            // paint, since both calls go through it.
-            manager.Renderer.UpdateColorTable();
-            manager.Renderer.DrawContainerBackground(this, e.Graphics, e.ClipRectangle);
+            // The color table is refreshed before drawing. Both calls go through the manager, so
+            // nothing is drawn until one is set.
+            if (manager != null)
+            {
+                manager.Renderer.UpdateColorTable();
+                manager.Renderer.DrawContainerBackground(this, e.Graphics, e.ClipRectangle);
+            }
         }
 
         #endregion
