@@ -131,6 +131,7 @@ namespace DALMEMEX.Controls.Bars
 			// IndexOf gives -1 when itemBefore is absent, and Insert then throws
 			// ArgumentOutOfRangeException.
 			InnerList.Insert(InnerList.IndexOf(itemBefore), item);
+			item.SetOwner(owner);
 			EnsureSingleSelection(item);
 			NotifyOwner(item, true);
 		}
