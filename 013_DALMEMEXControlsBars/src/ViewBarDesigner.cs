@@ -64,10 +64,10 @@ namespace DALMEMEX.Controls.Bars {
 
 		// this is so the dual-collection prevents the designer from removing items
 		private void c_ComponentRemoving(object sender, ComponentEventArgs e) {
-			// ComponentRemoving fires for every component on the design surface. Only pages whose
-			// grandparent control is this bar are handled, so designers of other ViewBars ignore
-			// the event.
-			if ((e.Component is ViewBarPage) && ((e.Component as ViewBarPage).Parent.Parent == bar)) {
+			// ComponentRemoving fires for every component on the design surface. Only pages in this
+			// bar's collection are handled (an unselected page has no parent), so designers of
+			// other ViewBars ignore the event.
+			if ((e.Component is ViewBarPage) && bar.Pages.Contains(e.Component as ViewBarPage)) {
 				bar.Pages.Remove(e.Component as ViewBarPage);
 			}
 		}
