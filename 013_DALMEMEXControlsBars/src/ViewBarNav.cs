@@ -294,7 +294,8 @@ namespace DALMEMEX.Controls.Bars {
 			}
 			else {
 				// While dragging the splitter, the first page's title height is the step size;
-				// pages[0] assumes at least one page exists.
+				// with no pages there is nothing to resize.
+				if(pages.Count == 0) return;
 				int height = MeasureTitle(pages[0]);
 
 				if(Cursor == Cursors.SizeNS) {
