@@ -319,9 +319,8 @@ namespace Borland.Delphi.System
 
         public static double operator /([In] Currency Left, [In] Currency Right)
         {
-            // The scales cancel in the quotient, so the extra division by FFactor makes 6 / 2
-            // return 0.0003, not 3.
-            double result = (double)Left.FValue / (double)Right.FValue / (double)FFactor;
+            // The scales cancel in the quotient, so 6 / 2 returns 3.
+            double result = (double)Left.FValue / (double)Right.FValue;
 
             // Dividing by zero gives NaN or Infinity, which is reported as OverflowException.
             if (double.IsNaN(result) || double.IsInfinity(result))
