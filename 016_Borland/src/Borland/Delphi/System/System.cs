@@ -499,7 +499,7 @@ namespace Borland.Vcl.Types {
 		public bool Contains([In] TRect Value)
 		{
 			int _E_Result;
-			if (((((Value.Left < Left) || (Value.Top < Top)) || (Value.Right >= Right)) || (Value.Bottom >= Bottom))==false) _E_Result = 1; else _E_Result = 0;
+			if (((((Value.Left < Left) || (Value.Top < Top)) || (Value.Right > Right)) || (Value.Bottom > Bottom))==false) _E_Result = 1; else _E_Result = 0;
 			return _E_Result!=0;
 		}
 
