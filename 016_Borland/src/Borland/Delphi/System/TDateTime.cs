@@ -194,7 +194,9 @@ namespace Borland.Delphi.System
 
 		public UInt64 ToUInt64(IFormatProvider AProvider)
 		{
-			return Convert.ToUInt64(ToOADate());
+			long LValue = Unit.Trunc(ToOADate());
+			if (LValue < 0) throw (Exception)Unit.CreateRangeError();
+			return unchecked((UInt64)LValue);
 		}
 
 		public string ToString(IFormatProvider AProvider)
