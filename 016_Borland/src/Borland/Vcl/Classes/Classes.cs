@@ -170,6 +170,7 @@ namespace Borland.Vcl.Classes {
 				// Setting the update count to 1 holds back any change notices triggered while the
 				// collection is torn down.
 				updateLevel = 1;
+				Clear();
 				Borland.Vcl.Classes.Unit.NotifyDesigner(this, this, TOperation.opRemove);
 				Disposed_ = true;
 			}
