@@ -356,11 +356,11 @@ namespace Borland.Vcl.Classes
 		}
 
 		/// <summary>
-		/// Adds target to Items only if it is already listed in Extras and not yet in Items.
+		/// Adds target to Items only if it is listed in neither Items nor Extras.
 		/// </summary>
 		internal static void AddFixupTarget([In] ref ListPair pair, MarshalByRefObject target)
 		{
-			if (pair.Items.IndexOf(target) < 0 && pair.Extras.IndexOf(target) >= 0)
+			if (pair.Items.IndexOf(target) < 0 && pair.Extras.IndexOf(target) < 0)
 			{
 				pair.Items.Add(target);
 			}
@@ -421,7 +421,7 @@ namespace Borland.Vcl.Classes
 											object obj = Unit.FindNestedComponent(component, entry.Name);
 											entry.ResolveReference(obj);
 										}
-										// An instance is added to Items only after it has been
+										// An instance is added to Items only if it has not been
 										// seen with an unresolved entry in Extras. Any instance
 										// with an unresolved entry is moved back out of Items, so
 										// Items ends up holding instances whose remaining fixups
