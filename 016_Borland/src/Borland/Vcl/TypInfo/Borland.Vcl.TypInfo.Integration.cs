@@ -409,10 +409,10 @@ namespace Borland.Vcl.TypInfo {
 
 			if ((Result != null) && (AKinds != 0)) { 
 				LKind = Borland.Vcl.TypInfo.Unit.KindOf(Result);
-				// A property whose kind bit is set in AKinds is rejected here and null is
+				// A property whose kind bit is not set in AKinds is rejected here and null is
 				// returned. Kinds numbered 32 or higher skip this test, and an AKinds of 0 skips
 				// it entirely.
-				if (((byte)LKind < 32) && ((((int)(uint)AKinds & (1 << (byte)LKind))) != 0)) { 
+				if (((byte)LKind < 32) && ((((int)(uint)AKinds & (1 << (byte)LKind))) == 0)) { 
 					Result = null;
 					return Result;
 				}
