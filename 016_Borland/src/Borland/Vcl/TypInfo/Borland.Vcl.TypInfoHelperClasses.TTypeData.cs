@@ -304,8 +304,9 @@ namespace Borland.Vcl.TypInfo
 			else 
 			{
 				System.Attribute temp1;
-				// The const marker is looked up on the parameter's type, not on the parameter.
-				if (Borland.Vcl.TypInfo.Unit.FindAttribute(P.ParameterType, Borland.Delphi.System.TConstantParamAttribute.ConstantParamAttributeClass.ConstantParamAttributeMeta, out temp1))
+				// The const marker is looked up on the parameter itself, not on its type.
+				temp1 = null;
+				if (((System.Reflection.ICustomAttributeProvider) P).IsDefined(typeof(Borland.Delphi.System.TConstantParamAttribute), false))
 				    Result = TParamFlags.pfConst;
 				else
 				    Result = (TParamFlags) 0;
