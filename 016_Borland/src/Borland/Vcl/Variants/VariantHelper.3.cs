@@ -268,7 +268,7 @@ namespace Borland.Vcl.Variants {
                             }
 
                             for (LIndex = 0; LIndex <= ConversionDepth; LIndex++) {
-                                if (CustomTypes[LIndex].IsInstanceOfType(ASystemType)) return (LIndex + 256);
+                                if (CustomTypes[LIndex].IsAssignableFrom(ASystemType)) return (LIndex + 256);
                             }
                         }
                         finally {
@@ -754,9 +754,9 @@ namespace Borland.Vcl.Variants {
             else
             if (op_Equality(ALeft, ARight)) return TVariantRelationship.vrEqual;
             else
-            if (op_LessThan(ALeft, ARight)) return TVariantRelationship.vrEqual;
+            if (op_LessThan(ALeft, ARight)) return TVariantRelationship.vrLessThan;
             else
-            if (op_GreaterThan(ALeft, ARight)) return TVariantRelationship.vrEqual;
+            if (op_GreaterThan(ALeft, ARight)) return TVariantRelationship.vrGreaterThan;
             else return TVariantRelationship.vrNotEqual;
         }
 
