@@ -829,7 +829,7 @@ namespace Borland.Vcl.Variants
 
 				case TSimpleType.stObj:
 					if (!VariantHelper.TryInvokeBinary(ALeft, ARight, new []{"op_Modulus"}, out RightMostResult))
-						RightMostResult = RemainderInteger(ALeft, ARight);
+						RightMostResult = RemainderDouble(ALeft, ARight);
 					break;
 			}
 			return RightMostResult;
