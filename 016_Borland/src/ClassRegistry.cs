@@ -117,8 +117,8 @@ internal class ClassRegistry
                         ClassReference aEntryClass = aItems[aIndex].GetClassRef();
                         if (TObjectHelper.InheritsFrom(aEntryClass, aClass) && object.Equals(FindEntry(aEntryClass), aGroup))
                         {
-                            aItem.classesByName.Remove(TObjectHelper.ClassName(aClass));
-                            aGroup.classesByName[TObjectHelper.ClassName(aClass)] = aItems[aIndex];
+                            aItem.classesByName.Remove(TObjectHelper.ClassName(aEntryClass));
+                            aGroup.classesByName[TObjectHelper.ClassName(aEntryClass)] = aItems[aIndex];
                         }
                     }
                 }
