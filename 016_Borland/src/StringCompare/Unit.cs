@@ -80,21 +80,21 @@ namespace StringCompare
 					case (char)69:
 					case (char)196:
 						switch (c2) {
-							case (char)65:
 							case (char)69:
-							case (char)97:
+							case (char)196:
+							case (char)228:
 								return true;
 						}
 						return false;
 					case (char)73:
 					case (char)74:
 					case (char)89:
-						return (c2 >= 73 && c2 < 75 || c2 == 85 || c2 == 89 || c2 == 117) ? true : false;
+						return (c2 >= 73 && c2 < 75 || c2 == 220 || c2 == 89 || c2 == 252) ? true : false;
 				}
 				else switch (c1) {
 						case (char)220:
 						case (char)252:
-							return (c2 >= 73 && c2 < 75 || c2 == 85 || c2 == 89 || c2 == 117) ? true : false;
+							return (c2 >= 73 && c2 < 75 || c2 == 220 || c2 == 89 || c2 == 252) ? true : false;
 						case (char)223:
 							switch (c2) {
 								case (char)63:
@@ -104,9 +104,9 @@ namespace StringCompare
 							return false;
 						case (char)228:
 							switch (c2) {
-								case (char)65:
 								case (char)69:
-								case (char)97:
+								case (char)196:
+								case (char)228:
 									return true;
 							}
 							return false;
