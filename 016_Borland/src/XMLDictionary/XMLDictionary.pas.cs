@@ -56,6 +56,7 @@ namespace XMLDictionary
 			StreamW = new StreamWriter(StreamZ);
 			StreamW.Write(S);
 			StreamW.Flush();
+			StreamZ.Close();
 			return StreamMem.ToArray();
 		}
 		public String ExpandString(byte[] buffer)
@@ -93,6 +94,7 @@ namespace XMLDictionary
 			DataSetSurrogate.DataSetSurrogate DSS = new DataSetSurrogate.DataSetSurrogate(DS);
 			StreamZ = new C1ZStreamWriter(Str, CompressionLevelEnum.BestSpeed);
 			Binary.Serialize(StreamZ, DSS);
+			StreamZ.Close();
 			Str.Close();
 		}
 		public byte[] SaveLayout()
@@ -101,6 +103,7 @@ namespace XMLDictionary
 			System.IO.MemoryStream StreamM = new System.IO.MemoryStream();
 			C1ZStreamWriter StreamZ = new C1ZStreamWriter(StreamM, CompressionLevelEnum.BestCompression);
 			grid.SaveLayout(StreamZ);
+			StreamZ.Close();
 			Result = StreamM.ToArray();
 			object TempObject;
 			TempObject = StreamM as Object;
