@@ -112,7 +112,7 @@ namespace frmMain
 			// The notes balloon shows only when a dictionary is open, the current row has a
 			// non-empty "d" field and clipboard watching is on, and it is skipped while the
 			// sidebar shows tab index 2.
-			if (!string.IsNullOrEmpty(Unit.CurrDict) && !string.IsNullOrEmpty(DictDataView[DictionaryGrid.Row]["d"] as string) && IsClipboardWatching)
+			if (!string.IsNullOrEmpty(Unit.CurrDict) && DictionaryGrid.Row < DictDataView.Count && !string.IsNullOrEmpty(DictDataView[DictionaryGrid.Row]["d"] as string) && IsClipboardWatching)
 				if (!SandBarMain.Visible || DetailTabs.SelectedTab.Index != 2)
 					ShowNotesBalloon();
 		}
