@@ -362,7 +362,7 @@ namespace frmMain
 			_F.btnShiftIncl.Checked = this.IsPrinting;
 			_F.btnWinKeyIncl.Checked = this.IsUpdateAvailable;
 			// If the stored key has no matching entry, IndexOf returns -1 and nothing is selected.
-			// Reading the selection back after OK then indexes with -1.
+			// The stored key is then kept unless a key is picked before OK.
 			_F.comboHotKey.SelectedIndex =_F.comboHotKey.Items.IndexOf(frmOptions.Unit.GetStringFromKey(this.HotkeyKeys));
 			if (_F.ShowDialog() == DialogResult.OK)
 			{
@@ -394,8 +394,11 @@ namespace frmMain
 				this.FontSizeIndex = (byte)_F.TranslationGroup.CheckedIndex;
 				this.IsAlwaysOnTop = _F.btnCheckAutoSwitch.Checked;
 				this.IsEditing = _F.btnCheckHotkey.Checked;
-				string _S = _F.comboHotKey.Items[_F.comboHotKey.SelectedIndex] as string;
-	            this.HotkeyKeys = frmOptions.Unit.GetKeyFromString(_S);
+				if (_F.comboHotKey.SelectedIndex != -1)
+				{
+					string _S = _F.comboHotKey.Items[_F.comboHotKey.SelectedIndex] as string;
+		            this.HotkeyKeys = frmOptions.Unit.GetKeyFromString(_S);
+				}
 				this.IsRecording = _F.btnAltIncl.Checked;
 				this.IsFavoritesDirty = _F.btnCtrlIncl.Checked;
 				this.IsPrinting = _F.btnShiftIncl.Checked;
