@@ -378,13 +378,15 @@ namespace frmMain
 			Unit.RegistryStore.EraseSection("Favorites");
 			TextPair _by = new TextPair();
 			byte _ch = 2;
+			byte _slot = 1;
 			do
 			{
 				if (FavoritesMenu.CommandLinks[_ch].Command.Visible == _cx)
 				{
 					_by.Second = FavoritesMenu.CommandLinks[_ch].Command.Text;
 					_by.First = FavoritesMenu.CommandLinks[_ch].Command.ToolTipText;
-					SaveFavorite(ref _by, System.Convert.ToByte(_ch - 1));
+					SaveFavorite(ref _by, _slot);
+					_slot = System.Convert.ToByte(_slot + 1);
 				}
 				_ch = System.Convert.ToByte(_ch + 1);
 			}
