@@ -1539,10 +1539,10 @@ namespace frmOptions
             if (firstAssociated == -1)
                 firstAssociated = 0;
             this.lstvLanguages.Select();
-            this.lstvLanguages.Items[firstAssociated].Selected = true;
             // ApplyFocusedLanguageDictionary and SaveDictionaryAssociation read FocusedItem, not
             // the selection, so the item must also be focused.
             this.lstvLanguages.Items[firstAssociated].Focused = true;
+            this.lstvLanguages.Items[firstAssociated].Selected = true;
         }
 
 
@@ -1712,6 +1712,9 @@ namespace frmOptions
 				break;
 			case 72:
 				index = 15;
+				break;
+			default:
+				index = -1;
 				break; }
 			}
 			this.comboSize.SelectedIndex = index;
