@@ -885,7 +885,15 @@ namespace frmPublish
 		
 		internal void OnFtpStatus(object ASender, [In] TIdStatus AStatus, [In] string AStatusText)
 		{
-			this.lblStatus.Text = AStatusText;
+			RunOnUi(delegate { this.lblStatus.Text = AStatusText; });
+		}
+		
+		private void RunOnUi(MethodInvoker action)
+		{
+			if (this.InvokeRequired)
+				this.Invoke(action);
+			else
+				action();
 		}
 		
 		internal void UploadInBackground(object token)
@@ -899,11 +907,22 @@ namespace frmPublish
 			IdFTP1.AutoLogin = true;
 			IdFTP1.TransferTimeout = 60;
 			IdFTP1.OnStatus += new IdComponent.TIdStatusEvent(this.OnFtpStatus);
-			PubProgress.Value = 0;
+			string zipName = null;
+			RunOnUi(delegate
+			{
+				PubProgress.Value = 0;
+				zipName = ChangeFileExt(this.lblDictName.Text, ".zip");
+			});
 			IdFTP1.Host = ftpHost;
 			IdFTP1.Username = ftpUserName;
 			IdFTP1.Password = ftpPassword;
-			IdFTP1.Connect();
+			try
+			{
+				IdFTP1.Connect();
+			}
+			catch (Exception)
+			{
+			}
 			if (IdFTP1.Connected() == LocalUseAlternate)
 			{
 				try
@@ -918,8 +937,10 @@ namespace frmPublish
 					// Binary mode keeps the zip bytes from being changed by line-ending
 					// conversion.
 					IdFTP1.TransferType = IdFTPCommon.TIdFTPTransferType.ftBinary;
-					IdFTP1.Put((this.GetTempFolder() + "\\") + ChangeFileExt(this.lblDictName.Text, ".zip"), ChangeFileExt(this.lblDictName.Text, ".zip"), false);
+					IdFTP1.Put((this.GetTempFolder() + "\\") + zipName, zipName, false);
 					IdFTP1.Disconnect();
+					RunOnUi(delegate
+					{
 					Timer1.Stop();
 					this.PubProgress.Value = PubProgress.Maximum;
 					// Once the upload finishes there is nothing to cancel, so the button is
@@ -928,20 +949,26 @@ namespace frmPublish
 					this.lblStatus.Text = QuotedStr(lblDictName.Text) + " was published successfuly! Click Close to close the wizard.";
 					DeleteFile((this.GetTempFolder() + "\\") + ChangeFileExt(this.lblDictName.Text, ".zip"));
 					lblSuccInfo.Text = "The dictionary is successfuly publishied to our server. Someone from our staff will r" + "eview it and then will publish it to the Online Dictionary Gallery as soon as p" + "ossible.";
+					});
 				}
 				catch (Exception E)
 				{
 					LocalError = E;
+					RunOnUi(delegate
+					{
 					Timer1.Stop();
 					this.lblStatus.Text = "";
 					// After a failure, Cancel is the only way out, since Next and Back stay
 					// disabled.
 					this.PublishWizard.CancelButton.Enabled = true;
 					frmMsgBox.Unit.ShowMessage(0, "Publishing Dictionary Online Wizard", "Error Occured While Trying To Publish Your Dictionary", LocalError.Message + (Convert.ToChar(Convert.ToInt16('\r'))) + (Convert.ToChar(Convert.ToInt16('\r'))) + "Click Cancel to exit.", 0);
+					});
 				}
 			}
 			else
 			{
+				RunOnUi(delegate
+				{
 				Timer1.Stop();
 				this.PubProgress.Value = PubProgress.Minimum;
 				DeleteFile((this.GetTempFolder() + "\\") + ChangeFileExt(this.lblDictName.Text, ".zip"));
@@ -949,6 +976,7 @@ namespace frmPublish
 					" Also please note that this wizard do not work if you are behind proxy server." +
 					" You may contact us at gallery@dictgallery.example to obtain information how to " +
 					"submit your dictionary other way.", 0);
+				});
 			}
 			object tempRef_IdFTP1 = IdFTP1;
 			FreeAndNil(ref tempRef_IdFTP1);
