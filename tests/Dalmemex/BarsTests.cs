@@ -225,5 +225,55 @@ namespace Tests.Dalmemex
 				Assert.Equal(1, changes);
 			}
 		}
+
+		[Fact]
+		public void EmptyViewBarTakesADragInItsNavigationPane()
+		{
+			using (Form form = new Form())
+			{
+				ViewBar bar = new ViewBar();
+				bar.Dock = DockStyle.Fill;
+				form.Controls.Add(bar);
+				form.Show();
+				Application.DoEvents();
+				Control nav = null;
+				foreach (Control c in bar.Controls)
+					if (c.GetType().Name == "ViewBarNav") nav = c;
+				nav.Capture = true;
+				Call(nav, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 5, 3, 0));
+				Assert.Equal(0, bar.Pages.Count);
+			}
+		}
+
+		[Fact]
+		public void ContextMenuTakesAnInfrequentItem()
+		{
+			CommandContextMenu menu = new CommandContextMenu();
+			CommandBarButtonItem rare = new CommandBarButtonItem("Rare");
+			rare.Infrequent = true;
+			menu.Items.Add(rare);
+			Assert.Equal(2, menu.Items.Count);   // with the expansion item
+		}
+
+		[Fact]
+		public void MenuBarLeavesItsMdiContainerWhileAChildIsMaximized()
+		{
+			using (Form form = new Form())
+			{
+				form.IsMdiContainer = true;
+				CommandBar bar = AddBar(NewManager(form), 1, new CommandBarButtonItem("&File"));
+				bar.Style = CommandBarStyle.Menu;
+				bar.MdiContainer = form;
+				form.Show();
+				Form child = new Form();
+				child.MdiParent = form;
+				child.WindowState = FormWindowState.Maximized;
+				child.Show();
+				Application.DoEvents();
+				Assert.NotNull(typeof(CommandBar).GetField("activeChild", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(bar));
+				bar.MdiContainer = null;
+				Assert.Null(bar.MdiContainer);
+			}
+		}
 	}
 }

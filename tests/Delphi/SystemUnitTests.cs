@@ -40,6 +40,7 @@ namespace Tests.Delphi
 			Assert.Equal(-2L, SystemUnit.Trunc(-2.9));
 			Assert.Throws<System.OverflowException>(() => SystemUnit.Round(1e300));
 			Assert.Equal(12345.6789m, (decimal)(Currency)12345.6789);
+			Assert.Equal(3.0, (Currency)6 / (Currency)2);
 		}
 
 		[Fact]

@@ -25,6 +25,9 @@ namespace Tests.Libraries
             Assert.Contains(bad, w => w.Word == "mtt" && w.Type == WordErrorType.Spelling);
             Assert.Contains(bad, w => w.Word == "cAt" && w.Type == WordErrorType.Mixed_Case);
             Assert.All(bad, w => Assert.Equal("http://h/p.html", w.Page));
+            // A word repeated across a tag is still a duplicate.
+            Assert.Contains(checker.FindMistakes("<p>The cat sat</p> <p>sat on the mat</p>", "http://h/p.html").Cast<MisspelledWord>(),
+                w => w.Word == "sat" && w.Type == WordErrorType.Duplicate);
             File.Delete(dic);
         }
 

@@ -182,6 +182,24 @@ namespace Tests.Quavitix
         }
 
         [Fact]
+        public void EnterInTheAddressBoxDuringACheckStartsNoSecondCheck()
+        {
+            using (var slow = new Server(ctx => { Thread.Sleep(3000); return "slow"; }))
+            {
+                Root(slow.Root + "index.html");
+                Click("bGo");
+                var first = Get<Thread>("crawlerThread");
+                var captions = new List<string>();
+                Answer(DialogResult.Yes, captions);
+                typeof(V1.Form1).GetMethod("tbURL_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { Get<TextBox>("tbURL"), new KeyEventArgs(Keys.Enter) });
+                Assert.Same(first, Get<Thread>("crawlerThread"));
+                Click("bStop");
+                WaitFor(() => Get<Button>("bGo").Enabled);
+                Assert.Empty(captions);
+            }
+        }
+
+        [Fact]
         public void QuitDuringACheckEndsTheWorkerFirst()
         {
             using (var slow = new Server(ctx => { Thread.Sleep(3000); return "slow"; }))

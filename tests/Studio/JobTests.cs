@@ -404,6 +404,22 @@ namespace Tests.Studio
 		}
 
 		[Fact]
+		public void OptionsKeepADefinitionFontSizeTheListLacks()
+		{
+			RichTextBox definition = Field<RichTextBox>("DefinitionEditor");
+			definition.Font = new System.Drawing.Font(definition.Font.FontFamily, 13f);
+			int size = 0;
+			WhenShown<frmOptions.TOptionsForm>(options =>
+			{
+				size = Of<ComboBox>(options, "comboSize").SelectedIndex;
+				Of<Button>(options, "btnOK").PerformClick();
+			});
+			Click("CommandSettings");
+			Assert.Equal(-1, size);
+			Assert.Equal(13f, definition.Font.Size);
+		}
+
+		[Fact]
 		public void LookOptionsSchemeColoursTheGrid()
 		{
 			form.OpenDictionary(NewDictionary());

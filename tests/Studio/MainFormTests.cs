@@ -74,6 +74,20 @@ namespace Tests.Studio
 		}
 
 		[Fact]
+		public void FavoriteAfterAMissingOneSurvivesSaving()
+		{
+			string file = NewDictionary(new[] { "apple", "pomme" });
+			frmMain.Unit.RegistryStore.WriteString("Favorites", "(1) Favorite Dictionary Name", Path.Combine(dir, "Gone.dictionary"));
+			frmMain.Unit.RegistryStore.WriteString("Favorites", "(1) Favorite Display Name", "Gone");
+			frmMain.Unit.RegistryStore.WriteString("Favorites", "(2) Favorite Dictionary Name", file);
+			frmMain.Unit.RegistryStore.WriteString("Favorites", "(2) Favorite Display Name", "French");
+			form.LoadFavorites();
+			form.StoreFavorites();
+			form.LoadFavorites();
+			Assert.Equal(new[] { "French" }, Field<ListView>("lstvFavorites").Items.Cast<ListViewItem>().Select(i => i.Text));
+		}
+
+		[Fact]
 		public void FindMovesToTheMatchingEntry()
 		{
 			form.OpenDictionary(NewDictionary(new[] { "apple", "pomme" }, new[] { "house", "maison" }, new[] { "tree", "arbre" }));

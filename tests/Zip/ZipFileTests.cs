@@ -122,6 +122,25 @@ namespace Tests.Zip
         }
 
         [Fact]
+        public void FilesAddedAfterOpeningAnArchiveLeaveItTheOneToExtractFrom()
+        {
+            string zip = Path.Combine(dir, "test.zip"), outDir = Directory.CreateDirectory(Path.Combine(dir, "out")).FullName;
+            FileAnswer(Make("notes.txt", new byte[] { 66, 111, 110, 106, 111, 117, 114 }));
+            Menu("menuItem6").PerformClick();                   // Ajouter des fichiers
+            FileAnswer(zip);
+            Menu("menuItem5").PerformClick();                   // Zipper !
+            FileAnswer(zip);
+            Menu("menuItem27").PerformClick();                  // Ouvrir l'archive
+            FileAnswer(Make("other.txt", new byte[] { 120 }));
+            Menu("menuItem6").PerformClick();                   // then a plain file is added
+
+            ((ListView)F(app, "listviewfiles")).Items[0].Selected = true;
+            FolderAnswer(outDir);
+            Menu("menuItem30").PerformClick();                  // Décompresser les fichiers
+            Assert.Equal("Bonjour", File.ReadAllText(Path.Combine(outDir, "notes.txt")));
+        }
+
+        [Fact]
         public void LanguageSwitchRewritesTheMenuTexts()
         {
             string[] names = { "menuItem1", "menuItem6", "menuItem5", "menuItem15" };
