@@ -16,13 +16,12 @@ namespace frmMain
 
 		internal void ShutdownLogoProcess()
 		{
-			bool _true = true;
 			try
 			{
 				// Only the last entry in Unit.LogoProcess is touched; a null or empty array gives
 				// index -1, and the empty catch swallows that along with any failure to stop the
 				// process.
-				if (IsModernOSPresent() == _true)
+				if (IsModernOSPresent())
 					Unit.LogoProcess[(Unit.LogoProcess != null ? Unit.LogoProcess.Length : 0) - 1].Kill();
 				else
 					Unit.LogoProcess[(Unit.LogoProcess != null ? Unit.LogoProcess.Length : 0) - 1].CloseMainWindow();
@@ -38,11 +37,11 @@ namespace frmMain
 			this.Left = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width / 2 - this.Width / 2;
 		}
 
-		internal bool ApplyDictionaryFile(int _by)
+		internal bool ApplyDictionaryFile(int keyState)
 		{
-			// Keeps bit 15 of the 16-bit value that bnm returns for _by; any nonzero result in
+			// Keeps bit 15 of the 16-bit value that bnm returns for keyState; any nonzero result in
 			// that bit gives true.
-			return ((ushort)Borland.Delphi.System.Unit.bnm((uint)_by, 2, 0, 4, 0) & 32768) != 0;
+			return ((ushort)Borland.Delphi.System.Unit.bnm((uint)keyState, 2, 0, 4, 0) & 32768) != 0;
 		}
 
 		public TMainForm()
@@ -58,10 +57,10 @@ namespace frmMain
 			System.Windows.Forms.Application.Idle += new System.EventHandler(OnSearchBoxKeyDown);
 			Unit.ThemeListen = new SteepValley.Windows.Forms.ThemedControls.ThemeListener(this, true);
 			Unit.ThemeListen.ThemeChanged += new SteepValley.Windows.Forms.ThemedControls.ThemeListener.ThemeChangedEventHandler(this.ApplyThemeColors);
-			SteepValley.Windows.Forms.ThemedControls.ThemeChangedEventArgs _by = new SteepValley.Windows.Forms.ThemedControls.ThemeChangedEventArgs(TaskBoxFileOpen.Theme);
+			SteepValley.Windows.Forms.ThemedControls.ThemeChangedEventArgs themeArgs = new SteepValley.Windows.Forms.ThemedControls.ThemeChangedEventArgs(TaskBoxFileOpen.Theme);
 			// Calls the theme handler once by hand so the starting theme is applied before any
 			// ThemeChanged event fires.
-			this.ApplyThemeColors(null, _by);
+			this.ApplyThemeColors(null, themeArgs);
 			DictionaryGrid.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.OnGridMouseWheel);
 			LabelPreviewTitle.Appearance.BackColor = lblDefinition.Appearance.BackColor;
 			LabelPreviewTitle.Appearance.BackColor2 = lblDefinition.Appearance.BackColor2;
@@ -108,51 +107,50 @@ namespace frmMain
 		}
 
 		/// <summary>
-		/// Adds one menu item per "*.dictionary" file in _ch and stores the full path in DictList
+		/// Adds one menu item per "*.dictionary" file in folder and stores the full path in DictList
 		/// in the same order, so a menu item's position matches its path's index.
 		/// </summary>
-		private static void PopulateDictionaryMenu(TMainForm _by, string _ch)
+		private static void PopulateDictionaryMenu(TMainForm form, string folder)
 		{
-			System.Windows.Forms.MenuItem _cx;
-			Borland.Vcl.SysUtils.TSearchRec _cy = new Borland.Vcl.SysUtils.TSearchRec();
-			if (Borland.Vcl.SysUtils.Unit.DirectoryExists(_ch))
+			System.Windows.Forms.MenuItem menuItem;
+			Borland.Vcl.SysUtils.TSearchRec searchRec = new Borland.Vcl.SysUtils.TSearchRec();
+			if (Borland.Vcl.SysUtils.Unit.DirectoryExists(folder))
 			{
 				// Attribute mask 63 also matches hidden, system, read-only and archive files.
-				if (Borland.Vcl.SysUtils.Unit.FindFirst(_ch + "\\*.dictionary", 63, ref _cy) == 0)
+				if (Borland.Vcl.SysUtils.Unit.FindFirst(folder + "\\*.dictionary", 63, ref searchRec) == 0)
 				{
 					do
 					{
-						_cx = new System.Windows.Forms.MenuItem();
-						_cx.Text = Borland.Vcl.SysUtils.Unit.ChangeFileExt(_cy.Name, "");
-						_cx.Click += new System.EventHandler(_by.OpenDictionaryFromMenu);
-						_by.ContextMenuEntries.MenuItems.Add(_cx);
-						Unit.DictList.Add(_ch + "\\" + _cy.Name);
-					} while (Borland.Vcl.SysUtils.Unit.FindNext(ref _cy) == 0);
+						menuItem = new System.Windows.Forms.MenuItem();
+						menuItem.Text = Borland.Vcl.SysUtils.Unit.ChangeFileExt(searchRec.Name, "");
+						menuItem.Click += new System.EventHandler(form.OpenDictionaryFromMenu);
+						form.ContextMenuEntries.MenuItems.Add(menuItem);
+						Unit.DictList.Add(folder + "\\" + searchRec.Name);
+					} while (Borland.Vcl.SysUtils.Unit.FindNext(ref searchRec) == 0);
 				}
-				Borland.Vcl.SysUtils.Unit.FindClose(ref _cy);
+				Borland.Vcl.SysUtils.Unit.FindClose(ref searchRec);
 			}
 		}
 		
 		/// <summary>
-		/// On any load failure the previous dictionary (_ch) is reopened. If that one fails too,
+		/// On any load failure the previous dictionary is reopened. If that one fails too,
 		/// each failure reopens whatever CurrDict held on entry, and CurrDict is cleared before the
 		/// retry.
 		/// </summary>
 		public void OpenDictionary(string FileName)
 		{
-			bool _on = true;
 			System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 			// Tab index saved so the same detail tab can be reselected after the reload; index 0
 			// would ask for Tabs[-1] further down.
-			int _by = DetailTabs.SelectedTab.TabPage.TabIndex;
-			string _alpha4, _alpha2;
-			string _ch = Unit.CurrDict;
-			if (IsCaseSensitive == _on)
+			int detailTabIndex = DetailTabs.SelectedTab.TabPage.TabIndex;
+			string dictionaryName, layoutFile;
+			string previousDictionary = Unit.CurrDict;
+			if (IsCaseSensitive)
 				System.Windows.Forms.Application.DoEvents();
-			_alpha4 = Borland.Vcl.SysUtils.Unit.ExtractFileName(Borland.Vcl.SysUtils.Unit.ChangeFileExt(FileName, ""));
-			_alpha2 = Borland.Vcl.SysUtils.Unit.ChangeFileExt(FileName, ".vpf");
+			dictionaryName = Borland.Vcl.SysUtils.Unit.ExtractFileName(Borland.Vcl.SysUtils.Unit.ChangeFileExt(FileName, ""));
+			layoutFile = Borland.Vcl.SysUtils.Unit.ChangeFileExt(FileName, ".vpf");
 			if (!Borland.Vcl.SysUtils.Unit.FileExists(FileName))
-				frmMsgBox.Unit.ShowMessage(0, Unit.sProductName, "Dictionary does not exists", "Dictionary " + Borland.Vcl.SysUtils.Unit.QuotedStr(_alpha4) + "does not exists. Please make sure you spelled its name correctly.", 0);
+				frmMsgBox.Unit.ShowMessage(0, Unit.sProductName, "Dictionary does not exists", "Dictionary " + Borland.Vcl.SysUtils.Unit.QuotedStr(dictionaryName) + "does not exists. Please make sure you spelled its name correctly.", 0);
 			else if (Borland.Vcl.SysUtils.Unit.ExtractFileExt(FileName).ToUpper() != ".DICTIONARY")
 				frmMsgBox.Unit.ShowMessage(0, Unit.sProductName, "Invalid dictionary", "The file you tried to open is not Top Dictionary Studio 2005 dictionary.", 0);
 			else
@@ -167,7 +165,7 @@ namespace frmMain
 					DictDataSet.EnforceConstraints = false;
 					MyDict = new XMLDictionary.TXMLDictionary(FileName, DictionaryGrid);
 					DictDataSet = MyDict.LoadFromXML();
-					if (IsCaseSensitive == _on)
+					if (IsCaseSensitive)
 						System.Windows.Forms.Application.DoEvents();
 					// EnforceConstraints is set again because LoadFromXML returns a new DataSet
 					// that replaces the one set before the call.
@@ -180,13 +178,13 @@ namespace frmMain
 					if (DictionaryGrid.DataSource == null)
 						DictionaryGrid.DataSource = DictDataView;
 					NavigatorEntries.DataSource = DictDataView;
-					if (IsCaseSensitive == _on)
+					if (IsCaseSensitive)
 						System.Windows.Forms.Application.DoEvents();
 					// A ".vpf" file next to the dictionary holds its saved grid layout; without
 					// one the grid gets the default "Normal" style and a "Word" caption.
-					if (Borland.Vcl.SysUtils.Unit.FileExists(_alpha2) == _on)
+					if (Borland.Vcl.SysUtils.Unit.FileExists(layoutFile))
 					{
-						LoadVPF(_alpha2, DictionaryGrid);
+						LoadVPF(layoutFile, DictionaryGrid);
 						Unit.MainForm.LoadGridBackColor(ref DictionaryGrid);
 						DefinitionEditor.BackColor = DictionaryGrid.BackColor;
 					}
@@ -203,7 +201,7 @@ namespace frmMain
 					DictDataSet.AcceptChanges();
 					if (!ReferenceEquals(WaitCursorForm, null) && !WaitCursorForm.IsDisposed)
 						WaitCursorForm.Refresh();
-					if (IsCaseSensitive == _on)
+					if (IsCaseSensitive)
 						System.Windows.Forms.Application.DoEvents();
 				}
 				catch (System.Security.SecurityException)
@@ -213,10 +211,10 @@ namespace frmMain
 					NavigatorEntries.Visible = false;
 					ModeTabs.SelectedTab = ModeTabs.Tabs[1];
 					System.Windows.Forms.Application.DoEvents();
-					frmMsgBox.Unit.ShowMessage(0, Unit.sProductName, "Not enough privileges to open this dictionary", "You do not have enough priviliges to open " + Borland.Vcl.SysUtils.Unit.QuotedStr(_alpha4) + ". Please contact your computer/system administrator for assistance.", 0);
+					frmMsgBox.Unit.ShowMessage(0, Unit.sProductName, "Not enough privileges to open this dictionary", "You do not have enough priviliges to open " + Borland.Vcl.SysUtils.Unit.QuotedStr(dictionaryName) + ". Please contact your computer/system administrator for assistance.", 0);
 					System.Windows.Forms.Application.DoEvents();
-					if (!string.IsNullOrEmpty(_ch))
-						OpenDictionary(_ch);
+					if (!string.IsNullOrEmpty(previousDictionary))
+						OpenDictionary(previousDictionary);
 					return;
 				}
 				catch (UnauthorizedAccessException)
@@ -226,23 +224,23 @@ namespace frmMain
 					NavigatorEntries.Visible = false;
 					ModeTabs.SelectedTab = ModeTabs.Tabs[1];
 					System.Windows.Forms.Application.DoEvents();
-					frmMsgBox.Unit.ShowMessage(0, Unit.sProductName, "Not enough privileges to open this dictionary", "You do not have enough priviliges to open " + Borland.Vcl.SysUtils.Unit.QuotedStr(_alpha4) + ". Please contact your computer/system administrator for assistance.", 0);
+					frmMsgBox.Unit.ShowMessage(0, Unit.sProductName, "Not enough privileges to open this dictionary", "You do not have enough priviliges to open " + Borland.Vcl.SysUtils.Unit.QuotedStr(dictionaryName) + ". Please contact your computer/system administrator for assistance.", 0);
 					System.Windows.Forms.Application.DoEvents();
-					if (!string.IsNullOrEmpty(_ch))
-						OpenDictionary(_ch);
+					if (!string.IsNullOrEmpty(previousDictionary))
+						OpenDictionary(previousDictionary);
 					return;
 				}
-				catch (Exception _exception)
+				catch (Exception ex)
 				{
 					System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
 					Unit.CurrDict = "";
 					NavigatorEntries.Visible = false;
 					ModeTabs.SelectedTab = ModeTabs.Tabs[1];
 					System.Windows.Forms.Application.DoEvents();
-					frmMsgBox.Unit.ShowMessage(0, Unit.sProductName, "An error occured while trying to open this dictionary", _exception.Message, 0);
+					frmMsgBox.Unit.ShowMessage(0, Unit.sProductName, "An error occured while trying to open this dictionary", ex.Message, 0);
 					System.Windows.Forms.Application.DoEvents();
-					if (!string.IsNullOrEmpty(_ch))
-						OpenDictionary(_ch);
+					if (!string.IsNullOrEmpty(previousDictionary))
+						OpenDictionary(previousDictionary);
 					return;
 				}
 
@@ -288,8 +286,8 @@ namespace frmMain
 				}
 				if (!Equals(ModeTabs.SelectedTab.TabPage, TabPageDetails))
 					ModeTabs.SelectedTab = ModeTabs.Tabs[0];
-				DetailTabs.SelectedTab = DetailTabs.Tabs[_by - 1];
-				if (this.IsFileWritable(Unit.CurrDict) == _on && IsDirty == _on)
+				DetailTabs.SelectedTab = DetailTabs.Tabs[detailTabIndex - 1];
+				if (this.IsFileWritable(Unit.CurrDict) && IsDirty)
 				{
 					this.SetEditMode(true);
 					System.Windows.Forms.Application.DoEvents();
@@ -304,7 +302,7 @@ namespace frmMain
 					DictionaryGrid.Row = 0;
 				this.RefreshCurrentRecord();
 				this.AddRecentDictionary(Unit.CurrDict);
-				NotifyIconTray.Text = Unit.sProductName + " (" + _alpha4 + ")";
+				NotifyIconTray.Text = Unit.sProductName + " (" + dictionaryName + ")";
 				Borland.Delphi.System.TObjectHelper.Free(BindingSearchText);
 				System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
 				if (!IsCaseSensitive)
@@ -319,107 +317,104 @@ namespace frmMain
 
 		public void FindInDef(string FindWhat, System.Windows.Forms.RichTextBoxFinds Options)
 		{
-			Borland.Examples.Delphi.RichTextBoxEx.TRichTextBoxEx _rtb = DefinitionEditor;
-			int _ch = _rtb.SelectionStart + _rtb.SelectionLength;
+			Borland.Examples.Delphi.RichTextBoxEx.TRichTextBoxEx editor = DefinitionEditor;
+			int position = editor.SelectionStart + editor.SelectionLength;
 			// Text of spaces comes trimmed to "": rich edit finds no empty text, Mono's Find throws on it.
-			if ((_ch = FindWhat == "" ? -1 : _rtb.Find(FindWhat, _ch, Options)) == -1)
+			if ((position = FindWhat == "" ? -1 : editor.Find(FindWhat, position, Options)) == -1)
 				frmMsgBox.Unit.ShowMessage(1, Unit.sProductName, "The search item was not found", "Top Dictionary has finished searching the definition. The search item was not found.", 0);
-			else _rtb.Select(_ch, FindWhat.Length);
+			else editor.Select(position, FindWhat.Length);
 		}
 
 		public void LoadFavorites()
 		{
-			bool _true = true;
 			lstvFavorites.Items.Clear();
-			NamePair _by = new NamePair();
-			byte _ch;
-			System.Windows.Forms.ListViewItem _cx;
-			var _with4 = FavoritesMenu;
-			_ch = 2;
+			NamePair favorite = new NamePair();
+			byte link;
+			System.Windows.Forms.ListViewItem item;
+			var menu = FavoritesMenu;
+			link = 2;
 			do
 			{
-				LoadFavorite(ref _by, System.Convert.ToByte(_ch - 1));
-				if (_by.Name == "<none>")
+				LoadFavorite(ref favorite, System.Convert.ToByte(link - 1));
+				if (favorite.Name == "<none>")
 				{
 					break;
 				}
 				// Favourites whose file no longer exists are skipped, but later slots are still
 				// read.
-				if (Borland.Vcl.SysUtils.Unit.FileExists(_by.Name) == _true)
+				if (Borland.Vcl.SysUtils.Unit.FileExists(favorite.Name))
 				{
-					_with4.CommandLinks[_ch].Command.Text = _by.Value;
-					_with4.CommandLinks[_ch].Text = _by.Value;
-					_with4.CommandLinks[_ch].Command.ToolTipText = _by.Name;
-					_with4.CommandLinks[_ch].ToolTipText = _by.Name;
-					_with4.CommandLinks[_ch].Command.Visible = true;
-					_cx = new System.Windows.Forms.ListViewItem(_by.Value, 9);
-					string _ch_5 = Borland.Vcl.SysUtils.Unit.ExtractFileDir(_by.Name);
-					_cx.UseItemStyleForSubItems = true;
-					_cx.SubItems.Add(Borland.Vcl.SysUtils.Unit.ChangeFileExt(Borland.Vcl.SysUtils.Unit.ExtractFileName(_by.Name), ""));
-					if (Borland.Vcl.SysUtils.Unit.UpperCase(_ch_5) == Borland.Vcl.SysUtils.Unit.UpperCase(Unit.CommonDictPath))
-						_cx.SubItems.Add("(Common Dictionary)");
-					else if (Borland.Vcl.SysUtils.Unit.UpperCase(_ch_5) == Borland.Vcl.SysUtils.Unit.UpperCase(Unit.UserDictPath))
-						_cx.SubItems.Add("(My Dictionary)");
+					menu.CommandLinks[link].Command.Text = favorite.Value;
+					menu.CommandLinks[link].Text = favorite.Value;
+					menu.CommandLinks[link].Command.ToolTipText = favorite.Name;
+					menu.CommandLinks[link].ToolTipText = favorite.Name;
+					menu.CommandLinks[link].Command.Visible = true;
+					item = new System.Windows.Forms.ListViewItem(favorite.Value, 9);
+					string folder = Borland.Vcl.SysUtils.Unit.ExtractFileDir(favorite.Name);
+					item.UseItemStyleForSubItems = true;
+					item.SubItems.Add(Borland.Vcl.SysUtils.Unit.ChangeFileExt(Borland.Vcl.SysUtils.Unit.ExtractFileName(favorite.Name), ""));
+					if (Borland.Vcl.SysUtils.Unit.UpperCase(folder) == Borland.Vcl.SysUtils.Unit.UpperCase(Unit.CommonDictPath))
+						item.SubItems.Add("(Common Dictionary)");
+					else if (Borland.Vcl.SysUtils.Unit.UpperCase(folder) == Borland.Vcl.SysUtils.Unit.UpperCase(Unit.UserDictPath))
+						item.SubItems.Add("(My Dictionary)");
 					else
-						_cx.SubItems.Add(_ch_5);
-					lstvFavorites.Items.Add(_cx);
-					Borland.Delphi.System.TObjectHelper.Free(_cx);
+						item.SubItems.Add(folder);
+					lstvFavorites.Items.Add(item);
+					Borland.Delphi.System.TObjectHelper.Free(item);
 				}
-				_ch = System.Convert.ToByte(_ch + 1);
+				link = System.Convert.ToByte(link + 1);
 			}
-			while (!(_ch == 12));
+			while (!(link == 12));
 		}
 
 		public void StoreFavorites()
 		{
-			bool _cx = true;
 			// The whole section is erased first, so slots whose command is hidden stay absent
 			// after saving.
 			Unit.RegistryStore.EraseSection("Favorites");
-			TextPair _by = new TextPair();
-			byte _ch = 2;
-			byte _slot = 1;
+			TextPair favorite = new TextPair();
+			byte link = 2;
+			byte slot = 1;
 			do
 			{
-				if (FavoritesMenu.CommandLinks[_ch].Command.Visible == _cx)
+				if (FavoritesMenu.CommandLinks[link].Command.Visible)
 				{
-					_by.Second = FavoritesMenu.CommandLinks[_ch].Command.Text;
-					_by.First = FavoritesMenu.CommandLinks[_ch].Command.ToolTipText;
-					SaveFavorite(ref _by, _slot);
-					_slot = System.Convert.ToByte(_slot + 1);
+					favorite.Second = FavoritesMenu.CommandLinks[link].Command.Text;
+					favorite.First = FavoritesMenu.CommandLinks[link].Command.ToolTipText;
+					SaveFavorite(ref favorite, slot);
+					slot = System.Convert.ToByte(slot + 1);
 				}
-				_ch = System.Convert.ToByte(_ch + 1);
+				link = System.Convert.ToByte(link + 1);
 			}
-			while (!(_ch == 12));
+			while (!(link == 12));
 		}
 
-		private static void SaveFavorite(ref TextPair _by, byte _ch)
+		private static void SaveFavorite(ref TextPair favorite, byte slot)
 		{
 			// Key names carry the slot number, e.g. slot 3 gives "(3) Favorite Dictionary Name".
-			Unit.RegistryStore.WriteString("Favorites", "(" + _ch + ") Favorite Dictionary Name", _by.First);
-			Unit.RegistryStore.WriteString("Favorites", "(" + _ch + ") Favorite Display Name", _by.Second);
+			Unit.RegistryStore.WriteString("Favorites", "(" + slot + ") Favorite Dictionary Name", favorite.First);
+			Unit.RegistryStore.WriteString("Favorites", "(" + slot + ") Favorite Display Name", favorite.Second);
 		}
 
-		private static void LoadFavorite(ref NamePair _by, byte _ch)
+		private static void LoadFavorite(ref NamePair favorite, byte slot)
 		{
-			_by.Name = Unit.RegistryStore.ReadString("Favorites", "(" + _ch + ") Favorite Dictionary Name", "<none>");
-			_by.Value = Unit.RegistryStore.ReadString("Favorites", "(" + _ch + ") Favorite Display Name", "<none>");
+			favorite.Name = Unit.RegistryStore.ReadString("Favorites", "(" + slot + ") Favorite Dictionary Name", "<none>");
+			favorite.Value = Unit.RegistryStore.ReadString("Favorites", "(" + slot + ") Favorite Display Name", "<none>");
 		}
 
 		public void ApplyPreviewGrid()
 		{
-			bool _cx = true;
-			DataRow _with5;
+			DataRow propertiesRow;
 			// The preview layout goes through a file in TEMP because LoadVPF reads layouts only
 			// from a file path.
-			string _ch = System.Environment.GetEnvironmentVariable("TEMP");
-			if (frmDisplayOptions.Unit.DisplayOptions.StyleModified == _cx)
+			string tempFolder = System.Environment.GetEnvironmentVariable("TEMP");
+			if (frmDisplayOptions.Unit.DisplayOptions.StyleModified)
 			{
 				frmDisplayOptions.Unit.DisplayOptions.CurrentVPF = Borland.Vcl.SysUtils.Unit.ChangeFileExt(Unit.CurrDict, ".vpf");
-				frmDisplayOptions.Unit.DisplayOptions.PreviewGrid.SaveLayout(_ch + "\\PreviewGrid.VPF");
-				LoadVPF(_ch + "\\PreviewGrid.VPF", DictionaryGrid);
+				frmDisplayOptions.Unit.DisplayOptions.PreviewGrid.SaveLayout(tempFolder + "\\PreviewGrid.VPF");
+				LoadVPF(tempFolder + "\\PreviewGrid.VPF", DictionaryGrid);
 				Unit.MainForm.LoadGridBackColor(ref DictionaryGrid);
-				File.Delete(_ch + "\\PreviewGrid.VPF");
+				File.Delete(tempFolder + "\\PreviewGrid.VPF");
 				DictionaryGrid.AllowDelete = Unit.EditMode;
 				DictionaryGrid.AllowUpdate = Unit.EditMode;
 				DictionaryGrid.AllowAddNew = Unit.EditMode;
@@ -433,28 +428,28 @@ namespace frmMain
 				DictionaryGrid.Select();
 				DictionaryGrid.Row = DictionaryGrid.Row;
 			}
-			if (frmDisplayOptions.Unit.DisplayOptions.PropsModified == _cx)
+			if (frmDisplayOptions.Unit.DisplayOptions.PropsModified)
 			{
 				// Table 1 holds a single properties row; it is edited in place if present,
 				// otherwise it is created.
 				if (DictDataSet.Tables[1].Rows.Count > 0)
 				{
-					_with5 = DictDataSet.Tables[1].Rows[0];
-					_with5.BeginEdit();
-					_with5["TableDescription"] = frmDisplayOptions.Unit.DisplayOptions.memoDescription.Text;
-					_with5["AuthorName"] = frmDisplayOptions.Unit.DisplayOptions.editAuthorName.Text;
-					_with5["AuthorEmail"] = frmDisplayOptions.Unit.DisplayOptions.editAuthorMail.Text;
-					_with5["AuthorURL"] = frmDisplayOptions.Unit.DisplayOptions.editAuthorURL.Text;
-					_with5.EndEdit();
+					propertiesRow = DictDataSet.Tables[1].Rows[0];
+					propertiesRow.BeginEdit();
+					propertiesRow["TableDescription"] = frmDisplayOptions.Unit.DisplayOptions.memoDescription.Text;
+					propertiesRow["AuthorName"] = frmDisplayOptions.Unit.DisplayOptions.editAuthorName.Text;
+					propertiesRow["AuthorEmail"] = frmDisplayOptions.Unit.DisplayOptions.editAuthorMail.Text;
+					propertiesRow["AuthorURL"] = frmDisplayOptions.Unit.DisplayOptions.editAuthorURL.Text;
+					propertiesRow.EndEdit();
 				}
 				else
 				{
-					_with5 = DictDataSet.Tables[1].NewRow();
-					_with5["TableDescription"] = frmDisplayOptions.Unit.DisplayOptions.memoDescription.Text;
-					_with5["AuthorName"] = frmDisplayOptions.Unit.DisplayOptions.editAuthorName.Text;
-					_with5["AuthorEmail"] = frmDisplayOptions.Unit.DisplayOptions.editAuthorMail.Text;
-					_with5["AuthorURL"] = frmDisplayOptions.Unit.DisplayOptions.editAuthorURL.Text;
-					DictDataSet.Tables[1].Rows.Add(_with5);
+					propertiesRow = DictDataSet.Tables[1].NewRow();
+					propertiesRow["TableDescription"] = frmDisplayOptions.Unit.DisplayOptions.memoDescription.Text;
+					propertiesRow["AuthorName"] = frmDisplayOptions.Unit.DisplayOptions.editAuthorName.Text;
+					propertiesRow["AuthorEmail"] = frmDisplayOptions.Unit.DisplayOptions.editAuthorMail.Text;
+					propertiesRow["AuthorURL"] = frmDisplayOptions.Unit.DisplayOptions.editAuthorURL.Text;
+					DictDataSet.Tables[1].Rows.Add(propertiesRow);
 				}
 			}
 		}
@@ -466,20 +461,20 @@ namespace frmMain
 
 		public string GetDictionaryByLang(string Lang)
 		{
-			string _by;
+			string dictionaryFile;
 			// The current registry path is saved and reopened afterwards, so callers keep their
 			// open key.
-			string _ch = Unit.RegistryStore.CurrentPath;
+			string savedPath = Unit.RegistryStore.CurrentPath;
 			Unit.RegistryStore.CloseKey();
 			Unit.RegistryStore.OpenKey("SOFTWARE\\Dalvibex Solutions\\Top Dictionary Studio 2005\\2.0\\Auto Switch Dictionaries",
 				false);
-			_by = Unit.RegistryStore.ReadString("For " + Unit.TDEdition.Name, Lang, "");
+			dictionaryFile = Unit.RegistryStore.ReadString("For " + Unit.TDEdition.Name, Lang, "");
 			Unit.RegistryStore.CloseKey();
-			Unit.RegistryStore.OpenKey(_ch, false);
+			Unit.RegistryStore.OpenKey(savedPath, false);
 			// A missing or empty mapped file returns "".
-			if (!Borland.Vcl.SysUtils.Unit.FileExists(_by))
-				_by = "";
-			return _by;
+			if (!Borland.Vcl.SysUtils.Unit.FileExists(dictionaryFile))
+				dictionaryFile = "";
+			return dictionaryFile;
 		}
 		public bool IsModernOSPresent()
 		{
@@ -499,9 +494,9 @@ namespace frmMain
 
 		public void LoadVPF(string FN, C1TrueDBGrid Grid)
 		{
-			FileStream _by = new FileStream(FN, FileMode.Open, FileAccess.Read, FileShare.Read);
-			Grid.LoadLayout(_by);
-			_by.Close();
+			FileStream layoutStream = new FileStream(FN, FileMode.Open, FileAccess.Read, FileShare.Read);
+			Grid.LoadLayout(layoutStream);
+			layoutStream.Close();
 			if (!Equals(Grid, DictionaryGrid))
 				Grid.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			else
@@ -526,124 +521,120 @@ namespace frmMain
 		/// </summary>
 		public void FillLetterBar()
 		{
-			bool _or = true;
 			LetterBar.BeginUpdate();
 			LetterBar.Tabs.Clear();
-			int _by;
-			UltraTab _ch;
-			TStringList _cx = new TStringList();
-			int _is = 0;
-			char _cy;
-			string _do;
-			int _if = DictDataView.Count - 1;
-			_by = _is;
-			if (_if >= _by)
+			int index;
+			UltraTab tab;
+			TStringList letters = new TStringList();
+			char letter;
+			string word;
+			int rowLimit = DictDataView.Count - 1;
+			index = 0;
+			if (rowLimit >= index)
 			{
-				_if += 1;
+				rowLimit += 1;
 				do
 				{
-					_do = DictDataView[_by][0] as string;
-					if (!string.IsNullOrEmpty(_do))
-						_cy = char.ToUpper(_do[0]);
+					word = DictDataView[index][0] as string;
+					if (!string.IsNullOrEmpty(word))
+						letter = char.ToUpper(word[0]);
 					else
-						_cy = '*';
-					if (char.IsLetterOrDigit(_cy) == _or && _cx.IndexOf(_cy.ToString()) == -1)
-						_cx.Add(_cy.ToString());
-					_by += 1;
-				} while (!(_by == _if));
+						letter = '*';
+					if (char.IsLetterOrDigit(letter) && letters.IndexOf(letter.ToString()) == -1)
+						letters.Add(letter.ToString());
+					index += 1;
+				} while (!(index == rowLimit));
 			}
 
-			_cx.Sort();
-			int _in = 0;
-			int _is_0 = _cx.Count - 1;
-			_by = _in;
-			if (_is_0 >= _by)
+			letters.Sort();
+			int letterLimit = letters.Count - 1;
+			index = 0;
+			if (letterLimit >= index)
 			{
-				_is_0 += 1;
+				letterLimit += 1;
 				do
 				{
-					_ch = LetterBar.Tabs.Add();
-					_ch.Text = _cx.get_Strings(_by);
-					_ch.Key = _ch.Text;
-					_ch.ToolTipText = "Go To " + Borland.Vcl.SysUtils.Unit.QuotedStr(_cx.get_Strings(_by));
-					_by += 1;
-				} while (!(_by == _is_0));
+					tab = LetterBar.Tabs.Add();
+					tab.Text = letters.get_Strings(index);
+					tab.Key = tab.Text;
+					tab.ToolTipText = "Go To " + Borland.Vcl.SysUtils.Unit.QuotedStr(letters.get_Strings(index));
+					index += 1;
+				} while (!(index == letterLimit));
 			}
 			LetterBar.EndUpdate();
 		}
 
 		/// <summary>
-		/// Counts matching leading characters, comparing at most _cx of them and stopping once _cy
-		/// is passed. Example: "cart" against "care" with 4 and 4 gives 3.
+		/// Counts matching leading characters, comparing at most count of them and stopping once
+		/// otherLength is passed. Example: "cart" against "care" with 4 and 4 gives 3.
 		/// </summary>
-		private static int CommonPrefixLength(string _by, string _ch, int _cx, int _cy)
+		private static int CommonPrefixLength(string word, string other, int count, int otherLength)
 		{
-			int _do, _if;
-			int _in = 0;
-			int _is = 1;
-			_if = _cx;
-			_do = _is;
-			if (_if >= _do)
+			int position, limit;
+			int matched = 0;
+			limit = count;
+			position = 1;
+			if (limit >= position)
 			{
-				_if += 1;
+				limit += 1;
 				do
 				{
-					if (_cy < _do || _by[_do - 1] != _ch[_do - 1])
+					if (otherLength < position || word[position - 1] != other[position - 1])
 					{
 						break;
 					}
-					_in += 1;
-					_do += 1;
-				} while (!(_do == _if));
+					matched += 1;
+					position += 1;
+				} while (!(position == limit));
 			}
-			return _in;
+			return matched;
 		}
 
 		/// <summary>
-		/// Returns the higher of the prefix score (matched prefix length as a percentage of _ch's
-		/// length) and StrSimilar. Example: "cart" against "care" gives 3*100/4 = 75. An empty _ch
+		/// Returns the higher of the prefix score (matched prefix length as a percentage of word's
+		/// length) and StrSimilar. Example: "cart" against "care" gives 3*100/4 = 75. An empty word
 		/// divides by zero.
 		/// </summary>
-		private static int MatchScore(ref EnabledState _by, string _ch, string _cx)
+		private static int MatchScore(ref EnabledState searchState, string word, string candidate)
 		{
-			int _cy = _ch?.Length ?? 0, _do, _if;
-			int _in = _cx?.Length ?? 0;
-			int _is = 0;
-			if (_cy <= 3)
+			int wordLength = word?.Length ?? 0, prefixScore, similarScore;
+			int candidateLength = candidate?.Length ?? 0;
+			int score = 0;
+			if (wordLength <= 3)
 			{
-				// For words of up to 3 characters, a match with the start of _cx scores 100
+				// For words of up to 3 characters, a match with the start of candidate scores 100
 				// straight away.
-				string _head = _cx == null ? "" : _cx.Substring(0, Math.Min(_cy, _cx.Length));
-				if ((_ch ?? "") == _head)
+				string candidateStart = candidate == null ? "" : candidate.Substring(0, Math.Min(wordLength, candidate.Length));
+				if ((word ?? "") == candidateStart)
 				{
 					return 100;
 				}
-				_do = CommonPrefixLength(_ch, _cx, _cy, _in) * 100 / _cy;
+				prefixScore = CommonPrefixLength(word, candidate, wordLength, candidateLength) * 100 / wordLength;
 			}
 			else
-				_do = CommonPrefixLength(_ch, _cx, _cy, _in) * 100 / _cy;
-			// StrSimilar is skipped only for a full prefix match when _by is enabled.
-			if (_do < 100 || !_by.Enabled || _cy > 3 || _cy - _in <= 3)
+				prefixScore = CommonPrefixLength(word, candidate, wordLength, candidateLength) * 100 / wordLength;
+			// StrSimilar is skipped only for a full prefix match when searchState is enabled.
+			if (prefixScore < 100 || !searchState.Enabled || wordLength > 3 || wordLength - candidateLength <= 3)
 			{
-				_if = StringCompare.Unit.StrSimilar(_ch, _cx, false);
+				similarScore = StringCompare.Unit.StrSimilar(word, candidate, false);
 			}
 			else
 			{
-				_if = 0;
+				similarScore = 0;
 			}
-			if (_if > _do)
+			if (similarScore > prefixScore)
 			{
-				_is = _if;
+				score = similarScore;
 			}
-			else if (_if < _do)
+			else if (similarScore < prefixScore)
 			{
-				_is = _do;
+				score = prefixScore;
 			}
-			else if (_if == _do)
+			else if (similarScore == prefixScore)
 			{
-				_is = _if;
+				score = similarScore;
 			}
-			return _is;
+			return score;
 		}
 
 		[ComVisible(false)]
