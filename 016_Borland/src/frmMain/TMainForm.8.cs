@@ -39,9 +39,9 @@ namespace frmMain
 
 		internal bool ApplyDictionaryFile(int keyState)
 		{
-			// Keeps bit 15 of the 16-bit value that bnm returns for keyState; any nonzero result in
-			// that bit gives true.
-			return ((ushort)Borland.Delphi.System.Unit.bnm((uint)keyState, 2, 0, 4, 0) & 32768) != 0;
+			// Keeps bit 15 of the 16-bit value that ResizeInteger returns for keyState; any nonzero
+			// result in that bit gives true.
+			return ((ushort)Borland.Delphi.System.Unit.ResizeInteger((uint)keyState, 2, 0, 4, 0) & 32768) != 0;
 		}
 
 		public TMainForm()

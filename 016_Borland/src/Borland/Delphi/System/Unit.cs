@@ -56,7 +56,7 @@ namespace Borland.Delphi.System
 		public static long Trunc(double X) { return checked((long)Math.Truncate(X)); }
 
 		/// <summary>Converts an integer value to a dstSize-byte integer, sign-extending when the target is signed.</summary>
-		public static uint bnm(uint Value, int DstSize, int DstSigned, int SrcSize, int SrcSigned)
+		public static uint ResizeInteger(uint Value, int DstSize, int DstSigned, int SrcSize, int SrcSigned)
 		{
 			if (DstSize >= 4) return Value;
 			int bits = DstSize * 8;
