@@ -84,7 +84,7 @@ namespace frmMain
 
 			// Virtual key 112 is F1. When the panel button is already pressed and this check
 			// passes, focus moves into the panel's search box instead of toggling the panel off.
-			if ((this.ApplyDictionaryFile(Borland.Vcl.Windows.Unit.GetKeyState(112)) == a) && (this.CommandFavoritesAdd.Pressed == a))
+			if ((this.IsKeyDown(Borland.Vcl.Windows.Unit.GetKeyState(112)) == a) && (this.CommandFavoritesAdd.Pressed == a))
 				this.TextBoxOptionsName.Select();
 			else
 			{
@@ -295,7 +295,7 @@ namespace frmMain
 			if (!Unit.EditMode)
 			{
 				// key input goes into the find box
-				if ((char.IsLetterOrDigit(ch.KeyChar) == b) || (!this.ApplyDictionaryFile(Borland.Vcl.Windows.Unit.GetKeyState(17)) && (ch.KeyChar == ' ')))
+				if ((char.IsLetterOrDigit(ch.KeyChar) == b) || (!this.IsKeyDown(Borland.Vcl.Windows.Unit.GetKeyState(17)) && (ch.KeyChar == ' ')))
 				{
 					this.ComboEditFont.BeginUpdate();
 					this.ComboEditFont.Select();

@@ -13,12 +13,12 @@ namespace frmMain
     {
       if (ComboEditFont.Focused == true)
       {
-        if (ApplyDictionaryFile(Borland.Vcl.Windows.Unit.GetKeyState(13)) == true)
+        if (IsKeyDown(Borland.Vcl.Windows.Unit.GetKeyState(13)) == true)
           MenuSearch.PerformClick();
       }
       else if ((CurrentEditMode == 1) || (ComboEditFont.Focused == true))
       {
-        if (ApplyDictionaryFile(Borland.Vcl.Windows.Unit.GetKeyState(27)) == true)
+        if (IsKeyDown(Borland.Vcl.Windows.Unit.GetKeyState(27)) == true)
         {
           // BeginUpdate and EndUpdate around clearing the text avoid a redraw for each step.
           ComboEditFont.BeginUpdate();
@@ -26,7 +26,7 @@ namespace frmMain
           ComboEditFont.Select();
           ComboEditFont.EndUpdate();
         }
-        else if (ApplyDictionaryFile(Borland.Vcl.Windows.Unit.GetKeyState(9)) == true)
+        else if (IsKeyDown(Borland.Vcl.Windows.Unit.GetKeyState(9)) == true)
         {
           ComboEditFont.BeginUpdate();
           ComboEditFont.Select();
@@ -36,7 +36,7 @@ namespace frmMain
       }
       else if ((CurrentEditMode == 3) && (DefinitionEditor.Focused == false) && Unit.EditMode == false)
       {
-        if (ApplyDictionaryFile(Borland.Vcl.Windows.Unit.GetKeyState(9)) == true)
+        if (IsKeyDown(Borland.Vcl.Windows.Unit.GetKeyState(9)) == true)
           DictionaryGrid.Select();
       }
       else if (AppendingRecord == true)

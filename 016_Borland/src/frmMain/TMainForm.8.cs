@@ -37,7 +37,7 @@ namespace frmMain
 			this.Left = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width / 2 - this.Width / 2;
 		}
 
-		internal bool ApplyDictionaryFile(int keyState)
+		internal bool IsKeyDown(int keyState)
 		{
 			// Keeps bit 15 of the 16-bit value that ResizeInteger returns for keyState; any nonzero
 			// result in that bit gives true.
