@@ -19,7 +19,7 @@ namespace frmMain
 
 		#region Events
 
-		private void ShowDisplayOptions(object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void ShowDisplayOptions(object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
 			// Persist the grid layout beside the dictionary file (same name, .vpf extension)
 			// before the dialog opens, so the options dialog works from the saved state.
@@ -35,56 +35,54 @@ namespace frmMain
 			Application.DoEvents();
 		}
 
-		private void ShowSandBarMenu(object by, System.EventArgs ch)
+		private void ShowSandBarMenu(object sender, System.EventArgs e)
 		{
 			this.DropDownPrint.Show();
 		}
 
-		private void ClickTabOneButton(object by, System.EventArgs ch)
+		private void ClickTabOneButton(object sender, System.EventArgs e)
 		{
 			this.CommandThesaurus.PerformClick();
 		}
 
-		private void ClickTabTwoButton(object by, System.EventArgs ch)
+		private void ClickTabTwoButton(object sender, System.EventArgs e)
 		{
 			this.CommandPreviewPrintAll.PerformClick();
 		}
 
-		private void SelectFirstTab(object by, System.EventArgs ch)
+		private void SelectFirstTab(object sender, System.EventArgs e)
 		{
 			this.DetailTabs.SelectedTab = this.DetailTabs.Tabs[0];
 		}
 
-		private void SelectNextTab(object by, System.EventArgs ch)
+		private void SelectNextTab(object sender, System.EventArgs e)
 		{
-			int _idx = this.DetailTabs.SelectedTab.Index;
-			_idx ++;
+			int tabIndex = this.DetailTabs.SelectedTab.Index;
+			tabIndex ++;
 			// skip disabled tabs
-			if (!this.CommandPreviewPrintAll.Enabled && (_idx == 2)) _idx = 3;
-				else if (!this.CommandThesaurus.Enabled && (_idx == 1)) _idx = 3;
+			if (!this.CommandPreviewPrintAll.Enabled && (tabIndex == 2)) tabIndex = 3;
+				else if (!this.CommandThesaurus.Enabled && (tabIndex == 1)) tabIndex = 3;
 			// Index 3 is the last tab reached by this navigation, so stepping past it does nothing
 			// instead of indexing out of range.
-			if (_idx <= 3) this.DetailTabs.SelectedTab = this.DetailTabs.Tabs[_idx];
+			if (tabIndex <= 3) this.DetailTabs.SelectedTab = this.DetailTabs.Tabs[tabIndex];
 		}
 
-		private void SelectPreviousTab(object by, System.EventArgs ch)
+		private void SelectPreviousTab(object sender, System.EventArgs e)
 		{
-			int _idx = this.DetailTabs.SelectedTab.Index;
-			_idx --;
+			int tabIndex = this.DetailTabs.SelectedTab.Index;
+			tabIndex --;
 			// skip disabled tabs
-			if (!this.CommandPreviewPrintAll.Enabled && (_idx == 2)) _idx = 0;
-				else if (!this.CommandThesaurus.Enabled && (_idx == 1)) _idx = 0;
+			if (!this.CommandPreviewPrintAll.Enabled && (tabIndex == 2)) tabIndex = 0;
+				else if (!this.CommandThesaurus.Enabled && (tabIndex == 1)) tabIndex = 0;
 			// Stepping back from tab 0 gives -1, which is ignored rather than wrapping.
-			if (_idx >= 0) this.DetailTabs.SelectedTab = this.DetailTabs.Tabs[_idx];
+			if (tabIndex >= 0) this.DetailTabs.SelectedTab = this.DetailTabs.Tabs[tabIndex];
 		}
 
-		private void ToggleHelpPanel(object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void ToggleHelpPanel(object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
-			bool a = true;
-
 			// Virtual key 112 is F1. When the panel button is already pressed and this check
 			// passes, focus moves into the panel's search box instead of toggling the panel off.
-			if ((this.IsKeyDown(Borland.Vcl.Windows.Unit.GetKeyState(112)) == a) && (this.CommandFavoritesAdd.Pressed == a))
+			if (this.IsKeyDown(Borland.Vcl.Windows.Unit.GetKeyState(112)) && this.CommandFavoritesAdd.Pressed)
 				this.TextBoxOptionsName.Select();
 			else
 			{
@@ -93,18 +91,18 @@ namespace frmMain
 				// The side bar is forced visible in either branch so the selected tab is actually
 				// shown.
 				this.SandBarMain.Visible = true;
-				if (this.CommandFavoritesAdd.Pressed == a)
+				if (this.CommandFavoritesAdd.Pressed)
 					this.DetailTabs.SelectedTab = this.DetailTabs.Tabs[3];
 				else  this.DetailTabs.SelectedTab = this.DetailTabs.Tabs[0];
 			}
 		}
 
-		private void ClickToolbarToggle(object by, System.EventArgs ch)
+		private void ClickToolbarToggle(object sender, System.EventArgs e)
 		{
 			this.CommandFavoritesAdd.PerformClick();
 		}
 
-		private void HandleClosing(object by, System.EventArgs ch)
+		private void HandleClosing(object sender, System.EventArgs e)
 		{
 			// Remove the clipboard hook first so no clipboard notifications arrive while the form
 			// is tearing down.
@@ -123,7 +121,7 @@ namespace frmMain
 			}
 		}
 
-		private void OpenDictionaryFromLink(object by, System.EventArgs ch)
+		private void OpenDictionaryFromLink(object sender, System.EventArgs e)
 		{
 			this.WaitCursorForm = new frmHourGlass.THourGlassForm();
 			this.WaitCursorForm.LetterBox.Theme = TaskBoxFileOpen.Theme;
@@ -131,8 +129,8 @@ namespace frmMain
 			this.WaitCursorForm.Refresh();
 			// The sender is expected to be a link label whose Tag holds the dictionary path; any
 			// other sender type makes this cast throw.
-			SteepValley.Windows.Forms.XPLinkedLabelIcon X1 = (XPLinkedLabelIcon)by;
-            this.OpenDictionary(X1.Tag as string);
+			SteepValley.Windows.Forms.XPLinkedLabelIcon link = (XPLinkedLabelIcon)sender;
+            this.OpenDictionary(link.Tag as string);
 			this.WaitCursorForm.Close();
 			// A non-empty CurrDict means the open succeeded, so focus returns to the find box.
 			if (Borland.Delphi.System.Unit.CompareStrings(Unit.CurrDict , "") != 0 )
@@ -143,46 +141,43 @@ namespace frmMain
 			}
 		}
 
-		private void CommitSearchText(object by, System.EventArgs ch)
+		private void CommitSearchText(object sender, System.EventArgs e)
 		{
-			bool a = true;
-
 			// Stop the pending type-ahead search so it does not fire after the word has been
 			// committed.
 			this.SearchTimer.Stop();
 			// With no word in the view (no dictionary open) there is nothing to keep.
 			if (this.DictDataView.Count == 0) return;
-			string _WordToAdd;
+			string word;
 
 			// Which text goes into the history depends on the search mode: the grid's first
 			// column, its second column, or the raw typed text.
-			if (this.CommandSearchOptions.Checked == a)
-				_WordToAdd = this.DictDataView[this.DictionaryGrid.Row][0] as string;
-			else if (this.CommandSearchReplace.Checked == a)
-				_WordToAdd = this.DictDataView[this.DictionaryGrid.Row][1] as string;
-			else _WordToAdd = this.ComboEditFont.Text;
+			if (this.CommandSearchOptions.Checked)
+				word = this.DictDataView[this.DictionaryGrid.Row][0] as string;
+			else if (this.CommandSearchReplace.Checked)
+				word = this.DictDataView[this.DictionaryGrid.Row][1] as string;
+			else word = this.ComboEditFont.Text;
 
 			// The history list keeps each word only once.
-			if (this.ComboEditFont.Items.IndexOf(_WordToAdd) == -1)
-				this.ComboEditFont.Items.Add(_WordToAdd);
+			if (this.ComboEditFont.Items.IndexOf(word) == -1)
+				this.ComboEditFont.Items.Add(word);
 			// move focus back
 			if (!Unit.EditMode)
-				if (this.CommandSearchFilter.Checked == a)
+				if (this.CommandSearchFilter.Checked)
 					this.DefinitionEditor.Select(); else this.DictionaryGrid.Select();
 		}
 
-		private void ToggleEditMode(object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void ToggleEditMode(object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
-			bool a = true;
 			// Flush the definition editor into the data set before checking for unsaved changes,
 			// otherwise edits still in the editor would not be counted.
-			if (Unit.EditMode == a)
-				this.SaveDefinitionText(by, null);
+			if (Unit.EditMode)
+				this.SaveDefinitionText(sender, null);
 			
 			// The save prompt appears only when leaving edit mode with pending changes on a
 			// writable file. Changes are accepted whether or not the user saves, so the prompt is
 			// not repeated.
-			if ((Unit.EditMode == a) && (DictDataSet.HasChanges() == a) && (this.IsFileWritable(Unit.CurrDict) == a))
+			if (Unit.EditMode && DictDataSet.HasChanges() && this.IsFileWritable(Unit.CurrDict))
 			{
 				if (frmMsgBox.Unit.ShowMessage(2, Unit.sProductName, "Save confirmation", "Before you leave edit mode, would you like to save the dictionary?", 0) == DialogResult.OK) this.CommandTranslate.PerformClick();
 				DictDataSet.AcceptChanges();
@@ -190,12 +185,12 @@ namespace frmMain
 
 			// When leaving edit mode with the letter bar enabled, the bar is rebuilt. The active
 			// row is saved and restored because refilling the bar moves the grid position.
-			if ((this.CommandIndent.Pressed == a) && (this.IsRegexSearch == a))
+			if (this.CommandIndent.Pressed && this.IsRegexSearch)
 			{
-				int _activeRowIndex = this.DictionaryGrid.Row;
+				int activeRow = this.DictionaryGrid.Row;
 				LetterBar.Style = Infragistics.Win.UltraWinTabControl.UltraTabControlStyle.VisualStudio;
 				this.FillLetterBar();
-				this.DictionaryGrid.Row = _activeRowIndex;
+				this.DictionaryGrid.Row = activeRow;
 			}
 
 			// toggle button pressed
@@ -207,14 +202,14 @@ namespace frmMain
 
 			// The reminder is shown only on entering edit mode, and only while the registry
 			// setting, which defaults to true, is still on.
-			if ((Unit.EditMode == a) && (Unit.RegistryStore.ReadBool("Configuration", "Show Edit Mode Reminder", true) == a))
+			if (Unit.EditMode && Unit.RegistryStore.ReadBool("Configuration", "Show Edit Mode Reminder", true))
 			{
-				frmEditModeInfo.TEditModeInfoForm _frmEditModeInfo;
+				frmEditModeInfo.TEditModeInfoForm editModeInfo;
 				
 				// show an informative message, when user goes into edit mode
-				_frmEditModeInfo = new frmEditModeInfo.TEditModeInfoForm();
-				_frmEditModeInfo.ShowDialog();
-				_frmEditModeInfo.Close();
+				editModeInfo = new frmEditModeInfo.TEditModeInfoForm();
+				editModeInfo.ShowDialog();
+				editModeInfo.Close();
 				Application.DoEvents();
 				this.FocusActiveControl();
 			}
@@ -222,8 +217,6 @@ namespace frmMain
 
 		private void HandleSearchKeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			bool b = true;
-			
 			// Backspace is handled here instead of by the combo box so it works even when focus is
 			// in the grid. It is skipped when the box is empty and in edit mode.
 			if ((e.KeyCode == Keys.Back) && (Borland.Delphi.System.Unit.CompareStrings(this.ComboEditFont.Text , "") != 0) && !Unit.EditMode)
@@ -232,8 +225,7 @@ namespace frmMain
 				int i;
 				string s;
 
-				string _SysTmp1 = this.ComboEditFont.Text;
-				i = _SysTmp1?.Length ?? 0;
+				i = this.ComboEditFont.Text?.Length ?? 0;
 				s = this.ComboEditFont.Text;
 
 				// remove the last character typed
@@ -255,22 +247,20 @@ namespace frmMain
 				this.ComboEditFont.Select();
 				this.ComboEditFont.EndUpdate();
 			}
-			else if ((e.KeyCode == Keys.Space) && (e.Control == b))
+			else if ((e.KeyCode == Keys.Space) && e.Control)
 				this.DictionaryGrid.Row = this.DictionaryGrid.FirstRow + this.DictionaryGrid.VisibleRows;
 			else if (e.KeyCode == Keys.Home)
 			{
 				// Home key moves cursor to the end of the text
 				this.ComboEditFont.BeginUpdate();
 				this.ComboEditFont.Select();
-				System.Windows.Forms.ComboBox _SysTmp2 = this.ComboEditFont;
-				string _SysTmp3 = this.ComboEditFont.Text;
-				_SysTmp2.Select(_SysTmp3?.Length ?? 0, 0);
+				this.ComboEditFont.Select(this.ComboEditFont.Text?.Length ?? 0, 0);
 				this.ComboEditFont.EndUpdate();
 				// Mark Home as handled so the default move-to-start does not override the caret
 				// set above.
 				e.Handled = true;
 			}
-			else if ((e.KeyCode == Keys.Escape) && (Unit.EditMode == b) && (this.DefinitionEditor.Focused == b))
+			else if ((e.KeyCode == Keys.Escape) && Unit.EditMode && this.DefinitionEditor.Focused)
 			{
 				// In edit mode, Escape in the definition editor reloads the stored definition,
 				// dropping unsaved edits, and clears the find box.
@@ -280,7 +270,7 @@ namespace frmMain
 				this.ComboEditFont.Select();
 				this.ComboEditFont.EndUpdate();
 			}
-			else if ((e.KeyCode == Keys.Delete) && (this.DictionaryGrid.Focused == b) && !this.DictionaryGrid.EditActive && (Unit.EditMode == b) && (this.ConfirmDeleteReminder() == b))
+			else if ((e.KeyCode == Keys.Delete) && this.DictionaryGrid.Focused && !this.DictionaryGrid.EditActive && Unit.EditMode && this.ConfirmDeleteReminder())
 			{
 				// delete word on Del
 				this.DictionaryGrid.Delete();
@@ -288,93 +278,86 @@ namespace frmMain
 			}
 		}
 		
-		private void HandleSearchKeyPress(object by, System.Windows.Forms.KeyPressEventArgs ch)
+		private void HandleSearchKeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			bool b = true;
 			// no search in edit mode
 			if (!Unit.EditMode)
 			{
 				// key input goes into the find box
-				if ((char.IsLetterOrDigit(ch.KeyChar) == b) || (!this.IsKeyDown(Borland.Vcl.Windows.Unit.GetKeyState(17)) && (ch.KeyChar == ' ')))
+				if (char.IsLetterOrDigit(e.KeyChar) || (!this.IsKeyDown(Borland.Vcl.Windows.Unit.GetKeyState(17)) && (e.KeyChar == ' ')))
 				{
 					this.ComboEditFont.BeginUpdate();
 					this.ComboEditFont.Select();
-					System.Windows.Forms.ComboBox _SysTmp4 = this.ComboEditFont;
-					string _SysTmp5 = this.ComboEditFont.Text;
-					string _SysTmp6 = this.ComboEditFont.Text;
 					// Append the typed character at the end of the text, whatever the current
 					// caret position.
-					_SysTmp4.Text = _SysTmp5.Insert(_SysTmp6?.Length ?? 0, Borland.Delphi.System.Unit.CharToString(ch.KeyChar));
-					System.Windows.Forms.ComboBox _SysTmp7 = this.ComboEditFont;
-					string _SysTmp8 = this.ComboEditFont.Text;
-					_SysTmp7.Select(_SysTmp8?.Length ?? 0, 0);
+					this.ComboEditFont.Text = this.ComboEditFont.Text.Insert(this.ComboEditFont.Text?.Length ?? 0, Borland.Delphi.System.Unit.CharToString(e.KeyChar));
+					this.ComboEditFont.Select(this.ComboEditFont.Text?.Length ?? 0, 0);
 					this.ComboEditFont.EndUpdate();
 				}
 			}
 		}
 
-		private void ShowOptions(object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void ShowOptions(object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
-			bool _B = true;
-			frmOptions.TOptionsForm _F;
+			frmOptions.TOptionsForm options;
 			
-			_F = new frmOptions.TOptionsForm();
+			options = new frmOptions.TOptionsForm();
 			// read current settings
-			_F.MemoFont = new System.Drawing.Font(this.DefinitionEditor.Font, this.DefinitionEditor.Font.Style);
+			options.MemoFont = new System.Drawing.Font(this.DefinitionEditor.Font, this.DefinitionEditor.Font.Style);
 			// OpacityLevel maps to radio buttons: 1 selects auto-open, 2 selects open-default, and
 			// 0 leaves both unchecked.
-			if (this.OpacityLevel == 1) _F.btnCheckAutoOpen.Checked = true;
-			else if (this.OpacityLevel == 2) _F.btnCheckOpenDefault.Checked = true;
-			_F.btnCheckAlwaysEdit.Checked = this.IsDirty;
-			_F.btnCheckShowNav.Checked = this.IsDictionaryLoaded;
-			_F.btnCheckBackground.Checked = this.IsReadOnly;
+			if (this.OpacityLevel == 1) options.btnCheckAutoOpen.Checked = true;
+			else if (this.OpacityLevel == 2) options.btnCheckOpenDefault.Checked = true;
+			options.btnCheckAlwaysEdit.Checked = this.IsDirty;
+			options.btnCheckShowNav.Checked = this.IsDictionaryLoaded;
+			options.btnCheckBackground.Checked = this.IsReadOnly;
 			// The start-minimized and hotkey options depend on the background option and are
 			// disabled while it is off.
-			if (this.IsReadOnly == _B)
+			if (this.IsReadOnly)
 			{
-				_F.btnCheckStartMinimized.Checked = this.IsFullScreen;
-				_F.btnCheckHotkey.Checked = this.IsEditing;
+				options.btnCheckStartMinimized.Checked = this.IsFullScreen;
+				options.btnCheckHotkey.Checked = this.IsEditing;
 			}
 			else
 			{
-				_F.btnCheckStartMinimized.Enabled = false;
-				_F.btnCheckHotkey.Enabled = false;
+				options.btnCheckStartMinimized.Enabled = false;
+				options.btnCheckHotkey.Enabled = false;
 			}
-			_F.btnCheckFindAsYouType.Checked = this.CommandEditDefault.Checked;
+			options.btnCheckFindAsYouType.Checked = this.CommandEditDefault.Checked;
 			// Group indexes are copied straight across and written back as byte below, so they
 			// must stay small non-negative values.
-			_F.ClipboardGroup.CheckedIndex = this.ZoomLevel;
-			_F.TranslationGroup.CheckedIndex = this.FontSizeIndex;
-			_F.btnCheckAutoSwitch.Checked = this.IsAlwaysOnTop;
+			options.ClipboardGroup.CheckedIndex = this.ZoomLevel;
+			options.TranslationGroup.CheckedIndex = this.FontSizeIndex;
+			options.btnCheckAutoSwitch.Checked = this.IsAlwaysOnTop;
 			// ShowLetterBar
-			if (LetterBar.Style == Infragistics.Win.UltraWinTabControl.UltraTabControlStyle.VisualStudio) _F.btnCheckShowLetterBar.Checked = true;
-			if (Unit.EditMode == _B)
+			if (LetterBar.Style == Infragistics.Win.UltraWinTabControl.UltraTabControlStyle.VisualStudio) options.btnCheckShowLetterBar.Checked = true;
+			if (Unit.EditMode)
 			{
 				// not available in edit mode
-				_F.btnCheckShowLetterBar.Enabled = false;
+				options.btnCheckShowLetterBar.Enabled = false;
 				// The label is widened to 352 so the longer explanatory text fits.
-				_F.btnCheckShowLetterBar.Text = "Show Letterbar (available when you are not in edit mode)";
-				_F.btnCheckShowLetterBar.Width = 352;
+				options.btnCheckShowLetterBar.Text = "Show Letterbar (available when you are not in edit mode)";
+				options.btnCheckShowLetterBar.Width = 352;
 			}
 			// HotKey 
-			_F.btnAltIncl.Checked = this.IsRecording;
-			_F.btnCtrlIncl.Checked = this.IsFavoritesDirty;
-			_F.btnShiftIncl.Checked = this.IsPrinting;
-			_F.btnWinKeyIncl.Checked = this.IsUpdateAvailable;
+			options.btnAltIncl.Checked = this.IsRecording;
+			options.btnCtrlIncl.Checked = this.IsFavoritesDirty;
+			options.btnShiftIncl.Checked = this.IsPrinting;
+			options.btnWinKeyIncl.Checked = this.IsUpdateAvailable;
 			// If the stored key has no matching entry, IndexOf returns -1 and nothing is selected.
 			// The stored key is then kept unless a key is picked before OK.
-			_F.comboHotKey.SelectedIndex =_F.comboHotKey.Items.IndexOf(frmOptions.Unit.GetStringFromKey(this.HotkeyKeys));
-			if (_F.ShowDialog() == DialogResult.OK)
+			options.comboHotKey.SelectedIndex =options.comboHotKey.Items.IndexOf(frmOptions.Unit.GetStringFromKey(this.HotkeyKeys));
+			if (options.ShowDialog() == DialogResult.OK)
 			{
 				// update settings
-				this.DefinitionEditor.Font = new System.Drawing.Font(_F.MemoFont, _F.MemoFont.Style);
+				this.DefinitionEditor.Font = new System.Drawing.Font(options.MemoFont, options.MemoFont.Style);
 				this.RefreshCurrentRecord();
-				if (_F.btnCheckAutoOpen.Checked == _B) this.OpacityLevel = 1;
-				else if (_F.btnCheckOpenDefault.Checked == _B) this.OpacityLevel = 2;
+				if (options.btnCheckAutoOpen.Checked) this.OpacityLevel = 1;
+				else if (options.btnCheckOpenDefault.Checked) this.OpacityLevel = 2;
 				else this.OpacityLevel = 0;
 				// The letter bar is switched only outside edit mode; in edit mode the option was
 				// disabled and its current state is left as is.
-				if (!Unit.EditMode && !_F.btnCheckShowLetterBar.Checked)
+				if (!Unit.EditMode && !options.btnCheckShowLetterBar.Checked)
 				{
 					LetterBar.Style = Infragistics.Win.UltraWinTabControl.UltraTabControlStyle.NotePageFlat;
 					LetterBar.Tabs.Clear();
@@ -385,24 +368,24 @@ namespace frmMain
 					LetterBar.Style = Infragistics.Win.UltraWinTabControl.UltraTabControlStyle.VisualStudio;
 					this.FillLetterBar();
 				}
-				this.IsDirty = _F.btnCheckAlwaysEdit.Checked;
-				this.IsDictionaryLoaded = _F.btnCheckShowNav.Checked;
-				this.IsReadOnly = _F.btnCheckBackground.Checked;
-				this.IsFullScreen = _F.btnCheckStartMinimized.Checked;
-				this.CommandEditDefault.Checked = _F.btnCheckFindAsYouType.Checked;
-				this.ZoomLevel = (byte)_F.ClipboardGroup.CheckedIndex;
-				this.FontSizeIndex = (byte)_F.TranslationGroup.CheckedIndex;
-				this.IsAlwaysOnTop = _F.btnCheckAutoSwitch.Checked;
-				this.IsEditing = _F.btnCheckHotkey.Checked;
-				if (_F.comboHotKey.SelectedIndex != -1)
+				this.IsDirty = options.btnCheckAlwaysEdit.Checked;
+				this.IsDictionaryLoaded = options.btnCheckShowNav.Checked;
+				this.IsReadOnly = options.btnCheckBackground.Checked;
+				this.IsFullScreen = options.btnCheckStartMinimized.Checked;
+				this.CommandEditDefault.Checked = options.btnCheckFindAsYouType.Checked;
+				this.ZoomLevel = (byte)options.ClipboardGroup.CheckedIndex;
+				this.FontSizeIndex = (byte)options.TranslationGroup.CheckedIndex;
+				this.IsAlwaysOnTop = options.btnCheckAutoSwitch.Checked;
+				this.IsEditing = options.btnCheckHotkey.Checked;
+				if (options.comboHotKey.SelectedIndex != -1)
 				{
-					string _S = _F.comboHotKey.Items[_F.comboHotKey.SelectedIndex] as string;
-		            this.HotkeyKeys = frmOptions.Unit.GetKeyFromString(_S);
+					string hotKeyName = options.comboHotKey.Items[options.comboHotKey.SelectedIndex] as string;
+		            this.HotkeyKeys = frmOptions.Unit.GetKeyFromString(hotKeyName);
 				}
-				this.IsRecording = _F.btnAltIncl.Checked;
-				this.IsFavoritesDirty = _F.btnCtrlIncl.Checked;
-				this.IsPrinting = _F.btnShiftIncl.Checked;
-				this.IsUpdateAvailable = _F.btnWinKeyIncl.Checked;
+				this.IsRecording = options.btnAltIncl.Checked;
+				this.IsFavoritesDirty = options.btnCtrlIncl.Checked;
+				this.IsPrinting = options.btnShiftIncl.Checked;
+				this.IsUpdateAvailable = options.btnWinKeyIncl.Checked;
 				// Apply the collected option flags only after all fields have been copied.
 				this.ApplyOptionState();
 				// update controls state
@@ -413,21 +396,19 @@ namespace frmMain
 			this.FocusActiveControl();
 		}
 
-		private void CopySelection(object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void CopySelection(object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
-			bool _isCopyAction = true;
-			
 			// Copying needs an open dictionary. With no selection in the editor the whole
 			// definition is copied; otherwise the grid column decides which copy command runs.
 			if (Borland.Delphi.System.Unit.CompareStrings(Unit.CurrDict, "") != 0)
-				if (this.DefinitionEditor.Focused == _isCopyAction)
+				if (this.DefinitionEditor.Focused)
 					// copy text in dictionary definition
 					if (this.DefinitionEditor.SelectionLength > 0) this.DefinitionEditor.Copy(); else this.CommandAlignCenter.PerformClick();
 				else if (this.DictionaryGrid.Col == 0) this.CommandFormatUnderline.PerformClick();
 					else if (this.DictionaryGrid.Col == 1) this.CommandAlignLeft.PerformClick();
 		}
 
-		private void UpdateUndoRedoState(object by, System.EventArgs ch)
+		private void UpdateUndoRedoState(object sender, System.EventArgs e)
 		{
 			// has user modified the dictionary definition?
 			this.DefinitionEditor.Modified = Borland.Delphi.System.Unit.CompareStrings(this.DefinitionEditor.Rtf, this.LastSearchText) != 0;
@@ -459,14 +440,12 @@ namespace frmMain
 			}
 		}
 
-		private void ToggleNavigationPanel(object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void ToggleNavigationPanel(object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
-			bool _b = true;
-			
 			this.CommandOptionsBrowse.Pressed = !this.CommandOptionsBrowse.Pressed;
 			// Side-bar visibility always follows the toggled button state.
 			this.SandBarMain.Visible = this.CommandOptionsBrowse.Pressed;
-            if (this.SandBarMain.Visible == _b)
+            if (this.SandBarMain.Visible)
             {
                 // Re-press the command button for the tab being shown so the buttons match the
                 // visible page. TabIndex here is one-based relative to the Tabs indexes used
@@ -480,7 +459,7 @@ namespace frmMain
             }
 		}
 
-		private void RestoreWindowLayout(object sender, EventArgs ch)
+		private void RestoreWindowLayout(object sender, EventArgs e)
 		{
 			// The layout is restored only after one was captured on minimize, so startup is not
 			// overwritten by an empty layout.
@@ -491,7 +470,7 @@ namespace frmMain
 			}
 		}
 
-		private void HandleWindowStateChange(object sender, System.EventArgs ch)
+		private void HandleWindowStateChange(object sender, System.EventArgs e)
 		{
 			if (Unit.MainForm.WindowState == FormWindowState.Minimized)
 			{
@@ -503,23 +482,23 @@ namespace frmMain
 			this.IsClipboardWatching = false;
 		}
 
-		private void MinimizeToTray(object by, System.EventArgs ch)
+		private void MinimizeToTray(object sender, System.EventArgs e)
 		{
 			this.RestoreFromTray();
 		}
 
-		private void CloseToTray(object by, System.EventArgs ch)
+		private void CloseToTray(object sender, System.EventArgs e)
 		{
 			this.RestoreFromTray();
 		}
 		
-		private void ExitApplication(object by, System.EventArgs ch)
+		private void ExitApplication(object sender, System.EventArgs e)
 		{
 			this.ClosingAllowed=true;
 			this.Close();
 		}
 
-		private void HandleHotKey(object by, System.EventArgs ch)
+		private void HandleHotKey(object sender, System.EventArgs e)
 		{
 			// IsEditing holds the hotkey-enabled option from the options dialog; the hotkey does
 			// nothing when it is off.
@@ -547,7 +526,7 @@ namespace frmMain
 			}
 		}
 
-		private void HandleDeactivate(object by, EventArgs ch)
+		private void HandleDeactivate(object sender, EventArgs e)
 		{
 			// Runs once per deactivation: the flag blocks repeats until a window state change
 			// clears it.
@@ -560,7 +539,7 @@ namespace frmMain
 			}
 		}
 
-		private void OnSearchTimerElapsed(object by, System.EventArgs ch)
+		private void OnSearchTimerElapsed(object sender, System.EventArgs e)
 		{
 			// Stop the timer first so the monitor is not reinitialised again on the next tick.
 			this.TimerAutoHide.Stop();
@@ -568,67 +547,66 @@ namespace frmMain
 			this.InitClipboardMonitor();
 		}
 
-		private void ClickAuxButton(object by, System.EventArgs ch)
+		private void ClickAuxButton(object sender, System.EventArgs e)
 		{
 			this.CommandFileNew.PerformClick();
 		}
 
-		private void ApplyFirstColumnAction(object by, System.EventArgs ch)
+		private void ApplyFirstColumnAction(object sender, System.EventArgs e)
 		{
 			// The flag is held for the whole row swap so handlers can tell the grid row was moved
 			// only temporarily for this command.
 			this.IsMinimizedToTray = true;
-			int _SaveRow = this.DictionaryGrid.Row;
+			int savedRow = this.DictionaryGrid.Row;
 			// Act on the row stored in PopupTimeout, then put the user's row back.
 			this.DictionaryGrid.Row = this.PopupTimeout;
 
 			this.CommandFormatUnderline.PerformClick();
 
 			// restore row value
-			this.DictionaryGrid.Row = _SaveRow;
+			this.DictionaryGrid.Row = savedRow;
 			this.IsMinimizedToTray = false;
 		}
 
-		private void ApplySecondColumnAction(object by, System.EventArgs ch)
+		private void ApplySecondColumnAction(object sender, System.EventArgs e)
 		{
 			this.IsMinimizedToTray = true;
-			int _SaveRow = this.DictionaryGrid.Row;
+			int savedRow = this.DictionaryGrid.Row;
 			this.DictionaryGrid.Row = this.PopupTimeout;
 
 			this.CommandAlignLeft.PerformClick();
 
 			// restore row values
-			this.DictionaryGrid.Row = _SaveRow;
+			this.DictionaryGrid.Row = savedRow;
 			this.IsMinimizedToTray = false;
 		}
 
-		private void ApplyThirdColumnAction(object by, System.EventArgs ch)
+		private void ApplyThirdColumnAction(object sender, System.EventArgs e)
 		{
 			this.IsMinimizedToTray = true;
-			int _SaveRow = this.DictionaryGrid.Row;
+			int savedRow = this.DictionaryGrid.Row;
 			this.DictionaryGrid.Row = this.PopupTimeout;
 
 			this.CommandAlignCenter.PerformClick();
 
 			// restore row values
-			this.DictionaryGrid.Row = _SaveRow;
+			this.DictionaryGrid.Row = savedRow;
 			this.IsMinimizedToTray = false;
 		}
 
-		private void OnInputLanguageChanged(object by, System.Windows.Forms.InputLanguageChangedEventArgs ch)
+		private void OnInputLanguageChanged(object sender, System.Windows.Forms.InputLanguageChangedEventArgs e)
 		{
 			// switch Active dictionary by language change
-			bool a = true;
 			// Auto-switching applies only when enabled, outside edit mode, and while no text field
 			// has focus, so a language change made for typing does not replace the dictionary.
-			if (this.IsAlwaysOnTop && (Unit.EditMode != a) && (this.TextBoxPreviewFilter.Focused != a) && (this.NewFavoriteEditor.Focused != a) && (this.FavoriteTitleEditor.Focused != a) && (this.ComboEditFont.Focused != a) && (this.ColumnSearchBox.Focused != a) && (this.TextBoxOptionsName.Focused != a) && (this.IsClipboardWatching))
+			if (this.IsAlwaysOnTop && !Unit.EditMode && !this.TextBoxPreviewFilter.Focused && !this.NewFavoriteEditor.Focused && !this.FavoriteTitleEditor.Focused && !this.ComboEditFont.Focused && !this.ColumnSearchBox.Focused && !this.TextBoxOptionsName.Focused && (this.IsClipboardWatching))
             {
-                frmReminder.TReminderForm _F;
+                frmReminder.TReminderForm reminder;
 			                
-                string _Dict = this.GetDictionaryByLang(ch.Culture.EnglishName);
+                string dictionary = this.GetDictionaryByLang(e.Culture.EnglishName);
                 // Switch only when a dictionary is mapped to this language and it is not already
                 // open.
-                if ((Borland.Delphi.System.Unit.CompareStrings(_Dict, "") != 0) && (Borland.Delphi.System.Unit.CompareStrings(_Dict, Unit.CurrDict) != 0))
+                if ((Borland.Delphi.System.Unit.CompareStrings(dictionary, "") != 0) && (Borland.Delphi.System.Unit.CompareStrings(dictionary, Unit.CurrDict) != 0))
 				{
 				  // open
 				  if (Environment.OSVersion.Version.Major >= 5)
@@ -637,15 +615,15 @@ namespace frmMain
 					  this.WaitCursorForm.LetterBox.Theme = TaskBoxFileOpen.Theme;
 					  this.WaitCursorForm.Show();
 					  this.WaitCursorForm.Refresh();
-					  this.OpenDictionary(_Dict);
+					  this.OpenDictionary(dictionary);
 					  this.WaitCursorForm.Close();
 				  }
-				  else this.OpenDictionary(_Dict);
+				  else this.OpenDictionary(dictionary);
 				  // inform user that autoswitching took place
 				  if (Unit.RegistryStore.ReadBool("Configuration", "Show Dictionaries Auto Switching Reminder", true))
 				  {
-						_F = new frmReminder.TReminderForm();
-						_F.ShowDialog();
+						reminder = new frmReminder.TReminderForm();
+						reminder.ShowDialog();
 						Application.DoEvents();
 						this.FocusActiveControl();
 				  }
@@ -653,17 +631,15 @@ namespace frmMain
 			}
 		}
 
-		private void ClearHistoryItems(object by, System.EventArgs ch)
+		private void ClearHistoryItems(object sender, System.EventArgs e)
 		{
 			this.ColumnSearchBox.Items.Clear();
 		}
 
-		private void ToggleClipboardMonitor(object by, System.EventArgs ch)
+		private void ToggleClipboardMonitor(object sender, System.EventArgs e)
 		{
-			bool a = true;
-			
 			this.MenuItemTrayOptions.Checked = !this.MenuItemTrayOptions.Checked;
-            if (this.MenuItemTrayOptions.Checked == a)
+            if (this.MenuItemTrayOptions.Checked)
 			{
 			  this.ZoomLevel = 1;
 				// Create the monitor only if none exists, so turning the option on twice does not
@@ -680,141 +656,137 @@ namespace frmMain
 					this.ClipboardNotifier.Uninstall();
 					this.CommandFontSmaller.Enabled = true;
 					this.CommandSpellCheck.Enabled = true;
-					object _obj = this.ClipboardNotifier as Object;
-					Borland.Vcl.SysUtils.Unit.FreeAndNil(ref _obj);
-					this.ClipboardNotifier = _obj as ClipboardChangeNotifier;
+					object notifier = this.ClipboardNotifier as Object;
+					Borland.Vcl.SysUtils.Unit.FreeAndNil(ref notifier);
+					this.ClipboardNotifier = notifier as ClipboardChangeNotifier;
 				}
 			}
 		}
 
-		private void SetViewModeTwo(object by, System.EventArgs ch)
+		private void SetViewModeTwo(object sender, System.EventArgs e)
 		{
 			this.CurrentEditMode = 2;
 		}
 		
-		private void OnFirstPaint(object by, System.Windows.Forms.PaintEventArgs ch)
+		private void OnFirstPaint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
-			bool a = true;
 			// Runs only on the first paint; the flag is cleared at once so later paints skip this
 			// startup work.
-			if (this.IsCaseSensitive == a)
+			if (this.IsCaseSensitive)
 			{
 			  this.IsCaseSensitive = false;
 			  this.ShutdownLogoProcess();
 			  // Maximize only after the form is shown, so the restored state applies to a visible
 			  // window.
-			  if (Unit.RegistryStore.ReadBool("Configuration", "Window Maximized", false) == a) this.WindowState = FormWindowState.Maximized;
-			  if ((this.IsReadOnly == a) && this.IsFullScreen) this.MinimizeToTray();
+			  if (Unit.RegistryStore.ReadBool("Configuration", "Window Maximized", false)) this.WindowState = FormWindowState.Maximized;
+			  if (this.IsReadOnly && this.IsFullScreen) this.MinimizeToTray();
 			  Application.DoEvents();
 			  // The welcome screen is skipped when starting minimized, so no dialog pops up over a
 			  // hidden window.
-			  if ((Unit.RegistryStore.ReadBool("Configuration", "Show Welcome Screen At Startup", true) == a) && !this.IsFullScreen)
+			  if (Unit.RegistryStore.ReadBool("Configuration", "Show Welcome Screen At Startup", true) && !this.IsFullScreen)
 			  {
-				  frmIntro.TIntroForm _TIntroForm = new frmIntro.TIntroForm();
-				  _TIntroForm.HelpIcon = this.LabelLinkPrint.Icon;
-				  _TIntroForm.Text = _TIntroForm.Text + ": " + Unit.TDEdition.Name;
-				  _TIntroForm.ShowDialog();
+				  frmIntro.TIntroForm introForm = new frmIntro.TIntroForm();
+				  introForm.HelpIcon = this.LabelLinkPrint.Icon;
+				  introForm.Text = introForm.Text + ": " + Unit.TDEdition.Name;
+				  introForm.ShowDialog();
 				  this.FocusActiveControl();
 			  }
 			}
 		}
 
-		private void RefreshDisplay(object by, System.EventArgs ch)
+		private void RefreshDisplay(object sender, System.EventArgs e)
 		{
 			this.UpdateFavoriteButtons();
 		}
 
-		private void CustomizeToolbars(object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void CustomizeToolbars(object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
 			this.CommandHolder.Customize();
 			this.FocusActiveControl();
 		}
 		
-		private void OnSelectedTabChanged(object by, Infragistics.Win.UltraWinTabControl.SelectedTabChangedEventArgs ch)
+		private void OnSelectedTabChanged(object sender, Infragistics.Win.UltraWinTabControl.SelectedTabChangedEventArgs e)
 		{
-			bool a = true;
 			// search for selected letter
-			if (this.IsWholeWord != a)
+			if (!this.IsWholeWord)
 			{
-				int _idx;
-				string _Letter = ch.Tab.Text;
-				_idx = this.LocateWordRow("a", _Letter, false);
-				this.DictionaryGrid.Row = _idx;
+				int row;
+				string letter = e.Tab.Text;
+				row = this.LocateWordRow("a", letter, false);
+				this.DictionaryGrid.Row = row;
 			}
 		}
 
-		private void SetViewModeFour(object by, System.EventArgs ch)
+		private void SetViewModeFour(object sender, System.EventArgs e)
 		{
 			this.CurrentEditMode = 4;
 		}
 
-		private void ApplyFontToSelection(object by, System.EventArgs ch)
+		private void ApplyFontToSelection(object sender, System.EventArgs e)
 		{
 			// set Font on active text
 			if (Unit.EditMode == true)
 			{
-				string _Temp = this.GetSelectedComboText(ref this.ComboSearchScope);
+				string fontName = this.GetSelectedComboText(ref this.ComboSearchScope);
 				this.DefinitionEditor.Select();
 				// SelectionFont is null when the selection mixes fonts; the fallback then uses
 				// 8.25 pt with the new face.
 				if (this.DefinitionEditor.SelectionFont != null)
-					this.DefinitionEditor.SelectionFont = new System.Drawing.Font(_Temp, this.DefinitionEditor.SelectionFont.Size, this.DefinitionEditor.SelectionFont.Style); else this.DefinitionEditor.SelectionFont = new System.Drawing.Font(_Temp, 8.25f);
+					this.DefinitionEditor.SelectionFont = new System.Drawing.Font(fontName, this.DefinitionEditor.SelectionFont.Size, this.DefinitionEditor.SelectionFont.Style); else this.DefinitionEditor.SelectionFont = new System.Drawing.Font(fontName, 8.25f);
 			}
 		}
 
-		private void EndGridEdit(object by, System.EventArgs ch)
+		private void EndGridEdit(object sender, System.EventArgs e)
 		{
 			this.DictionaryGrid.EditActive = false;
 		}
 
-		private void ApplyFontSize(object by, System.EventArgs ch)
+		private void ApplyFontSize(object sender, System.EventArgs e)
 		{
 			// set FontSize on active text
 			if ((this.ComboPreviewFont.SelectedIndex != -1) && (Unit.EditMode == true))
 			{
 				this.DefinitionEditor.Select();
-				System.Drawing.Font _Current = this.DefinitionEditor.SelectionFont;
+				System.Drawing.Font currentFont = this.DefinitionEditor.SelectionFont;
 				// A mixed-font selection has no single SelectionFont, so the editor's base font
 				// supplies name and style.
-				if (_Current == null) _Current = this.DefinitionEditor.Font;
-				this.DefinitionEditor.SelectionFont = new System.Drawing.Font(_Current.Name,
+				if (currentFont == null) currentFont = this.DefinitionEditor.Font;
+				this.DefinitionEditor.SelectionFont = new System.Drawing.Font(currentFont.Name,
 					System.Convert.ToSingle(this.ComboPreviewFont.Text),
-					_Current.Style);
+					currentFont.Style);
 			}
 		}
 
-		private void UpdateFirstColumnTitle(object by, System.EventArgs ch)
+		private void UpdateFirstColumnTitle(object sender, System.EventArgs e)
 		{
-			bool a = true;
 			// header text change of first column
-			if ((this.TextBoxFilter.Focused == a) && (Borland.Delphi.System.Unit.CompareStrings(this.DictionaryGrid.Columns[0].Text, this.TextBoxFilter.Text) != 0))
+			if (this.TextBoxFilter.Focused && (Borland.Delphi.System.Unit.CompareStrings(this.DictionaryGrid.Columns[0].Text, this.TextBoxFilter.Text) != 0))
 			{
 				this.DictionaryGrid.Columns[0].Text = this.TextBoxFilter.Text;
 				this.DictionaryGrid.Columns[0].Refresh();
 			}
 		}
 
-		private void UpdateSecondColumnTitle(object by, System.EventArgs ch)
+		private void UpdateSecondColumnTitle(object sender, System.EventArgs e)
 		{
-			bool a = true;
 			// header text change of second column
-			if ((this.TextBoxOptionsPath.Focused == a) && (this.DictionaryGrid.Columns.Count > 1) && (Borland.Delphi.System.Unit.CompareStrings(this.DictionaryGrid.Columns[1].Text, this.TextBoxOptionsPath.Text) != 0))
+			if (this.TextBoxOptionsPath.Focused && (this.DictionaryGrid.Columns.Count > 1) && (Borland.Delphi.System.Unit.CompareStrings(this.DictionaryGrid.Columns[1].Text, this.TextBoxOptionsPath.Text) != 0))
 			{
 				this.DictionaryGrid.Columns[1].Text = this.TextBoxOptionsPath.Text;
 				this.DictionaryGrid.Columns[1].Refresh();
 			}
 		}
 
-		private void SyncColumnTitleBoxes(object by, System.EventArgs ch)
+		private void SyncColumnTitleBoxes(object sender, System.EventArgs e)
 		{
 			if (this.DictionaryGrid.Col == 0) this.TextBoxFilter.Text = this.DictionaryGrid.Columns[0].Text;
 			else if (this.DictionaryGrid.Col == 1) this.TextBoxOptionsPath.Text = this.DictionaryGrid.Columns[1].Text;
 		}
 
-		private void HandleColumnTitleKeyDown(object by, System.Windows.Forms.KeyEventArgs ch)
+		private void HandleColumnTitleKeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			if (ch.KeyCode == Keys.Escape) this.NavigatorEntries.Buttons.CancelEdit.DoClick();
-			else if (ch.KeyCode == Keys.Enter)
+			if (e.KeyCode == Keys.Escape) this.NavigatorEntries.Buttons.CancelEdit.DoClick();
+			else if (e.KeyCode == Keys.Enter)
 			{
 				this.NavigatorEntries.Buttons.EndEdit.DoClick();
 				this.DictionaryGrid.EditActive = false;
@@ -826,79 +798,73 @@ namespace frmMain
 			}
 		}
 
-		private void UninstallProduct(object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void UninstallProduct(object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
-			string _SystemPath = System.Environment.SystemDirectory;
+			string systemFolder = System.Environment.SystemDirectory;
 			// Runs the system msiexec with /I and the product code.
-			Process.Start(_SystemPath+@"\msiexec.exe" , "/I"+Unit.TDEdition.UnInstallGUID);
+			Process.Start(systemFolder+@"\msiexec.exe" , "/I"+Unit.TDEdition.UnInstallGUID);
 		}
 
-		private void OpenVendorWebsite(object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void OpenVendorWebsite(object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
 			Unit.OpenURL("http://www.vendor.example");
 		}
 
-		private void MoveCaretToEnd(object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void MoveCaretToEnd(object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
 			// deselect all text
 			this.ComboEditFont.BeginUpdate();
 			this.ComboEditFont.Select();
-			System.Windows.Forms.ComboBox _SysTmp9 = this.ComboEditFont;
-			string _SysTmp10 = this.ComboEditFont.Text;
-			_SysTmp9.Select(_SysTmp10?.Length ?? 0, 0);
+			this.ComboEditFont.Select(this.ComboEditFont.Text?.Length ?? 0, 0);
 			this.ComboEditFont.EndUpdate();
 		}
 
-		private void OnSelectedTabChanging(object by, Infragistics.Win.UltraWinTabControl.SelectedTabChangingEventArgs ch)
+		private void OnSelectedTabChanging(object sender, Infragistics.Win.UltraWinTabControl.SelectedTabChangingEventArgs e)
 		{
 			// Close the favorites panel before leaving a tab while navigation is disabled.
 			if (!this.CommandNavigateNext.Enabled) btnFavClose.PerformClick();
 		}
 
-		private void RefreshEditState(object by, System.EventArgs ch)
+		private void RefreshEditState(object sender, System.EventArgs e)
 		{
-			bool a = true;
-			
-			if (Unit.EditMode == a)
+			if (Unit.EditMode)
 				this.RefreshCurrentRecord();
 		}
 		
-		private void MarkSearchPending(object by, System.EventArgs ch)
+		private void MarkSearchPending(object sender, System.EventArgs e)
 		{
 			this.IsTrialExpired = true;
 		}
 
-		private void MoveCaretToFieldEnd(object by, EventArgs ch)
+		private void MoveCaretToFieldEnd(object sender, EventArgs e)
 		{
 			// move text CaretPosition to the end
 			this.TextBoxPreviewFilter.Select();
-			System.Windows.Forms.TextBox _SysTmp11 = this.TextBoxPreviewFilter;
-			string _SysTmp12 = this.TextBoxPreviewFilter.Text;
-			_SysTmp11.Select(_SysTmp12?.Length ?? 0, 0);
+			this.TextBoxPreviewFilter.Select(this.TextBoxPreviewFilter.Text?.Length ?? 0, 0);
 		}
 		
-		private void ApplySelectedItem(object by, System.EventArgs ch)
+		private void ApplySelectedItem(object sender, System.EventArgs e)
 		{
 			// SelectedIndex is -1 when nothing is selected, which makes this indexer throw.
-			string _B = this.ComboEditFont.Items[this.ComboEditFont.SelectedIndex] as string;
+			string selectedText = this.ComboEditFont.Items[this.ComboEditFont.SelectedIndex] as string;
 			this.ComboEditFont.BeginUpdate();
-			this.ComboEditFont.Text = _B;
+			this.ComboEditFont.Text = selectedText;
 			this.ComboEditFont.EndUpdate();
 			this.MenuSearch.PerformClick();
 		}
 
-		private void EnforceMinimumPanelWidth(object by, System.Windows.Forms.SplitterEventArgs ch)
+		private void EnforceMinimumPanelWidth(object sender, System.Windows.Forms.SplitterEventArgs e)
 		{
 			// Keep the side bar at least 232 pixels wide after a splitter drag.
 			if (this.SandBarMain.Width < 232) this.SandBarMain.Width = 232;
 		}
 
-		private void SyncPanelVisibility(object by, System.EventArgs ch)
+		private void SyncPanelVisibility(object sender, System.EventArgs e)
 		{
 			this.PanelCenter.Visible = this.PanelNavigator.Visible;
 		}
 
-		private void DisableGoToBackgroundReminder(object by)
+		private void DisableGoToBackgroundReminder(object sender)
 		{
 			Unit.RegistryStore.WriteBool("Configuration", "Show Go To Background Reminder", false);
 		}
@@ -919,7 +885,7 @@ namespace frmMain
 			Help.ShowHelp(this, Unit.TDEdition.HelpFile, HelpNavigator.TableOfContents);
 		}
 
-		private void SearchHelpIndex(object by, EventArgs ch)
+		private void SearchHelpIndex(object sender, EventArgs e)
 		{
 			// The help index is loaded once on first search from the help file's companion .hindx
 			// file, then reused.
@@ -963,34 +929,33 @@ namespace frmMain
 			this.DetailTabs.SelectedTab = this.DetailTabs.Tabs[4]; // Help Index
 		}
 
-		private void ResizeHelpResultColumn(object by, EventArgs ch)
+		private void ResizeHelpResultColumn(object sender, EventArgs e)
 		{
 			// resize full column width
 			this.ListViewTray.Columns[0].Width = this.ListViewTray.Width - 5;
 		}
 
-		private void SelectFourthTab(object by, EventArgs ch)
+		private void SelectFourthTab(object sender, EventArgs e)
 		{
 			this.DetailTabs.SelectedTab = this.DetailTabs.Tabs[3];
 		}
 
-		private void OnDragEnterFile(object by, DragEventArgs ch)
+		private void OnDragEnterFile(object sender, DragEventArgs e)
 		{
-			bool a = true;
 			// allow dragdrop files in form
-			if (ch.Data.GetDataPresent(DataFormats.FileDrop) == a) ch.Effect = DragDropEffects.Copy;
-			else ch.Effect = DragDropEffects.None;
+			if (e.Data.GetDataPresent(DataFormats.FileDrop)) e.Effect = DragDropEffects.Copy;
+			else e.Effect = DragDropEffects.None;
 		}
 
-		private void OnFileDropped(object by, DragEventArgs ch)
+		private void OnFileDropped(object sender, DragEventArgs e)
 		{
 			// open the first dictionary file you dragged
-			System.Windows.Forms.IDataObject tDataObject = ch.Data;
-			string[] tLoadFiles = tDataObject.GetData(DataFormats.FileDrop) as string[];
+			System.Windows.Forms.IDataObject data = e.Data;
+			string[] droppedFiles = data.GetData(DataFormats.FileDrop) as string[];
 			// Only the first dropped file is considered, and only if its extension is .dictionary,
 			// compared without case.
-			if ((tLoadFiles != null ? tLoadFiles.Length : 0) - 1 >= 0)
-				if (Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.ExtractFileExt(tLoadFiles[0]).ToUpper(), ".DICTIONARY") == 0)
+			if ((droppedFiles != null ? droppedFiles.Length : 0) - 1 >= 0)
+				if (Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.ExtractFileExt(droppedFiles[0]).ToUpper(), ".DICTIONARY") == 0)
 				{
 					// open dictionary
 					this.Activate();
@@ -999,32 +964,32 @@ namespace frmMain
 					this.WaitCursorForm.LetterBox.Theme = TaskBoxFileOpen.Theme;
 					this.WaitCursorForm.Show();
 					this.WaitCursorForm.Refresh();
-					this.OpenDictionary(tLoadFiles[0]);
+					this.OpenDictionary(droppedFiles[0]);
 					this.WaitCursorForm.Close();
 				}
 		}
 
-		private void HandleEnterToSearch(object by, System.Windows.Forms.KeyEventArgs ch)
+		private void HandleEnterToSearch(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			if (ch.KeyCode == Keys.Enter) this.ButtonOptionsApply.PerformClick();
+			if (e.KeyCode == Keys.Enter) this.ButtonOptionsApply.PerformClick();
 		}
 
-		private void OpenSelectedHelpTopic(object by, System.EventArgs ch)
+		private void OpenSelectedHelpTopic(object sender, System.EventArgs e)
 		{
 			// open help item URL
 			if (this.ListViewTray.FocusedItem != null)
 			{
 				// Result rows are added in FilteredView order, so the list index maps straight to
 				// the view row.
-				int _idx = this.ListViewTray.FocusedItem.Index;
+				int resultIndex = this.ListViewTray.FocusedItem.Index;
 				// url of help item
-				string _URL = this.FilteredView[_idx]["URL"] as string;
-				if (Borland.Delphi.System.Unit.CompareStrings(Borland.Delphi.System.Unit.Copy(_URL, 1, 7).ToLower(), "http://") == 0)
-					Unit.OpenURL(_URL);
+				string url = this.FilteredView[resultIndex]["URL"] as string;
+				if (Borland.Delphi.System.Unit.CompareStrings(Borland.Delphi.System.Unit.Copy(url, 1, 7).ToLower(), "http://") == 0)
+					Unit.OpenURL(url);
 				else
 				{
 					Help.ShowHelp(this, Unit.TDEdition.HelpFile, 
-						  Borland.Vcl.SysUtils.Unit.ExtractFileName(Unit.TDEdition.HelpFile).ToLower() + "::/" + _URL); // 'project::/path/file'
+						  Borland.Vcl.SysUtils.Unit.ExtractFileName(Unit.TDEdition.HelpFile).ToLower() + "::/" + url); // 'project::/path/file'
 				}
 			}
 		}
