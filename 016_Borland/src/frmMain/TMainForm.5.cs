@@ -11,26 +11,26 @@ namespace frmMain
 {
   public partial class TMainForm : System.Windows.Forms.Form
   {
-    private void OnTrayOpenClick(object by, System.EventArgs ch)
+    private void OnTrayOpenClick(object sender, System.EventArgs e)
     {
       // Tray items forward to the matching button or command, so the action is handled in one
       // place.
       this.ButtonTrayOpen.PerformClick();
     }
 
-    private void OnTrayExitClick(object by, System.EventArgs ch)
+    private void OnTrayExitClick(object sender, System.EventArgs e)
     {
       this.CommandTrayExit.PerformClick();
     }
 
-    private void ProcessPendingOnLayout(object by, System.Windows.Forms.LayoutEventArgs ch)
+    private void ProcessPendingOnLayout(object sender, System.Windows.Forms.LayoutEventArgs e)
     {
       // Pumps every pending window message each time the form lays out, so queued input and paints
       // are handled inside the layout event.
       System.Windows.Forms.Application.DoEvents();
     }
 
-    private void OnClearDefinitionLinkClicked(object by, System.Windows.Forms.LinkLabelLinkClickedEventArgs ch)
+    private void OnClearDefinitionLinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
     {
       // Clears the filter box and sets field "d" of the current grid row to DBNull. The link is
       // hidden here because RefreshCurrentRecord shows it only when "d" is non-empty.
@@ -39,17 +39,17 @@ namespace frmMain
       LinkLabelHome.Visible = false;
     }
 
-    private void OpenPremiumSite(object by, C1.Win.C1Command.ClickEventArgs ch)
+    private void OpenPremiumSite(object sender, C1.Win.C1Command.ClickEventArgs e)
     {
       Unit.OpenURL("http://premium.vendor.example");
     }
 
-    private void OnFavoritesRemoveClick(object by, System.EventArgs ch)
+    private void OnFavoritesRemoveClick(object sender, System.EventArgs e)
     {
       CommandFavoritesRemove.PerformClick();
     }
 
-    private void ShowPageSetupHelp(object by, System.EventArgs ch)
+    private void ShowPageSetupHelp(object sender, System.EventArgs e)
     {
       // The topic path is the help file's bare name, lower-cased, followed by "::/" and the page,
       // e.g. "words.chm::/using_printdef_print_pagesetup.htm". The other help handlers build their
@@ -57,57 +57,57 @@ namespace frmMain
       System.Windows.Forms.Help.ShowHelp(this, Unit.TDEdition.HelpFile, Borland.Vcl.SysUtils.Unit.ExtractFileName(Unit.TDEdition.HelpFile).ToLower() + "::/using_printdef_print_pagesetup.htm");
     }
 
-    private void ShowPrintHelp(object by, System.EventArgs ch)
+    private void ShowPrintHelp(object sender, System.EventArgs e)
     {
       System.Windows.Forms.Help.ShowHelp(this, Unit.TDEdition.HelpFile, Borland.Vcl.SysUtils.Unit.ExtractFileName(Unit.TDEdition.HelpFile).ToLower() + "::/using_printdef_print.htm");
     }
 
-    private void ShowFavoritesHelp(object by, System.EventArgs ch)
+    private void ShowFavoritesHelp(object sender, System.EventArgs e)
     {
       System.Windows.Forms.Help.ShowHelp(this, Unit.TDEdition.HelpFile, Borland.Vcl.SysUtils.Unit.ExtractFileName(Unit.TDEdition.HelpFile).ToLower() + "::/using_favorites_organizing.htm");
     }
 
-    private void ShowContactHelp(object by, C1.Win.C1Command.ClickEventArgs ch)
+    private void ShowContactHelp(object sender, C1.Win.C1Command.ClickEventArgs e)
     {
       System.Windows.Forms.Help.ShowHelp(this, Unit.TDEdition.HelpFile, Borland.Vcl.SysUtils.Unit.ExtractFileName(Unit.TDEdition.HelpFile).ToLower() + "::/contact_us.htm");
     }
 
-    private void ShowTranslateHelp(object by, System.EventArgs ch)
+    private void ShowTranslateHelp(object sender, System.EventArgs e)
     {
       System.Windows.Forms.Help.ShowHelp(this, Unit.TDEdition.HelpFile, Borland.Vcl.SysUtils.Unit.ExtractFileName(Unit.TDEdition.HelpFile).ToLower() + "::/using_translate_taskpane_intro.htm");
     }
 
-    private void ShowAnnotatingHelp(object by, System.EventArgs ch)
+    private void ShowAnnotatingHelp(object sender, System.EventArgs e)
     {
       System.Windows.Forms.Help.ShowHelp(this, Unit.TDEdition.HelpFile, Borland.Vcl.SysUtils.Unit.ExtractFileName(Unit.TDEdition.HelpFile).ToLower() + "::/using_annotating_addview.htm");
     }
 
-    private void ShowIntroHelp(object by, System.EventArgs ch)
+    private void ShowIntroHelp(object sender, System.EventArgs e)
     {
       System.Windows.Forms.Help.ShowHelp(this, Unit.TDEdition.HelpFile, Borland.Vcl.SysUtils.Unit.ExtractFileName(Unit.TDEdition.HelpFile).ToLower() + "::/introducing_intro.htm");
     }
 
-    private void ShowGettingStartedHelp(object by, System.EventArgs ch)
+    private void ShowGettingStartedHelp(object sender, System.EventArgs e)
     {
       System.Windows.Forms.Help.ShowHelp(this, Unit.TDEdition.HelpFile, Borland.Vcl.SysUtils.Unit.ExtractFileName(Unit.TDEdition.HelpFile).ToLower() + "::/introducing_getting_intro.htm");
     }
 
-    private void ShowWhatsNewHelp(object by, System.EventArgs ch)
+    private void ShowWhatsNewHelp(object sender, System.EventArgs e)
     {
       System.Windows.Forms.Help.ShowHelp(this, Unit.TDEdition.HelpFile, Borland.Vcl.SysUtils.Unit.ExtractFileName(Unit.TDEdition.HelpFile).ToLower() + "::/introducing_whatsnew.htm");
     }
 
-    private void ShowCommonTasksHelp(object by, System.EventArgs ch)
+    private void ShowCommonTasksHelp(object sender, System.EventArgs e)
     {
       System.Windows.Forms.Help.ShowHelp(this, Unit.TDEdition.HelpFile, Borland.Vcl.SysUtils.Unit.ExtractFileName(Unit.TDEdition.HelpFile).ToLower() + "::/introduction_commontasks.htm");
     }
 
-    private void ShowSupportHelp(object by, System.EventArgs ch)
+    private void ShowSupportHelp(object sender, System.EventArgs e)
     {
       System.Windows.Forms.Help.ShowHelp(this, Unit.TDEdition.HelpFile, Borland.Vcl.SysUtils.Unit.ExtractFileName(Unit.TDEdition.HelpFile).ToLower() + "::/support_intro.htm");
     }
 
-    private void ShowFontDialogHelp(object by, System.EventArgs ch)
+    private void ShowFontDialogHelp(object sender, System.EventArgs e)
     {
       System.Windows.Forms.Help.ShowHelp(this, Unit.TDEdition.HelpFile, Borland.Vcl.SysUtils.Unit.ExtractFileName(Unit.TDEdition.HelpFile).ToLower() + "::/fontdialog.htm");
     }
@@ -137,9 +137,6 @@ namespace frmMain
     /// <summary>Update info about the current dictionary record</summary>
     internal void RefreshCurrentRecord()
     {
-      // fReFocus is never changed, so each "fFocusOnList == fReFocus" test only checks whether the
-      // grid had focus when this method started.
-      bool fReFocus = true;
       // Does nothing while no dictionary is open, so the labels and editor keep their previous
       // contents.
       if (Unit.CurrDict != "")
@@ -225,7 +222,7 @@ namespace frmMain
           // Called with null sender and args, so UpdateFormattingButtons must accept nulls.
           UpdateFormattingButtons(null, null);
           // set the focus back on the grid after all Text setting operations
-          if (fFocusOnList == fReFocus)
+          if (fFocusOnList)
             DictionaryGrid.Select();
         }
         else
@@ -255,22 +252,22 @@ namespace frmMain
         CommandFormatItalic.Enabled = false;
 
         //------------------------ restore focus to the grid so that navigation via up/down etc. is enabled
-        if (fFocusOnList == fReFocus)
+        if (fFocusOnList)
           DictionaryGrid.Select();
 
       }
     }
 
-    internal void ApplyThemeColors(object by, SteepValley.Windows.Forms.ThemedControls.ThemeChangedEventArgs ch)
+    internal void ApplyThemeColors(object sender, SteepValley.Windows.Forms.ThemedControls.ThemeChangedEventArgs e)
     {
       CommandHolder.LookAndFeel = this.CommandHolder.LookAndFeel;
       // Used to reload the watermark images from this form's resources. They are loaded again on
       // every theme change because the Royale branch sets them to null.
-      System.Resources.ResourceManager r = new System.Resources.ResourceManager(typeof(TMainForm));
+      System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(TMainForm));
 
       // Only Aqua, Luna, OliveGreen and Royale set colours. Any other theme keeps the current
       // colours, but the task-box colours after the branches are still applied.
-      if (ch.Theme == SteepValley.Windows.Forms.ThemedControls.ThemeStyle.Aqua)
+      if (e.Theme == SteepValley.Windows.Forms.ThemedControls.ThemeStyle.Aqua)
       {
         PanelSearch.BackColor = System.Drawing.SystemColors.Highlight;
         PanelLeft.BackColor = System.Drawing.SystemColors.Highlight;
@@ -335,14 +332,14 @@ namespace frmMain
         CaptionPaneTray.CaptionControl.InactiveGradientHighColor = frmOpen.Unit.colorBannerStart;
         CaptionPaneTray.CaptionControl.InactiveGradientLowColor = frmOpen.Unit.colorBannerEnd;
 
-        this.GradientPanelFavorites.Watermark = r.GetObject("panelFavorites.Watermark") as System.Drawing.Image;
-        this.GradientPanelEdit.Watermark = r.GetObject("panelAdvSearch.Watermark") as System.Drawing.Image;
-        this.GradientPanelTray.Watermark = r.GetObject("panelHelpResults.Watermark") as System.Drawing.Image;
+        this.GradientPanelFavorites.Watermark = resources.GetObject("panelFavorites.Watermark") as System.Drawing.Image;
+        this.GradientPanelEdit.Watermark = resources.GetObject("panelAdvSearch.Watermark") as System.Drawing.Image;
+        this.GradientPanelTray.Watermark = resources.GetObject("panelHelpResults.Watermark") as System.Drawing.Image;
 
         // The Apply button sits at 70 in these themes and at 68 in Royale.
         ButtonOptionsApply.Top = 70;
       }
-      else if (ch.Theme == SteepValley.Windows.Forms.ThemedControls.ThemeStyle.Luna)
+      else if (e.Theme == SteepValley.Windows.Forms.ThemedControls.ThemeStyle.Luna)
       {
 
         // ---------------
@@ -405,13 +402,13 @@ namespace frmMain
         CaptionPaneTray.CaptionControl.InactiveGradientHighColor = frmOpen.Unit.colorBannerStart;
         CaptionPaneTray.CaptionControl.InactiveGradientLowColor = frmOpen.Unit.colorBannerEnd;
 
-        this.GradientPanelFavorites.Watermark = r.GetObject("panelFavorites.Watermark") as System.Drawing.Image;
-        this.GradientPanelEdit.Watermark = r.GetObject("panelAdvSearch.Watermark") as System.Drawing.Image;
-        this.GradientPanelTray.Watermark = r.GetObject("panelHelpResults.Watermark") as System.Drawing.Image;
+        this.GradientPanelFavorites.Watermark = resources.GetObject("panelFavorites.Watermark") as System.Drawing.Image;
+        this.GradientPanelEdit.Watermark = resources.GetObject("panelAdvSearch.Watermark") as System.Drawing.Image;
+        this.GradientPanelTray.Watermark = resources.GetObject("panelHelpResults.Watermark") as System.Drawing.Image;
 
         ButtonOptionsApply.Top = 70;
       }
-      else if (ch.Theme == SteepValley.Windows.Forms.ThemedControls.ThemeStyle.OliveGreen)
+      else if (e.Theme == SteepValley.Windows.Forms.ThemedControls.ThemeStyle.OliveGreen)
       {
         // ---------------
         PanelSearch.BackColor = System.Drawing.SystemColors.Highlight;
@@ -475,15 +472,15 @@ namespace frmMain
         CaptionPaneTray.CaptionControl.InactiveGradientHighColor = frmOpen.Unit.colorBannerStart;
         CaptionPaneTray.CaptionControl.InactiveGradientLowColor = frmOpen.Unit.colorBannerEnd;
 
-        this.GradientPanelFavorites.Watermark = r.GetObject("panelFavorites.Watermark") as System.Drawing.Image;
-        this.GradientPanelEdit.Watermark = r.GetObject("panelAdvSearch.Watermark") as System.Drawing.Image;
-        this.GradientPanelTray.Watermark = r.GetObject("panelHelpResults.Watermark") as System.Drawing.Image;
+        this.GradientPanelFavorites.Watermark = resources.GetObject("panelFavorites.Watermark") as System.Drawing.Image;
+        this.GradientPanelEdit.Watermark = resources.GetObject("panelAdvSearch.Watermark") as System.Drawing.Image;
+        this.GradientPanelTray.Watermark = resources.GetObject("panelHelpResults.Watermark") as System.Drawing.Image;
 
         ButtonOptionsApply.Top = 70;
       }
 
 
-      else if (ch.Theme == SteepValley.Windows.Forms.ThemedControls.ThemeStyle.Royale)
+      else if (e.Theme == SteepValley.Windows.Forms.ThemedControls.ThemeStyle.Royale)
       {
         // ---------------
         PanelSearch.BackColor = System.Drawing.Color.Gray;
@@ -589,7 +586,7 @@ namespace frmMain
     }
 
 
-    internal void OpenDictionaryFromMenu(object by, System.EventArgs ch)
+    internal void OpenDictionaryFromMenu(object sender, System.EventArgs e)
     {
       // The hourglass form is shown and repainted by hand because OpenDictionary runs on the UI
       // thread, and the form would not paint while it runs.
@@ -599,7 +596,7 @@ namespace frmMain
       this.WaitCursorForm.Refresh();
       // The sender must be a MenuItem. Its position in the menu is used directly as the index into
       // DictList, so the recent-file menu items must be kept in the same order as that list.
-      MenuItem menuItem = (MenuItem)by;
+      MenuItem menuItem = (MenuItem)sender;
       int intIndex = menuItem.Index;
       OpenDictionary(Unit.DictList.get_Strings(intIndex));
       this.WaitCursorForm.Close();
