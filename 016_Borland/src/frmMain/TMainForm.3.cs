@@ -15,9 +15,9 @@ namespace frmMain
 		/// name with a ".vpf" extension. The definition text being edited is flushed into the data
 		/// set first, so the save includes it.
 		/// </summary>
-		private void SaveDictionary(System.Object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void SaveDictionary(System.Object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
-			SaveDefinitionText(by, null);
+			SaveDefinitionText(sender, null);
 			// Lets pending paint and input messages run before the wait cursor is shown, so the
 			// form redraws after the edit flush.
 			Application.DoEvents();
@@ -34,25 +34,24 @@ namespace frmMain
 				DictionaryGrid.SaveLayout(global::Borland.Vcl.SysUtils.Unit.ChangeFileExt(global::frmMain.Unit.CurrDict, ".vpf"));
 				RefreshCurrentRecord();
 			}
-			catch (System.Security.SecurityException E)
+			catch (System.Security.SecurityException ex)
 			{
 				// ExceptObject holds the exception only while the message box is shown and is set back to
 				// null afterwards. Each catch below follows the same pattern.
-				global::Borland.Delphi.System.Unit.ExceptObject = E;
+				global::Borland.Delphi.System.Unit.ExceptObject = ex;
 				global::frmMsgBox.Unit.ShowMessage(0, global::frmMain.Unit.sProductName, "Error occured while trying to save your dictionary", "Dictionary " + global::Borland.Vcl.SysUtils.Unit.QuotedStr(global::Borland.Vcl.SysUtils.Unit.ExtractFileName(global::frmMain.Unit.CurrDict)) + " cannot be saved because you do not have such privileges. Contact your computer/system administrator for more information.", 0);
 				global::Borland.Delphi.System.Unit.ExceptObject = null;
 			}
-			catch (System.UnauthorizedAccessException E)
+			catch (System.UnauthorizedAccessException ex)
 			{
-				global::Borland.Delphi.System.Unit.ExceptObject = E;
+				global::Borland.Delphi.System.Unit.ExceptObject = ex;
 				global::frmMsgBox.Unit.ShowMessage(0, global::frmMain.Unit.sProductName, "Error occured while trying to save your dictionary", "Dictionary " + global::Borland.Vcl.SysUtils.Unit.QuotedStr(global::Borland.Vcl.SysUtils.Unit.ExtractFileName(global::frmMain.Unit.CurrDict)) + " cannot be saved because you do not have such privileges. Contact your computer/system administrator for more information.", 0);
 				global::Borland.Delphi.System.Unit.ExceptObject = null;
 			}
-			catch (System.Exception E)
+			catch (System.Exception ex)
 			{
-				global::Borland.Delphi.System.Unit.ExceptObject = E;
-				Exception Ex = E;
-				global::frmMsgBox.Unit.ShowMessage(0, global::frmMain.Unit.sProductName, "Error occured while trying to save your dictionary", Ex.Message, 0);
+				global::Borland.Delphi.System.Unit.ExceptObject = ex;
+				global::frmMsgBox.Unit.ShowMessage(0, global::frmMain.Unit.sProductName, "Error occured while trying to save your dictionary", ex.Message, 0);
 				global::Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			Cursor.Current = Cursors.Default;
@@ -62,12 +61,12 @@ namespace frmMain
 		/// CurrDict is switched to the chosen name before the save is tried. If the save fails,
 		/// CurrDict still points at the new name, but the caption is left unchanged.
 		/// </summary>
-		private void SaveDictionaryAs(System.Object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void SaveDictionaryAs(System.Object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
-			// Result is true when any catch ran. The caption is updated only for a save that
+			// saveFailed is true when any catch ran. The caption is updated only for a save that
 			// succeeded.
-			bool Result = false;
-			SaveDefinitionText(by, null);
+			bool saveFailed = false;
+			SaveDefinitionText(sender, null);
 			SaveFileDialogExport.InitialDirectory = global::Borland.Vcl.SysUtils.Unit.ExtractFileDir(global::frmMain.Unit.CurrDict);
 			SaveFileDialogExport.FileName = global::Borland.Vcl.SysUtils.Unit.ExtractFileName(global::frmMain.Unit.CurrDict);
 			if (SaveFileDialogExport.ShowDialog() == DialogResult.OK)
@@ -82,30 +81,29 @@ namespace frmMain
 					MyDict.SaveAsXML(DictDataSet);
 					DictionaryGrid.SaveLayout(global::Borland.Vcl.SysUtils.Unit.ChangeFileExt(global::frmMain.Unit.CurrDict, ".vpf"));
 				}
-				catch (System.Security.SecurityException E)
+				catch (System.Security.SecurityException ex)
 				{
-					global::Borland.Delphi.System.Unit.ExceptObject = E;
+					global::Borland.Delphi.System.Unit.ExceptObject = ex;
 					global::frmMsgBox.Unit.ShowMessage(0, global::frmMain.Unit.sProductName, "Error occured while trying to save your dictionary", "Dictionary " + global::Borland.Vcl.SysUtils.Unit.QuotedStr(global::Borland.Vcl.SysUtils.Unit.ExtractFileName(global::frmMain.Unit.CurrDict)) + " cannot be saved because you do not have such privileges. Contact your computer/system administrator for more information.", 0);
-					Result = true;
+					saveFailed = true;
 					global::Borland.Delphi.System.Unit.ExceptObject = null;
 				}
-				catch (System.UnauthorizedAccessException E)
+				catch (System.UnauthorizedAccessException ex)
 				{
-					global::Borland.Delphi.System.Unit.ExceptObject = E;
+					global::Borland.Delphi.System.Unit.ExceptObject = ex;
 					global::frmMsgBox.Unit.ShowMessage(0, global::frmMain.Unit.sProductName, "Error occured while trying to save your dictionary", "Dictionary " + global::Borland.Vcl.SysUtils.Unit.QuotedStr(global::Borland.Vcl.SysUtils.Unit.ExtractFileName(global::frmMain.Unit.CurrDict)) + " cannot be saved because you do not have such privileges. Contact your computer/system administrator for more information.", 0);
-					Result = true;
+					saveFailed = true;
 					global::Borland.Delphi.System.Unit.ExceptObject = null;
 				}
-				catch (System.Exception E)
+				catch (System.Exception ex)
 				{
-					global::Borland.Delphi.System.Unit.ExceptObject = E;
-					Exception Ex = E;
-					global::frmMsgBox.Unit.ShowMessage(0, global::frmMain.Unit.sProductName, "Error occured while trying to save your dictionary", Ex.Message, 0);
-					Result = true;
+					global::Borland.Delphi.System.Unit.ExceptObject = ex;
+					global::frmMsgBox.Unit.ShowMessage(0, global::frmMain.Unit.sProductName, "Error occured while trying to save your dictionary", ex.Message, 0);
+					saveFailed = true;
 					global::Borland.Delphi.System.Unit.ExceptObject = null;
 				}
 				Cursor.Current = Cursors.Default;
-				if (!Result)
+				if (!saveFailed)
 				{
 					// Builds the caption from the file name with no folder and no extension.
 					// Example: a CurrDict of "C:\Dicts\Legal.xml" shows as 'Legal'.
@@ -120,7 +118,7 @@ namespace frmMain
 		/// selected detail tab. Each case below sets the image, the caption text and the New/Open
 		/// buttons for tab indexes 0 to 4. Any other index leaves the caption empty.
 		/// </summary>
-		private void UpdateTabState(System.Object by, Infragistics.Win.UltraWinTabControl.SelectedTabChangedEventArgs ch)
+		private void UpdateTabState(System.Object sender, Infragistics.Win.UltraWinTabControl.SelectedTabChangedEventArgs e)
 		{
 			CommandThesaurus.Pressed = false;
 			CommandPreviewPrintAll.Pressed = false;
@@ -128,36 +126,36 @@ namespace frmMain
 			DropDownPrint.Enabled = true;
 			// Convert.ToByte throws an OverflowException for an index above 255 or below zero. A
 			// tab index of -1 therefore fails here instead of falling through the switch.
-			int i = Convert.ToByte(DetailTabs.SelectedTab.Index);
+			int tabIndex = Convert.ToByte(DetailTabs.SelectedTab.Index);
 			// The cancel button appears only while a filter is typed, and never on tab 2. Case 2
 			// hides it again as well.
-			if (global::Borland.Delphi.System.Unit.CompareStrings(TextBoxPreviewFilter.Text, "")==0 || i == 2)
+			if (global::Borland.Delphi.System.Unit.CompareStrings(TextBoxPreviewFilter.Text, "")==0 || tabIndex == 2)
 				ButtonPrintCancel.Visible = false;
 			else
 				ButtonPrintCancel.Visible = true;
-			string s = "";
-			switch(i)
+			string caption = "";
+			switch(tabIndex)
 			{
-				case 0: s = "Getting Started";
+				case 0: caption = "Getting Started";
 					DropDownPrint.Image = MenuButtonPrintPreview.Image;
 					ButtonItemNew.Enabled = false;
 					ButtonItemOpen.Enabled = true;
 					break;
 				// The command button mirrors its tab only while the side bar is visible. The other
 				// tab cases follow the same rule.
-				case 1: CommandThesaurus.Pressed = SandBarMain.Visible; s = "Advanced Search"; ColumnSearchBox.Select(); 
+				case 1: CommandThesaurus.Pressed = SandBarMain.Visible; caption = "Advanced Search"; ColumnSearchBox.Select(); 
 					ApplySearchButton.Enabled = false; DropDownPrint.Image = MenuButtonPrintSetup.Image;
 					ButtonItemNew.Enabled = true;
 					ButtonItemOpen.Enabled = true;
 					Application.DoEvents();
 					break;
-				case 2: CommandPreviewPrintAll.Pressed = SandBarMain.Visible; ButtonPrintCancel.Visible = false; s = "Annotations";
+				case 2: CommandPreviewPrintAll.Pressed = SandBarMain.Visible; ButtonPrintCancel.Visible = false; caption = "Annotations";
 					DropDownPrint.Image = MenuButtonPrintOptions.Image;
 					ButtonItemNew.Enabled = true;
 					ButtonItemOpen.Enabled = true;
 					if (global::Borland.Delphi.System.Unit.CompareStrings(TextBoxPreviewFilter.Text, "") == 0) TextBoxPreviewFilter.Select();
 					break;
-				case 3: CommandFavoritesAdd.Pressed = SandBarMain.Visible; s = "Help";
+				case 3: CommandFavoritesAdd.Pressed = SandBarMain.Visible; caption = "Help";
 					DropDownPrint.Image = MenuButtonPrintClose.Image;
 					ButtonItemNew.Enabled = true;
 					ButtonItemOpen.Enabled = false;
@@ -165,15 +163,15 @@ namespace frmMain
 					break;
                 case 4:
 					DropDownPrint.Image = MenuButtonPrintClose.Image;
-					s = "Search Results";
+					caption = "Search Results";
 					ButtonItemNew.Enabled = false;
 					ButtonItemOpen.Enabled = false;
 					DropDownPrint.Enabled = false;
 					CaptionPaneTray.Select();
 					break;
 			}
-			DropDownPrint.Text = s;
-			SandBarMain.Text = s;
+			DropDownPrint.Text = caption;
+			SandBarMain.Text = caption;
 
 		}
 
@@ -182,7 +180,7 @@ namespace frmMain
 		/// the pending grid edit is also committed through the navigator. The browse command and
 		/// the splitter always follow the bar's visibility.
 		/// </summary>
-		private void RefreshPanelState(System.Object by, System.EventArgs ch)
+		private void RefreshPanelState(System.Object sender, System.EventArgs e)
 		{
 			if (!SandBarMain.Visible)
 			{
@@ -202,7 +200,7 @@ namespace frmMain
 			SplitterLeft.Visible = SandBarMain.Visible;
 		}
 
-		private void DoNothing(System.Object by, System.EventArgs ch)
+		private void DoNothing(System.Object sender, System.EventArgs e)
 		{
 		}
 
@@ -210,12 +208,12 @@ namespace frmMain
 		/// Runs at the start of each print job, so every preview or print starts from character 0.
 		/// Without this reset, a second preview would resume from where the last job stopped.
 		/// </summary>
-		private void ResetPrintPosition(System.Object by, System.Drawing.Printing.PrintEventArgs ch)
+		private void ResetPrintPosition(System.Object sender, System.Drawing.Printing.PrintEventArgs e)
 		{
 			Unit.FFirstCharOnPage = 0;
 		}
 
-		private void RefreshSearchBox(System.Object by, System.EventArgs ch)
+		private void RefreshSearchBox(System.Object sender, System.EventArgs e)
 		{
 			// When CheckBoxExportHeaders is checked, filter mode is switched off and locked. When
 			// it is cleared, filter mode is enabled and turned on.
@@ -229,9 +227,9 @@ namespace frmMain
 			ColumnSearchBox.EndUpdate();
 		}
 
-		private void SearchBoxKeyDown(System.Object by, System.Windows.Forms.KeyEventArgs ch)
+		private void SearchBoxKeyDown(System.Object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			if (ch.KeyCode == Keys.Enter)
+			if (e.KeyCode == Keys.Enter)
 				ApplySearchButton.PerformClick();
 		}
 
@@ -240,17 +238,16 @@ namespace frmMain
 		/// search locates one row in the first or second column, or searches the notes and
 		/// remembers the text so F3 can continue. An empty search box does nothing.
 		/// </summary>
-		private void RunSearch(System.Object by, System.EventArgs ch)
+		private void RunSearch(System.Object sender, System.EventArgs e)
 		{
-			bool Yes = true;
 			if (global::Borland.Delphi.System.Unit.CompareStrings(ColumnSearchBox.Text, "")!=0)
 			{
 				Cursor.Current = Cursors.WaitCursor;
-				int I;
-				string S = ColumnSearchBox.Text.Trim();
-				if (CheckBoxEditAutoSave.Checked == Yes)
+				int row;
+				string searchText = ColumnSearchBox.Text.Trim();
+				if (CheckBoxEditAutoSave.Checked)
 				{
-					ApplyColumnFilter(S, DictionaryGrid.Columns[(!FirstColumnRadio.Checked ? 1 : 0)].DataField );
+					ApplyColumnFilter(searchText, DictionaryGrid.Columns[(!FirstColumnRadio.Checked ? 1 : 0)].DataField );
 					if (this.LetterBar.Style == Infragistics.Win.UltraWinTabControl.UltraTabControlStyle.VisualStudio)
 						FillLetterBar();
 					Cursor.Current = Cursors.Default;
@@ -261,34 +258,34 @@ namespace frmMain
 					// afterwards, so the grid order the user sees does not change.
 					string OldSort = DictDataView.Sort;
 					global::frmMain.Unit.FirstColText = "";
-					if (FirstColumnRadio.Checked == Yes)
-						I = LocateWordRow(DictionaryGrid.Columns[0].DataField, S, CheckBoxExportHeaders.Checked);
-					else if (RadioButtonPrefix.Checked == Yes)
-						I = LocateWordRow(DictionaryGrid.Columns[1].DataField, S, CheckBoxExportHeaders.Checked);
+					if (FirstColumnRadio.Checked)
+						row = LocateWordRow(DictionaryGrid.Columns[0].DataField, searchText, CheckBoxExportHeaders.Checked);
+					else if (RadioButtonPrefix.Checked)
+						row = LocateWordRow(DictionaryGrid.Columns[1].DataField, searchText, CheckBoxExportHeaders.Checked);
 					else
 					{
 						global::frmMain.Unit.TextForSearch = "";
-						if (SearchNotesFromRow(S, CheckBoxExportHeaders.Checked, 0) == Yes )
+						if (SearchNotesFromRow(searchText, CheckBoxExportHeaders.Checked, 0))
 						{
 							// Stores the text for F3. WhoSentIt set to 1 means that later searches
 							// honour CheckBoxExportHeaders. The selection and clipboard searches
 							// set it to 0, which passes false instead.
-							global::frmMain.Unit.TextForSearch = S;
+							global::frmMain.Unit.TextForSearch = searchText;
 							global::frmMain.Unit.WhoSentIt = 1;
-							if (ColumnSearchBox.Items.IndexOf(S) == -1)
-								ColumnSearchBox.Items.Add(S);
+							if (ColumnSearchBox.Items.IndexOf(searchText) == -1)
+								ColumnSearchBox.Items.Add(searchText);
 						}
 						else
 							global::frmMsgBox.Unit.ShowMessage(0, global::frmMain.Unit.sProductName, "Word/Phrase not found", "The text your tried to find was not found.", 0);
 						Cursor.Current = Cursors.Default;
 						return;
 					}
-					if (I != -1)
+					if (row != -1)
 					{
-						if (this.ColumnSearchBox.Items.IndexOf(S) == -1)
-							this.ColumnSearchBox.Items.Add(S);
-						if (FirstColumnRadio.Checked == Yes )
-							DictionaryGrid.Row = I;
+						if (this.ColumnSearchBox.Items.IndexOf(searchText) == -1)
+							this.ColumnSearchBox.Items.Add(searchText);
+						if (FirstColumnRadio.Checked)
+							DictionaryGrid.Row = row;
 						else
 							DictionaryGrid.Row = this.FindRowByColumn(global::frmMain.Unit.FirstColText, DictionaryGrid.Columns[0].DataField);
 					}
@@ -301,13 +298,12 @@ namespace frmMain
 			}
 		}
 
-		private void UpdateSearchOptions(System.Object by, System.EventArgs ch)
+		private void UpdateSearchOptions(System.Object sender, System.EventArgs e)
 		{
-			bool Yes = true;
 			// The all-columns search cannot run in filter mode. If it was selected, the selection
 			// falls back to the first column.
 			AllColumnsRadio.Enabled = !CheckBoxEditAutoSave.Checked;
-			if ((AllColumnsRadio.Checked == Yes ) && (!AllColumnsRadio.Enabled))
+			if (AllColumnsRadio.Checked && (!AllColumnsRadio.Enabled))
 				FirstColumnRadio.PerformClick();
 			ColumnSearchBox.BeginUpdate();
 			ColumnSearchBox.Select();
@@ -319,35 +315,34 @@ namespace frmMain
 		/// Searches for the text selected in the definition editor, using the scope chosen by the
 		/// two command toggles. Nothing happens when the selection is empty or only whitespace.
 		/// </summary>
-		private void FindNextFromSelection(System.Object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void FindNextFromSelection(System.Object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
-			bool Yes = true;
-			int I;
-			string S = DefinitionEditor.SelectedText.Trim();
-			if (global::Borland.Delphi.System.Unit.CompareStrings(S, "")!=0)
+			int row;
+			string searchText = DefinitionEditor.SelectedText.Trim();
+			if (global::Borland.Delphi.System.Unit.CompareStrings(searchText, "")!=0)
 			{
 				Cursor.Current = Cursors.WaitCursor;
 				string OldSort = DictDataView.Sort;
 				global::frmMain.Unit.FirstColText = "";
-				if (CommandSearchOptions.Checked == Yes )
-					I = LocateWordRow(DictionaryGrid.Columns[0].DataField, S, false);
-				else if (CommandSearchReplace.Checked == Yes )
-					I = LocateWordRow(DictionaryGrid.Columns[1].DataField, S, false);
+				if (CommandSearchOptions.Checked)
+					row = LocateWordRow(DictionaryGrid.Columns[0].DataField, searchText, false);
+				else if (CommandSearchReplace.Checked)
+					row = LocateWordRow(DictionaryGrid.Columns[1].DataField, searchText, false);
 				else
 				{
 					global::frmMain.Unit.TextForSearch = "";
-					if (SearchNotesFromRow(S, false, 0) == Yes )
+					if (SearchNotesFromRow(searchText, false, 0))
 					{
-						global::frmMain.Unit.TextForSearch = S;
+						global::frmMain.Unit.TextForSearch = searchText;
 						global::frmMain.Unit.WhoSentIt = 0;
 					}
 					Cursor.Current = Cursors.Default;
 					return;
 				}
-				if (I != -1)
+				if (row != -1)
 				{
-					if (CommandSearchOptions.Checked == Yes ) 
-						DictionaryGrid.Row = I;
+					if (CommandSearchOptions.Checked) 
+						DictionaryGrid.Row = row;
 					else
 						DictionaryGrid.Row = this.FindRowByColumn(global::frmMain.Unit.FirstColText, DictionaryGrid.Columns[0].DataField);
 				}
@@ -357,19 +352,19 @@ namespace frmMain
 			}
 		}
 		
-		private void HandleFindShortcut(System.Object by, System.Windows.Forms.KeyEventArgs ch)
+		private void HandleFindShortcut(System.Object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			if (ch.KeyCode == Keys.F3 && global::Borland.Delphi.System.Unit.CompareStrings(global::frmMain.Unit.TextForSearch, "")!=0)
+			if (e.KeyCode == Keys.F3 && global::Borland.Delphi.System.Unit.CompareStrings(global::frmMain.Unit.TextForSearch, "")!=0)
 			{
 				Cursor.Current = Cursors.WaitCursor;
 				// The next search starts on the row after the current one. The search stops once
 				// that row is past DictDataView.Count.
-				int I = DictionaryGrid.Row + 1;
-				if (I <= DictDataView.Count)
+				int startRow = DictionaryGrid.Row + 1;
+				if (startRow <= DictDataView.Count)
 				{
 
 					if (global::frmMain.Unit.WhoSentIt == 1)
-						if (!SearchNotesFromRow(global::frmMain.Unit.TextForSearch, CheckBoxExportHeaders.Checked, I))
+						if (!SearchNotesFromRow(global::frmMain.Unit.TextForSearch, CheckBoxExportHeaders.Checked, startRow))
 						{
 							global::frmMsgBox.Unit.ShowMessage(1, global::frmMain.Unit.sProductName, "The search item was not found", "Top Dictionary has finished searching the dictionary. The search item was not found.", 0);
 							// Clearing the text ends the F3 chain, so the next F3 does nothing
@@ -377,7 +372,7 @@ namespace frmMain
 							global::frmMain.Unit.TextForSearch = "";
 						}
 					if (global::frmMain.Unit.WhoSentIt == 0)
-						if (!SearchNotesFromRow(global::frmMain.Unit.TextForSearch, false, I))
+						if (!SearchNotesFromRow(global::frmMain.Unit.TextForSearch, false, startRow))
 						{
 							global::frmMsgBox.Unit.ShowMessage(1, global::frmMain.Unit.sProductName, "The search item was not found", "Top Dictionary has finished searching the dictionary. The search item was not found.", 0);
 							global::frmMain.Unit.TextForSearch = "";
@@ -385,7 +380,7 @@ namespace frmMain
 					Cursor.Current = Cursors.Default; 
 				}
 			}
-			else if (ch.KeyCode == Keys.BrowserSearch || ch.KeyCode == Keys.Pause)
+			else if (e.KeyCode == Keys.BrowserSearch || e.KeyCode == Keys.Pause)
 			{
 				ComboEditFont.BeginUpdate();
 				ComboEditFont.Select();
@@ -394,89 +389,88 @@ namespace frmMain
 			}
 		}
 
-		private void OpenFindDialog(System.Object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void OpenFindDialog(System.Object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
 			DefinitionEditor.SelectionStart = 0;
 			DefinitionEditor.SelectionLength = 0;
-			frmFind.TFindForm I =new frmFind.TFindForm();
-			I.HelpFile = global::frmMain.Unit.TDEdition.HelpFile;
-			I.Show();
+			frmFind.TFindForm findForm =new frmFind.TFindForm();
+			findForm.HelpFile = global::frmMain.Unit.TDEdition.HelpFile;
+			findForm.Show();
 			FocusActiveControl();
 		}
 
-		private void CopyFirstColumn(System.Object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void CopyFirstColumn(System.Object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
-			int I = DictionaryGrid.Row;
+			int row = DictionaryGrid.Row;
 			// DictionaryGrid.Row is used directly as an index into DictDataView. This relies on
 			// the grid and the view sharing the same order.
-			string S = DictDataView[I].Row[0].ToString();
+			string text = DictDataView[row].Row[0].ToString();
 			// Copies the cell's text through the hidden rich text box, so the clipboard gets it in
 			// the grid column's font.
-			RichTextPreview.Text = S;
+			RichTextPreview.Text = text;
 			RichTextPreview.SelectAll();
 			RichTextPreview.SelectionFont = DictionaryGrid.Splits[0].DisplayColumns[0].Style.Font;
 			RichTextPreview.Copy();
 		}
 
-		private void CopySecondColumn(System.Object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void CopySecondColumn(System.Object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
-			int I = DictionaryGrid.Row;
-			string S = DictDataView[I].Row[1].ToString();
-			RichTextPreview.Text = S;
+			int row = DictionaryGrid.Row;
+			string text = DictDataView[row].Row[1].ToString();
+			RichTextPreview.Text = text;
 			RichTextPreview.SelectAll();
 			RichTextPreview.SelectionFont = DictionaryGrid.Splits[0].DisplayColumns[1].Style.Font;
 			RichTextPreview.Copy();
 		}
 
-		private void CopyRichTextSelection(System.Object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void CopyRichTextSelection(System.Object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
 			// Copies the whole definition, then restores the user's caret and selection.
 			// HideSelection stops the select-all from flickering on screen.
-			TRichTextBoxEx Temp = DefinitionEditor;
-			Temp.HideSelection = true;
-			int OldSelStart = Temp.SelectionStart;
-			int OldSelLength = Temp.SelectionLength;
-			Temp.SelectAll();
-			Temp.Copy();
-			Temp.SelectionStart = OldSelStart;
-			Temp.SelectionLength = OldSelLength;
-			Temp.HideSelection = false;
+			TRichTextBoxEx editor = DefinitionEditor;
+			editor.HideSelection = true;
+			int OldSelStart = editor.SelectionStart;
+			int OldSelLength = editor.SelectionLength;
+			editor.SelectAll();
+			editor.Copy();
+			editor.SelectionStart = OldSelStart;
+			editor.SelectionLength = OldSelLength;
+			editor.HideSelection = false;
 		}
 
-		private void UpdateFormattingButtons(System.Object by, System.EventArgs ch)
+		private void UpdateFormattingButtons(System.Object sender, System.EventArgs e)
 		{
-			bool Yes = true;
 			CommandSpeakWord.Enabled = global::Borland.Delphi.System.Unit.CompareStrings(DefinitionEditor.SelectedText, "")!=0;
 			CommandFontBigger.Enabled = CommandSpeakWord.Enabled;
 			// Formatting buttons are updated only in edit mode. SelectionFont is null when the
 			// selection mixes fonts, and in that case the font-based buttons are disabled and the
 			// font combos are cleared.
-			if ((Unit.EditMode == Yes))
+			if (Unit.EditMode)
 			{
 				CommandAlignRight.Enabled = CommandSpeakWord.Enabled;
 				// Under Mono SelectionFont follows the last length set (its field selection_length), not a
 				// mouse or keyboard selection. The field is set alone, on each selection change (the
 				// formatting commands read it too): setting SelectionLength moves the selection's anchor.
 				typeof(TextBoxBase).GetField("selection_length", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.SetValue(DefinitionEditor, DefinitionEditor.SelectionLength);
-				global::System.Drawing.Font TempFont = DefinitionEditor.SelectionFont;
-				CommandInsertTable.Enabled = TempFont != null;
+				global::System.Drawing.Font selectionFont = DefinitionEditor.SelectionFont;
+				CommandInsertTable.Enabled = selectionFont != null;
 				CommandInsertDate.Enabled = CommandInsertTable.Enabled;
 				CommandInsertLine.Enabled = CommandInsertTable.Enabled;
-				CommandInsertTable.Pressed = ((TempFont!=null ? 1 : 0) == 1) && TempFont.Bold;
-				CommandInsertDate.Pressed = ((TempFont != null ? 1 : 0) == 1) && TempFont.Underline;
-				CommandInsertLine.Pressed = ((TempFont != null ? 1 : 0) == 1) && TempFont.Italic;
+				CommandInsertTable.Pressed = ((selectionFont!=null ? 1 : 0) == 1) && selectionFont.Bold;
+				CommandInsertDate.Pressed = ((selectionFont != null ? 1 : 0) == 1) && selectionFont.Underline;
+				CommandInsertLine.Pressed = ((selectionFont != null ? 1 : 0) == 1) && selectionFont.Italic;
 				// A combo that is dropped down is left as it is, so a refresh does not overwrite
 				// the choice the user is making.
 				if (!ComboSearchScope.DroppedDown)
-					if (((TempFont!=null ? 1 : 0)) == 1)
-						SelectComboItem(TempFont.Name, ref ComboSearchScope);
+					if (((selectionFont!=null ? 1 : 0)) == 1)
+						SelectComboItem(selectionFont.Name, ref ComboSearchScope);
 					else
 						ComboSearchScope.SelectedIndex = -1;
 				if (!ComboPreviewFont.DroppedDown)
 				{
-					ComboPreviewFont.Enabled = TempFont != null;
-					if (TempFont != null)
-						SelectComboItem(Convert.ToInt64(Math.Round( TempFont.Size)).ToString(), ref ComboPreviewFont);
+					ComboPreviewFont.Enabled = selectionFont != null;
+					if (selectionFont != null)
+						SelectComboItem(Convert.ToInt64(Math.Round( selectionFont.Size)).ToString(), ref ComboPreviewFont);
 					else
 						ComboPreviewFont.SelectedIndex = -1;
 				}
@@ -487,58 +481,56 @@ namespace frmMain
 			}
 		}
 
-		private void ToggleBold(System.Object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void ToggleBold(System.Object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
-			bool Yes = true;
-			if (ComboSearchScope.Focused == Yes)
+			if (ComboSearchScope.Focused)
 				DefinitionEditor.Select();
-			FontStyle I;
+			FontStyle style;
 			// Removes the bold flag if it is set, and adds it if it is not. The other style flags
 			// are kept.
 			if (DefinitionEditor.SelectionFont.Bold)
-				I = DefinitionEditor.SelectionFont.Style ^ FontStyle.Bold;
+				style = DefinitionEditor.SelectionFont.Style ^ FontStyle.Bold;
 			else
-				I = DefinitionEditor.SelectionFont.Style | FontStyle.Bold;
+				style = DefinitionEditor.SelectionFont.Style | FontStyle.Bold;
 			// SelectionFont is null when the selection mixes fonts. That null makes the toggle
 			// throw.
-			DefinitionEditor.SelectionFont = new Font(DefinitionEditor.SelectionFont.Name, DefinitionEditor.SelectionFont.Size, I);
+			DefinitionEditor.SelectionFont = new Font(DefinitionEditor.SelectionFont.Name, DefinitionEditor.SelectionFont.Size, style);
 			CommandInsertTable.Pressed = DefinitionEditor.SelectionFont.Bold;
 		}
 
-		private void ToggleItalic(System.Object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void ToggleItalic(System.Object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
-			bool Yes = true;
-			if (ComboSearchScope.Focused == Yes)
+			if (ComboSearchScope.Focused)
 				DefinitionEditor.Select();
-			FontStyle I;
+			FontStyle style;
 			if (DefinitionEditor.SelectionFont.Italic)
-				I = DefinitionEditor.SelectionFont.Style ^ FontStyle.Italic;
+				style = DefinitionEditor.SelectionFont.Style ^ FontStyle.Italic;
 			else
-				I = DefinitionEditor.SelectionFont.Style | FontStyle.Italic;
-			DefinitionEditor.SelectionFont = new Font(DefinitionEditor.SelectionFont.Name, DefinitionEditor.SelectionFont.Size, I);
+				style = DefinitionEditor.SelectionFont.Style | FontStyle.Italic;
+			DefinitionEditor.SelectionFont = new Font(DefinitionEditor.SelectionFont.Name, DefinitionEditor.SelectionFont.Size, style);
 			CommandInsertLine.Pressed = DefinitionEditor.SelectionFont.Italic;
 		}
 
-		private void ToggleUnderline(System.Object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void ToggleUnderline(System.Object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
 			DefinitionEditor.Select();
-			FontStyle I;
+			FontStyle style;
 			if (DefinitionEditor.SelectionFont.Underline)
-				I = DefinitionEditor.SelectionFont.Style ^ FontStyle.Underline;
+				style = DefinitionEditor.SelectionFont.Style ^ FontStyle.Underline;
 			else
-				I = DefinitionEditor.SelectionFont.Style | FontStyle.Underline;
-			DefinitionEditor.SelectionFont = new Font(DefinitionEditor.SelectionFont.Name, DefinitionEditor.SelectionFont.Size, I);
+				style = DefinitionEditor.SelectionFont.Style | FontStyle.Underline;
+			DefinitionEditor.SelectionFont = new Font(DefinitionEditor.SelectionFont.Name, DefinitionEditor.SelectionFont.Size, style);
 			CommandInsertDate.Pressed = DefinitionEditor.SelectionFont.Underline;
 		}
 
-		private void ToggleBullets(System.Object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void ToggleBullets(System.Object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
 			// Flips the bullet state of the selection and keeps the button in step with it.
 			DefinitionEditor.SelectionBullet = DefinitionEditor.SelectionBullet == false ;
 			CommandInsertNote.Pressed = DefinitionEditor.SelectionBullet;
 		}
 
-		private void AlignLeft(System.Object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void AlignLeft(System.Object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
 			CommandInsertSymbol.Checked = false;
 			CommandInsertLink.Checked = false;
@@ -548,7 +540,7 @@ namespace frmMain
 			DefinitionEditor.SelectionAlignment = HorizontalAlignment.Left;
 		}
 
-		private void AlignCenter(System.Object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void AlignCenter(System.Object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
 			CommandInsertTime.Checked = false;
 			CommandInsertLink.Checked = false;
@@ -556,7 +548,7 @@ namespace frmMain
 			DefinitionEditor.SelectionAlignment = HorizontalAlignment.Center;
 		}
 
-		private void AlignRight(System.Object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void AlignRight(System.Object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
 			CommandInsertTime.Checked = false;
 			CommandInsertSymbol.Checked = false;
@@ -564,14 +556,14 @@ namespace frmMain
 			DefinitionEditor.SelectionAlignment = HorizontalAlignment.Right;
 		}
 
-		private void ApplyDialogFont(System.Object by, System.EventArgs ch)
+		private void ApplyDialogFont(System.Object sender, System.EventArgs e)
 		{
 			DefinitionEditor.SelectionFont = FontDialogPreview.Font;
 			DefinitionEditor.SelectionColor = FontDialogPreview.Color;
 			UpdateFormattingButtons(null, null);
 		}
 
-		private void ChooseFont(System.Object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void ChooseFont(System.Object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
 			FontDialogPreview.Font = DefinitionEditor.SelectionFont;
 			FontDialogPreview.Color = DefinitionEditor.SelectionColor;
@@ -583,35 +575,34 @@ namespace frmMain
 			}
 		}
 
-		private void FindNextFromInput(System.Object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void FindNextFromInput(System.Object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
-			bool Yes = true;
-			int I;
-			string S = GetClipboardText().Trim();
-			if (global::Borland.Delphi.System.Unit.CompareStrings(S, "")!=0)
+			int row;
+			string searchText = GetClipboardText().Trim();
+			if (global::Borland.Delphi.System.Unit.CompareStrings(searchText, "")!=0)
 			{
 				Cursor.Current = Cursors.WaitCursor;
 				String OldSort = DictDataView.Sort;
 				global::frmMain.Unit.FirstColText = "";
 				if (CommandSearchOptions.Checked == true)
-					I = LocateWordRow(DictionaryGrid.Columns[0].DataField, S, false);
+					row = LocateWordRow(DictionaryGrid.Columns[0].DataField, searchText, false);
 				else if (CommandSearchReplace.Checked == true)
-					I = LocateWordRow(DictionaryGrid.Columns[1].DataField, S, false);
+					row = LocateWordRow(DictionaryGrid.Columns[1].DataField, searchText, false);
 				else
 				{
 					global::frmMain.Unit.TextForSearch = "";
-					if (SearchNotesFromRow(S, false, 0) == true)
+					if (SearchNotesFromRow(searchText, false, 0) == true)
 					{
-						global::frmMain.Unit.TextForSearch = S;
+						global::frmMain.Unit.TextForSearch = searchText;
 						global::frmMain.Unit.WhoSentIt = 0;
 					}
 					Cursor.Current = Cursors.Default;
 					return;
 				}
-				if (I != -1)
+				if (row != -1)
 				{
-					if (CommandSearchOptions.Checked == Yes ) 
-						DictionaryGrid.Row = I;
+					if (CommandSearchOptions.Checked) 
+						DictionaryGrid.Row = row;
 					else
 						DictionaryGrid.Row = this.FindRowByColumn(global::frmMain.Unit.FirstColText, DictionaryGrid.Columns[0].DataField);
 				}
@@ -626,83 +617,82 @@ namespace frmMain
 		/// the newest bookmark takes its place. Otherwise the search starts at link 10 and moves
 		/// down to the highest hidden link, fills it in and shows it.
 		/// </summary>
-		private void AddBookmark(System.Object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void AddBookmark(System.Object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
-			bool Yes = true;
-			int I = DictionaryGrid.Row;
-			C1.Win.C1Command.C1CommandLinks CL;
-			string S = DictDataView[I].Row[0].ToString();
-			if (CommandPreviewPrint.Visible == Yes)
+			int index = DictionaryGrid.Row;
+			C1.Win.C1Command.C1CommandLinks links;
+			string word = DictDataView[index].Row[0].ToString();
+			if (CommandPreviewPrint.Visible)
 			{
 				ShiftCommandLinkTexts();
-				CommandPreviewPrint.Text = S;
-				LinkPreviewPrint.Text = S;
+				CommandPreviewPrint.Text = word;
+				LinkPreviewPrint.Text = word;
 			}
 			else
 			{
-				CL = MenuView.CommandLinks;
+				links = MenuView.CommandLinks;
 				// The loop stops before index 0, so link 0 is never used as a bookmark slot.
-				I = 10;
+				index = 10;
 				do
 				{
-					if (!CL[I].Visible)
+					if (!links[index].Visible)
 					{
-						CL[I].Command.Text = S;
-						CL[I].Text = S;
-						CL[I].Command.Visible = true;
-						CL[I].Delimiter = true;
-						// Slot 10 has no link after it. Reading CL[I + 1] here would go past the
+						links[index].Command.Text = word;
+						links[index].Text = word;
+						links[index].Command.Visible = true;
+						links[index].Delimiter = true;
+						// Slot 10 has no link after it. Reading links[index + 1] here would go past the
 						// last bookmark slot.
-						if (I == 10)
+						if (index == 10)
 							break;
 						// The delimiter moves to the newly shown link, so only one separator sits
 						// above the bookmark group.
-						CL[I + 1].Delimiter = false;
+						links[index + 1].Delimiter = false;
 						break;
 					}
-					I = I - 1;
-				} while (I != 0);
+					index = index - 1;
+				} while (index != 0);
 			}
 		}
 
-		private void GoToBookmark(System.Object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void GoToBookmark(System.Object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
-			int I;
-			C1.Win.C1Command.C1Command Temp = (C1.Win.C1Command.C1Command)by;
+			int row;
+			C1.Win.C1Command.C1Command bookmark = (C1.Win.C1Command.C1Command)sender;
 			// Bookmarks store the first-column word, not a row number. This lets them survive
 			// re-sorting, but they fail once the word is edited.
-			I = this.FindRowByColumn(Temp.Text, DictionaryGrid.Columns[0].DataField);
-			if (I > -1)
-				DictionaryGrid.Row = I;
+			row = this.FindRowByColumn(bookmark.Text, DictionaryGrid.Columns[0].DataField);
+			if (row > -1)
+				DictionaryGrid.Row = row;
 			else
 				global::frmMsgBox.Unit.ShowMessage(1, global::frmMain.Unit.sProductName, "The bookmark cannot be found", "The bookmarked word cannot be found. Maybe it is modified or deleted.", 0);
 
 		}
 
-		private void PasteText(System.Object by, System.EventArgs ch)
+		private void PasteText(System.Object sender, System.EventArgs e)
 		{
 			TextBoxPreviewFilter.Paste();
 		}
 
-		private void CopyTextOrAll(System.Object by, System.EventArgs ch)
+		private void CopyTextOrAll(System.Object sender, System.EventArgs e)
 		{
- 			TextBox Temp = TextBoxPreviewFilter;
-			if (global::Borland.Delphi.System.Unit.CompareStrings(Temp.SelectedText, "")!=0)
+ 			TextBox filterBox = TextBoxPreviewFilter;
+			if (global::Borland.Delphi.System.Unit.CompareStrings(filterBox.SelectedText, "")!=0)
 				TextBoxPreviewFilter.Copy();
 			else
 			{
 				// With no selection, the whole filter text is copied and the selection is then
 				// cleared.
-				Temp.HideSelection = true;
-				Temp.SelectAll();
-				Temp.Copy();
-				Temp.SelectionStart = 0;
-				Temp.SelectionLength = 0;
-				Temp.HideSelection = false;
+				filterBox.HideSelection = true;
+				filterBox.SelectAll();
+				filterBox.Copy();
+				filterBox.SelectionStart = 0;
+				filterBox.SelectionLength = 0;
+				filterBox.HideSelection = false;
 			}
 		}
 
-		private void ToggleSidePanel(System.Object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void ToggleSidePanel(System.Object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
 			// Releasing the button returns to tab 0. Pressing it shows the side bar and opens tab
 			// 2.
@@ -716,7 +706,7 @@ namespace frmMain
 			}
 		}
 
-		private void MarkPrintRequested(System.Object by, System.EventArgs ch)
+		private void MarkPrintRequested(System.Object sender, System.EventArgs e)
 		{
 			CurrentEditMode = 1;
 		}
@@ -725,22 +715,22 @@ namespace frmMain
 		/// Releases the formatting state that FormatRange built up while the pages were rendered.
 		/// It runs once per print job, after the last page.
 		/// </summary>
-		private void FinishPrintRange(System.Object by, System.Drawing.Printing.PrintEventArgs ch)
+		private void FinishPrintRange(System.Object sender, System.Drawing.Printing.PrintEventArgs e)
 		{
 			DefinitionEditor.FormatRangeDone();
 		}
 
-		private void PrintPageContent(System.Object by, System.Drawing.Printing.PrintPageEventArgs ch)
+		private void PrintPageContent(System.Object sender, System.Drawing.Printing.PrintPageEventArgs e)
 		{
 			// Renders the page that starts at FFirstCharOnPage and returns the index of the first
 			// character that did not fit. That index becomes the next page's start. Example: with
 			// TextLength 5000, if page one ends at 1800, the next page starts at 1800 and
 			// HasMorePages stays true until the returned index reaches 5000.
-			Unit.FFirstCharOnPage = DefinitionEditor.FormatRange(false, ch, Unit.FFirstCharOnPage, DefinitionEditor.TextLength);
-			ch.HasMorePages = Unit.FFirstCharOnPage < DefinitionEditor.TextLength;
+			Unit.FFirstCharOnPage = DefinitionEditor.FormatRange(false, e, Unit.FFirstCharOnPage, DefinitionEditor.TextLength);
+			e.HasMorePages = Unit.FFirstCharOnPage < DefinitionEditor.TextLength;
 		}
 
-		private void ShowPrintPreview(System.Object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void ShowPrintPreview(System.Object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
 			// The command is held pressed while the modal preview is open. It is released even if
 			// the preview fails, because the exception is caught here.
@@ -750,34 +740,32 @@ namespace frmMain
 				PrintDocumentMain.PrintController = new System.Drawing.Printing.PreviewPrintController();
 				PrintPreviewDialogMain.ShowDialog();
 			}
-			catch (System.Exception E)
+			catch (System.Exception ex)
 			{
-				global::Borland.Delphi.System.Unit.ExceptObject = E;
-				Exception Ex = E;
-				global::frmMsgBox.Unit.ShowMessage(0, global::frmMain.Unit.sProductName, "Error while trying to print", Ex.Message, 0);
+				global::Borland.Delphi.System.Unit.ExceptObject = ex;
+				global::frmMsgBox.Unit.ShowMessage(0, global::frmMain.Unit.sProductName, "Error while trying to print", ex.Message, 0);
 				global::Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 			CommandListenPronunciation.Pressed = false;
 			Application.DoEvents();
 		}
 
-		private void ShowPageSetup(System.Object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void ShowPageSetup(System.Object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
 			try
 			{
 				PageSetupDialogMain.ShowDialog();
 			}
-			catch (System.Exception E)
+			catch (System.Exception ex)
 			{
-				global::Borland.Delphi.System.Unit.ExceptObject = E;
-				Exception Ex = E;
-				global::frmMsgBox.Unit.ShowMessage(0, global::frmMain.Unit.sProductName, "Error occured while trying to print", Ex.Message, 0);
+				global::Borland.Delphi.System.Unit.ExceptObject = ex;
+				global::frmMsgBox.Unit.ShowMessage(0, global::frmMain.Unit.sProductName, "Error occured while trying to print", ex.Message, 0);
 				global::Borland.Delphi.System.Unit.ExceptObject = null;
 			}
 
 		}
 
-		private void PrintDocument(System.Object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void PrintDocument(System.Object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
 			CommandRecordPronunciation.Pressed = true;
 			if (PrintDialogMain.ShowDialog() == DialogResult.OK)
@@ -787,11 +775,10 @@ namespace frmMain
 					PrintDocumentMain.PrintController = new PrintControllerWithStatusDialog(new System.Drawing.Printing.StandardPrintController());
 					PrintDocumentMain.Print();
 				}
-				catch (System.Exception E)
+				catch (System.Exception ex)
 				{
-					global::Borland.Delphi.System.Unit.ExceptObject = E;
-					Exception Ex = E;
-					global::frmMsgBox.Unit.ShowMessage(0, global::frmMain.Unit.sProductName, "Error occured while trying to print", Ex.Message, 0);
+					global::Borland.Delphi.System.Unit.ExceptObject = ex;
+					global::frmMsgBox.Unit.ShowMessage(0, global::frmMain.Unit.sProductName, "Error occured while trying to print", ex.Message, 0);
 					global::Borland.Delphi.System.Unit.ExceptObject = null;
 				}
 			}
@@ -807,19 +794,19 @@ namespace frmMain
 			FocusActiveControl();
 		}
 
-		private void ShowIntro(System.Object by, C1.Win.C1Command.ClickEventArgs ch)
+		private void ShowIntro(System.Object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
-			frmIntro.TIntroForm I =new frmIntro.TIntroForm();
-			I.HelpIcon = LabelLinkPrint.Icon;
-			I.Text = I.Text + ": " + global::frmMain.Unit.TDEdition.Name;
-			I.ShowDialog();
+			frmIntro.TIntroForm introForm =new frmIntro.TIntroForm();
+			introForm.HelpIcon = LabelLinkPrint.Icon;
+			introForm.Text = introForm.Text + ": " + global::frmMain.Unit.TDEdition.Name;
+			introForm.ShowDialog();
 			// Close is called after the modal dialog returns, so the form's resources are freed.
-			I.Close();
+			introForm.Close();
 			Application.DoEvents();
 			FocusActiveControl();
 		}
 
-		private void ClickSidePanelButton(System.Object by, System.EventArgs ch)
+		private void ClickSidePanelButton(System.Object sender, System.EventArgs e)
 		{
 			CommandPreviewPrintAll.PerformClick();
 		}
