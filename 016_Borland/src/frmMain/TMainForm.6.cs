@@ -56,13 +56,13 @@ namespace frmMain
     internal void OnClipboardCheckTick(object sender, System.EventArgs e)
     {
       System.Windows.Forms.Application.DoEvents();
-      string S = GetClipboardText();
+      string clipboardText = GetClipboardText();
       // CommandFontSmaller follows the clipboard content only while in edit mode with a dictionary
       // open.
-      if ((Borland.Delphi.System.Unit.CompareStrings(S, "") != 0) && (Unit.EditMode == true) && (Borland.Delphi.System.Unit.CompareStrings(Unit.CurrDict, "") != 0))
+      if ((Borland.Delphi.System.Unit.CompareStrings(clipboardText, "") != 0) && (Unit.EditMode == true) && (Borland.Delphi.System.Unit.CompareStrings(Unit.CurrDict, "") != 0))
         CommandFontSmaller.Enabled = true;
       else if ((Unit.EditMode == true) && (Borland.Delphi.System.Unit.CompareStrings(Unit.CurrDict, "") != 0)) CommandFontSmaller.Enabled = false;
-      CommandSpellCheck.Enabled = Borland.Delphi.System.Unit.CompareStrings(S, "") != 0;
+      CommandSpellCheck.Enabled = Borland.Delphi.System.Unit.CompareStrings(clipboardText, "") != 0;
       if (IsHotkeyEnabled == false) IsHotkeyEnabled = true;
       else if (ZoomLevel != 0)
       {
@@ -72,16 +72,16 @@ namespace frmMain
         if ((ZoomLevel != 1) || (Unit.MainForm.WindowState == System.Windows.Forms.FormWindowState.Minimized) || (NotifyIconTray.Visible && (WasMaximized == false)))
         {
           ClipboardNotifier.Uninstall();
-          object TObject_1 = ClipboardNotifier;
-          Borland.Vcl.SysUtils.Unit.FreeAndNil( ref TObject_1 );
-          ClipboardNotifier = TObject_1 as vbAccelerator.Components.Clipboard.ClipboardChangeNotifier;
+          object notifier = ClipboardNotifier;
+          Borland.Vcl.SysUtils.Unit.FreeAndNil( ref notifier );
+          ClipboardNotifier = notifier as vbAccelerator.Components.Clipboard.ClipboardChangeNotifier;
           TimerAutoHide.Start();
           if ((IsClipboardWatching == false) && (Borland.Delphi.System.Unit.CompareStrings(Unit.CurrDict, "") != 0) && (IsMinimizedToTray == false))
-            if (Borland.Delphi.System.Unit.CompareStrings(S, "") != 0)
-              if ((Borland.Delphi.System.Unit.CompareStrings(PendingText, "") == 0) || (Borland.Delphi.System.Unit.CompareStrings(PendingText, S) != 0))
+            if (Borland.Delphi.System.Unit.CompareStrings(clipboardText, "") != 0)
+              if ((Borland.Delphi.System.Unit.CompareStrings(PendingText, "") == 0) || (Borland.Delphi.System.Unit.CompareStrings(PendingText, clipboardText) != 0))
               {
-                PendingText = S;
-                LookupWord(S);
+                PendingText = clipboardText;
+                LookupWord(clipboardText);
               }
               else PendingText = "";
             else PendingText = "";
@@ -140,51 +140,51 @@ namespace frmMain
     internal void RefreshColumnHeaders()
     {
       System.Drawing.Font curFont;
-      var DictsList_f0 = DictionaryGrid;
-      System.Drawing.FontFamily fs; System.Drawing.FontStyle ft;
-      string S = DictsList_f0.Columns[0].DataField;
-      BindingSearchText = new System.Windows.Forms.Binding("Text", DictDataView, S);
+      var grid = DictionaryGrid;
+      System.Drawing.FontFamily headingFamily; System.Drawing.FontStyle headingStyle;
+      string dataField = grid.Columns[0].DataField;
+      BindingSearchText = new System.Windows.Forms.Binding("Text", DictDataView, dataField);
       TextBoxFilter.DataBindings.Add(BindingSearchText);
-      TextBoxFilter.Font = DictsList_f0.Splits[0].DisplayColumns[0].Style.Font;
+      TextBoxFilter.Font = grid.Splits[0].DisplayColumns[0].Style.Font;
       curFont = new System.Drawing.Font(TextBoxFilter.Font.FontFamily, TextBoxFilter.Font.Size);
       LabelPronunciation.Font = curFont;
-      fs = DictsList_f0.Splits[0].DisplayColumns[0].HeadingStyle.Font.FontFamily;
-      ft = DictsList_f0.Splits[0].DisplayColumns[0].HeadingStyle.Font.Style;
-      float x = DictsList_f0.Splits[0].DisplayColumns[0].HeadingStyle.Font.Size;
+      headingFamily = grid.Splits[0].DisplayColumns[0].HeadingStyle.Font.FontFamily;
+      headingStyle = grid.Splits[0].DisplayColumns[0].HeadingStyle.Font.Style;
+      float headingSize = grid.Splits[0].DisplayColumns[0].HeadingStyle.Font.Size;
       // Field labels always use 9 pt bold in the heading's font family, whatever the heading size.
-      curFont = new System.Drawing.Font(fs, 9f, ft | System.Drawing.FontStyle.Bold);
+      curFont = new System.Drawing.Font(headingFamily, 9f, headingStyle | System.Drawing.FontStyle.Bold);
       LabelWord.Font = curFont;
-      curFont = new System.Drawing.Font(fs, x, ft);
+      curFont = new System.Drawing.Font(headingFamily, headingSize, headingStyle);
       LabelFilter.Font = curFont;
       // The view is sorted on the first column so that FindRowByColumn and the letter scan in
       // LocateWordRow work without re-sorting.
-      DictDataView.Sort = S + " ASC";
+      DictDataView.Sort = dataField + " ASC";
       Borland.Delphi.System.TObjectHelper.Free(BindingSearchText);
       if (DictionaryGrid.Columns.Count == 2)
       {
-        S = DictsList_f0.Columns[1].DataField;
-        BindingSearchText = new System.Windows.Forms.Binding("Text", DictDataView, S);
+        dataField = grid.Columns[1].DataField;
+        BindingSearchText = new System.Windows.Forms.Binding("Text", DictDataView, dataField);
         TextBoxOptionsPath.DataBindings.Add(BindingSearchText);
-        TextBoxOptionsPath.Font = DictsList_f0.Splits[0].DisplayColumns[1].Style.Font;
+        TextBoxOptionsPath.Font = grid.Splits[0].DisplayColumns[1].Style.Font;
         curFont = new System.Drawing.Font(TextBoxOptionsPath.Font.FontFamily, TextBoxOptionsPath.Font.Size);
         EditCountLabel.Font = curFont;
-        fs = DictsList_f0.Splits[0].DisplayColumns[1].HeadingStyle.Font.FontFamily;
-        ft = DictsList_f0.Splits[0].DisplayColumns[1].HeadingStyle.Font.Style;
-        x =  DictsList_f0.Splits[0].DisplayColumns[1].HeadingStyle.Font.Size;
-        curFont = new System.Drawing.Font(fs, 9f, ft | System.Drawing.FontStyle.Bold);
+        headingFamily = grid.Splits[0].DisplayColumns[1].HeadingStyle.Font.FontFamily;
+        headingStyle = grid.Splits[0].DisplayColumns[1].HeadingStyle.Font.Style;
+        headingSize =  grid.Splits[0].DisplayColumns[1].HeadingStyle.Font.Size;
+        curFont = new System.Drawing.Font(headingFamily, 9f, headingStyle | System.Drawing.FontStyle.Bold);
         EditTitleLabel.Font = curFont;
-        curFont = new System.Drawing.Font(fs, x, ft);
+        curFont = new System.Drawing.Font(headingFamily, headingSize, headingStyle);
         LabelCount.Font = curFont;
         Borland.Delphi.System.TObjectHelper.Free(BindingSearchText);
       }
-      LabelWord.Text = DictsList_f0.Columns[0].Caption + ":";
+      LabelWord.Text = grid.Columns[0].Caption + ":";
       LabelFilter.Text = LabelWord.Text;
-      CommandSearchOptions.Text = "Find in &" + DictsList_f0.Columns[0].Caption;
+      CommandSearchOptions.Text = "Find in &" + grid.Columns[0].Caption;
       LinkSearchOptions.Text = CommandSearchOptions.Text;
-      CommandFormatUnderline.Text = "Copy &" + DictsList_f0.Columns[0].Caption;
+      CommandFormatUnderline.Text = "Copy &" + grid.Columns[0].Caption;
       LinkDictionaryExport.Text = CommandFormatUnderline.Text;
-      FirstColumnRadio.Text = DictsList_f0.Columns[0].Caption;
-      ToolTipMain.SetToolTip(FirstColumnRadio, "Perform search in " + DictsList_f0.Columns[0].Caption);
+      FirstColumnRadio.Text = grid.Columns[0].Caption;
+      ToolTipMain.SetToolTip(FirstColumnRadio, "Perform search in " + grid.Columns[0].Caption);
       MenuItemNotifyOpen.Text = CommandFormatUnderline.Text;
       // Clicking the first-column search command makes it the active search target after each
       // reload.
@@ -202,21 +202,21 @@ namespace frmMain
         // 48 and 28 are the bottom panel heights for the two-row and one-row field layouts; the
         // Top and Height values below must match them.
         GradientPanelBottom.Height = 48;
-        EditTitleLabel.Text = DictsList_f0.Columns[1].Caption + ":";
+        EditTitleLabel.Text = grid.Columns[1].Caption + ":";
         LabelCount.Text = EditTitleLabel.Text;
-        CommandSearchReplace.Text = "Find in &" + DictsList_f0.Columns[1].Caption;
+        CommandSearchReplace.Text = "Find in &" + grid.Columns[1].Caption;
         LinkSearchReplace.Text = CommandSearchReplace.Text;
-        CommandAlignLeft.Text = "Copy &" + DictsList_f0.Columns[1].Caption;
+        CommandAlignLeft.Text = "Copy &" + grid.Columns[1].Caption;
         MenuItemNotifyClose.Text = CommandAlignLeft.Text;
         LinkDictionaryImport.Text = CommandAlignLeft.Text;
-        RadioButtonPrefix.Text = DictsList_f0.Columns[1].Caption;
+        RadioButtonPrefix.Text = grid.Columns[1].Caption;
         LabelWord.Top = 8;
         LabelPronunciation.Top = LabelWord.Top + 1;
         EditCountLabel.Top = EditTitleLabel.Top + 1;
         ButtonPrintCancel.Top = 4;
         AllColumnsRadio.Top = 64;
         GroupBoxSettings.Height = 104;
-        ToolTipMain.SetToolTip(RadioButtonPrefix, "Perform search in " + DictsList_f0.Columns[1].Caption);
+        ToolTipMain.SetToolTip(RadioButtonPrefix, "Perform search in " + grid.Columns[1].Caption);
       }
       else
       {
@@ -244,8 +244,8 @@ namespace frmMain
     /// </summary>
     internal void UpdateFavoriteButtons()
     {
-      System.Windows.Forms.ListView tmpList = lstvFavorites;
-      if (tmpList.Items.Count == 0)
+      System.Windows.Forms.ListView list = lstvFavorites;
+      if (list.Items.Count == 0)
       {
         ButtonCancelEdit.Enabled = false;
         ButtonAddWord.Enabled = false;
@@ -265,10 +265,10 @@ namespace frmMain
         NewFavoriteEditor.Enabled = true;
         FavoriteTitleEditor.Enabled = true;
         // With items present but none focused, the button states are left as they were.
-        if ((object)tmpList.FocusedItem != null)
+        if ((object)list.FocusedItem != null)
         {
-          NewFavoriteEditor.Text = tmpList.FocusedItem.Text;
-          FavoriteTitleEditor.Text = tmpList.FocusedItem.SubItems[1].Text;
+          NewFavoriteEditor.Text = list.FocusedItem.Text;
+          FavoriteTitleEditor.Text = list.FocusedItem.SubItems[1].Text;
           if (lstvFavorites.FocusedItem.Index == 0)
           {
             ButtonAddWord.Enabled = false;
@@ -291,97 +291,97 @@ namespace frmMain
 
     internal void ApplyFavoriteEdits()
     {
-      System.Windows.Forms.ListView tmpList = lstvFavorites;
+      System.Windows.Forms.ListView list = lstvFavorites;
       // Edits are written back only to the focused item; with no list items or no focus, they are
       // discarded.
-      if ((tmpList.Items.Count != 0) && (object)tmpList.FocusedItem != null)
+      if ((list.Items.Count != 0) && (object)list.FocusedItem != null)
       {
-        tmpList.FocusedItem.Text = NewFavoriteEditor.Text;
-        tmpList.FocusedItem.SubItems[1].Text = FavoriteTitleEditor.Text;
+        list.FocusedItem.Text = NewFavoriteEditor.Text;
+        list.FocusedItem.SubItems[1].Text = FavoriteTitleEditor.Text;
       }
     }
 
     /// <summary>
-    /// Returns the view row that best matches UpperLower in column WhereShall, or -1. When
-    /// AreaOption is false, both sides are lower-cased and an exact hit is tried first. Otherwise,
+    /// Returns the view row that best matches searchText in the given column, or -1. When
+    /// caseSensitive is false, both sides are lower-cased and an exact hit is tried first. Otherwise,
     /// or if that misses, rows sharing the first character are scored.
     /// </summary>
-    internal int LocateWordRow(string WhereShall, string UpperLower, bool AreaOption)
+    internal int LocateWordRow(string column, string searchText, bool caseSensitive)
     {
-      EnabledState tmpState = new EnabledState();
-      tmpState.Enabled = AreaOption;
-      int RetVal = -1;
+      EnabledState searchState = new EnabledState();
+      searchState.Enabled = caseSensitive;
+      int foundRow = -1;
       int BestScore = 0;
       int BestRow = 0;
       // An empty search string never matches and returns -1.
-      if (Borland.Delphi.System.Unit.CompareStrings(UpperLower, "") != 0)
+      if (Borland.Delphi.System.Unit.CompareStrings(searchText, "") != 0)
       {
         bool NeedScan = true;
-        char LastChars;
-        if (tmpState.Enabled == false)
+        char cachedCharacter;
+        if (searchState.Enabled == false)
         {
-          LastChars = char.ToLower(CurrentSearch.Character);
-          UpperLower = Borland.Vcl.SysUtils.Unit.LowerCase(UpperLower);
-          int tmpPos = FindRowByColumn(UpperLower, WhereShall);
-          if (tmpPos != -1)
+          cachedCharacter = char.ToLower(CurrentSearch.Character);
+          searchText = Borland.Vcl.SysUtils.Unit.LowerCase(searchText);
+          int exactRow = FindRowByColumn(searchText, column);
+          if (exactRow != -1)
           {
             // The row of a one-character search is cached in CurrentSearch outside edit mode. A
             // later search starting with the same letter can then begin its scan there.
-            if ((Unit.EditMode == false) && (UpperLower.Length == 1))
+            if ((Unit.EditMode == false) && (searchText.Length == 1))
             {
-              CurrentSearch.Character = UpperLower[0];
+              CurrentSearch.Character = searchText[0];
               CurrentSearch.Position = BestRow;
             }
-            RetVal = tmpPos;
-            Unit.FirstColText = DictDataView[tmpPos].Row[0].ToString();
+            foundRow = exactRow;
+            Unit.FirstColText = DictDataView[exactRow].Row[0].ToString();
             NeedScan = false;
           }
         }
-        else LastChars = CurrentSearch.Character;
+        else cachedCharacter = CurrentSearch.Character;
         if (NeedScan == true)
         {
           int StartRow;
           // The cached row is reused only when the first letter is unchanged and a row was cached
           // (I > -1). Otherwise the scan starts at the exact row for that letter, or at row 0.
-          if ((Unit.EditMode == false) && (LastChars == UpperLower[0]) && (CurrentSearch.Position > -1))
+          if ((Unit.EditMode == false) && (cachedCharacter == searchText[0]) && (CurrentSearch.Position > -1))
             StartRow = CurrentSearch.Position;
           else
           {
-            StartRow = FindRowByColumn(UpperLower[0].ToString(), WhereShall);
+            StartRow = FindRowByColumn(searchText[0].ToString(), column);
             if (StartRow == -1) StartRow = 0;
           }
-          int tmpIndex;
-          System.Data.DataRowView MyDataRow;
-          string SidE;
-          System.Data.DataView tmpGefView = this.DictDataView;
-          tmpIndex = StartRow;
-          int for2End = tmpGefView.Count - 1;
-          if (for2End >= tmpIndex)
+          int row;
+          System.Data.DataRowView dataRow;
+          string cellText;
+          System.Data.DataView view = this.DictDataView;
+          row = StartRow;
+          int rowLimit = view.Count - 1;
+          if (rowLimit >= row)
           {
-            for2End++;
+            rowLimit++;
             do
             {
-              MyDataRow = tmpGefView[tmpIndex];
-              SidE = MyDataRow[WhereShall] as string;
-              if (tmpState.Enabled == false) SidE = Borland.Vcl.SysUtils.Unit.LowerCase(SidE);
-              if (Borland.Delphi.System.Unit.CompareStrings(SidE, "") != 0)
+              dataRow = view[row];
+              cellText = dataRow[column] as string;
+              if (searchState.Enabled == false) cellText = Borland.Vcl.SysUtils.Unit.LowerCase(cellText);
+              if (Borland.Delphi.System.Unit.CompareStrings(cellText, "") != 0)
               {
                 // The scan stops once a match has been scored and the first character changes.
                 // Because the view is sorted on the column, no later row can share the letter.
-                if ((BestScore > 0) && (UpperLower[0] != SidE[0]))
+                if ((BestScore > 0) && (searchText[0] != cellText[0]))
                 {
                   break;
                 }
-                if (UpperLower[0] == SidE[0])
+                if (searchText[0] == cellText[0])
                 {
-                  SidE = Borland.Vcl.SysUtils.Unit.Trim(SidE);
-                  int Score = MatchScore(ref tmpState, UpperLower, SidE);
+                  cellText = Borland.Vcl.SysUtils.Unit.Trim(cellText);
+                  int Score = MatchScore(ref searchState, searchText, cellText);
                   // A strictly higher score replaces the best row, so on equal scores the earliest
                   // row wins.
                   if ((BestScore == 0) || (BestScore < Score))
                   {
                     BestScore = Score;
-                    BestRow = tmpIndex;
+                    BestRow = row;
                   }
                   // A score of 100 ends the scan at once, since no row can score higher.
                   if (BestScore == 100)
@@ -390,92 +390,92 @@ namespace frmMain
                   }
                 }
               }
-              tmpIndex++;
-            } while (tmpIndex != for2End);
+              row++;
+            } while (row != rowLimit);
           }
-          // No scored row means no match; RetVal stays -1.
+          // No scored row means no match; foundRow stays -1.
           if (BestScore > 0)
           {
             if (Unit.EditMode == false)
-              if (UpperLower.Length == 1)
+              if (searchText.Length == 1)
               {
-                CurrentSearch.Character = UpperLower[0];
+                CurrentSearch.Character = searchText[0];
                 CurrentSearch.Position = BestRow;
               }
-            RetVal = BestRow;
+            foundRow = BestRow;
             Unit.FirstColText = DictDataView[BestRow].Row[0].ToString();
           }
-          else RetVal = -1;
+          else foundRow = -1;
         }
       }
-      return RetVal;
+      return foundRow;
     }
 
     /// <summary>
-    /// Scans the definitions (column "c") from FirstRow onward for the text WhereShall,
-    /// case-insensitively when AreaOption is false. Returns true and selects the first hit. Returns
+    /// Scans the definitions (column "c") from FirstRow onward for the text searchText,
+    /// case-insensitively when caseSensitive is false. Returns true and selects the first hit. Returns
     /// false when nothing matches or the wait window is closed.
     /// </summary>
-    internal bool SearchNotesFromRow(string WhereShall, bool AreaOption, int FirstRow)
+    internal bool SearchNotesFromRow(string searchText, bool caseSensitive, int FirstRow)
     {
-      string tmpData;
-      int tmpIndex;
-      bool Result = false;
-      System.Data.DataRowView MyDataRow;
-      if (AreaOption == false) WhereShall = Borland.Vcl.SysUtils.Unit.LowerCase(WhereShall);
-      frmWait.TWaitForm tmpWaitForm = new frmWait.TWaitForm();
-      tmpWaitForm.Show();
-      System.Data.DataView tmpGefView = this.DictDataView;
-      int for2Start = FirstRow;
-      int for2End = tmpGefView.Count - 1;
-      if (for2End >= for2Start)
+      string definition;
+      int position;
+      bool found = false;
+      System.Data.DataRowView dataRow;
+      if (caseSensitive == false) searchText = Borland.Vcl.SysUtils.Unit.LowerCase(searchText);
+      frmWait.TWaitForm waitForm = new frmWait.TWaitForm();
+      waitForm.Show();
+      System.Data.DataView view = this.DictDataView;
+      int row = FirstRow;
+      int rowLimit = view.Count - 1;
+      if (rowLimit >= row)
       {
-        for2End++;
+        rowLimit++;
         do
         {
           // DoEvents keeps the wait window responsive. Closing it is the only way to cancel the
           // scan, and it is checked on every row.
           System.Windows.Forms.Application.DoEvents();
-          if (tmpWaitForm.Visible == false)
+          if (waitForm.Visible == false)
           {
             RichTextPreview.Clear();
             return false;
           }
-          MyDataRow = tmpGefView[for2Start];
-          tmpData = ExpandDictionaryText(MyDataRow["c"] as byte[]);
+          dataRow = view[row];
+          definition = ExpandDictionaryText(dataRow["c"] as byte[]);
           // Text starting with '{' is loaded as RTF, so that Text yields the plain words without
           // markup. Other text is used as it is.
-          if (tmpData.Length == 0 || tmpData[0] != '{') RichTextPreview.Text = tmpData;
-          else RichTextPreview.Rtf = tmpData;
-          tmpData = RichTextPreview.Text;
-          if (AreaOption == false) tmpData = Borland.Vcl.SysUtils.Unit.LowerCase(tmpData);
-          Result = Borland.Delphi.System.Unit.Pos(WhereShall, tmpData) > 0;
-          if (Result == true)
+          if (definition.Length == 0 || definition[0] != '{') RichTextPreview.Text = definition;
+          else RichTextPreview.Rtf = definition;
+          definition = RichTextPreview.Text;
+          if (caseSensitive == false) definition = Borland.Vcl.SysUtils.Unit.LowerCase(definition);
+          found = Borland.Delphi.System.Unit.Pos(searchText, definition) > 0;
+          if (found == true)
           {
             break;
           }
-          for2Start++;
-        } while (for2Start != for2End);
+          row++;
+        } while (row != rowLimit);
       }
-      tmpWaitForm.Close();
-      // After the break, for2Start still holds the matching row. When nothing matched, it has run
+      waitForm.Close();
+      // After the break, row still holds the matching row. When nothing matched, it has run
       // past the last row and is not used.
-      if (Result == true)
+      if (found == true)
       {
         // The row is selected first so that DefinitionEditor shows the matching definition before
         // Find looks for the word in it.
-        DictionaryGrid.Row = for2Start;
-        tmpIndex = DefinitionEditor.Find(WhereShall);
-        if (tmpIndex != -1)
+        DictionaryGrid.Row = row;
+        position = DefinitionEditor.Find(searchText);
+        if (position != -1)
         {
-          DefinitionEditor.SelectionStart = tmpIndex;
-          DefinitionEditor.SelectionLength = WhereShall.Length;
+          DefinitionEditor.SelectionStart = position;
+          DefinitionEditor.SelectionLength = searchText.Length;
         }
       }
       // The preview control only serves as an RTF-to-text converter, so it is emptied on both exit
       // paths.
       RichTextPreview.Clear();
-      return Result;
+      return found;
     }
 
     /// <summary>
@@ -484,31 +484,29 @@ namespace frmMain
     /// </summary>
     internal void LoadFontFamilies()
     {
-      bool DoIt = true;
       ComboSearchScope.BeginUpdate();
       try
       {
         ComboSearchScope.Items.Clear();
         int i;
-        System.Drawing.Text.InstalledFontCollection MyInst = new System.Drawing.Text.InstalledFontCollection();
-        int x = 0;
-        int for2End;
-        System.Drawing.FontFamily[] tmpFontFamils = MyInst.Families;
-        for2End = tmpFontFamils == null ? -1 : tmpFontFamils.Length - 1;
-        i = x;
-        if (for2End >= i)
+        System.Drawing.Text.InstalledFontCollection installedFonts = new System.Drawing.Text.InstalledFontCollection();
+        int familyLimit;
+        System.Drawing.FontFamily[] families = installedFonts.Families;
+        familyLimit = families == null ? -1 : families.Length - 1;
+        i = 0;
+        if (familyLimit >= i)
         {
-          for2End++;
+          familyLimit++;
           do
           {
-            if (MyInst.Families[i].IsStyleAvailable(System.Drawing.FontStyle.Regular) == DoIt)
-              if (MyInst.Families[i].IsStyleAvailable(System.Drawing.FontStyle.Bold) == DoIt)
-                if (MyInst.Families[i].IsStyleAvailable(System.Drawing.FontStyle.Italic) == DoIt)
-                  if (MyInst.Families[i].IsStyleAvailable(System.Drawing.FontStyle.Underline) == DoIt)
-                    if (MyInst.Families[i].IsStyleAvailable(System.Drawing.FontStyle.Strikeout) == DoIt)
-                      ComboSearchScope.Items.Add(MyInst.Families[i].Name);
+            if (installedFonts.Families[i].IsStyleAvailable(System.Drawing.FontStyle.Regular))
+              if (installedFonts.Families[i].IsStyleAvailable(System.Drawing.FontStyle.Bold))
+                if (installedFonts.Families[i].IsStyleAvailable(System.Drawing.FontStyle.Italic))
+                  if (installedFonts.Families[i].IsStyleAvailable(System.Drawing.FontStyle.Underline))
+                    if (installedFonts.Families[i].IsStyleAvailable(System.Drawing.FontStyle.Strikeout))
+                      ComboSearchScope.Items.Add(installedFonts.Families[i].Name);
             i++;
-          } while (i != for2End);
+          } while (i != familyLimit);
         }
       }
       finally
@@ -524,40 +522,40 @@ namespace frmMain
     /// </summary>
     internal string GetClipboardText()
     {
-      System.Windows.Forms.IDataObject iData = System.Windows.Forms.Clipboard.GetDataObject();
-      if (iData != null && iData.GetDataPresent(System.Windows.Forms.DataFormats.Text)) return iData.GetData(System.Windows.Forms.DataFormats.Text) as string;
+      System.Windows.Forms.IDataObject data = System.Windows.Forms.Clipboard.GetDataObject();
+      if (data != null && data.GetDataPresent(System.Windows.Forms.DataFormats.Text)) return data.GetData(System.Windows.Forms.DataFormats.Text) as string;
       else return "";
     }
 
-    internal int FindRowByColumn(string SearchValue, string WhereShall)
+    internal int FindRowByColumn(string SearchValue, string column)
     {
-      System.Data.DataView tmpGefView = this.DictDataView;
-      object tmpValue = new object();
-      tmpValue = SearchValue;
+      System.Data.DataView view = this.DictDataView;
+      object key = new object();
+      key = SearchValue;
       // DataView.Find searches only on the current sort key, so the view must be sorted on the
       // searched column. The sort is reassigned only when it differs, because each assignment
       // rebuilds the view's index.
-      if (Borland.Delphi.System.Unit.CompareStrings(tmpGefView.Sort, WhereShall + " ASC") != 0) tmpGefView.Sort = WhereShall + " ASC";
+      if (Borland.Delphi.System.Unit.CompareStrings(view.Sort, column + " ASC") != 0) view.Sort = column + " ASC";
       // Find matches the whole key value and returns -1 when no row equals it.
-      int Result = tmpGefView.Find(tmpValue);
+      int Result = view.Find(key);
       return Result;
     }
 
     /// <summary>
-    /// Filters the view to rows whose WhereShall value starts with SearchValue, then shows the
+    /// Filters the view to rows whose column value starts with SearchValue, then shows the
     /// cancel-filter window. A null value filters on an empty prefix, which matches every non-null
     /// value.
     /// </summary>
-    internal void ApplyColumnFilter(string SearchValue, string WhereShall)
+    internal void ApplyColumnFilter(string SearchValue, string column)
     {
       // Wrapping [, ], * and % in brackets makes DataView LIKE match them literally, and the
       // trailing * turns the filter into a prefix match. For example, "a*b" becomes the pattern
       // 'a[*]b*'.
-      string tmpValue = System.Text.RegularExpressions.Regex.Replace(SearchValue ?? "", @"[\[\]\*%]", "[$0]");
+      string escapedValue = System.Text.RegularExpressions.Regex.Replace(SearchValue ?? "", @"[\[\]\*%]", "[$0]");
       // QuotedStr doubles any embedded single quote, so a word such as o'clock still gives a valid
       // filter expression.
-      string tmpFilter = WhereShall + " LIKE " + Borland.Vcl.SysUtils.Unit.QuotedStr(tmpValue + "*", '\'');
-      DictDataView.RowFilter = tmpFilter;
+      string filter = column + " LIKE " + Borland.Vcl.SysUtils.Unit.QuotedStr(escapedValue + "*", '\'');
+      DictDataView.RowFilter = filter;
       if (frmCancelFilter.Unit.CancelForm == null) frmCancelFilter.Unit.ShowDialog();
       else frmCancelFilter.Unit.CancelForm.Show();
     }
@@ -567,23 +565,23 @@ namespace frmMain
     /// </summary>
     internal void FillFontSizes()
     {
-      System.Windows.Forms.ComboBox.ObjectCollection tmpItems = ComboPreviewFont.Items;
-      tmpItems.Add("8");
-      tmpItems.Add("9");
-      tmpItems.Add("10");
-      tmpItems.Add("11");
-      tmpItems.Add("12");
-      tmpItems.Add("14");
-      tmpItems.Add("16");
-      tmpItems.Add("18");
-      tmpItems.Add("20");
-      tmpItems.Add("22");
-      tmpItems.Add("24");
-      tmpItems.Add("26");
-      tmpItems.Add("28");
-      tmpItems.Add("36");
-      tmpItems.Add("48");
-      tmpItems.Add("72");
+      System.Windows.Forms.ComboBox.ObjectCollection sizes = ComboPreviewFont.Items;
+      sizes.Add("8");
+      sizes.Add("9");
+      sizes.Add("10");
+      sizes.Add("11");
+      sizes.Add("12");
+      sizes.Add("14");
+      sizes.Add("16");
+      sizes.Add("18");
+      sizes.Add("20");
+      sizes.Add("22");
+      sizes.Add("24");
+      sizes.Add("26");
+      sizes.Add("28");
+      sizes.Add("36");
+      sizes.Add("48");
+      sizes.Add("72");
     }
 
     /// <summary>
@@ -592,11 +590,10 @@ namespace frmMain
     /// </summary>
     internal void HideCommandLinks()
     {
-      bool DoIt = true;
       int i = 10;
       do
       {
-        if ((MenuView.CommandLinks[i].Visible) != DoIt)
+        if (!MenuView.CommandLinks[i].Visible)
         {
           break;
         }
@@ -612,20 +609,20 @@ namespace frmMain
     internal void ShiftCommandLinkTexts()
     {
       int i;
-      C1.Win.C1Command.C1CommandLinks tmpCommandLinks;
-      string[] tmpCaptions = new string[10];
-      tmpCommandLinks = MenuView.CommandLinks;
+      C1.Win.C1Command.C1CommandLinks links;
+      string[] captions = new string[10];
+      links = MenuView.CommandLinks;
       i = 1;
       do
       {
-        tmpCaptions[i - 1] = tmpCommandLinks[i].Command.Text;
+        captions[i - 1] = links[i].Command.Text;
         i++;
       } while (i != 11);
       i = 1;
       do
       {
-        tmpCommandLinks[i + 1].Command.Text = tmpCaptions[i - 1];
-        tmpCommandLinks[i + 1].Text = tmpCaptions[i - 1];
+        links[i + 1].Command.Text = captions[i - 1];
+        links[i + 1].Text = captions[i - 1];
         i++;
       } while (i != 10);
     }
@@ -638,13 +635,13 @@ namespace frmMain
           (Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.UpperCase((LabelLinkAdd.Tag as string) ?? ""), Borland.Vcl.SysUtils.Unit.UpperCase(pFilePath)) != 0) &&
           (Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.UpperCase((LabelLinkRemove.Tag as string) ?? ""), Borland.Vcl.SysUtils.Unit.UpperCase(pFilePath)) != 0))
       {
-        string tmpText = Borland.Vcl.SysUtils.Unit.ChangeFileExt(Borland.Vcl.SysUtils.Unit.ExtractFileName(pFilePath), "");
+        string displayName = Borland.Vcl.SysUtils.Unit.ChangeFileExt(Borland.Vcl.SysUtils.Unit.ExtractFileName(pFilePath), "");
         // Names over 24 characters are cut to their first 20 plus "...". A 30-character name
         // therefore shows as 23 characters, while the tooltip keeps the full name.
-        if (tmpText.Length > 24)
+        if (displayName.Length > 24)
         {
-          Borland.Delphi.System.Unit.Delete(ref tmpText, 21, tmpText.Length);
-          tmpText += "...";
+          Borland.Delphi.System.Unit.Delete(ref displayName, 21, displayName.Length);
+          displayName += "...";
         }
         LabelOptionsHint.Visible = false;
         WatermarkTopRight.Visible = true;
@@ -652,21 +649,21 @@ namespace frmMain
         if (LabelLinkBrowse.Tag == null)
         {
           LabelLinkBrowse.Visible = true;
-          LabelLinkBrowse.Text = tmpText;
+          LabelLinkBrowse.Text = displayName;
           ToolTipMain.SetToolTip(LabelLinkBrowse, Borland.Vcl.SysUtils.Unit.ChangeFileExt(Borland.Vcl.SysUtils.Unit.ExtractFileName(pFilePath), ""));
           LabelLinkBrowse.Tag = pFilePath;
         }
         else if (LabelLinkAdd.Tag == null)
         {
           LabelLinkAdd.Visible = true;
-          LabelLinkAdd.Text = tmpText;
+          LabelLinkAdd.Text = displayName;
           ToolTipMain.SetToolTip(LabelLinkAdd, Borland.Vcl.SysUtils.Unit.ChangeFileExt(Borland.Vcl.SysUtils.Unit.ExtractFileName(pFilePath), ""));
           LabelLinkAdd.Tag = pFilePath;
         }
         else if (LabelLinkRemove.Tag == null)
         {
           LabelLinkRemove.Visible = true;
-          LabelLinkRemove.Text = tmpText;
+          LabelLinkRemove.Text = displayName;
           ToolTipMain.SetToolTip(LabelLinkRemove, Borland.Vcl.SysUtils.Unit.ChangeFileExt(Borland.Vcl.SysUtils.Unit.ExtractFileName(pFilePath), ""));
           LabelLinkRemove.Tag = pFilePath;
         }
@@ -677,13 +674,13 @@ namespace frmMain
           // Browse always holds the most recent.
           LabelLinkRemove.Text = LabelLinkAdd.Text;
           LabelLinkRemove.Tag = LabelLinkAdd.Tag;
-          string tmpHint = ToolTipMain.GetToolTip(LabelLinkAdd);
-          ToolTipMain.SetToolTip(LabelLinkRemove, tmpHint);
+          string hint = ToolTipMain.GetToolTip(LabelLinkAdd);
+          ToolTipMain.SetToolTip(LabelLinkRemove, hint);
           LabelLinkAdd.Text = LabelLinkBrowse.Text;
           LabelLinkAdd.Tag = LabelLinkBrowse.Tag;
-          tmpHint = ToolTipMain.GetToolTip(LabelLinkBrowse);
-          ToolTipMain.SetToolTip(LabelLinkAdd, tmpHint);
-          LabelLinkBrowse.Text = tmpText;
+          hint = ToolTipMain.GetToolTip(LabelLinkBrowse);
+          ToolTipMain.SetToolTip(LabelLinkAdd, hint);
+          LabelLinkBrowse.Text = displayName;
           LabelLinkBrowse.Tag = pFilePath;
           ToolTipMain.SetToolTip(LabelLinkBrowse, Borland.Vcl.SysUtils.Unit.ChangeFileExt(Borland.Vcl.SysUtils.Unit.ExtractFileName(pFilePath), ""));
         }
@@ -696,16 +693,15 @@ namespace frmMain
     /// </summary>
     internal void LoadRecentDictionaries()
     {
-      bool DoIt = true;
       int i = 1;
       do
       {
-        string tmpFilePath = Unit.RegistryStore.ReadString("Recent Dictionaries", "Recent Dictionary " + Borland.Vcl.SysUtils.Unit.IntToStr(i), "");
-        if (Borland.Delphi.System.Unit.CompareStrings(tmpFilePath, "") == 0)
+        string filePath = Unit.RegistryStore.ReadString("Recent Dictionaries", "Recent Dictionary " + Borland.Vcl.SysUtils.Unit.IntToStr(i), "");
+        if (Borland.Delphi.System.Unit.CompareStrings(filePath, "") == 0)
         {
           break;
         }
-        if (Borland.Vcl.SysUtils.Unit.FileExists(tmpFilePath) == DoIt) AddRecentDictionary(tmpFilePath);
+        if (Borland.Vcl.SysUtils.Unit.FileExists(filePath)) AddRecentDictionary(filePath);
         i++;
       } while (i != 4);
     }
@@ -729,7 +725,6 @@ namespace frmMain
     /// </summary>
     internal void ApplyOptionState()
     {
-      bool DoIt = true;
       NavigatorEntries.Visible = IsDictionaryLoaded;
       if (ZoomLevel == 0)
       {
@@ -741,9 +736,9 @@ namespace frmMain
        if (ClipboardNotifier != null)
        {
          ClipboardNotifier.Uninstall();
-         object TObject_1 = ClipboardNotifier;
-         Borland.Vcl.SysUtils.Unit.FreeAndNil( ref TObject_1 );
-         ClipboardNotifier = TObject_1 as vbAccelerator.Components.Clipboard.ClipboardChangeNotifier;
+         object notifier = ClipboardNotifier;
+         Borland.Vcl.SysUtils.Unit.FreeAndNil( ref notifier );
+         ClipboardNotifier = notifier as vbAccelerator.Components.Clipboard.ClipboardChangeNotifier;
        }
       }
       else
@@ -751,15 +746,15 @@ namespace frmMain
         MenuItemTrayOptions.Checked = true;
         if (ClipboardNotifier == null) this.InitClipboardMonitor();
       }
-      if ((IsEditing == DoIt) && (IsReadOnly == DoIt))
+      if (IsEditing && IsReadOnly)
       {
         this.RegisterHotkey();
       }
       else if (GlobalHotkey != null)
       {
-        object TObject_1 = GlobalHotkey;
-        Borland.Vcl.SysUtils.Unit.FreeAndNil( ref TObject_1 );
-        GlobalHotkey = TObject_1 as MCLHotkey.SystemWideHotkeyComponent;
+        object hotkey = GlobalHotkey;
+        Borland.Vcl.SysUtils.Unit.FreeAndNil( ref hotkey );
+        GlobalHotkey = hotkey as MCLHotkey.SystemWideHotkeyComponent;
       }
       // The window may be closed only when not read-only.
       ClosingAllowed = ! IsReadOnly;
@@ -771,15 +766,14 @@ namespace frmMain
     /// </summary>
     internal void CloseDictionary()
     {
-      bool DoIt = true;
       if (Borland.Delphi.System.Unit.CompareStrings( Unit.CurrDict, "" ) != 0) 
       {
-        if (Unit.EditMode == DoIt)
+        if (Unit.EditMode)
         {
           // The open edit is committed first so that HasChanges below includes it.
           SaveDefinitionText(null, null);
         }
-        if (IsFileWritable(Unit.CurrDict) == DoIt)
+        if (IsFileWritable(Unit.CurrDict))
         {
           try
           {
@@ -793,11 +787,11 @@ namespace frmMain
           {
           }
         }
-        if ((Unit.EditMode == false) && (DictDataSet.HasChanges() == DoIt) && (IsFileWritable(Unit.CurrDict) == DoIt) &&
+        if ((Unit.EditMode == false) && DictDataSet.HasChanges() && IsFileWritable(Unit.CurrDict) &&
             (frmMsgBox.Unit.ShowMessage(2, Unit.sProductName, "Save confirmation",
                                         "The dictionary is modified. Would you like to save the changes?", 0) ==
              System.Windows.Forms.DialogResult.OK)) CommandTranslate.PerformClick();
-        if ((Unit.EditMode == DoIt) && (DictDataSet.HasChanges() == DoIt) && (IsFileWritable(Unit.CurrDict) == DoIt))
+        if (Unit.EditMode && DictDataSet.HasChanges() && IsFileWritable(Unit.CurrDict))
           if (frmMsgBox.Unit.ShowMessage(2, Unit.sProductName, "Save Confirmation",
                                          "Before you close this dictionary, would you like to save it?", 0) ==
               System.Windows.Forms.DialogResult.OK)
@@ -824,33 +818,33 @@ namespace frmMain
         TextBoxFilter.DataBindings.Clear();
         TextBoxOptionsPath.DataBindings.Clear();
         TextBoxPreviewFilter.DataBindings.Clear();
-        object TObject_1 = frmCancelFilter.Unit.CancelForm;
-        Borland.Vcl.SysUtils.Unit.FreeAndNil(ref TObject_1);
-        frmCancelFilter.Unit.CancelForm = TObject_1 as frmCancelFilter.TCancelFilterForm;
+        object cancelForm = frmCancelFilter.Unit.CancelForm;
+        Borland.Vcl.SysUtils.Unit.FreeAndNil(ref cancelForm);
+        frmCancelFilter.Unit.CancelForm = cancelForm as frmCancelFilter.TCancelFilterForm;
         Unit.DictTable.Clear();
         Unit.DictTable.Reset();
         DictDataSet.Tables.Clear();
         DictDataSet.Clear();
         DictDataSet.Reset();
-        object TObject_2 = DictDataView;
-        Borland.Vcl.SysUtils.Unit.FreeAndNil(ref TObject_2);
-        DictDataView = TObject_2 as System.Data.DataView;
-        object TObject_3 = Unit.DictTable;
-        Borland.Vcl.SysUtils.Unit.FreeAndNil(ref TObject_3);
-        Unit.DictTable = TObject_3 as System.Data.DataTable;
-        object TObject_4 = DictDataSet;
-        Borland.Vcl.SysUtils.Unit.FreeAndNil(ref TObject_4);
-        DictDataSet = TObject_4 as System.Data.DataSet;
-        object TObject_5 = MyDict;
-        Borland.Vcl.SysUtils.Unit.FreeAndNil(ref TObject_5);
-        MyDict = TObject_5 as XMLDictionary.TXMLDictionary;
+        object view = DictDataView;
+        Borland.Vcl.SysUtils.Unit.FreeAndNil(ref view);
+        DictDataView = view as System.Data.DataView;
+        object table = Unit.DictTable;
+        Borland.Vcl.SysUtils.Unit.FreeAndNil(ref table);
+        Unit.DictTable = table as System.Data.DataTable;
+        object dataSet = DictDataSet;
+        Borland.Vcl.SysUtils.Unit.FreeAndNil(ref dataSet);
+        DictDataSet = dataSet as System.Data.DataSet;
+        object dictionary = MyDict;
+        Borland.Vcl.SysUtils.Unit.FreeAndNil(ref dictionary);
+        MyDict = dictionary as XMLDictionary.TXMLDictionary;
         // Fresh empty objects replace the freed ones, so later code that uses DictDataSet,
         // DictTable or DictDataView finds them non-null.
         DictDataSet = new System.Data.DataSet();
         Unit.DictTable = new System.Data.DataTable();
         DictDataView = new System.Data.DataView();
         System.GC.Collect();
-        if (IsRegexSearch == DoIt) LetterBar.Style = (Infragistics.Win.UltraWinTabControl.UltraTabControlStyle)5;
+        if (IsRegexSearch) LetterBar.Style = (Infragistics.Win.UltraWinTabControl.UltraTabControlStyle)5;
         this.HideCommandLinks();
         this.DisableControls();
         // Normally the second mode tab is shown after closing. If a filter was active, only the
@@ -862,26 +856,25 @@ namespace frmMain
 
     internal bool IsFileWritable(string pFilePath)
     {
-      bool DoIt = true;
-      bool Result = true;
+      bool writable = true;
       // Bit value 1 in FileAttributes is ReadOnly; a file with that attribute counts as not
       // writable.
-      if (((int)new System.IO.FileInfo(pFilePath).Attributes & 1) == 1) Result = false;
-      System.IO.FileStream tmpStream = null;
+      if (((int)new System.IO.FileInfo(pFilePath).Attributes & 1) == 1) writable = false;
+      System.IO.FileStream probe = null;
       try
       {
         // Opening for write while allowing others only to read fails when the file is locked or
         // access is denied. That failure also marks the file as not writable.
-        tmpStream = new System.IO.FileStream(pFilePath, System.IO.FileMode.Open, System.IO.FileAccess.Write, System.IO.FileShare.Read);
+        probe = new System.IO.FileStream(pFilePath, System.IO.FileMode.Open, System.IO.FileAccess.Write, System.IO.FileShare.Read);
       }
       catch (System.Exception)
       {
-        Result = false;
+        writable = false;
       }
       // The probe stream is closed right away so the check does not hold the file open.
-      if (Result == DoIt)
-        tmpStream.Close();
-      return Result;
+      if (writable)
+        probe.Close();
+      return writable;
     }
   }
   #endregion
