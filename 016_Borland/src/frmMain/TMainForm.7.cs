@@ -5,60 +5,58 @@ namespace frmMain
 {
 	public partial class TMainForm : System.Windows.Forms.Form
 	{
-		internal void SetControlsEnabled(bool refBool)
+		internal void SetControlsEnabled(bool enabled)
 		{
-			bool auto;
-			auto = true;
-			CommandTranslate.Enabled = refBool;
-			CommandDictionaryUpdate.Enabled = refBool;
-			CommandFileSave.Enabled = refBool;
-			CommandPrintSetup.Enabled = refBool;
-			CommandListenPronunciation.Enabled = refBool;
-			CommandRecordPronunciation.Enabled = refBool;
-			CommandDictionaryReset.Enabled = refBool;
-			CommandFormatUnderline.Enabled = refBool;
-			CommandAlignLeft.Enabled = refBool;
-			CommandAlignCenter.Enabled = refBool;
-			CommandAlignRight.Enabled = refBool;
-			CommandFontBigger.Enabled = refBool;
-			CommandFontSmaller.Enabled = refBool;
+			CommandTranslate.Enabled = enabled;
+			CommandDictionaryUpdate.Enabled = enabled;
+			CommandFileSave.Enabled = enabled;
+			CommandPrintSetup.Enabled = enabled;
+			CommandListenPronunciation.Enabled = enabled;
+			CommandRecordPronunciation.Enabled = enabled;
+			CommandDictionaryReset.Enabled = enabled;
+			CommandFormatUnderline.Enabled = enabled;
+			CommandAlignLeft.Enabled = enabled;
+			CommandAlignCenter.Enabled = enabled;
+			CommandAlignRight.Enabled = enabled;
+			CommandFontBigger.Enabled = enabled;
+			CommandFontSmaller.Enabled = enabled;
 			// Only once clipboard monitoring is installed, and only when enabling, does this
 			// command follow the clipboard: it is enabled only if text is present. When disabling,
 			// it always goes off.
 			if (!(ClipboardNotifier == null))
 			{
-				if (refBool == auto)
+				if (enabled)
 				{
 					CommandFontSmaller.Enabled = !string.IsNullOrEmpty(GetClipboardText());
 				}
 			}
-			CommandPreviewPrintAll.Enabled = refBool;
-			CommandBulletList.Enabled = refBool;
-			CommandIndent.Enabled = refBool;
-			CommandInsertTable.Enabled = refBool;
-			CommandInsertLine.Enabled = refBool;
-			CommandInsertDate.Enabled = refBool;
-			CommandInsertTime.Enabled = refBool;
-			CommandInsertSymbol.Enabled = refBool;
-			CommandInsertLink.Enabled = refBool;
-			CommandInsertNote.Enabled = refBool;
-			CommandInsertComment.Enabled = refBool;
+			CommandPreviewPrintAll.Enabled = enabled;
+			CommandBulletList.Enabled = enabled;
+			CommandIndent.Enabled = enabled;
+			CommandInsertTable.Enabled = enabled;
+			CommandInsertLine.Enabled = enabled;
+			CommandInsertDate.Enabled = enabled;
+			CommandInsertTime.Enabled = enabled;
+			CommandInsertSymbol.Enabled = enabled;
+			CommandInsertLink.Enabled = enabled;
+			CommandInsertNote.Enabled = enabled;
+			CommandInsertComment.Enabled = enabled;
 			// This command mirrors the clipboard-driven state of CommandFontSmaller instead of
-			// refBool, so it must stay after the block above.
+			// the enabled argument, so it must stay after the block above.
 			CommandSpellCheck.Enabled = CommandFontSmaller.Enabled;
-			CommandSpeakWord.Enabled = refBool;
-			CommandThesaurus.Enabled = refBool;
-			CommandWordCount.Enabled = refBool;
-			CommandNavigatePrevious.Enabled = refBool;
-			CommandHelpContents.Enabled = refBool;
-			CommandSizerToggle.Enabled = refBool;
-			((C1.Win.C1Command.C1Command) ControlExportOptions).Enabled = refBool;
-			((C1.Win.C1Command.C1Command) ControlTrayMenu).Enabled = refBool;
-			((C1.Win.C1Command.C1Command) ControlEditSize).Enabled = refBool;
-			((C1.Win.C1Command.C1Command) MenuSearch).Enabled = refBool;
-			((TD.SandBar.ToolbarItemBase) MenuButtonPrintSetup).Enabled = refBool;
-			((TD.SandBar.ToolbarItemBase) MenuButtonPrintOptions).Enabled = refBool;
-			((C1.Win.C1Command.C1Command) MenuDictionary).Enabled = refBool;
+			CommandSpeakWord.Enabled = enabled;
+			CommandThesaurus.Enabled = enabled;
+			CommandWordCount.Enabled = enabled;
+			CommandNavigatePrevious.Enabled = enabled;
+			CommandHelpContents.Enabled = enabled;
+			CommandSizerToggle.Enabled = enabled;
+			((C1.Win.C1Command.C1Command) ControlExportOptions).Enabled = enabled;
+			((C1.Win.C1Command.C1Command) ControlTrayMenu).Enabled = enabled;
+			((C1.Win.C1Command.C1Command) ControlEditSize).Enabled = enabled;
+			((C1.Win.C1Command.C1Command) MenuSearch).Enabled = enabled;
+			((TD.SandBar.ToolbarItemBase) MenuButtonPrintSetup).Enabled = enabled;
+			((TD.SandBar.ToolbarItemBase) MenuButtonPrintOptions).Enabled = enabled;
+			((C1.Win.C1Command.C1Command) MenuDictionary).Enabled = enabled;
 			ComboEditFont.Text = "";
 			int linkIndex;
 			linkIndex = 0;
@@ -66,7 +64,7 @@ namespace frmMain
 			// least 11 links, or the index throws.
 			do
 			{
-				MenuView.CommandLinks[linkIndex].Command.Enabled = refBool;
+				MenuView.CommandLinks[linkIndex].Command.Enabled = enabled;
 				linkIndex++;
 			}
 			while (!(linkIndex == 11));
@@ -79,44 +77,42 @@ namespace frmMain
 		{
 			SetControlsEnabled(false);
 		}
-		internal void SetEditMode(bool refBool)
+		internal void SetEditMode(bool editMode)
 		{
-			bool auto;
-			auto = true;
-			Unit.EditMode = refBool;
-			CommandIndent.Pressed = refBool;
-			CommandTranslate.Visible = refBool;
-			CommandDictionaryUpdate.Visible = refBool;
-			CommandFormat.Visible = refBool;
-			CommandFormatItalic.Visible = refBool;
-			CommandAlignRight.Visible = refBool;
-			CommandFontSmaller.Visible = refBool;
-			((C1.Win.C1Command.C1Command) MenuInsert).Visible = refBool;
-			LinkColorBlack.Delimiter = refBool;
-			ToolBarSearch.Visible = refBool;
+			Unit.EditMode = editMode;
+			CommandIndent.Pressed = editMode;
+			CommandTranslate.Visible = editMode;
+			CommandDictionaryUpdate.Visible = editMode;
+			CommandFormat.Visible = editMode;
+			CommandFormatItalic.Visible = editMode;
+			CommandAlignRight.Visible = editMode;
+			CommandFontSmaller.Visible = editMode;
+			((C1.Win.C1Command.C1Command) MenuInsert).Visible = editMode;
+			LinkColorBlack.Delimiter = editMode;
+			ToolBarSearch.Visible = editMode;
 			int linkIndex;
 			linkIndex = 0;
 			// This toggles exactly the first 8 links of MenuInsert. The menu must have at least 8
 			// links.
 			do
 			{
-				MenuInsert.CommandLinks[linkIndex].Command.Visible = refBool;
+				MenuInsert.CommandLinks[linkIndex].Command.Visible = editMode;
 				linkIndex++;
 			}
 			while (!(linkIndex == 8));
-			PanelNavigator.Visible = refBool;
+			PanelNavigator.Visible = editMode;
 			DevExpress.XtraEditors.DataNavigatorButtons navigatorButtons;
 			navigatorButtons = NavigatorEntries.Buttons;
-			navigatorButtons.Append.Visible = refBool;
-			navigatorButtons.CancelEdit.Visible = refBool;
-			navigatorButtons.EndEdit.Visible = refBool;
-			navigatorButtons.Remove.Visible = refBool;
-			DictionaryGrid.AllowDelete = refBool;
-			DictionaryGrid.AllowUpdate = refBool;
-			DictionaryGrid.AllowAddNew = refBool;
-			DefinitionEditor.ReadOnly = !(refBool);
-			DefinitionEditor.AcceptsTab = refBool;
-			if (refBool == auto)
+			navigatorButtons.Append.Visible = editMode;
+			navigatorButtons.CancelEdit.Visible = editMode;
+			navigatorButtons.EndEdit.Visible = editMode;
+			navigatorButtons.Remove.Visible = editMode;
+			DictionaryGrid.AllowDelete = editMode;
+			DictionaryGrid.AllowUpdate = editMode;
+			DictionaryGrid.AllowAddNew = editMode;
+			DefinitionEditor.ReadOnly = !(editMode);
+			DefinitionEditor.AcceptsTab = editMode;
+			if (editMode)
 			{
 				CommandIndent.ToolTipText = "Back to Normal Mode";
 				CommandIndent.Text = "Back to Normal Mode";
@@ -139,11 +135,11 @@ namespace frmMain
 			// DictTable may not have these columns.
 			if (!string.IsNullOrEmpty(Unit.CurrDict))
 			{
-				Unit.DictTable.Columns["a"].ReadOnly = !(refBool);
-				Unit.DictTable.Columns["b"].ReadOnly = !(refBool);
-				Unit.DictTable.Columns["c"].ReadOnly = !(refBool);
+				Unit.DictTable.Columns["a"].ReadOnly = !(editMode);
+				Unit.DictTable.Columns["b"].ReadOnly = !(editMode);
+				Unit.DictTable.Columns["c"].ReadOnly = !(editMode);
 			}
-			if (refBool == auto)
+			if (editMode)
 			{
 				// Entering edit mode hides a visible letter bar. IsRegexSearch records whether it
 				// was visible so that SaveSettings persists the user's choice rather than the
@@ -178,8 +174,6 @@ namespace frmMain
 		}
 		internal void LoadSettings()
 		{
-			bool auto;
-			auto = true;
 			Unit.RegistryStoreSecond.CloseKey();
 			Unit.RegistryStoreSecond.OpenKeyReadOnly("SOFTWARE\\Dalvibex Solutions\\Top Dictionary Studio 2005\\2.0");
 			Unit.CommonDictPath = Unit.RegistryStoreSecond.ReadString("Paths", "Common Dictionaries", Unit.MyPath);
@@ -209,7 +203,7 @@ namespace frmMain
 			}
 			// IsSearchDirty is set either by the branch above or by CheckFirstRun on first launch.
 			// In both cases the window is centred instead of placed at its stored position.
-			if (IsSearchDirty == auto)
+			if (IsSearchDirty)
 			{
 				CenterOnScreen();
 			}
@@ -233,15 +227,15 @@ namespace frmMain
 			// 10.5 pt is saved as 10 or 11 and restored as a whole point size.
 			fontSize = (float) Unit.RegistryStore.ReadInteger("Configuration", "Definition Default Font Size", 9);
 			LastMouseLocation = new Point(Unit.RegistryStore.ReadInteger("Configuration", "Popup Window Left", 0), Unit.RegistryStore.ReadInteger("Configuration", "Popup Window Top", 0));
-			if (Unit.RegistryStore.ReadBool("Configuration", "Definition Default Font Style Bold", true) == auto)
+			if (Unit.RegistryStore.ReadBool("Configuration", "Definition Default Font Style Bold", true))
 			{
 				fontStyle = fontStyle | FontStyle.Bold;
 			}
-			if (Unit.RegistryStore.ReadBool("Configuration", "Definition Default Font Style Italic", false) == auto)
+			if (Unit.RegistryStore.ReadBool("Configuration", "Definition Default Font Style Italic", false))
 			{
 				fontStyle = fontStyle | FontStyle.Italic;
 			}
-			if (Unit.RegistryStore.ReadBool("Configuration", "Definition Default Font Style Underline", false) == auto)
+			if (Unit.RegistryStore.ReadBool("Configuration", "Definition Default Font Style Underline", false))
 			{
 				fontStyle = fontStyle | FontStyle.Underline;
 			}
@@ -263,9 +257,7 @@ namespace frmMain
 		}
 		internal void SaveSettings()
 		{
-			bool auto;
-			auto = true;
-			if (NotifyIconTray.Visible == auto && WasMaximized == auto)
+			if (NotifyIconTray.Visible && WasMaximized)
 			{
 				Unit.RegistryStore.WriteBool("Configuration", "Window Maximized", true);
 			}
@@ -280,7 +272,7 @@ namespace frmMain
 				}
 				else
 				{
-					if (NotifyIconTray.Visible == auto)
+					if (NotifyIconTray.Visible)
 					{
 						Unit.RegistryStore.WriteInteger("Configuration", "Window Top", WindowBounds.Top);
 						Unit.RegistryStore.WriteInteger("Configuration", "Window Left", WindowBounds.Left);
@@ -300,7 +292,7 @@ namespace frmMain
 				Unit.RegistryStore.WriteBool("Configuration", "Window Maximized", WindowState == FormWindowState.Maximized);
 			}
 			Unit.RegistryStore.WriteBool("Configuration", "Allow To Run In Background", IsReadOnly);
-			if (IsFullScreen == auto)
+			if (IsFullScreen)
 			{
 				Unit.RegistryStore.WriteBool("Configuration", "Run In Background", true);
 			}
@@ -346,11 +338,9 @@ namespace frmMain
 		}
 		internal void MinimizeToTray()
 		{
-			bool auto;
-			auto = true;
 			// ClosingAllowed is set when the application is really closing, for example on trial
 			// expiry. In that case the window is not hidden to the tray.
-			if (ClosingAllowed != auto)
+			if (!ClosingAllowed)
 			{
 				if (Unit.MainForm.WindowState == FormWindowState.Maximized)
 				{
@@ -378,7 +368,7 @@ namespace frmMain
 				PopupTimeout = -1;
 				bool show;
 				show = Unit.RegistryStore.ReadBool("Configuration", "Show Go To Background Reminder", true);
-				if (show == auto)
+				if (show)
 				{
 					// The reminder balloon is suppressed when the clipboard lookup option is 0.
 					if (ZoomLevel != 0)
@@ -391,11 +381,9 @@ namespace frmMain
 		}
 		internal void RestoreFromTray()
 		{
-			bool auto;
-			auto = true;
 			// The maximized state is set before the window is shown, and the normal state after
 			// it, so a restored-maximized window does not flash at its normal size.
-			if (WasMaximized == auto)
+			if (WasMaximized)
 			{
 				Unit.MainForm.WindowState = FormWindowState.Maximized;
 			}
@@ -408,11 +396,11 @@ namespace frmMain
 			Unit.MainForm.Activate();
 			System.Windows.Forms.Application.DoEvents();
 		}
-		internal string ExpandDictionaryText(byte[] ms)
+		internal string ExpandDictionaryText(byte[] data)
 		{
-			if (!(ms == null))
+			if (!(data == null))
 			{
-				return MyDict.ExpandString(ms);
+				return MyDict.ExpandString(data);
 			}
 			else
 			{
@@ -428,12 +416,10 @@ namespace frmMain
 			CommandFontSmaller.Enabled = !string.IsNullOrEmpty(GetClipboardText());
 			CommandSpellCheck.Enabled = CommandFontSmaller.Enabled;
 		}
-		internal void LookupWord(string refString)
+		internal void LookupWord(string text)
 		{
-			bool OpenPop;
-			OpenPop = false;
-			bool auto;
-			auto = true;
+			bool openPopup;
+			openPopup = false;
 			int row;
 			int previousRow;
 			string word;
@@ -448,18 +434,18 @@ namespace frmMain
 				Borland.Vcl.SysUtils.Unit.FreeAndNil(ref oldPopup);
 				PopupWindow = oldPopup as PopupDescription.TPopupWindow;
 			}
-			word = refString.Trim();
+			word = text.Trim();
 			// The sort order is saved because the locate calls can change DictDataView.Sort. It is
 			// restored at the end whether or not a match was found.
 			previousSort = DictDataView.Sort;
 			Unit.FirstColText = "";
-			if (CommandSearchOptions.Checked == auto)
+			if (CommandSearchOptions.Checked)
 			{
 				row = LocateWordRow(DictionaryGrid.Columns[0].DataField, word, false);
 			}
 			else
 			{
-				if (CommandSearchReplace.Checked == auto)
+				if (CommandSearchReplace.Checked)
 				{
 					row = LocateWordRow(DictionaryGrid.Columns[1].DataField, word, false);
 				}
@@ -472,7 +458,7 @@ namespace frmMain
 			}
 			if (row != -1)
 			{
-				if (CommandSearchOptions.Checked == auto)
+				if (CommandSearchOptions.Checked)
 				{
 					PopupTimeout = row;
 					// Option 0 opens the popup only on a case-insensitive exact match. Option 1
@@ -481,18 +467,18 @@ namespace frmMain
 					{
 						if (Borland.Vcl.SysUtils.Unit.LowerCase(DictDataView[row][0].ToString()) == Borland.Vcl.SysUtils.Unit.LowerCase(word))
 						{
-							OpenPop = true;
+							openPopup = true;
 						}
 						else
 						{
-							OpenPop = false;
+							openPopup = false;
 						}
 					}
 					else
 					{
 						if (FontSizeIndex == 1)
 						{
-							OpenPop = true;
+							openPopup = true;
 						}
 					}
 				}
@@ -507,22 +493,22 @@ namespace frmMain
 					{
 						if (Borland.Vcl.SysUtils.Unit.LowerCase(DictDataView[row][1].ToString()) == Borland.Vcl.SysUtils.Unit.LowerCase(word))
 						{
-							OpenPop = true;
+							openPopup = true;
 						}
 						else
 						{
-							OpenPop = false;
+							openPopup = false;
 						}
 					}
 					else
 					{
 						if (FontSizeIndex == 1)
 						{
-							OpenPop = true;
+							openPopup = true;
 						}
 					}
 				}
-				if (OpenPop == auto)
+				if (openPopup)
 				{
 					// The grid row is moved temporarily so that DefinitionEditor shows the matched
 					// entry's text for the popup, then put back so the main window's selection is
@@ -582,18 +568,18 @@ namespace frmMain
 					// The handler is detached before release so the old component cannot raise
 					// events into this form.
 					GlobalHotkey.HotkeyPressed -= new EventHandler(this.HandleHotKey);
-					MCLHotkey.SystemWideHotkeyComponent to;
+					MCLHotkey.SystemWideHotkeyComponent hotkey;
 					object oldHotkey;
 					oldHotkey = GlobalHotkey;
 					Borland.Vcl.SysUtils.Unit.FreeAndNil(ref oldHotkey);
 					GlobalHotkey = oldHotkey as MCLHotkey.SystemWideHotkeyComponent;
 					GlobalHotkey = new MCLHotkey.SystemWideHotkeyComponent();
-					to = GlobalHotkey;
-					to.Altkey = IsRecording;
-					to.ControlKey = IsFavoritesDirty;
-					to.ShiftKey = IsPrinting;
-					to.WinKey = IsUpdateAvailable;
-					to.HotKey = HotkeyKeys;
+					hotkey = GlobalHotkey;
+					hotkey.Altkey = IsRecording;
+					hotkey.ControlKey = IsFavoritesDirty;
+					hotkey.ShiftKey = IsPrinting;
+					hotkey.WinKey = IsUpdateAvailable;
+					hotkey.HotKey = HotkeyKeys;
 					GlobalHotkey.HotkeyPressed += new EventHandler(this.HandleHotKey);
 				}
 			}
@@ -823,10 +809,10 @@ namespace frmMain
 				}
 			}
 		}
-		internal void SelectComboItem(string refString, ref ComboBox comboBox)
+		internal void SelectComboItem(string text, ref ComboBox comboBox)
 		{
 			int itemIndex;
-			itemIndex = comboBox.Items.IndexOf(refString);
+			itemIndex = comboBox.Items.IndexOf(text);
 			if (itemIndex > -1)
 			{
 				comboBox.SelectedIndex = itemIndex;
@@ -837,15 +823,15 @@ namespace frmMain
 			// Precondition: an item must be selected. A SelectedIndex of -1 throws.
 			return comboBox.Items[comboBox.SelectedIndex] as String;
 		}
-		internal string NormalizeCategory(string refString)
+		internal string NormalizeCategory(string actionName)
 		{
-			if (refString == "Unknown")
+			if (actionName == "Unknown")
 			{
 				return "Formating";
 			}
 			else
 			{
-				return refString;
+				return actionName;
 			}
 		}
 		internal void EnsureDictionaryPaths()
@@ -875,53 +861,49 @@ namespace frmMain
 		}
 		internal bool ConfirmDeleteReminder()
 		{
-			bool Result;
+			bool confirmed;
 			frmDeleteEntryReminder.TRemindDeleteForm reminderForm;
-			bool auto;
-			Result = false;
-			auto = true;
+			confirmed = false;
 			// When the reminder is turned off, deletion is confirmed without asking.
-			if (Unit.RegistryStore.ReadBool("Configuration", "Show Delete Entry Reminder", true) == auto)
+			if (Unit.RegistryStore.ReadBool("Configuration", "Show Delete Entry Reminder", true))
 			{
 				reminderForm = new frmDeleteEntryReminder.TRemindDeleteForm();
 				if (reminderForm.ShowDialog() == DialogResult.OK)
 				{
-					Result = true;
+					confirmed = true;
 				}
 				else
 				{
-					Result = false;
+					confirmed = false;
 				}
 				reminderForm.Close();
 			}
 			else
 			{
-				Result = true;
+				confirmed = true;
 			}
 			System.Windows.Forms.Application.DoEvents();
-			return Result;
+			return confirmed;
 		}
 		internal void ShowNotesBalloon()
 		{
-			bool auto;
 			DALMEMEX.Controls.BalloonHelp balloon;
-			auto = true;
-			if (Unit.RegistryStore.ReadBool("Configuration", "Show Notes Balloon", true) == auto)
+			if (Unit.RegistryStore.ReadBool("Configuration", "Show Notes Balloon", true))
 			{
 				balloon = new DALMEMEX.Controls.BalloonHelp();
-				Borland.Vcl.Classes.TStringList str;
-				str = new Borland.Vcl.Classes.TStringList();
-				str.Add("There is note associated to this word/phrase. Click this");
-				str.Add("button to see it.");
-				str.Add("");
-				str.Add("Click here to not show this reminder again.");
+				Borland.Vcl.Classes.TStringList lines;
+				lines = new Borland.Vcl.Classes.TStringList();
+				lines.Add("There is note associated to this word/phrase. Click this");
+				lines.Add("button to see it.");
+				lines.Add("");
+				lines.Add("Click here to not show this reminder again.");
 				balloon.CloseOnDeactivate = true;
 				balloon.CloseOnKeyPress = true;
 				balloon.Timeout = 10000;
 				balloon.EnableTimeout = true;
 				balloon.Icon = GetIcon(ImagesCommand, 47);
 				balloon.Caption = "Information";
-				balloon.Content = str.Text;
+				balloon.Content = lines.Text;
 				((DALMEMEX.Controls.BalloonWindow) balloon).ShowBalloon(ButtonPrintCancel);
 				((Control) balloon).Click += new EventHandler(this.OnBalloonHelpClosed);
 			}
