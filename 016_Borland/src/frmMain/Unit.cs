@@ -167,8 +167,8 @@ namespace frmMain
                 {
                     // Exceptions that are not derived from Exception arrive wrapped, so the inner
                     // object is taken out.
-                    bool flag = ex is System.Runtime.CompilerServices.RuntimeWrappedException;
-                    object exceptionObject = flag ? ((System.Runtime.CompilerServices.RuntimeWrappedException)ex).WrappedException : ex;                   
+                    bool wrapped = ex is System.Runtime.CompilerServices.RuntimeWrappedException;
+                    object exceptionObject = wrapped ? ((System.Runtime.CompilerServices.RuntimeWrappedException)ex).WrappedException : ex;                   
                     // The exception object is passed to the runtime's hook and then cleared at
                     // once, so nothing keeps a reference to it.
                     Borland.Delphi.System.Unit.ExceptObject = exceptionObject;
