@@ -1049,15 +1049,13 @@ namespace frmOpen
 
 		private void btnOK_Click(System.Object sender, System.EventArgs e)
 		{
-			bool BooleanTrue = true;
-
 			System.Windows.Forms.ListViewItem lstvItem = lstvCommon.FocusedItem;
 
 			if (lstvItem == null && NoteBook.TabIndex == 0 && editFileName.Text == "")
 			{
 				// btnOK carries DialogResult.OK, which would close the form. The flag makes
 				// TOpenForm_Closing cancel the close, so the dialog stays open after the error.
-				closeBlocked = BooleanTrue;
+				closeBlocked = true;
 				frmMsgBox.Unit.ShowMessage((byte)btError, frmMain.Unit.sProductName, "You did not select any dictionary to open.", "You did not select any dictionary to open. Please select one from the list, or click \"Browse For Dictionary...\" to select from other places.", (byte)0);
 				return;
 			}
@@ -1065,11 +1063,11 @@ namespace frmOpen
 			{
 				// The Pressed flags decide where the path comes from. Favourites store their full
 				// path in Tag, and the other lists rebuild it from folder plus item text.
-				if (cmdBrowse.Pressed == BooleanTrue)
+				if (cmdBrowse.Pressed)
 					this.FileName = editFileName.Text;
-				else if (cmdCommon.Pressed == BooleanTrue)
+				else if (cmdCommon.Pressed)
 					this.FileName = System.IO.Path.Combine(frmMain.Unit.CommonDictPath, lstvItem.Text + ".dictionary");
-				else if (cmdUser.Pressed == BooleanTrue)
+				else if (cmdUser.Pressed)
 					this.FileName = System.IO.Path.Combine(frmMain.Unit.UserDictPath, lstvItem.Text + ".dictionary");
 				else
 					this.FileName = lstvItem.Tag as string;
@@ -1124,8 +1122,6 @@ namespace frmOpen
 
 		private void MenuItem18_Click(object sender, System.EventArgs e)
 		{
-			bool BooleanTrue = true;
-
 			// Window controlers
 			frmHourGlass.THourGlassForm hourGlass;
 
@@ -1149,11 +1145,11 @@ namespace frmOpen
 				lstvCommon.View = SteepValley.Windows.Forms.ExtendedView.Details;
 
 				// Add new items
-				if (cmdCommon.Pressed == BooleanTrue)
+				if (cmdCommon.Pressed)
 					LoadDictionaries(frmMain.Unit.CommonDictPath, 0);
-				else if (cmdUser.Pressed == BooleanTrue)
+				else if (cmdUser.Pressed)
 					LoadDictionaries(frmMain.Unit.UserDictPath, 0);
-				else if (cmdFavorites.Pressed == BooleanTrue)
+				else if (cmdFavorites.Pressed)
 					LoadFavorites();
 
 				// Close hourglass
@@ -1174,8 +1170,6 @@ namespace frmOpen
 
 		private void MenuItem27_Click(object sender, System.EventArgs e)
 		{
-			bool BooleanTrue = true;
-
 			string ThisPath;
 			string AnotherPath;
 			System.Windows.Forms.ListViewItem lstvItem = lstvCommon.FocusedItem;
@@ -1184,7 +1178,7 @@ namespace frmOpen
 			{
 				// Copy and move are only reachable from common or user. The toolbar button is
 				// disabled for favourites, so anything not common is treated as user here.
-				if (cmdCommon.Pressed == BooleanTrue)
+				if (cmdCommon.Pressed)
 				{
 					ThisPath = frmMain.Unit.CommonDictPath;
 					AnotherPath = frmMain.Unit.UserDictPath;
@@ -1196,7 +1190,7 @@ namespace frmOpen
 				}
 				ThisPath = System.IO.Path.Combine(ThisPath, lstvItem.Text + ".dictionary");
 
-				if (CopyDictionaryFiles(ThisPath, AnotherPath) == BooleanTrue)
+				if (CopyDictionaryFiles(ThisPath, AnotherPath))
 					frmMsgBox.Unit.ShowMessage((byte)btInformation, frmMain.Unit.sProductName, "Dictionary Copying", "Dictionary " + Borland.Vcl.SysUtils.Unit.QuotedStr(lstvItem.Text) + " was successfully copied.", (byte)0);
 			}
 		}
@@ -1220,8 +1214,6 @@ namespace frmOpen
 
 		private void MenuItem26_Click(object sender, System.EventArgs e)
 		{
-			bool BooleanTrue = true;
-
 			System.Windows.Forms.ListViewItem lstvItem = lstvCommon.FocusedItem;
 
 			if (lstvItem != null)
@@ -1233,14 +1225,14 @@ namespace frmOpen
 				{
 					string szDictName;
 
-					if (cmdCommon.Pressed == BooleanTrue)
+					if (cmdCommon.Pressed)
 						szDictName = frmMain.Unit.CommonDictPath;
 					else
 						szDictName = frmMain.Unit.UserDictPath;
 
 					szDictName = System.IO.Path.Combine(szDictName, lstvItem.Text + ".dictionary");
 
-					if (CopyDictionaryFiles(szDictName, TargetDir) == BooleanTrue)
+					if (CopyDictionaryFiles(szDictName, TargetDir))
 						frmMsgBox.Unit.ShowMessage((byte)btInformation, frmMain.Unit.sProductName, "Dictionary copying", "Dictionary " + Borland.Vcl.SysUtils.Unit.QuotedStr(lstvItem.Text) + " was successfully copied to " + Borland.Vcl.SysUtils.Unit.QuotedStr(TargetDir) + ".", (byte)0);
 				}
 			}
@@ -1248,8 +1240,6 @@ namespace frmOpen
 
 		private void mnuMove_Click(object sender, System.EventArgs e)
 		{
-			bool BooleanTrue = true;
-
 			System.Windows.Forms.ListViewItem lstvItem = lstvCommon.FocusedItem;
 
 			string ThisPath;
@@ -1258,7 +1248,7 @@ namespace frmOpen
 
 			if (lstvItem != null)
 			{
-				if (cmdCommon.Pressed == BooleanTrue)
+				if (cmdCommon.Pressed)
 				{
 					ThisPath = frmMain.Unit.CommonDictPath;
 					AnotherPath = frmMain.Unit.UserDictPath;
@@ -1272,7 +1262,7 @@ namespace frmOpen
 				ThisPath = System.IO.Path.Combine(ThisPath, lstvItem.Text + ".dictionary");
 				FocusedIndex = lstvItem.Index;
 
-				if (MoveDictionaryFiles(ThisPath, AnotherPath) == BooleanTrue)
+				if (MoveDictionaryFiles(ThisPath, AnotherPath))
 				{
 					// The item is removed only after a successful move; a copy leaves the list
 					// unchanged.
@@ -1356,14 +1346,14 @@ namespace frmOpen
 			if (!frmMain.Unit.MainForm.IsModernOSPresent())
 				linkDownloadDicts.Icon = frmMain.Unit.MainForm.GetIcon(frmMain.Unit.MainForm.LowDepthImagesSmall, 4);
 
-            byte xTop = 0;
+            byte index = 0;
             // This is the last command index; the loop runs over every command once.
-            byte xLeft = (byte)(NetCommandHolder.Commands.Count - 1);
+            byte lastIndex = (byte)(NetCommandHolder.Commands.Count - 1);
 
-			while ((xTop <= xLeft))
+			while ((index <= lastIndex))
 			{
-				NetCommandHolder.Commands[xTop].Pressed = false;
-				xTop++;
+				NetCommandHolder.Commands[index].Pressed = false;
+				index++;
 			}
 		}
 
@@ -1455,8 +1445,6 @@ namespace frmOpen
 		/// </summary>
 		internal void LoadFavorites()
 		{
-			bool BooleanTrue = true;
-
 			System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 			// Sorting stays off so favourites keep the order of the main form's list.
 			// DeleteSelectedDictionary removes from that list by this list's index.
@@ -1494,7 +1482,7 @@ namespace frmOpen
 				sDict = sDict + ".dictionary";
 
 				// if file exists
-				if (Borland.Vcl.SysUtils.Unit.FileExists(sDict) == BooleanTrue)
+				if (Borland.Vcl.SysUtils.Unit.FileExists(sDict))
 				{
 					string Entries;
 
@@ -1546,8 +1534,6 @@ namespace frmOpen
 		
 		internal void DeleteSelectedDictionary()
 		{
-			bool BooleanTrue = true;
-
 			string szDictTmpFileName;
 
 			System.Windows.Forms.ListViewItem lstvItem = lstvCommon.FocusedItem;
@@ -1556,7 +1542,7 @@ namespace frmOpen
 			{
 				string FAVFILE = lstvCommon.FocusedItem.Text;
 				int FocusedIndex = lstvItem.Index;
-				if (cmdFavorites.Pressed == BooleanTrue)
+				if (cmdFavorites.Pressed)
 				{
 					if (frmMsgBox.Unit.ShowMessage((byte)btConfirmation, frmMain.Unit.sProductName, "Delete confirmation", "Are you sure you want to delete " + Borland.Vcl.SysUtils.Unit.QuotedStr(FAVFILE) + " from favorites?", (byte)0) != DialogResult.OK)
 						return;
@@ -1569,7 +1555,7 @@ namespace frmOpen
 						frmMain.Unit.MainForm.btnFavClose.PerformClick();
 					}
 				}
-				else if (cmdCommon.Pressed == BooleanTrue)
+				else if (cmdCommon.Pressed)
 				{
 					// Check if dictionary has uninstall 
 					string sUninstallExe = ReadUninstallCommand(FAVFILE);
@@ -1590,7 +1576,7 @@ namespace frmOpen
 							return;
 
 						szDictTmpFileName = System.IO.Path.Combine(frmMain.Unit.CommonDictPath, FAVFILE);
-						if (DeleteDictionaryFiles(szDictTmpFileName) != BooleanTrue)
+						if (!DeleteDictionaryFiles(szDictTmpFileName))
 							return;
 					}
 				}
@@ -1601,7 +1587,7 @@ namespace frmOpen
 
 					szDictTmpFileName = System.IO.Path.Combine(frmMain.Unit.UserDictPath, FAVFILE);
 
-					if (DeleteDictionaryFiles(szDictTmpFileName) != BooleanTrue)
+					if (!DeleteDictionaryFiles(szDictTmpFileName))
 						return;
 				}
 
@@ -1644,7 +1630,6 @@ namespace frmOpen
 
 		internal bool DeleteDictionaryFiles(string szDictFile)
 		{
-			bool BooleanTrue = true;
 			bool blResult = true;
 			try
 			{
@@ -1663,7 +1648,7 @@ namespace frmOpen
 				{ 
 					System.IO.File.Delete(szDictFile);
 					szRecsFile = Borland.Vcl.SysUtils.Unit.ChangeFileExt(szDictFile, ".vpf");
-					if (Borland.Vcl.SysUtils.Unit.FileExists(szRecsFile) == BooleanTrue)
+					if (Borland.Vcl.SysUtils.Unit.FileExists(szRecsFile))
 						System.IO.File.Delete(szRecsFile);
 				}
 			}
@@ -1689,8 +1674,6 @@ namespace frmOpen
 
 		internal void AddToFavorites()
 		{
-			bool BooleanTrue = true;
-
 			if (lstvCommon.FocusedItem != null)
 			{
 				System.Windows.Forms.ListViewItem fi;
@@ -1714,7 +1697,7 @@ namespace frmOpen
 					// is.
 					fi.SubItems.Add(fi.Text);
 
-					if (cmdCommon.Pressed  == BooleanTrue)
+					if (cmdCommon.Pressed)
 						fi.SubItems.Add("(Common Dictionary)");
 					else
 						fi.SubItems.Add("(My Dictionary)");
@@ -1741,7 +1724,6 @@ namespace frmOpen
 
 		internal bool CopyDictionaryFiles(string path, string target)
 		{
-			bool BooleanTrue = true;
 			bool blResult = true;
 
 			try
@@ -1750,7 +1732,7 @@ namespace frmOpen
 				// into C:\U gives C:\U\Eng.dictionary, then C:\U\Eng.vpf.
 				target = System.IO.Path.Combine(target, Borland.Vcl.SysUtils.Unit.ExtractFileName(path));
       
-				if (Borland.Vcl.SysUtils.Unit.FileExists(target) == BooleanTrue)
+				if (Borland.Vcl.SysUtils.Unit.FileExists(target))
 					if (frmMsgBox.Unit.ShowMessage((byte)btConfirmation, "Top Dictionary 2005", "File overwrite confirmation", "Dictionary with the same name already exists in " + Borland.Vcl.SysUtils.Unit.QuotedStr(Borland.Vcl.SysUtils.Unit.ExtractFileDir(target)) + ". Do you wish to overwrite it?", (byte)0) != DialogResult.OK)
 					{
 						blResult = false;
@@ -1761,7 +1743,7 @@ namespace frmOpen
 				System.IO.File.Copy(path, target, true);
 				path = Borland.Vcl.SysUtils.Unit.ChangeFileExt(path, ".vpf");
 				target = Borland.Vcl.SysUtils.Unit.ChangeFileExt(target, ".vpf");
-				if (Borland.Vcl.SysUtils.Unit.FileExists(path) == BooleanTrue)
+				if (Borland.Vcl.SysUtils.Unit.FileExists(path))
 					System.IO.File.Copy(path, target, true);
 			}
 			catch (System.UnauthorizedAccessException)
@@ -1785,14 +1767,13 @@ namespace frmOpen
 
 		internal bool MoveDictionaryFiles(string path, string target)
 		{
-			bool BooleanTrue = true;
 			bool blResult = true;
 
 			try
 			{
 				target = System.IO.Path.Combine(target, Borland.Vcl.SysUtils.Unit.ExtractFileName(path));
 
-				if (Borland.Vcl.SysUtils.Unit.FileExists(target) == BooleanTrue)
+				if (Borland.Vcl.SysUtils.Unit.FileExists(target))
 				{
  					if (frmMsgBox.Unit.ShowMessage((byte)btConfirmation, "Top Dictionary 2005", "File overwrite confirmation", "Dictionary with the same name already exists in " + Borland.Vcl.SysUtils.Unit.QuotedStr(Borland.Vcl.SysUtils.Unit.ExtractFileDir(target)) + ". Do you wish to overwrite it?", (byte)0) != DialogResult.OK)
 					{
@@ -1816,7 +1797,7 @@ namespace frmOpen
 				// Move the records file
 				path = Borland.Vcl.SysUtils.Unit.ChangeFileExt(path, ".vpf");
 				target = Borland.Vcl.SysUtils.Unit.ChangeFileExt(target, ".vpf");
-				if (Borland.Vcl.SysUtils.Unit.FileExists(path) == BooleanTrue)
+				if (Borland.Vcl.SysUtils.Unit.FileExists(path))
 					System.IO.File.Move(path, target);
 				
 			}
@@ -1846,17 +1827,17 @@ namespace frmOpen
 
 		internal void SaveViewPreference()
 		{
-			int _viewmode;
+			int viewMode;
 
 			// Options
 			if (lstvCommon.View == SteepValley.Windows.Forms.ExtendedView.LargeIcons)
-				_viewmode = 0;
+				viewMode = 0;
 			else if (lstvCommon.View == SteepValley.Windows.Forms.ExtendedView.List)
-				_viewmode = 1;
+				viewMode = 1;
 			else 
-				_viewmode = 2;
+				viewMode = 2;
 
-			frmMain.Unit.RegistryStore.WriteInteger("Open Dictionary Dialog", "View", _viewmode);
+			frmMain.Unit.RegistryStore.WriteInteger("Open Dictionary Dialog", "View", viewMode);
 		}
 
 		internal void PublishDictionary()
