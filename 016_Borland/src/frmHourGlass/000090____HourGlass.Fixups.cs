@@ -25,25 +25,25 @@ internal class FixupEntry
 	/// <summary>
 	/// Splits Name at its first dot into RootName and the rest; returns false and leaves both
 	/// fields unchanged when there is no dot or Name is null. For "Form1.Button1" the scan stops at
-	/// aa = 6, so positions 1 to 5 and 7 onward are taken.
+	/// position = 6, so positions 1 to 5 and 7 onward are taken.
 	/// </summary>
 	public bool SplitRootName()
 	{
-		int aa;
-		bool ab = false;
-		// The index is 1-based, so Name[aa - 1] is the character tested. Without a dot, aa ends at
-		// Length + 1 and the test below fails.
-		for ( aa = 1; aa <= (Name?.Length ?? 0); aa++ )
+		int position;
+		bool found = false;
+		// The index is 1-based, so Name[position - 1] is the character tested. Without a dot,
+		// position ends at Length + 1 and the test below fails.
+		for ( position = 1; position <= (Name?.Length ?? 0); position++ )
 		{
-			if ( Name[aa - 1] == '.' ) break;
+			if ( Name[position - 1] == '.' ) break;
 		}
-		if ( aa <= (Name?.Length ?? 0) )
+		if ( position <= (Name?.Length ?? 0) )
 		{
-			RootName = Borland.Delphi.System.Unit.Copy( Name, 1, aa - 1 );
-			Name = Borland.Delphi.System.Unit.Copy( Name, aa + 1, Int32.MaxValue );
-			ab = true;
+			RootName = Borland.Delphi.System.Unit.Copy( Name, 1, position - 1 );
+			Name = Borland.Delphi.System.Unit.Copy( Name, position + 1, Int32.MaxValue );
+			found = true;
 		}
-		return ab;
+		return found;
 	}
 	/// <summary>
 	/// Writes the resolved object into the property PropInfo names on Instance.
@@ -61,42 +61,42 @@ internal class FixupEntry
 	{
 		return Borland.Delphi.System.TObjectHelper.ClassType( this );
 	}
-	public static string GetClassName( ReferenceFixupClass aa )
+	public static string GetClassName( ReferenceFixupClass classRef )
 	{
-		return Borland.Delphi.System.TObjectHelper.ClassName( aa );
+		return Borland.Delphi.System.TObjectHelper.ClassName( classRef );
 	}
-	public static bool IsClassNamed( ReferenceFixupClass aa, string ab )
+	public static bool IsClassNamed( ReferenceFixupClass classRef, string name )
 	{
-		return Borland.Delphi.System.TObjectHelper.ClassNameIs( aa, ab );
+		return Borland.Delphi.System.TObjectHelper.ClassNameIs( classRef, name );
 	}
 	[return: Borland.Delphi.System.TAliasType( typeof( Borland.Delphi.System.TClass ) )]
-	public static Borland.Delphi.System.ClassReference GetClassParent( ReferenceFixupClass aa )
+	public static Borland.Delphi.System.ClassReference GetClassParent( ReferenceFixupClass classRef )
 	{
-		return Borland.Delphi.System.TObjectHelper.ClassParent( aa );
+		return Borland.Delphi.System.TObjectHelper.ClassParent( classRef );
 	}
-	public static System.Type GetClassInfo( ReferenceFixupClass aa )
+	public static System.Type GetClassInfo( ReferenceFixupClass classRef )
 	{
-		return Borland.Delphi.System.TObjectHelper.ClassInfo( aa );
+		return Borland.Delphi.System.TObjectHelper.ClassInfo( classRef );
 	}
-	public static bool InheritsFromClass( ReferenceFixupClass aa, Borland.Delphi.System.ClassReference ab )
+	public static bool InheritsFromClass( ReferenceFixupClass classRef, Borland.Delphi.System.ClassReference ancestor )
 	{
-		return Borland.Delphi.System.TObjectHelper.InheritsFrom( aa, ab );
+		return Borland.Delphi.System.TObjectHelper.InheritsFrom( classRef, ancestor );
 	}
-	public static System.Reflection.MemberInfo GetMethodAddress( ReferenceFixupClass aa, string ab )
+	public static System.Reflection.MemberInfo GetMethodAddress( ReferenceFixupClass classRef, string name )
 	{
-		return Borland.Delphi.System.TObjectHelper.MethodAddress( aa, ab );
+		return Borland.Delphi.System.TObjectHelper.MethodAddress( classRef, name );
 	}
-	public static string GetMethodName( ReferenceFixupClass aa, System.Reflection.MemberInfo ab )
+	public static string GetMethodName( ReferenceFixupClass classRef, System.Reflection.MemberInfo method )
 	{
-		return Borland.Delphi.System.TObjectHelper.MethodName( aa, ab );
+		return Borland.Delphi.System.TObjectHelper.MethodName( classRef, method );
 	}
-	public object GetFieldAddress( string aa )
+	public object GetFieldAddress( string name )
 	{
-		return Borland.Delphi.System.TObjectHelper.FieldAddress( this, aa );
+		return Borland.Delphi.System.TObjectHelper.FieldAddress( this, name );
 	}
-	public void DispatchMessage( ref object aa )
+	public void DispatchMessage( ref object message )
 	{
-		Borland.Delphi.System.TObjectHelper.Dispatch( this, ref aa );
+		Borland.Delphi.System.TObjectHelper.Dispatch( this, ref message );
 	}
 	static FixupEntry()
 	{
