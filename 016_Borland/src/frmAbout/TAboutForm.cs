@@ -369,12 +369,11 @@ namespace frmAbout
 
         internal void LoadInstalledProducts()
         {
-            bool expected = true;
             TStringList ProductNames = new TStringList();
 
             this.lstvProducts.Items.Clear();
             frmMain.Unit.RegistryStoreSecond.CloseKey();
-            if (frmMain.Unit.RegistryStoreSecond.KeyExists(@"SOFTWARE\Dalvibex Solutions\Top Dictionary Studio 2005\2.0\Installed Products") == expected)
+            if (frmMain.Unit.RegistryStoreSecond.KeyExists(@"SOFTWARE\Dalvibex Solutions\Top Dictionary Studio 2005\2.0\Installed Products"))
             {
                 frmMain.Unit.RegistryStoreSecond.OpenKeyReadOnly(@"SOFTWARE\Dalvibex Solutions\Top Dictionary Studio 2005\2.0\Installed Products");
                 frmMain.Unit.RegistryStoreSecond.ReadSections(ProductNames);

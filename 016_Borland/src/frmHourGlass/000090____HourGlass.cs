@@ -83,7 +83,7 @@ namespace frmHourGlass
 			( (Control)LetterBox ).ResumeLayout( false );
 			base.ResumeLayout( false );
 		}
-		private void THourGlassForm_Load( object aa, System.EventArgs ab )
+		private void THourGlassForm_Load( object sender, System.EventArgs e )
 		{
 			// The colours are set here because ThemeFormat.TopBodyColor has been assigned by then.
 			// The picture and label then match the themed panel instead of showing the Control
@@ -91,7 +91,7 @@ namespace frmHourGlass
 			imgHourGlass.BackColor = LetterBox.ThemeFormat.TopBodyColor;
 			lblWait.BackColor = LetterBox.ThemeFormat.TopBodyColor;
 		}
-		private void THourGlassForm_Deactivate( object aa, System.EventArgs ab )
+		private void THourGlassForm_Deactivate( object sender, System.EventArgs e )
 		{
 			// Losing focus immediately re-activates the form, so the wait window stays in front
 			// until it is closed.

@@ -951,9 +951,9 @@ namespace frmPublish
 					lblSuccInfo.Text = "The dictionary is successfuly publishied to our server. Someone from our staff will r" + "eview it and then will publish it to the Online Dictionary Gallery as soon as p" + "ossible.";
 					});
 				}
-				catch (Exception E)
+				catch (Exception ex)
 				{
-					LocalError = E;
+					LocalError = ex;
 					RunOnUi(delegate
 					{
 					Timer1.Stop();
