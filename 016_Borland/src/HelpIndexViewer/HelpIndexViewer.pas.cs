@@ -97,24 +97,23 @@ namespace HelpIndexViewer
 		}
 		public DataView Search(String KeyWord)
 		{
-			int FS;
-			int LS;
-			DataRow DR;
+			int row;
+			int rowLimit;
+			DataRow resultRow;
 			bool MultipleTermSearch;
 			String Title;
-			bool Result = true;
 			this.resultTable.Rows.Clear();
 			KeyWord = Borland.Vcl.SysUtils.Unit.Trim(KeyWord).ToUpper();
 			MultipleTermSearch = Borland.Delphi.System.Unit.Pos(" ", KeyWord) > 0;
-			FS = 0;
-			LS = this.indexTable.Rows.Count - 1;
-			if (LS >= FS)
+			row = 0;
+			rowLimit = this.indexTable.Rows.Count - 1;
+			if (rowLimit >= row)
 			{
-				LS = LS + 1;
+				rowLimit = rowLimit + 1;
 				do
 				{
 					int MatchValue;
-					Title = this.indexTable.Rows[FS]["Title"] as String;
+					Title = this.indexTable.Rows[row]["Title"] as String;
 					if (MultipleTermSearch == true)
 					{
 						String URL;
@@ -123,28 +122,28 @@ namespace HelpIndexViewer
 							MatchValue = StringCompare.Unit.StrSimilar(KeyWord, Title.ToUpper(), false);
 							if (MatchValue >= 30)
 							{
-								URL = this.indexTable.Rows[FS]["URL"] as String;
-								DR = this.resultTable.NewRow();
-								DR["Title"] = Title as object;
-								DR["URL"] = URL as object;
-								DR["Match"] = MatchValue;
-								this.resultTable.Rows.Add(DR);
+								URL = this.indexTable.Rows[row]["URL"] as String;
+								resultRow = this.resultTable.NewRow();
+								resultRow["Title"] = Title as object;
+								resultRow["URL"] = URL as object;
+								resultRow["Match"] = MatchValue;
+								this.resultTable.Rows.Add(resultRow);
 							}
 						}
 					}
 					else
-						if (Compare(this.indexTable.Rows[FS]["Keywords"] as String, KeyWord) == Result)
+						if (Compare(this.indexTable.Rows[row]["Keywords"] as String, KeyWord))
 						{
 							String URL;
-							URL = this.indexTable.Rows[FS]["URL"] as String;
-							DR = this.resultTable.NewRow();
-							DR["Title"] = Title as object;
-							DR["URL"] = URL as object;
-							this.resultTable.Rows.Add(DR);
+							URL = this.indexTable.Rows[row]["URL"] as String;
+							resultRow = this.resultTable.NewRow();
+							resultRow["Title"] = Title as object;
+							resultRow["URL"] = URL as object;
+							this.resultTable.Rows.Add(resultRow);
 						}
-					FS = FS + 1;
+					row = row + 1;
 				}
-				while (FS != LS);
+				while (row != rowLimit);
 			}
 			if (MultipleTermSearch == true)
 				this.resultTable.DefaultView.Sort = "Match DESC";
@@ -168,31 +167,30 @@ namespace HelpIndexViewer
 		{
             RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
 		}
-		private static bool Compare(String MKeyWords, String KeyWord)
+		private static bool Compare(String keywords, String KeyWord)
 		{
-			int ss;
-			int tt;
+			int wordLimit;
+			int index;
 			TStringList Words = new TStringList();
-			Words.CommaText = Borland.Vcl.SysUtils.Unit.Trim(MKeyWords);
+			Words.CommaText = Borland.Vcl.SysUtils.Unit.Trim(keywords);
 			KeyWord = KeyWord.ToUpper();
 			bool Result = false;
-			int FS = 0;
-			ss = Words.Count - 1;
-			tt = FS;
-			if (ss >= tt)
+			wordLimit = Words.Count - 1;
+			index = 0;
+			if (wordLimit >= index)
 			{
-				ss = ss + 1;
+				wordLimit = wordLimit + 1;
 				do
 				{
-					String Word = Borland.Vcl.SysUtils.Unit.Trim(Words.get_Strings(tt)).ToUpper();
+					String Word = Borland.Vcl.SysUtils.Unit.Trim(Words.get_Strings(index)).ToUpper();
 					if (Borland.Delphi.System.Unit.CompareStrings(Word, KeyWord) == 0)
 					{
 						Result = true;
 						break;
 					}
-					tt = tt + 1;
+					index = index + 1;
 				}
-				while (tt != ss);
+				while (index != wordLimit);
 			}
 			return Result;
 		}
