@@ -141,33 +141,33 @@ namespace Borland.Delphi.System
 		}
 		public static int StringLength([global::System.Runtime.InteropServices.In] string Dest)
 		{
-			int num = 0;
+			int length = 0;
 			if (Dest != null)
 			{
-				num = Dest?.Length ?? 0;
+				length = Dest?.Length ?? 0;
 			}
-			return num;
+			return length;
 		}
 		public static int CompareStrings([global::System.Runtime.InteropServices.In] string L, [global::System.Runtime.InteropServices.In] string R)
 		{
 			int i;
-			char c;
-			char c2;
-			int num = StringLength(L);
+			char leftChar;
+			char rightChar;
+			int leftLength = StringLength(L);
 			int result;
-			int num2 = StringLength(R);
+			int rightLength = StringLength(R);
 			// Indexes are 1-based, so each character is read at i - 1.
-			for (i = 1; i <= num && i <= num2; i++)
+			for (i = 1; i <= leftLength && i <= rightLength; i++)
 			{
-				c = L[i - 1];
-				c2 = R[i - 1];
-				if (c == c2)
+				leftChar = L[i - 1];
+				rightChar = R[i - 1];
+				if (leftChar == rightChar)
 				{
 					continue;
 				}
 				// Compares raw UTF-16 code units, so the order is ordinal and ignores culture and
 				// case rules.
-				if ((uint)c < (uint)c2)
+				if ((uint)leftChar < (uint)rightChar)
 				{
 					result = -1;
 					return result;
@@ -177,7 +177,7 @@ namespace Borland.Delphi.System
 			}
 			// When one string is a prefix of the other, the longer one sorts higher; for example
 			// "ab" against "abc" gives -1.
-			result = ((i <= num) ? 1 : ((i <= num2) ? (-1) : 0));
+			result = ((i <= leftLength) ? 1 : ((i <= rightLength) ? (-1) : 0));
 			return result;
 		}
 		public static void InitSystem()
