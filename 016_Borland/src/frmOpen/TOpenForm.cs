@@ -1453,7 +1453,7 @@ namespace frmOpen
 
 			int Counter;
 
-			System.Windows.Forms.ListView lv = frmMain.Unit.MainForm.lstvFavorites;
+			System.Windows.Forms.ListView favorites = frmMain.Unit.MainForm.lstvFavorites;
 			SteepValley.Windows.Forms.XPListViewItem lstvItem;
 
 			// Directories for dict files
@@ -1464,10 +1464,10 @@ namespace frmOpen
 			// Dictionary handlers
 			bool IsDictOpenable;
 
-			for (Counter = 0; Counter <= lv.Items.Count - 1; Counter++)
+			for (Counter = 0; Counter <= favorites.Items.Count - 1; Counter++)
 			{
-				sDict = lv.Items[Counter].SubItems[2].Text;
-				string szDictName = lv.Items[Counter].SubItems[1].Text;
+				sDict = favorites.Items[Counter].SubItems[2].Text;
+				string szDictName = favorites.Items[Counter].SubItems[1].Text;
 
 				// A favourite's location is either one of the two marker strings written by
 				// AddToFavorites or a plain directory. With "English" and "(My Dictionary)", the
@@ -1505,7 +1505,7 @@ namespace frmOpen
 
 					if (!IsDictOpenable)
 					{
-						lstvItem = new SteepValley.Windows.Forms.XPListViewItem(lv.Items[Counter].SubItems[0].Text, 1);
+						lstvItem = new SteepValley.Windows.Forms.XPListViewItem(favorites.Items[Counter].SubItems[0].Text, 1);
 						lstvItem.Tag = sDict;
 
 						if (lstvCommon.View == SteepValley.Windows.Forms.ExtendedView.Details)
@@ -1662,9 +1662,8 @@ namespace frmOpen
 				frmMsgBox.Unit.ShowMessage((byte)btError, frmMain.Unit.sProductName, "Error occured while trying to delete dictionary", "You do not have permissions to delete this dictionary. Probably you have user rights on this computer. Call your computer/system administrator for more information.", (byte)0);
 				blResult = false;
 			}
-			catch (System.Exception e)
+			catch (System.Exception ex)
 			{
-				System.Exception ex =e;
 				frmMsgBox.Unit.ShowMessage((byte)btError, frmMain.Unit.sProductName, "Error occured while trying to delete dictionary", ex.Message.ToString(), (byte)0);
 				blResult = false;
 			}
@@ -1676,34 +1675,34 @@ namespace frmOpen
 		{
 			if (lstvCommon.FocusedItem != null)
 			{
-				System.Windows.Forms.ListViewItem fi;
-				System.Windows.Forms.ListView lv;
+				System.Windows.Forms.ListViewItem item;
+				System.Windows.Forms.ListView favorites;
 
 				string sFile = lstvCommon.FocusedItem.Text;
 
 				// Build Histories
-				lv = frmMain.Unit.MainForm.lstvFavorites;
+				favorites = frmMain.Unit.MainForm.lstvFavorites;
 
 				// The favourites list holds at most 10 entries, and adding an eleventh is refused.
-				if (lv.Items.Count == 10)
+				if (favorites.Items.Count == 10)
 					frmMsgBox.Unit.ShowMessage((byte)btError, frmMain.Unit.sProductName, "Adding dictionary to favorites", "You have filled the favorites menu. Use \"Favorites/Organize Favorites...\" command to free up some space.", (byte)0);
 				else
 				{
-					fi = lv.Items.Add(Borland.Vcl.SysUtils.Unit.ChangeFileExt(sFile, ""), 9);
+					item = favorites.Items.Add(Borland.Vcl.SysUtils.Unit.ChangeFileExt(sFile, ""), 9);
 
 					// SubItems[0] of a ListViewItem is the item's own text, so this lands at
 					// SubItems[1] and the location marker at SubItems[2]. LoadFavorites reads the
 					// file name from [1] and the marker from [2], so this layout must stay as it
 					// is.
-					fi.SubItems.Add(fi.Text);
+					item.SubItems.Add(item.Text);
 
 					if (cmdCommon.Pressed)
-						fi.SubItems.Add("(Common Dictionary)");
+						item.SubItems.Add("(Common Dictionary)");
 					else
-						fi.SubItems.Add("(My Dictionary)");
+						item.SubItems.Add("(My Dictionary)");
 
 					frmMain.Unit.MainForm.btnFavClose.PerformClick();
-					frmMsgBox.Unit.ShowMessage((byte)btInformation, frmMain.Unit.sProductName, "Adding dictionary to favorites", "The dictionary " + Borland.Vcl.SysUtils.Unit.QuotedStr(fi.Text) + " was added successfuly to your favorite dictionaries.", (byte)0);
+					frmMsgBox.Unit.ShowMessage((byte)btInformation, frmMain.Unit.sProductName, "Adding dictionary to favorites", "The dictionary " + Borland.Vcl.SysUtils.Unit.QuotedStr(item.Text) + " was added successfuly to your favorite dictionaries.", (byte)0);
 				}
 			}
 		}
@@ -1756,9 +1755,8 @@ namespace frmOpen
 				frmMsgBox.Unit.ShowMessage((byte)btError, frmMain.Unit.sProductName, "Error occured while trying to copy dictionary", "You do not have permissions to copy this dictionary. Probably you have user rights on this computer. Call your computer/system administrator for more information.", (byte)0);
 				blResult = false;
 			}
-			catch (System.Exception e)
+			catch (System.Exception ex)
 			{
-				System.Exception ex =e;
 				frmMsgBox.Unit.ShowMessage((byte)btError, frmMain.Unit.sProductName, "Error occured while trying to copy dictionary", ex.Message.ToString(), (byte)0);
 				blResult = false;
 			}
@@ -1811,9 +1809,8 @@ namespace frmOpen
 				frmMsgBox.Unit.ShowMessage((byte)btError, frmMain.Unit.sProductName, "Error occured while trying to move dictionary", "You do not have permissions to move this dictionary. Probably you have user rights on this computer. Call your computer/system administrator for more information.", (byte)0);
 				blResult = false;
 			}
-			catch (System.Exception e)
+			catch (System.Exception ex)
 			{
-				System.Exception ex =e;
 				frmMsgBox.Unit.ShowMessage((byte)btError, frmMain.Unit.sProductName, "Error occured while trying to move dictionary", ex.Message.ToString(), (byte)0);
 				blResult = false;
 			}
