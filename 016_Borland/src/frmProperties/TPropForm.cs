@@ -446,40 +446,40 @@ namespace frmProperties
 		/// </summary>
 		internal void LoadDictionaryInfo()
 		{
-			DataSet aDataSet;
+			DataSet dataSet;
 			long Size;
 			string Location, WordCount, SizeStr;
-			FileInfo dFile;
-			object TempObj0;
-			aDataSet = frmMain.Unit.MainForm.DictDataSet;
-			dFile = new FileInfo(frmMain.Unit.CurrDict);
+			FileInfo fileInfo;
+			object fileObject;
+			dataSet = frmMain.Unit.MainForm.DictDataSet;
+			fileInfo = new FileInfo(frmMain.Unit.CurrDict);
 			// Each file is rounded down to whole KBytes on its own before the two are added, so
 			// 1500 bytes plus 1500 bytes shows as 1 + 1 = 2, not 2 KBytes from 3000 bytes.
-			Size = dFile.Length/(long)(1024); // Size in KBytes
-			TempObj0 = dFile;
-			Borland.Vcl.SysUtils.Unit.FreeAndNil(ref TempObj0);
-			dFile = TempObj0 as FileInfo;
+			Size = fileInfo.Length/(long)(1024); // Size in KBytes
+			fileObject = fileInfo;
+			Borland.Vcl.SysUtils.Unit.FreeAndNil(ref fileObject);
+			fileInfo = fileObject as FileInfo;
 			// A companion .vpf file with the same base name counts toward the size only when it
 			// exists.
 			if( Borland.Vcl.SysUtils.Unit.FileExists(Borland.Vcl.SysUtils.Unit.ChangeFileExt(frmMain.Unit.CurrDict, ".vpf")) == true )
 			{
-				dFile = new FileInfo(Borland.Vcl.SysUtils.Unit.ChangeFileExt(frmMain.Unit.CurrDict, ".vpf"));
-				Size = Size + (dFile.Length/(long)(1024)); // Size in KBytes
-				TempObj0 = dFile;
-				Borland.Vcl.SysUtils.Unit.FreeAndNil(ref TempObj0);
-				dFile = TempObj0 as FileInfo;
+				fileInfo = new FileInfo(Borland.Vcl.SysUtils.Unit.ChangeFileExt(frmMain.Unit.CurrDict, ".vpf"));
+				Size = Size + (fileInfo.Length/(long)(1024)); // Size in KBytes
+				fileObject = fileInfo;
+				Borland.Vcl.SysUtils.Unit.FreeAndNil(ref fileObject);
+				fileInfo = fileObject as FileInfo;
 			}
 			lblDictName.Text = Borland.Vcl.SysUtils.Unit.ChangeFileExt(Borland.Vcl.SysUtils.Unit.ExtractFileName(frmMain.Unit.CurrDict), "");
 			// Gets the directory
 			Location = Borland.Vcl.SysUtils.Unit.UpperCase(Borland.Vcl.SysUtils.Unit.ExtractFileDir(frmMain.Unit.CurrDict));
-			memoDescription.Text = aDataSet.Tables[1].Rows[0][3] as string;
+			memoDescription.Text = dataSet.Tables[1].Rows[0][3] as string;
 			SizeStr = Borland.Vcl.SysUtils.Unit.FormatFloat("# ###", (double)Size);
 			lblSize.Text = "Size:          " + SizeStr + " KBytes";
 			WordCount = Borland.Vcl.SysUtils.Unit.FormatFloat("# ###", (double)frmMain.Unit.DictTable.Rows.Count);
 			lblWordCount.Text = "Entries:     " + WordCount;
-			lblAuthorName.Text = "Author Name:     " + (aDataSet.Tables[1].Rows[0][0] as string);
-			linkURL.Text = aDataSet.Tables[1].Rows[0][2] as string;
-			linkEmail.Text = aDataSet.Tables[1].Rows[0][1] as string;
+			lblAuthorName.Text = "Author Name:     " + (dataSet.Tables[1].Rows[0][0] as string);
+			linkURL.Text = dataSet.Tables[1].Rows[0][2] as string;
+			linkEmail.Text = dataSet.Tables[1].Rows[0][1] as string;
 			// Dictionary Location
 			if (string.CompareOrdinal(Location, Borland.Vcl.SysUtils.Unit.UpperCase(frmMain.Unit.CommonDictPath)) == 0)
 			{

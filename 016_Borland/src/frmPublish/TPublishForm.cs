@@ -601,23 +601,23 @@ namespace frmPublish
 			
 			// The welcome text is followed by ten blank lines and then the prompt, which puts the
 			// prompt well below the description.
-			TStringList lvarTemp = new TStringList();
-			lvarTemp.Add(this.PublishWizard.WelcomeText);
-			lvarTemp.Add("");
-			lvarTemp.Add("");
-			lvarTemp.Add("");
-			lvarTemp.Add("");
-			lvarTemp.Add("");
-			lvarTemp.Add("");
-			lvarTemp.Add("");
-			lvarTemp.Add("");
-			lvarTemp.Add("");
-			lvarTemp.Add("");
-			lvarTemp.Add("Click " + QuotedStr("Next") + " to begin or " + QuotedStr("Cancel") + " to exit.");
-			this.PublishWizard.WelcomeText = lvarTemp.Text;
-			object tempRef_lvarTemp = lvarTemp;
-			FreeAndNil(ref tempRef_lvarTemp);
-			lvarTemp = tempRef_lvarTemp as TStringList;
+			TStringList welcomeLines = new TStringList();
+			welcomeLines.Add(this.PublishWizard.WelcomeText);
+			welcomeLines.Add("");
+			welcomeLines.Add("");
+			welcomeLines.Add("");
+			welcomeLines.Add("");
+			welcomeLines.Add("");
+			welcomeLines.Add("");
+			welcomeLines.Add("");
+			welcomeLines.Add("");
+			welcomeLines.Add("");
+			welcomeLines.Add("");
+			welcomeLines.Add("Click " + QuotedStr("Next") + " to begin or " + QuotedStr("Cancel") + " to exit.");
+			this.PublishWizard.WelcomeText = welcomeLines.Text;
+			object welcomeLinesRef = welcomeLines;
+			FreeAndNil(ref welcomeLinesRef);
+			welcomeLines = welcomeLinesRef as TStringList;
 			// This selects the only service so the drop-down list is not shown blank.
 			this.comboLocation.SelectedIndex = 0;
 		}
@@ -699,20 +699,20 @@ namespace frmPublish
 			{
 				PublishWizard.NextText = "&Publish";
 				((System.Windows.Forms.TextBoxBase) memoSummary).Clear();
-				TStringList SummaryTemp = new TStringList();
-				SummaryTemp.Add("Dictionary To Publish:");
-				SummaryTemp.Add("     " + lblDictName.Text);
-				SummaryTemp.Add("");
-				SummaryTemp.Add("Publishing Service:");
-				SummaryTemp.Add("     Online Dictionary Gallery at dictgallery.example");
-				SummaryTemp.Add("");
-				SummaryTemp.Add("Publisher Information:");
-				SummaryTemp.Add("     Name: " + editPubName.Text);
-				SummaryTemp.Add("     E-Mail: " + editPubEmail.Text);
-				memoSummary.Text = SummaryTemp.Text;
-				object tempRef_SummaryTemp = SummaryTemp;
-				FreeAndNil(ref tempRef_SummaryTemp);
-				SummaryTemp = tempRef_SummaryTemp as TStringList;
+				TStringList summaryLines = new TStringList();
+				summaryLines.Add("Dictionary To Publish:");
+				summaryLines.Add("     " + lblDictName.Text);
+				summaryLines.Add("");
+				summaryLines.Add("Publishing Service:");
+				summaryLines.Add("     Online Dictionary Gallery at dictgallery.example");
+				summaryLines.Add("");
+				summaryLines.Add("Publisher Information:");
+				summaryLines.Add("     Name: " + editPubName.Text);
+				summaryLines.Add("     E-Mail: " + editPubEmail.Text);
+				memoSummary.Text = summaryLines.Text;
+				object summaryLinesRef = summaryLines;
+				FreeAndNil(ref summaryLinesRef);
+				summaryLines = summaryLinesRef as TStringList;
 				lblSummaryInfo.Select();
 			}
 			else if (Object.Equals(e.Page, pagePublish))
