@@ -1049,15 +1049,13 @@ namespace frmOpen
 
 		private void btnOK_Click(System.Object sender, System.EventArgs e)
 		{
-			bool BooleanTrue = true;
-
 			System.Windows.Forms.ListViewItem lstvItem = lstvCommon.FocusedItem;
 
 			if (lstvItem == null && NoteBook.TabIndex == 0 && editFileName.Text == "")
 			{
 				// btnOK carries DialogResult.OK, which would close the form. The flag makes
 				// TOpenForm_Closing cancel the close, so the dialog stays open after the error.
-				closeBlocked = BooleanTrue;
+				closeBlocked = true;
 				frmMsgBox.Unit.ShowMessage((byte)btError, frmMain.Unit.sProductName, "You did not select any dictionary to open.", "You did not select any dictionary to open. Please select one from the list, or click \"Browse For Dictionary...\" to select from other places.", (byte)0);
 				return;
 			}
@@ -1065,11 +1063,11 @@ namespace frmOpen
 			{
 				// The Pressed flags decide where the path comes from. Favourites store their full
 				// path in Tag, and the other lists rebuild it from folder plus item text.
-				if (cmdBrowse.Pressed == BooleanTrue)
+				if (cmdBrowse.Pressed)
 					this.FileName = editFileName.Text;
-				else if (cmdCommon.Pressed == BooleanTrue)
+				else if (cmdCommon.Pressed)
 					this.FileName = System.IO.Path.Combine(frmMain.Unit.CommonDictPath, lstvItem.Text + ".dictionary");
-				else if (cmdUser.Pressed == BooleanTrue)
+				else if (cmdUser.Pressed)
 					this.FileName = System.IO.Path.Combine(frmMain.Unit.UserDictPath, lstvItem.Text + ".dictionary");
 				else
 					this.FileName = lstvItem.Tag as string;
@@ -1124,8 +1122,6 @@ namespace frmOpen
 
 		private void MenuItem18_Click(object sender, System.EventArgs e)
 		{
-			bool BooleanTrue = true;
-
 			// Window controlers
 			frmHourGlass.THourGlassForm hourGlass;
 
@@ -1149,11 +1145,11 @@ namespace frmOpen
 				lstvCommon.View = SteepValley.Windows.Forms.ExtendedView.Details;
 
 				// Add new items
-				if (cmdCommon.Pressed == BooleanTrue)
+				if (cmdCommon.Pressed)
 					LoadDictionaries(frmMain.Unit.CommonDictPath, 0);
-				else if (cmdUser.Pressed == BooleanTrue)
+				else if (cmdUser.Pressed)
 					LoadDictionaries(frmMain.Unit.UserDictPath, 0);
-				else if (cmdFavorites.Pressed == BooleanTrue)
+				else if (cmdFavorites.Pressed)
 					LoadFavorites();
 
 				// Close hourglass
@@ -1174,8 +1170,6 @@ namespace frmOpen
 
 		private void MenuItem27_Click(object sender, System.EventArgs e)
 		{
-			bool BooleanTrue = true;
-
 			string ThisPath;
 			string AnotherPath;
 			System.Windows.Forms.ListViewItem lstvItem = lstvCommon.FocusedItem;
@@ -1184,7 +1178,7 @@ namespace frmOpen
 			{
 				// Copy and move are only reachable from common or user. The toolbar button is
 				// disabled for favourites, so anything not common is treated as user here.
-				if (cmdCommon.Pressed == BooleanTrue)
+				if (cmdCommon.Pressed)
 				{
 					ThisPath = frmMain.Unit.CommonDictPath;
 					AnotherPath = frmMain.Unit.UserDictPath;
@@ -1196,7 +1190,7 @@ namespace frmOpen
 				}
 				ThisPath = System.IO.Path.Combine(ThisPath, lstvItem.Text + ".dictionary");
 
-				if (CopyDictionaryFiles(ThisPath, AnotherPath) == BooleanTrue)
+				if (CopyDictionaryFiles(ThisPath, AnotherPath))
 					frmMsgBox.Unit.ShowMessage((byte)btInformation, frmMain.Unit.sProductName, "Dictionary Copying", "Dictionary " + Borland.Vcl.SysUtils.Unit.QuotedStr(lstvItem.Text) + " was successfully copied.", (byte)0);
 			}
 		}
@@ -1220,8 +1214,6 @@ namespace frmOpen
 
 		private void MenuItem26_Click(object sender, System.EventArgs e)
 		{
-			bool BooleanTrue = true;
-
 			System.Windows.Forms.ListViewItem lstvItem = lstvCommon.FocusedItem;
 
 			if (lstvItem != null)
@@ -1233,14 +1225,14 @@ namespace frmOpen
 				{
 					string szDictName;
 
-					if (cmdCommon.Pressed == BooleanTrue)
+					if (cmdCommon.Pressed)
 						szDictName = frmMain.Unit.CommonDictPath;
 					else
 						szDictName = frmMain.Unit.UserDictPath;
 
 					szDictName = System.IO.Path.Combine(szDictName, lstvItem.Text + ".dictionary");
 
-					if (CopyDictionaryFiles(szDictName, TargetDir) == BooleanTrue)
+					if (CopyDictionaryFiles(szDictName, TargetDir))
 						frmMsgBox.Unit.ShowMessage((byte)btInformation, frmMain.Unit.sProductName, "Dictionary copying", "Dictionary " + Borland.Vcl.SysUtils.Unit.QuotedStr(lstvItem.Text) + " was successfully copied to " + Borland.Vcl.SysUtils.Unit.QuotedStr(TargetDir) + ".", (byte)0);
 				}
 			}
@@ -1248,8 +1240,6 @@ namespace frmOpen
 
 		private void mnuMove_Click(object sender, System.EventArgs e)
 		{
-			bool BooleanTrue = true;
-
 			System.Windows.Forms.ListViewItem lstvItem = lstvCommon.FocusedItem;
 
 			string ThisPath;
@@ -1258,7 +1248,7 @@ namespace frmOpen
 
 			if (lstvItem != null)
 			{
-				if (cmdCommon.Pressed == BooleanTrue)
+				if (cmdCommon.Pressed)
 				{
 					ThisPath = frmMain.Unit.CommonDictPath;
 					AnotherPath = frmMain.Unit.UserDictPath;
@@ -1272,7 +1262,7 @@ namespace frmOpen
 				ThisPath = System.IO.Path.Combine(ThisPath, lstvItem.Text + ".dictionary");
 				FocusedIndex = lstvItem.Index;
 
-				if (MoveDictionaryFiles(ThisPath, AnotherPath) == BooleanTrue)
+				if (MoveDictionaryFiles(ThisPath, AnotherPath))
 				{
 					// The item is removed only after a successful move; a copy leaves the list
 					// unchanged.
@@ -1356,14 +1346,14 @@ namespace frmOpen
 			if (!frmMain.Unit.MainForm.IsModernOSPresent())
 				linkDownloadDicts.Icon = frmMain.Unit.MainForm.GetIcon(frmMain.Unit.MainForm.LowDepthImagesSmall, 4);
 
-            byte xTop = 0;
+            byte index = 0;
             // This is the last command index; the loop runs over every command once.
-            byte xLeft = (byte)(NetCommandHolder.Commands.Count - 1);
+            byte lastIndex = (byte)(NetCommandHolder.Commands.Count - 1);
 
-			while ((xTop <= xLeft))
+			while ((index <= lastIndex))
 			{
-				NetCommandHolder.Commands[xTop].Pressed = false;
-				xTop++;
+				NetCommandHolder.Commands[index].Pressed = false;
+				index++;
 			}
 		}
 
@@ -1455,8 +1445,6 @@ namespace frmOpen
 		/// </summary>
 		internal void LoadFavorites()
 		{
-			bool BooleanTrue = true;
-
 			System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 			// Sorting stays off so favourites keep the order of the main form's list.
 			// DeleteSelectedDictionary removes from that list by this list's index.
@@ -1465,7 +1453,7 @@ namespace frmOpen
 
 			int Counter;
 
-			System.Windows.Forms.ListView lv = frmMain.Unit.MainForm.lstvFavorites;
+			System.Windows.Forms.ListView favorites = frmMain.Unit.MainForm.lstvFavorites;
 			SteepValley.Windows.Forms.XPListViewItem lstvItem;
 
 			// Directories for dict files
@@ -1476,10 +1464,10 @@ namespace frmOpen
 			// Dictionary handlers
 			bool IsDictOpenable;
 
-			for (Counter = 0; Counter <= lv.Items.Count - 1; Counter++)
+			for (Counter = 0; Counter <= favorites.Items.Count - 1; Counter++)
 			{
-				sDict = lv.Items[Counter].SubItems[2].Text;
-				string szDictName = lv.Items[Counter].SubItems[1].Text;
+				sDict = favorites.Items[Counter].SubItems[2].Text;
+				string szDictName = favorites.Items[Counter].SubItems[1].Text;
 
 				// A favourite's location is either one of the two marker strings written by
 				// AddToFavorites or a plain directory. With "English" and "(My Dictionary)", the
@@ -1494,7 +1482,7 @@ namespace frmOpen
 				sDict = sDict + ".dictionary";
 
 				// if file exists
-				if (Borland.Vcl.SysUtils.Unit.FileExists(sDict) == BooleanTrue)
+				if (Borland.Vcl.SysUtils.Unit.FileExists(sDict))
 				{
 					string Entries;
 
@@ -1517,7 +1505,7 @@ namespace frmOpen
 
 					if (!IsDictOpenable)
 					{
-						lstvItem = new SteepValley.Windows.Forms.XPListViewItem(lv.Items[Counter].SubItems[0].Text, 1);
+						lstvItem = new SteepValley.Windows.Forms.XPListViewItem(favorites.Items[Counter].SubItems[0].Text, 1);
 						lstvItem.Tag = sDict;
 
 						if (lstvCommon.View == SteepValley.Windows.Forms.ExtendedView.Details)
@@ -1546,8 +1534,6 @@ namespace frmOpen
 		
 		internal void DeleteSelectedDictionary()
 		{
-			bool BooleanTrue = true;
-
 			string szDictTmpFileName;
 
 			System.Windows.Forms.ListViewItem lstvItem = lstvCommon.FocusedItem;
@@ -1556,7 +1542,7 @@ namespace frmOpen
 			{
 				string FAVFILE = lstvCommon.FocusedItem.Text;
 				int FocusedIndex = lstvItem.Index;
-				if (cmdFavorites.Pressed == BooleanTrue)
+				if (cmdFavorites.Pressed)
 				{
 					if (frmMsgBox.Unit.ShowMessage((byte)btConfirmation, frmMain.Unit.sProductName, "Delete confirmation", "Are you sure you want to delete " + Borland.Vcl.SysUtils.Unit.QuotedStr(FAVFILE) + " from favorites?", (byte)0) != DialogResult.OK)
 						return;
@@ -1569,7 +1555,7 @@ namespace frmOpen
 						frmMain.Unit.MainForm.btnFavClose.PerformClick();
 					}
 				}
-				else if (cmdCommon.Pressed == BooleanTrue)
+				else if (cmdCommon.Pressed)
 				{
 					// Check if dictionary has uninstall 
 					string sUninstallExe = ReadUninstallCommand(FAVFILE);
@@ -1590,7 +1576,7 @@ namespace frmOpen
 							return;
 
 						szDictTmpFileName = System.IO.Path.Combine(frmMain.Unit.CommonDictPath, FAVFILE);
-						if (DeleteDictionaryFiles(szDictTmpFileName) != BooleanTrue)
+						if (!DeleteDictionaryFiles(szDictTmpFileName))
 							return;
 					}
 				}
@@ -1601,7 +1587,7 @@ namespace frmOpen
 
 					szDictTmpFileName = System.IO.Path.Combine(frmMain.Unit.UserDictPath, FAVFILE);
 
-					if (DeleteDictionaryFiles(szDictTmpFileName) != BooleanTrue)
+					if (!DeleteDictionaryFiles(szDictTmpFileName))
 						return;
 				}
 
@@ -1644,7 +1630,6 @@ namespace frmOpen
 
 		internal bool DeleteDictionaryFiles(string szDictFile)
 		{
-			bool BooleanTrue = true;
 			bool blResult = true;
 			try
 			{
@@ -1663,7 +1648,7 @@ namespace frmOpen
 				{ 
 					System.IO.File.Delete(szDictFile);
 					szRecsFile = Borland.Vcl.SysUtils.Unit.ChangeFileExt(szDictFile, ".vpf");
-					if (Borland.Vcl.SysUtils.Unit.FileExists(szRecsFile) == BooleanTrue)
+					if (Borland.Vcl.SysUtils.Unit.FileExists(szRecsFile))
 						System.IO.File.Delete(szRecsFile);
 				}
 			}
@@ -1677,9 +1662,8 @@ namespace frmOpen
 				frmMsgBox.Unit.ShowMessage((byte)btError, frmMain.Unit.sProductName, "Error occured while trying to delete dictionary", "You do not have permissions to delete this dictionary. Probably you have user rights on this computer. Call your computer/system administrator for more information.", (byte)0);
 				blResult = false;
 			}
-			catch (System.Exception e)
+			catch (System.Exception ex)
 			{
-				System.Exception ex =e;
 				frmMsgBox.Unit.ShowMessage((byte)btError, frmMain.Unit.sProductName, "Error occured while trying to delete dictionary", ex.Message.ToString(), (byte)0);
 				blResult = false;
 			}
@@ -1689,38 +1673,36 @@ namespace frmOpen
 
 		internal void AddToFavorites()
 		{
-			bool BooleanTrue = true;
-
 			if (lstvCommon.FocusedItem != null)
 			{
-				System.Windows.Forms.ListViewItem fi;
-				System.Windows.Forms.ListView lv;
+				System.Windows.Forms.ListViewItem item;
+				System.Windows.Forms.ListView favorites;
 
 				string sFile = lstvCommon.FocusedItem.Text;
 
 				// Build Histories
-				lv = frmMain.Unit.MainForm.lstvFavorites;
+				favorites = frmMain.Unit.MainForm.lstvFavorites;
 
 				// The favourites list holds at most 10 entries, and adding an eleventh is refused.
-				if (lv.Items.Count == 10)
+				if (favorites.Items.Count == 10)
 					frmMsgBox.Unit.ShowMessage((byte)btError, frmMain.Unit.sProductName, "Adding dictionary to favorites", "You have filled the favorites menu. Use \"Favorites/Organize Favorites...\" command to free up some space.", (byte)0);
 				else
 				{
-					fi = lv.Items.Add(Borland.Vcl.SysUtils.Unit.ChangeFileExt(sFile, ""), 9);
+					item = favorites.Items.Add(Borland.Vcl.SysUtils.Unit.ChangeFileExt(sFile, ""), 9);
 
 					// SubItems[0] of a ListViewItem is the item's own text, so this lands at
 					// SubItems[1] and the location marker at SubItems[2]. LoadFavorites reads the
 					// file name from [1] and the marker from [2], so this layout must stay as it
 					// is.
-					fi.SubItems.Add(fi.Text);
+					item.SubItems.Add(item.Text);
 
-					if (cmdCommon.Pressed  == BooleanTrue)
-						fi.SubItems.Add("(Common Dictionary)");
+					if (cmdCommon.Pressed)
+						item.SubItems.Add("(Common Dictionary)");
 					else
-						fi.SubItems.Add("(My Dictionary)");
+						item.SubItems.Add("(My Dictionary)");
 
 					frmMain.Unit.MainForm.btnFavClose.PerformClick();
-					frmMsgBox.Unit.ShowMessage((byte)btInformation, frmMain.Unit.sProductName, "Adding dictionary to favorites", "The dictionary " + Borland.Vcl.SysUtils.Unit.QuotedStr(fi.Text) + " was added successfuly to your favorite dictionaries.", (byte)0);
+					frmMsgBox.Unit.ShowMessage((byte)btInformation, frmMain.Unit.sProductName, "Adding dictionary to favorites", "The dictionary " + Borland.Vcl.SysUtils.Unit.QuotedStr(item.Text) + " was added successfuly to your favorite dictionaries.", (byte)0);
 				}
 			}
 		}
@@ -1741,7 +1723,6 @@ namespace frmOpen
 
 		internal bool CopyDictionaryFiles(string path, string target)
 		{
-			bool BooleanTrue = true;
 			bool blResult = true;
 
 			try
@@ -1750,7 +1731,7 @@ namespace frmOpen
 				// into C:\U gives C:\U\Eng.dictionary, then C:\U\Eng.vpf.
 				target = System.IO.Path.Combine(target, Borland.Vcl.SysUtils.Unit.ExtractFileName(path));
       
-				if (Borland.Vcl.SysUtils.Unit.FileExists(target) == BooleanTrue)
+				if (Borland.Vcl.SysUtils.Unit.FileExists(target))
 					if (frmMsgBox.Unit.ShowMessage((byte)btConfirmation, "Top Dictionary 2005", "File overwrite confirmation", "Dictionary with the same name already exists in " + Borland.Vcl.SysUtils.Unit.QuotedStr(Borland.Vcl.SysUtils.Unit.ExtractFileDir(target)) + ". Do you wish to overwrite it?", (byte)0) != DialogResult.OK)
 					{
 						blResult = false;
@@ -1761,7 +1742,7 @@ namespace frmOpen
 				System.IO.File.Copy(path, target, true);
 				path = Borland.Vcl.SysUtils.Unit.ChangeFileExt(path, ".vpf");
 				target = Borland.Vcl.SysUtils.Unit.ChangeFileExt(target, ".vpf");
-				if (Borland.Vcl.SysUtils.Unit.FileExists(path) == BooleanTrue)
+				if (Borland.Vcl.SysUtils.Unit.FileExists(path))
 					System.IO.File.Copy(path, target, true);
 			}
 			catch (System.UnauthorizedAccessException)
@@ -1774,9 +1755,8 @@ namespace frmOpen
 				frmMsgBox.Unit.ShowMessage((byte)btError, frmMain.Unit.sProductName, "Error occured while trying to copy dictionary", "You do not have permissions to copy this dictionary. Probably you have user rights on this computer. Call your computer/system administrator for more information.", (byte)0);
 				blResult = false;
 			}
-			catch (System.Exception e)
+			catch (System.Exception ex)
 			{
-				System.Exception ex =e;
 				frmMsgBox.Unit.ShowMessage((byte)btError, frmMain.Unit.sProductName, "Error occured while trying to copy dictionary", ex.Message.ToString(), (byte)0);
 				blResult = false;
 			}
@@ -1785,14 +1765,13 @@ namespace frmOpen
 
 		internal bool MoveDictionaryFiles(string path, string target)
 		{
-			bool BooleanTrue = true;
 			bool blResult = true;
 
 			try
 			{
 				target = System.IO.Path.Combine(target, Borland.Vcl.SysUtils.Unit.ExtractFileName(path));
 
-				if (Borland.Vcl.SysUtils.Unit.FileExists(target) == BooleanTrue)
+				if (Borland.Vcl.SysUtils.Unit.FileExists(target))
 				{
  					if (frmMsgBox.Unit.ShowMessage((byte)btConfirmation, "Top Dictionary 2005", "File overwrite confirmation", "Dictionary with the same name already exists in " + Borland.Vcl.SysUtils.Unit.QuotedStr(Borland.Vcl.SysUtils.Unit.ExtractFileDir(target)) + ". Do you wish to overwrite it?", (byte)0) != DialogResult.OK)
 					{
@@ -1816,7 +1795,7 @@ namespace frmOpen
 				// Move the records file
 				path = Borland.Vcl.SysUtils.Unit.ChangeFileExt(path, ".vpf");
 				target = Borland.Vcl.SysUtils.Unit.ChangeFileExt(target, ".vpf");
-				if (Borland.Vcl.SysUtils.Unit.FileExists(path) == BooleanTrue)
+				if (Borland.Vcl.SysUtils.Unit.FileExists(path))
 					System.IO.File.Move(path, target);
 				
 			}
@@ -1830,9 +1809,8 @@ namespace frmOpen
 				frmMsgBox.Unit.ShowMessage((byte)btError, frmMain.Unit.sProductName, "Error occured while trying to move dictionary", "You do not have permissions to move this dictionary. Probably you have user rights on this computer. Call your computer/system administrator for more information.", (byte)0);
 				blResult = false;
 			}
-			catch (System.Exception e)
+			catch (System.Exception ex)
 			{
-				System.Exception ex =e;
 				frmMsgBox.Unit.ShowMessage((byte)btError, frmMain.Unit.sProductName, "Error occured while trying to move dictionary", ex.Message.ToString(), (byte)0);
 				blResult = false;
 			}
@@ -1846,17 +1824,17 @@ namespace frmOpen
 
 		internal void SaveViewPreference()
 		{
-			int _viewmode;
+			int viewMode;
 
 			// Options
 			if (lstvCommon.View == SteepValley.Windows.Forms.ExtendedView.LargeIcons)
-				_viewmode = 0;
+				viewMode = 0;
 			else if (lstvCommon.View == SteepValley.Windows.Forms.ExtendedView.List)
-				_viewmode = 1;
+				viewMode = 1;
 			else 
-				_viewmode = 2;
+				viewMode = 2;
 
-			frmMain.Unit.RegistryStore.WriteInteger("Open Dictionary Dialog", "View", _viewmode);
+			frmMain.Unit.RegistryStore.WriteInteger("Open Dictionary Dialog", "View", viewMode);
 		}
 
 		internal void PublishDictionary()
