@@ -45,7 +45,7 @@ namespace Borland.Delphi.System
             get { return (AnsiChar) (byte) Data[At - 1]; }
             // The setter goes through a helper that takes the array by ref, so it can replace Data
             // instead of only writing into it.
-            set { Unit.bnz(ref Data, At, value); }
+            set { Unit.AnsiSetChar(ref Data, At, value); }
         }
         #endregion
 
@@ -54,14 +54,14 @@ namespace Borland.Delphi.System
         /// </summary>
         public int Length()
         {
-            return Unit.bnq(Data);
+            return Unit.AnsiLength(Data);
         }
 
         #region Operators
         public static AnsiString operator +([global::System.Runtime.InteropServices.In] AnsiString Left, [global::System.Runtime.InteropServices.In] AnsiString Right)
         {
             AnsiString ab;
-            ab.Data = Unit.bnw(Left.Data, Right.Data);
+            ab.Data = Unit.AnsiConcat(Left.Data, Right.Data);
             return ab;
         }
 
@@ -71,32 +71,32 @@ namespace Borland.Delphi.System
         /// </summary>
         public static bool operator ==([global::System.Runtime.InteropServices.In] AnsiString Left, [global::System.Runtime.InteropServices.In] AnsiString Right)
         {
-            return Unit.bnu(Left.Data, Right.Data) == 0;
+            return Unit.AnsiCompare(Left.Data, Right.Data) == 0;
         }
 
         public static bool operator !=([global::System.Runtime.InteropServices.In] AnsiString Left, [global::System.Runtime.InteropServices.In] AnsiString Right)
         {
-            return Unit.bnu(Left.Data, Right.Data) != 0;
+            return Unit.AnsiCompare(Left.Data, Right.Data) != 0;
         }
 
         public static bool operator <([global::System.Runtime.InteropServices.In] AnsiString Left, [global::System.Runtime.InteropServices.In] AnsiString Right)
         {
-            return Unit.bnu(Left.Data, Right.Data) < 0;
+            return Unit.AnsiCompare(Left.Data, Right.Data) < 0;
         }
 
         public static bool operator <=([global::System.Runtime.InteropServices.In] AnsiString Left, [global::System.Runtime.InteropServices.In] AnsiString Right)
         {
-            return Unit.bnu(Left.Data, Right.Data) <= 0;
+            return Unit.AnsiCompare(Left.Data, Right.Data) <= 0;
         }
 
         public static bool operator >([global::System.Runtime.InteropServices.In] AnsiString Left, [global::System.Runtime.InteropServices.In] AnsiString Right)
         {
-            return Unit.bnu(Left.Data, Right.Data) > 0;
+            return Unit.AnsiCompare(Left.Data, Right.Data) > 0;
         }
 
         public static bool operator >=([global::System.Runtime.InteropServices.In] AnsiString Left, [global::System.Runtime.InteropServices.In] AnsiString Right)
         {
-            return Unit.bnu(Left.Data, Right.Data) >= 0;
+            return Unit.AnsiCompare(Left.Data, Right.Data) >= 0;
         }
 
         public static implicit operator AnsiString(string Value)
@@ -109,14 +109,14 @@ namespace Borland.Delphi.System
         public static implicit operator AnsiString(char Value)
         {
             AnsiString ab;
-            ab.Data = Unit.bod(Value);
+            ab.Data = Unit.CharToAnsiData(Value);
             return ab;
         }
 
         public static implicit operator AnsiString(AnsiChar Value)
         {
             AnsiString ab;
-            ab.Data = Unit.bob(Value);
+            ab.Data = Unit.AnsiCharToData(Value);
             return ab;
         }
 
@@ -171,7 +171,7 @@ namespace Borland.Delphi.System
         public int CompareTo(object AValue)
         {
             if (AValue is AnsiString)
-                return Unit.bnu(Data, ((AnsiString) AValue).Data);
+                return Unit.AnsiCompare(Data, ((AnsiString) AValue).Data);
 
             Unit.InvalidCastError(Unit.LoadResourceString(typeof (Unit), "Borland.Delphi.System:SInvalidCastString"));
             return 0;
@@ -396,7 +396,7 @@ namespace Borland.Delphi.System
         #region Methods
         public override string ToString()
         {
-            return Unit.bof(Data);
+            return Unit.ShortStringToString(Data);
         }
 
         /// <summary>
@@ -405,7 +405,7 @@ namespace Borland.Delphi.System
         /// </summary>
         public string ToString(string AFormat, IFormatProvider AProvider)
         {
-            return Unit.boi(Data, AFormat, AProvider);
+            return Unit.ShortStringToString(Data, AFormat, AProvider);
         }
         #endregion
     }

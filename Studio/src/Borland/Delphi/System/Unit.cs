@@ -87,7 +87,7 @@ namespace Borland.Delphi.System
 
 		public static void ConvertError(string Msg) { throw new EConvertError(Msg); }
 
-		public static void bna(string Msg, string FileName, int LineNumber)
+		public static void AssertError(string Msg, string FileName, int LineNumber)
 		{
 			EAssertionFailed e = new EAssertionFailed(string.Format("{0} ({1}, line {2})", Msg, FileName, LineNumber));
 			e.ShortMessage = Msg;
@@ -184,42 +184,42 @@ namespace Borland.Delphi.System
 
 		public static byte[] StringToAnsiData(string S) { return AnsiEncoding.GetBytes(S ?? ""); }
 
-		public static int bnq(byte[] Data) { return Data == null ? 0 : Data.Length; }
+		public static int AnsiLength(byte[] Data) { return Data == null ? 0 : Data.Length; }
 
-		public static int bnu(byte[] L, byte[] R)
+		public static int AnsiCompare(byte[] L, byte[] R)
 		{
-			int n = Math.Min(bnq(L), bnq(R));
+			int n = Math.Min(AnsiLength(L), AnsiLength(R));
 			for (int i = 0; i < n; i++)
 				if (L[i] != R[i]) return L[i] < R[i] ? -1 : 1;
-			return bnq(L).CompareTo(bnq(R));
+			return AnsiLength(L).CompareTo(AnsiLength(R));
 		}
 
-		public static byte[] bnw(byte[] L, byte[] R)
+		public static byte[] AnsiConcat(byte[] L, byte[] R)
 		{
-			byte[] r = new byte[bnq(L) + bnq(R)];
+			byte[] r = new byte[AnsiLength(L) + AnsiLength(R)];
 			if (L != null) L.CopyTo(r, 0);
-			if (R != null) R.CopyTo(r, bnq(L));
+			if (R != null) R.CopyTo(r, AnsiLength(L));
 			return r;
 		}
 
 		/// <summary>Sets the character at the 1-based index on a copy, so other holders of the array keep their text.</summary>
-		public static void bnz(ref byte[] Data, int At, AnsiChar C)
+		public static void AnsiSetChar(ref byte[] Data, int At, AnsiChar C)
 		{
 			Data = (byte[])Data.Clone();
 			Data[At - 1] = (byte)C;
 		}
 
-		public static byte[] bob(AnsiChar C) { return new byte[] { (byte)C }; }
+		public static byte[] AnsiCharToData(AnsiChar C) { return new byte[] { (byte)C }; }
 
-		public static byte[] bod(char C) { return AnsiEncoding.GetBytes(new[] { C }); }
+		public static byte[] CharToAnsiData(char C) { return AnsiEncoding.GetBytes(new[] { C }); }
 
 		/// <summary>ShortString text: byte 0 holds the length.</summary>
-		public static string bof(byte[] Data)
+		public static string ShortStringToString(byte[] Data)
 		{
 			if (Data == null || Data.Length == 0) return "";
 			return AnsiEncoding.GetString(Data, 1, Math.Min(Data[0], Data.Length - 1));
 		}
 
-		public static string boi(byte[] Data, string AFormat, IFormatProvider AProvider) { return bof(Data); }
+		public static string ShortStringToString(byte[] Data, string AFormat, IFormatProvider AProvider) { return ShortStringToString(Data); }
 	}
 }

@@ -629,7 +629,7 @@ namespace Borland.Vcl.Classes
             {
                 // Linking to a component that is being destroyed trips the assertion.
                 if (((get_ComponentState(Self) | get_ComponentState(AComponent)) & TComponentState.csDestroying) != 0)
-                    Borland.Delphi.System.Unit.bna("Assertion failure", "C:\\Builds\\TP\\clr\\rtl\\Borland.Vcl.Classes.pas", 11861);
+                    Borland.Delphi.System.Unit.AssertError("Assertion failure", "C:\\Builds\\TP\\clr\\rtl\\Borland.Vcl.Classes.pas", 11861);
                 if (GetFreeNotifiers(Self) == null) 
                     SetFreeNotifiers(Self, new TList());
                 // The recursive call on AComponent comes back here, finds Self already in the

@@ -778,7 +778,7 @@ namespace Borland.Vcl.Classes
 						result = Unit.IsDefaultInterfaceProperty(ref state);
 						break;
 					default:
-						Borland.Delphi.System.Unit.bna("Can't deal with Kind: " + kind.ToString(), "C:\\Builds\\TP\\clr\\rtl\\Borland.Vcl.Classes.pas", 9703);
+						Borland.Delphi.System.Unit.AssertError("Can't deal with Kind: " + kind.ToString(), "C:\\Builds\\TP\\clr\\rtl\\Borland.Vcl.Classes.pas", 9703);
 						break;
 					}
 				}
