@@ -72,9 +72,9 @@ namespace frmMain
 			CurrentSearch.Position = -1;
 			IsHotkeyEnabled = true;
 			IsMinimizedToTray = false;
-			IsCaseSensitive = true;
+			IsFirstPaintPending = true;
 			AppendingRecord = false;
-			IsTrialExpired = false;
+			IsTrayMenuShown = false;
 			IsFilterActive = false;
 			LabelWord.AutoSize = true;
 			EditTitleLabel.AutoSize = true;
@@ -145,7 +145,7 @@ namespace frmMain
 			int detailTabIndex = DetailTabs.SelectedTab.TabPage.TabIndex;
 			string dictionaryName, layoutFile;
 			string previousDictionary = Unit.CurrDict;
-			if (IsCaseSensitive)
+			if (IsFirstPaintPending)
 				System.Windows.Forms.Application.DoEvents();
 			dictionaryName = Borland.Vcl.SysUtils.Unit.ExtractFileName(Borland.Vcl.SysUtils.Unit.ChangeFileExt(FileName, ""));
 			layoutFile = Borland.Vcl.SysUtils.Unit.ChangeFileExt(FileName, ".vpf");
@@ -165,7 +165,7 @@ namespace frmMain
 					DictDataSet.EnforceConstraints = false;
 					MyDict = new XMLDictionary.TXMLDictionary(FileName, DictionaryGrid);
 					DictDataSet = MyDict.LoadFromXML();
-					if (IsCaseSensitive)
+					if (IsFirstPaintPending)
 						System.Windows.Forms.Application.DoEvents();
 					// EnforceConstraints is set again because LoadFromXML returns a new DataSet
 					// that replaces the one set before the call.
@@ -178,7 +178,7 @@ namespace frmMain
 					if (DictionaryGrid.DataSource == null)
 						DictionaryGrid.DataSource = DictDataView;
 					NavigatorEntries.DataSource = DictDataView;
-					if (IsCaseSensitive)
+					if (IsFirstPaintPending)
 						System.Windows.Forms.Application.DoEvents();
 					// A ".vpf" file next to the dictionary holds its saved grid layout; without
 					// one the grid gets the default "Normal" style and a "Word" caption.
@@ -201,7 +201,7 @@ namespace frmMain
 					DictDataSet.AcceptChanges();
 					if (!ReferenceEquals(WaitCursorForm, null) && !WaitCursorForm.IsDisposed)
 						WaitCursorForm.Refresh();
-					if (IsCaseSensitive)
+					if (IsFirstPaintPending)
 						System.Windows.Forms.Application.DoEvents();
 				}
 				catch (System.Security.SecurityException)
@@ -305,7 +305,7 @@ namespace frmMain
 				NotifyIconTray.Text = Unit.sProductName + " (" + dictionaryName + ")";
 				Borland.Delphi.System.TObjectHelper.Free(BindingSearchText);
 				System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
-				if (!IsCaseSensitive)
+				if (!IsFirstPaintPending)
 					GC.Collect();
 				Unit.MainForm.Select();
 				ComboEditFont.BeginUpdate();

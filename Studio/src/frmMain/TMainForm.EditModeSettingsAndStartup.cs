@@ -514,7 +514,7 @@ namespace frmMain
 					// entry's text for the popup, then put back so the main window's selection is
 					// unchanged.
 					previousRow = DictionaryGrid.Row;
-					IsTrialExpired = false;
+					IsTrayMenuShown = false;
 					DictionaryGrid.Row = row;
 					PopupWindow = new PopupDescription.TPopupWindow(DictDataView[row][0].ToString(), DictDataView[row][1].ToString(), DefinitionEditor.Text, PictureBoxTray.Image, ContextMenuNotify);
 					PopupWindow.LinkClicked += new EventHandler(this.OnShowMainWindowRequest);

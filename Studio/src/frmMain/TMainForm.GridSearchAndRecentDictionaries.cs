@@ -90,12 +90,12 @@ namespace frmMain
     }
 
     /// <summary>
-    /// Does nothing once IsTrialExpired is set. Otherwise it closes the popup, restores the window
+    /// Does nothing once IsTrayMenuShown is set. Otherwise it closes the popup, restores the window
     /// from the tray or from minimized, and focuses the grid.
     /// </summary>
     internal void OnShowMainWindowRequest(object sender, System.EventArgs e)
     {
-      if (IsTrialExpired != true)
+      if (IsTrayMenuShown != true)
       {
         DictionaryGrid.Row = PopupTimeout;
         PopupWindow.Close();

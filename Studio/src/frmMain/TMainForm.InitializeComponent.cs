@@ -70,7 +70,7 @@ namespace frmMain
 			this.MenuItemNotifyAbout = new MenuItem("&Open Top Dictionary Studio 2005");
 			this.MenuItemNotifyAbout.Click += new EventHandler(this.OnShowMainWindowRequest);
 			this.ContextMenuNotify = new ContextMenu(new[] { this.MenuItemNotifyOpen, this.MenuItemNotifyClose, this.MenuItemNotifySettings, new MenuItem("-"), this.MenuItemNotifyAbout });
-			this.ContextMenuNotify.Popup += new EventHandler(this.MarkSearchPending);
+			this.ContextMenuNotify.Popup += new EventHandler(this.OnTrayMenuPopup);
 			this.ContextMenuEntries = new ContextMenu();
 			this.DictDataSet = new System.Data.DataSet();
 			this.DictDataView = new System.Data.DataView();

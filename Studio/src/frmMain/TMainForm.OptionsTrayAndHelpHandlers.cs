@@ -672,9 +672,9 @@ namespace frmMain
 		{
 			// Runs only on the first paint; the flag is cleared at once so later paints skip this
 			// startup work.
-			if (this.IsCaseSensitive)
+			if (this.IsFirstPaintPending)
 			{
-			  this.IsCaseSensitive = false;
+			  this.IsFirstPaintPending = false;
 			  this.ShutdownLogoProcess();
 			  // Maximize only after the form is shown, so the restored state applies to a visible
 			  // window.
@@ -831,9 +831,9 @@ namespace frmMain
 				this.RefreshCurrentRecord();
 		}
 		
-		private void MarkSearchPending(object sender, System.EventArgs e)
+		private void OnTrayMenuPopup(object sender, System.EventArgs e)
 		{
-			this.IsTrialExpired = true;
+			this.IsTrayMenuShown = true;
 		}
 
 		private void MoveCaretToFieldEnd(object sender, EventArgs e)

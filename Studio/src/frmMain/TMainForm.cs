@@ -501,7 +501,7 @@ namespace frmMain
 		/// test only the modifiers, mask it with Keys.Modifiers.
 		/// </summary>
 		internal System.Windows.Forms.Keys HotkeyKeys;
-		internal bool IsCaseSensitive;
+		internal bool IsFirstPaintPending;
 		internal bool IsWholeWord;
 		internal bool IsRegexSearch;
 		internal THourGlassForm WaitCursorForm;
@@ -509,7 +509,7 @@ namespace frmMain
 		/// Starts as false. Code that reads this sees "not appending" until it is explicitly set.
 		/// </summary>
 		internal bool AppendingRecord;
-		internal bool IsTrialExpired;
+		internal bool IsTrayMenuShown;
 		internal bool IsFirstRun;
 		internal TCurrSearch CurrentSearch;
 		internal bool IsSearchDirty;
