@@ -643,7 +643,7 @@ namespace Quavitix.Forms
         {
             if (e.KeyCode == Keys.Enter) {
                 this.tbURL_Leave(sender, e);
-                if (DialogResult.Yes == MessageBox.Show("Do you want to check this site now?", "Site Check",
+                if (this.bGo.Enabled && DialogResult.Yes == MessageBox.Show("Do you want to check this site now?", "Site Check",
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question)) {
                     this.bGo_Click(sender, e);
                 }
