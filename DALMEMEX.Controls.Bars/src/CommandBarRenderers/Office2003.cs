@@ -209,7 +209,7 @@ namespace DALMEMEX.Controls.Bars.CommandBarRenderers
             }
         }
 
-        private void DrawShadow(Graphics g, int _x, int _y, int width, int height, bool vertical, bool flipped, bool half, bool whole)
+        private void DrawShadow(Graphics g, int x, int y, int width, int height, bool vertical, bool flipped, bool half, bool whole)
         {
             // Drawing happens only when menu shadows and layered windows are both reported as
             // available. Otherwise nothing is painted and the caller's surface is left untouched.
@@ -282,7 +282,7 @@ namespace DALMEMEX.Controls.Bars.CommandBarRenderers
                             shadow.SetPixel(h1, v1, Color.FromArgb(t / 2, finalColor));
                         }
                     }
-                g.DrawImage(shadow, _x, _y, width, height);
+                g.DrawImage(shadow, x, y, width, height);
             }
         }
         #endregion
