@@ -1906,8 +1906,8 @@ namespace Quavitix.InSite
 
         protected override void bHelp_Click(object sender, EventArgs e)
         {
-            About ab = new Quavitix.Forms.About(this.version, "QuavitixInSite.chm", "Find broken links and spelling mistakes before your customers do.", "http://www.vendor.example/checkout.php?ProductID=20001");
-            ab.ShowDialog(this);
+            About about = new Quavitix.Forms.About(this.version, "QuavitixInSite.chm", "Find broken links and spelling mistakes before your customers do.", "http://www.vendor.example/checkout.php?ProductID=20001");
+            about.ShowDialog(this);
         }
 
         #region Crawling Functions
