@@ -60,9 +60,9 @@ namespace Borland.Delphi.System
         #region Operators
         public static AnsiString operator +([global::System.Runtime.InteropServices.In] AnsiString Left, [global::System.Runtime.InteropServices.In] AnsiString Right)
         {
-            AnsiString ab;
-            ab.Data = Unit.AnsiConcat(Left.Data, Right.Data);
-            return ab;
+            AnsiString LResult;
+            LResult.Data = Unit.AnsiConcat(Left.Data, Right.Data);
+            return LResult;
         }
 
         /// <summary>
@@ -101,23 +101,23 @@ namespace Borland.Delphi.System
 
         public static implicit operator AnsiString(string Value)
         {
-            AnsiString ab;
-            ab.Data = Unit.StringToAnsiData(Value);
-            return ab;
+            AnsiString LResult;
+            LResult.Data = Unit.StringToAnsiData(Value);
+            return LResult;
         }
 
         public static implicit operator AnsiString(char Value)
         {
-            AnsiString ab;
-            ab.Data = Unit.CharToAnsiData(Value);
-            return ab;
+            AnsiString LResult;
+            LResult.Data = Unit.CharToAnsiData(Value);
+            return LResult;
         }
 
         public static implicit operator AnsiString(AnsiChar Value)
         {
-            AnsiString ab;
-            ab.Data = Unit.AnsiCharToData(Value);
-            return ab;
+            AnsiString LResult;
+            LResult.Data = Unit.AnsiCharToData(Value);
+            return LResult;
         }
 
         /// <summary>
@@ -125,9 +125,9 @@ namespace Borland.Delphi.System
         /// </summary>
         public static implicit operator AnsiString(byte[] Value)
         {
-            AnsiString ac;
-            ac.Data = Value;
-            return ac;
+            AnsiString LResult;
+            LResult.Data = Value;
+            return LResult;
         }
 
         public static implicit operator string(AnsiString Value)
@@ -151,17 +151,13 @@ namespace Borland.Delphi.System
         /// </summary>
         public string ToString(string AFormat, IFormatProvider AProvider)
         {
-            string aa = ToString();
+            string LText = ToString();
             if (AFormat != null)
             {
-                IFormatProvider ac = AProvider;
-                string ad = AFormat;
-                object[] ab = new object[] {aa};
-
-                aa = string.Format(ac, ad, ab);
+                LText = string.Format(AProvider, AFormat, new object[] {LText});
             }
 
-            return aa;
+            return LText;
         }
 
         /// <summary>
@@ -382,9 +378,9 @@ namespace Borland.Delphi.System
         /// </summary>
         public static implicit operator ShortString(byte[] Value)
         {
-            ShortString ac;
-            ac.Data = Value;
-            return ac;
+            ShortString LResult;
+            LResult.Data = Value;
+            return LResult;
         }
 
         public static implicit operator byte[](ShortString Value)
