@@ -251,8 +251,7 @@ namespace Borland.Delphi.System {
 	    Type MessageType;
 	    object[] Args;
 	    bool Changing;
-	    object[] __temp = new object[]{null};
-	    Args = __temp;
+	    Args = new object[]{null};
 	    object _E_Instance = Message;
 	    int ID = Unit.GetMessageID(_E_Instance);
 	    MyClassType = Self.GetType();
@@ -286,11 +285,11 @@ namespace Borland.Delphi.System {
 	        }
 	        try {
 	          DynMethod.Invoke(Self, Args);
-	        }catch(global::System.Exception _ex) {
-	          Unit.ExceptObject = _ex;
-	          global::System.Exception _tex = _ex;
-	          while(_tex is TargetInvocationException && ((TargetInvocationException)(_tex as TargetInvocationException)).InnerException!=null) _tex = ((TargetInvocationException)(_tex as TargetInvocationException)).InnerException;
-	          throw _tex;
+	        }catch(global::System.Exception LException) {
+	          Unit.ExceptObject = LException;
+	          global::System.Exception LInnerException = LException;
+	          while(LInnerException is TargetInvocationException && (LInnerException as TargetInvocationException).InnerException!=null) LInnerException = (LInnerException as TargetInvocationException).InnerException;
+	          throw LInnerException;
 	        }
 	        // A converted message is not written back, so the caller's Message keeps its original
 	        // value. Only a handler taking the original type can pass changes back through a
@@ -308,11 +307,11 @@ namespace Borland.Delphi.System {
 	      Args[0] = _E_Instance;
 	      try {
 	        Default.Invoke(Self, Args);
-	      }catch(global::System.Exception _ex) {
-	        Unit.ExceptObject = _ex;
-	        global::System.Exception _tex = _ex;
-	        while(_tex is TargetInvocationException && ((TargetInvocationException)(_tex as TargetInvocationException)).InnerException!=null) _tex = ((TargetInvocationException)(_tex as TargetInvocationException)).InnerException;
-	        throw _tex;
+	      }catch(global::System.Exception LException) {
+	        Unit.ExceptObject = LException;
+	        global::System.Exception LInnerException = LException;
+	        while(LInnerException is TargetInvocationException && (LInnerException as TargetInvocationException).InnerException!=null) LInnerException = (LInnerException as TargetInvocationException).InnerException;
+	        throw LInnerException;
 	      }
 	      Message = Args[0];
 	    }
@@ -384,11 +383,11 @@ namespace Borland.Vcl.Types {
 		public int Bottom;
 
 		/// <summary>
-		/// Selects ab when aa is true, else ac. The min/max picks in the intersect and union
-		/// methods rely on it.
+		/// Selects ATrueValue when ACondition is true, else AFalseValue. The min/max picks in the
+		/// intersect and union methods rely on it.
 		/// </summary>
-		private static int a([In] bool aa, [In] int ab, [In] int ac) {
-			if (aa) return ab; else return ac;
+		private static int a([In] bool ACondition, [In] int ATrueValue, [In] int AFalseValue) {
+			if (ACondition) return ATrueValue; else return AFalseValue;
 		}
 
 		public static TRect Create([In] int ALeft, [In] int ATop, [In] int ARight, [In] int ABottom)
