@@ -633,29 +633,29 @@ namespace Borland.Vcl.Classes {
 		/// </summary>
 		public void LoadFromStream(TStream Stream) {
 			Stream.Position = (long)(0);
-			int aa = (int)Stream.Size;
-			SetSize((long)(aa));
-			if (aa != 0) {
-				Stream.ReadBuffer(FMemory, (int)((long)aa));
+			int LSize = (int)Stream.Size;
+			SetSize((long)(LSize));
+			if (LSize != 0) {
+				Stream.ReadBuffer(FMemory, LSize);
 			}
 		}
 		public void LoadFromFile([System.Runtime.InteropServices.In()]string FileName) {
 			// The stream is freed in finally, so the file is closed even when reading fails.
-			TStream aa = (TStream)new TFileStream(FileName, (ushort)(32));
+			TStream LStream = (TStream)new TFileStream(FileName, (ushort)(32));
 			try {
-				LoadFromStream(aa);
+				LoadFromStream(LStream);
 			}
 			finally {
-				aa.Free();
+				LStream.Free();
 			}
 		}
 		protected internal override void SetSize(long NewSize) {
 			// Saves the old position; if the stream shrinks below it, the position is moved to the
 			// new end so it never points past the data.
-			int aa = (int)(this.b);
+			int LOldPosition = (int)(this.b);
 			this.ResizeMemory((int)NewSize);
 			base.a = NewSize;
-			if (aa > (long)NewSize) {
+			if (LOldPosition > (long)NewSize) {
 				Seek((long)(0), TSeekOrigin.soEnd);
 			}
 		}
@@ -663,24 +663,23 @@ namespace Borland.Vcl.Classes {
 			// Negative positions or counts write nothing and return 0; an overflowing sum also
 			// gives a non-positive end and is refused.
 			if (this.b >= (long)(0) && Count >= 0) {
-				int aa = (int)(this.b + (long)Count);
-				if (aa > 0) {
+				int LEnd = (int)(this.b + (long)Count);
+				if (LEnd > 0) {
 					// Grows the logical size only when the write goes past it, and reallocates
 					// only when the end also passes capacity. Writing inside existing data leaves
 					// the size unchanged.
-					if (aa > base.a) {
-						int ab, ac;
-						byte[] ad;
-						ad = Memory;
-						ac = ((ad != null) ? ad.Length : 0);
-						ab = ac;
-						if (aa > ab) {
-							this.ResizeMemory(aa);
+					if (LEnd > base.a) {
+						int LCapacity;
+						byte[] LMemory;
+						LMemory = Memory;
+						LCapacity = ((LMemory != null) ? LMemory.Length : 0);
+						if (LEnd > LCapacity) {
+							this.ResizeMemory(LEnd);
 						}
-						base.a = aa;
+						base.a = LEnd;
 					}
 					Array.Copy(Buffer, Offset, Memory, (long)(this.b), Count);
-					this.b = aa;
+					this.b = LEnd;
 					return Count;
 				}
 			}
@@ -691,42 +690,39 @@ namespace Borland.Vcl.Classes {
 		}
 		public TMemoryStream() {}
 		protected internal virtual byte[] Realloc(ref int NewCapacity) {
-			int aa, aj;
-			byte[] ak, al, am;
+			int LOldLength, LCopyLength;
+			byte[] LResult, LNewMemory, LOldMemory;
 			// Rounds requested capacity up to a multiple of 8192 unless it equals the current
 			// size; for example 10000 becomes 16384 and 1 becomes 8192.
 			if (NewCapacity > 0 && NewCapacity != base.a) {
 				NewCapacity = (int)((long)(NewCapacity + 8191 & -8192));
 			}
-			ak = FMemory;
-			aa = ((ak != null) ? ak.Length : 0);
-			if (NewCapacity != aa) {
-				am = ak;
-				int ab = NewCapacity;
-				byte[] ae = am;
-				int ag;
+			LResult = FMemory;
+			LOldLength = ((LResult != null) ? LResult.Length : 0);
+			if (NewCapacity != LOldLength) {
+				LOldMemory = LResult;
+				int LNewLength;
 				// A negative request gives an empty buffer. When the buffer shrinks, only the
 				// first part that still fits is copied.
-				if (ab < 0) {
-					ag = 0;
+				if (NewCapacity < 0) {
+					LNewLength = 0;
 				} else {
-					ag = ab;
+					LNewLength = NewCapacity;
 				}
-				byte[] af = al = (new byte[ag]);
-				if (ab > 0) {
-					byte[] ah = ae;
-					if (ah != null) {
-						if ((aj = ah.Length) > ab) {
-							aj = ab;
+				LNewMemory = (new byte[LNewLength]);
+				if (NewCapacity > 0) {
+					if (LOldMemory != null) {
+						if ((LCopyLength = LOldMemory.Length) > NewCapacity) {
+							LCopyLength = NewCapacity;
 						}
-						if (aj > 0) {
-							Array.Copy(ah, 0, af, 0, (int)((long)(aj)));
+						if (LCopyLength > 0) {
+							Array.Copy(LOldMemory, 0, LNewMemory, 0, LCopyLength);
 						}
 					}
 				}
-				ak = al;
+				LResult = LNewMemory;
 			}
-			return ak;
+			return LResult;
 		}
 	}
 }
