@@ -43,9 +43,9 @@ namespace Borland.Vcl.Classes {
             return this.Seek(0, TSeekOrigin.soCurrent);
         }
 
-        internal void SetPosition([In] long aa)
+        internal void SetPosition([In] long APosition)
         {
-            this.Seek(aa, TSeekOrigin.soBeginning);
+            this.Seek(APosition, TSeekOrigin.soBeginning);
         }
 
         /// <summary>
@@ -56,22 +56,22 @@ namespace Borland.Vcl.Classes {
         internal long GetSize()
         {
             long Result;
-            long o;
+            long LSize;
             Result = this.Seek(0, TSeekOrigin.soCurrent);
-            o = this.Seek(0, TSeekOrigin.soEnd);
+            LSize = this.Seek(0, TSeekOrigin.soEnd);
             this.Seek(Result, TSeekOrigin.soBeginning);
-            return o;
+            return LSize;
         }
 
         /// <summary>
-        /// Moves by aa bytes from the current position and returns how far the position actually
-        /// moved. That can be less than aa if Seek clamps. Positions are truncated to int, so this
-        /// assumes streams under 2 GB.
+        /// Moves by AOffset bytes from the current position and returns how far the position
+        /// actually moved. That can be less than AOffset if Seek clamps. Positions are truncated to
+        /// int, so this assumes streams under 2 GB.
         /// </summary>
-        internal int SeekRelative(int aa)
+        internal int SeekRelative(int AOffset)
         {
-            int ab = (int)Position;
-            return (int)(Seek(aa, TSeekOrigin.soCurrent) - ab);
+            int LOldPosition = (int)Position;
+            return (int)(Seek(AOffset, TSeekOrigin.soCurrent) - LOldPosition);
         }
 
         public TStream()
