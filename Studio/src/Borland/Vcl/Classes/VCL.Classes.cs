@@ -55,14 +55,14 @@ namespace Borland.Vcl.Classes
 		/// action is told when the component it points at is removed. Assigning the same component
 		/// again is a no-op.
 		/// </summary>
-		internal void SetActionComponent([In] Component aa)
+		internal void SetActionComponent([In] Component AValue)
 		{
-			if (!Equals(ActionComponentRef, aa))
+			if (!Equals(ActionComponentRef, AValue))
 			{
 				// Unsubscribes first, so the old component no longer notifies this action once it
 				// is no longer referenced.
 				if (!(ActionComponentRef is null)) TComponentHelper.RemoveFreeNotification(ActionComponentRef, this);
-				ActionComponentRef = aa;
+				ActionComponentRef = AValue;
 				if (!(ActionComponentRef is null)) TComponentHelper.FreeNotification(ActionComponentRef, this);
 			}
 		}
@@ -76,20 +76,19 @@ namespace Borland.Vcl.Classes
 		/// </summary>
 		protected internal virtual void SetOnExecute(TNotifyEvent Value)
 		{
-			int ac = 0;
-			// The loop walks index 0 to Count-1; for three clients, aa ends at 3 and indices 0, 1
-			// and 2 are visited. Every entry must be a TBasicActionLink, or the cast gives null
+			// The loop walks index 0 to Count-1; for three clients, LEnd ends at 3 and indices 0,
+			// 1 and 2 are visited. Every entry must be a TBasicActionLink, or the cast gives null
 			// and the call throws.
-			int aa = FClients.Count - 1;
-			int ab = ac;
-			if (aa >= ab)
+			int LEnd = FClients.Count - 1;
+			int LIndex = 0;
+			if (LEnd >= LIndex)
 			{
-				aa++;
+				LEnd++;
 				do
 				{
-					(FClients[ab] as TBasicActionLink).SetOnExecute(Value);
-					ab++;
-				} while (ab != aa);
+					(FClients[LIndex] as TBasicActionLink).SetOnExecute(Value);
+					LIndex++;
+				} while (LIndex != LEnd);
 			}
 			this.ExecuteHandler = Value;
 			Change();
@@ -184,23 +183,22 @@ namespace Borland.Vcl.Classes
 		/// </summary>
 		public void UnRegisterChanges(TBasicActionLink Value)
 		{
-			int ac = 0;
-			int aa;
-			int ab = FClients.Count - 1;
-			aa = ac;
-			if (ab >= aa)
+			int LIndex;
+			int LEnd = FClients.Count - 1;
+			LIndex = 0;
+			if (LEnd >= LIndex)
 			{
-				ab++;
+				LEnd++;
 				do
 				{
-					if (Equals(FClients[aa], Value))
+					if (Equals(FClients[LIndex], Value))
 					{
 						Value.FAction = null;
-						FClients.Delete(aa);
+						FClients.Delete(LIndex);
 						break;
 					}
-					aa++;
-				} while (aa != ab);
+					LIndex++;
+				} while (LIndex != LEnd);
 			}
 		}
 		/// <summary>
