@@ -50,10 +50,10 @@ namespace Borland.Vcl.Classes
 			// gets lnDeleted before the new one gets lnAdded, and null items are never notified.
 			if (!object.Equals(Item, Storage[Index]))
 			{
-				object LTemp = Storage[Index];
+				object LOldItem = Storage[Index];
 				Storage[Index] = Item;
-				if (LTemp != null)
-					Notify(LTemp, TListNotification.lnDeleted);
+				if (LOldItem != null)
+					Notify(LOldItem, TListNotification.lnDeleted);
 				if (Item != null)
 					Notify(Item, TListNotification.lnAdded);
 			}
@@ -119,10 +119,10 @@ namespace Borland.Vcl.Classes
 
 		public void Delete(int Index)
 		{
-			object LTemp = Storage[Index];
+			object LItem = Storage[Index];
 			Storage.RemoveAt(Index);
-			if (LTemp != null)
-				Notify(LTemp, TListNotification.lnDeleted);
+			if (LItem != null)
+				Notify(LItem, TListNotification.lnDeleted);
 		}
 		
 		public static void Error(TListMetaclass Self, [In]string Msg, int Data)
