@@ -53,11 +53,11 @@ namespace Borland.Vcl.StrUtils
       /// Only codes 65 ('A') through 122 ('z') index the table; any other character maps to 0 and
       /// is skipped.
       /// </summary>
-      internal static int SoundexCode(int aa)
+      internal static int SoundexCode(int ACharCode)
       {
-        int ab = 0;
-        if (aa>=65&&aa<=122) ab = SoundexCodes[aa-65];
-        return ab;
+        int LResult = 0;
+        if (ACharCode>=65&&ACharCode<=122) LResult = SoundexCodes[ACharCode-65];
+        return LResult;
       }
 
       /// <summary>
@@ -67,35 +67,35 @@ namespace Borland.Vcl.StrUtils
       public static string Soundex([In] string AText,[DefaultParameterValue((TSoundexLength)4)] TSoundexLength ALength)
       {
         int __LForEndIndex;
-        int aa;
-        int ac;
-        int ad;
-        string ae = "";
+        int LCode;
+        int LIndex;
+        int LLastCode;
+        string LResult = "";
         if (Borland.Delphi.System.Unit.CompareStrings(AText,"")!=0)
         {
-           ae = Borland.Delphi.System.Unit.CharToString(Borland.Delphi.System.Unit.UpCase(AText[0]));
-           ad = SoundexCode(AText[0]);
+           LResult = Borland.Delphi.System.Unit.CharToString(Borland.Delphi.System.Unit.UpCase(AText[0]));
+           LLastCode = SoundexCode(AText[0]);
            __LForEndIndex = ((AText!=null)?(AText.Length):(0));
-           // ac is a 1-based position that starts at the second character.
-           for (ac = 2; ; ++ac)
+           // LIndex is a 1-based position that starts at the second character.
+           for (LIndex = 2; ; ++LIndex)
            {
-             if (ac>__LForEndIndex) break;
-             aa = SoundexCode(AText[ac-1]);
+             if (LIndex>__LForEndIndex) break;
+             LCode = SoundexCode(AText[LIndex-1]);
              // Repeated codes are dropped, so adjacent letters with the same code add only one
              // digit.
-             if (aa>0&&aa!=ad)
+             if (LCode>0&&LCode!=LLastCode)
              {
-                ae = ae+(Borland.Vcl.SysUtils.Unit.IntToStr(aa));
-                if ((uint)(((ae!=null)?(ae.Length):(0)))==(uint)ALength) break;
+                LResult = LResult+(Borland.Vcl.SysUtils.Unit.IntToStr(LCode));
+                if ((uint)(((LResult!=null)?(LResult.Length):(0)))==(uint)ALength) break;
              }
-             // A code of -1 leaves ad unchanged, so letters with the same code on either side of
-             // such a letter still count as one.
-             if (aa!=-1) ad = aa;
+             // A code of -1 leaves LLastCode unchanged, so letters with the same code on either
+             // side of such a letter still count as one.
+             if (LCode!=-1) LLastCode = LCode;
            }
            // Pads, for example, "R1" to "R100" when ALength is 4.
-           if (((ae!=null)?(ae.Length):(0))<(int)(uint)ALength) ae = Borland.Delphi.System.Unit.Copy(ae+DupeString("0",(int)(uint)ALength),1,(int)(uint)ALength);
+           if (((LResult!=null)?(LResult.Length):(0))<(int)(uint)ALength) LResult = Borland.Delphi.System.Unit.Copy(LResult+DupeString("0",(int)(uint)ALength),1,(int)(uint)ALength);
         }
-        return ae;
+        return LResult;
       }
 
       /// <summary>
