@@ -169,20 +169,19 @@ namespace Borland.Vcl.TypInfo
 		public byte MaxLength()
 		{
 			byte Result = 255;
-			Borland.Delphi.System.TShortStringAttribute temp0;
-			object[] temp1 = ((System.Reflection.MemberInfo) this.resolvedType).GetCustomAttributes(typeof(Borland.Delphi.System.TShortStringAttribute), false);
-			if ((temp1 != null? temp1.Length : 0) > 0)
+			Borland.Delphi.System.TShortStringAttribute LAttribute;
+			object[] LAttributes = ((System.Reflection.MemberInfo) this.resolvedType).GetCustomAttributes(typeof(Borland.Delphi.System.TShortStringAttribute), false);
+			if ((LAttributes != null? LAttributes.Length : 0) > 0)
 			{
-				temp0 = (Borland.Delphi.System.TShortStringAttribute) temp1[0];
-				Result = temp0.Size;
+				LAttribute = (Borland.Delphi.System.TShortStringAttribute) LAttributes[0];
+				Result = LAttribute.Size;
 			}
 			return Result;
 		}
 		
 		public System.Type CompType()
 		{
-			TTypeKind temp0 = this.kind;
-			if (temp0 == TTypeKind.tkSet)
+			if (this.kind == TTypeKind.tkSet)
 			    return Borland.Vcl.TypInfo.Unit.GetSetEnumType(this.resolvedType);
 			else
 			{
@@ -194,8 +193,7 @@ namespace Borland.Vcl.TypInfo
 		[return: Borland.Delphi.System.TAliasType(typeof(Borland.Delphi.System.TClass))]
 		public Borland.Delphi.System.ClassReference ClassType()
 		{
-			TTypeKind temp0 = this.kind;
-			if (temp0 == TTypeKind.tkClass)
+			if (this.kind == TTypeKind.tkClass)
 			    return Borland.Delphi.System.Unit.GetMetaFromHandle(this.resolvedType.TypeHandle);
 			else
 			{
@@ -206,9 +204,8 @@ namespace Borland.Vcl.TypInfo
 		
 		public System.Type ParentInfo()
 		{
-			TTypeKind temp0 = this.kind;
 			// A class with no parent gives null rather than an error.
-			if (temp0 == TTypeKind.tkClass)
+			if (this.kind == TTypeKind.tkClass)
 			    if (Borland.Delphi.System.TObjectHelper.ClassParent(ClassType()) != null)
 				    return Borland.Delphi.System.TObjectHelper.ClassInfo(Borland.Delphi.System.TObjectHelper.ClassParent(ClassType()));
 				else
@@ -255,8 +252,8 @@ namespace Borland.Vcl.TypInfo
 		{
 			if (this.IsValueMethod())
 			{
-				System.Reflection.ParameterInfo[] temp0 = this.parameters;
-				return temp0 != null? temp0.Length : 0;
+				System.Reflection.ParameterInfo[] LParameters = this.parameters;
+				return LParameters != null? LParameters.Length : 0;
 			}
 			else
 			{
@@ -292,7 +289,7 @@ namespace Borland.Vcl.TypInfo
 		
 		public TParamFlags ParamFlags(int Index)
 		{
-			System.Type temp0;
+			System.Type LParamType;
 			System.Reflection.ParameterInfo P = this[Index];
 			TParamFlags Result;
 			// Out is tested before by-ref because an out parameter's type is also by-ref; in the
@@ -303,18 +300,16 @@ namespace Borland.Vcl.TypInfo
 			    Result = TParamFlags.pfVar;
 			else 
 			{
-				System.Attribute temp1;
 				// The const marker is looked up on the parameter itself, not on its type.
-				temp1 = null;
 				if (((System.Reflection.ICustomAttributeProvider) P).IsDefined(typeof(Borland.Delphi.System.TConstantParamAttribute), false))
 				    Result = TParamFlags.pfConst;
 				else
 				    Result = (TParamFlags) 0;
 			}
-			temp0 = P.ParameterType;
+			LParamType = P.ParameterType;
 			// pfArray is added to the other flags, so a ref int[] parameter gives pfVar plus
 			// pfArray.
-			if (temp0.IsArray || temp0.IsByRef && temp0.HasElementType && temp0.GetElementType().IsArray)
+			if (LParamType.IsArray || LParamType.IsByRef && LParamType.HasElementType && LParamType.GetElementType().IsArray)
 			    Result |= TParamFlags.pfArray;
 			return Result;
 		}

@@ -347,14 +347,14 @@ namespace Borland.Vcl.TypInfo
         {
             // The 'as' cast makes a missing entry and a non-TTypeData entry both read as null, so
             // either one is rebuilt and overwritten.
-            object aa = Unit.classTypeInfoCache[Self] as TTypeData;
-            if (aa == null)
+            object LTypeData = Unit.classTypeInfoCache[Self] as TTypeData;
+            if (LTypeData == null)
             {
-                aa = new TTypeData(Self);
-                Unit.classTypeInfoCache[Self] = aa;
+                LTypeData = new TTypeData(Self);
+                Unit.classTypeInfoCache[Self] = LTypeData;
             }
 
-            return (TTypeData) aa;
+            return (TTypeData) LTypeData;
         }
 
         /// <summary>
