@@ -15,9 +15,9 @@ namespace Borland.Examples.Delphi.RichTextBoxEx
 		/// <summary>
 		/// A hundredth of an inch is 14.4 twips (1440 per inch), so 100 gives 1440.
 		/// </summary>
-		internal int HundredthsToTwips(int aa)
+		internal int HundredthsToTwips(int AValue)
 		{
-			return ((int)(Math.Round((aa * 14.4d))));
+			return ((int)(Math.Round((AValue * 14.4d))));
 		}
 
 		public int FormatRange(bool MeasureOnly, PrintPageEventArgs E, int CharFrom, int CharTo)
@@ -48,12 +48,12 @@ namespace Borland.Examples.Delphi.RichTextBoxEx
 			_local_trect_2.Right = HundredthsToTwips(E.PageBounds.Right);
 
 			//format the range
-			IntPtr _ah;
+			IntPtr LHdc;
 			_formatrange _local_formatrange = new _formatrange();
-			_ah = E.Graphics.GetHdc();
+			LHdc = E.Graphics.GetHdc();
 			_local_formatrange.chrg = _local_charrange;
-			_local_formatrange.hdc = (uint)(int)_ah;
-			_local_formatrange.hdcTarget = (uint)(int)_ah;
+			_local_formatrange.hdc = (uint)(int)LHdc;
+			_local_formatrange.hdcTarget = (uint)(int)LHdc;
 			_local_formatrange.rc = _local_trect;
 			_local_formatrange.rcPage = _local_trect_2;
 			// wParam 0 only measures the range; 1 renders it to the device context.
@@ -67,7 +67,7 @@ namespace Borland.Examples.Delphi.RichTextBoxEx
 			int _return_v_2 = Borland.Vcl.Windows.Unit.SendMessage((uint)(long)this.Handle, EM_FORMATRANGE, _return_v, _local_intptr.ToInt32());
 			Marshal.FreeCoTaskMem(_local_intptr);
 			// The HDC has to be released before Graphics can be used again.
-			E.Graphics.ReleaseHdc(_ah);
+			E.Graphics.ReleaseHdc(LHdc);
 			return _return_v_2;
 		}
 		/// <summary>
