@@ -54,7 +54,7 @@ namespace Tests.Delphi
 		[Fact]
 		public void ClassReferencesNameAndWalkTheirParents()
 		{
-			ClassReference notFound = EClassNotFound.fa.bfl;
+			ClassReference notFound = EClassNotFound.EClassNotFoundClass.Instance;
 			Assert.Equal("EClassNotFound", TObjectHelper.ClassName(notFound));
 			Assert.Equal("EFilerError", TObjectHelper.ClassName(TObjectHelper.ClassParent(notFound)));
 			Assert.True(TObjectHelper.InheritsFrom(notFound, EFilerError.EFilerErrorClass.Instance4));

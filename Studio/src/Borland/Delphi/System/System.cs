@@ -386,7 +386,7 @@ namespace Borland.Vcl.Types {
 		/// Selects ATrueValue when ACondition is true, else AFalseValue. The min/max picks in the
 		/// intersect and union methods rely on it.
 		/// </summary>
-		private static int a([In] bool ACondition, [In] int ATrueValue, [In] int AFalseValue) {
+		private static int IfThen([In] bool ACondition, [In] int ATrueValue, [In] int AFalseValue) {
 			if (ACondition) return ATrueValue; else return AFalseValue;
 		}
 
@@ -517,7 +517,7 @@ namespace Borland.Vcl.Types {
 		/// </summary>
 		public TRect GetIntersect([In] TRect Other)
 		{
-			return TRect.Create(a((Other.Left > Left), Other.Left, Left), a((Other.Top > Top), Other.Top, Top), a((Other.Right < Right), Other.Right, Right), a((Other.Bottom < Bottom), Other.Bottom, Bottom));
+			return TRect.Create(IfThen((Other.Left > Left), Other.Left, Left), IfThen((Other.Top > Top), Other.Top, Top), IfThen((Other.Right < Right), Other.Right, Right), IfThen((Other.Bottom < Bottom), Other.Bottom, Bottom));
 		}
 
 		public bool GetIntersect([In] TRect Other, out TRect AResult)
@@ -532,7 +532,7 @@ namespace Borland.Vcl.Types {
 		{
 			// Only an empty Other is skipped. An empty this still contributes its corners, so
 			// (0,0,0,0) with (5,5,10,10) gives (0,0,10,10).
-			if (Other.IsEmpty()) return this; else return TRect.Create(a((Other.Left < Left), Other.Left, Left), a((Other.Top < Top), Other.Top, Top), a((Other.Right > Right), Other.Right, Right), a((Other.Bottom > Bottom), Other.Bottom, Bottom));
+			if (Other.IsEmpty()) return this; else return TRect.Create(IfThen((Other.Left < Left), Other.Left, Left), IfThen((Other.Top < Top), Other.Top, Top), IfThen((Other.Right > Right), Other.Right, Right), IfThen((Other.Bottom > Bottom), Other.Bottom, Bottom));
 		}
 
 		public bool GetUnion([In] TRect Other, out TRect AResult)

@@ -461,7 +461,7 @@ namespace Borland.Vcl.Classes
                 if (!string.IsNullOrEmpty(NewName))
                     if (!Borland.Vcl.SysUtils.Unit.IsValidIdent(NewName, false))
                     {
-                        throw EComponentError.CreateFmt(EComponentError.fc.bfn, Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SInvalidName"), new object[]{NewName});
+                        throw EComponentError.CreateFmt(EComponentError.EComponentErrorClass.Instance, Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SInvalidName"), new object[]{NewName});
                     }
                 // An owned component lets its owner check for duplicates. A component with no
                 // owner validates itself with a null component, so only the designing-owner chain
@@ -510,7 +510,7 @@ namespace Borland.Vcl.Classes
         {
             if ((AComponent != null) && (!Borland.Vcl.SysUtils.Unit.SameText(CurName, NewName)) && object.Equals(get_Owner(AComponent), Self) && (FindComponent(Self, NewName) != null))
             {
-                throw EComponentError.CreateFmt(EComponentError.fc.bfn, Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SDuplicateName"), new object[]{NewName});
+                throw EComponentError.CreateFmt(EComponentError.EComponentErrorClass.Instance, Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SDuplicateName"), new object[]{NewName});
             }
             // At design time, the check also goes up the owner chain, so names stay unique at
             // every level above.

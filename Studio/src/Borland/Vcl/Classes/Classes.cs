@@ -591,11 +591,11 @@ namespace Borland.Vcl.Classes {
 	public class TMemoryStream : TCustomMemoryStream {
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
-		public class TMemoryStreamClass : TCustomMemoryStream.ev {
+		public class TMemoryStreamClass : TCustomMemoryStream.CustomMemoryStreamMetaclass {
 			static public TMemoryStream.TMemoryStreamClass Instance;
 			public TMemoryStreamClass() : base() {
 				FInstanceTypeHandle = typeof(TMemoryStream).TypeHandle;
-				FClassParent = TCustomMemoryStream.ev.bfg;
+				FClassParent = TCustomMemoryStream.CustomMemoryStreamMetaclass.Prototype;
 			}
 			static TMemoryStreamClass() {
 				Instance = new TMemoryStream.TMemoryStreamClass();
@@ -624,8 +624,8 @@ namespace Borland.Vcl.Classes {
 		/// </summary>
 		public void Clear() {
 			this.ResizeMemory(0);
-			base.a = 0;
-			this.b = (long)(0);
+			base.FSize = 0;
+			this.FPosition = (long)(0);
 		}
 		/// <summary>
 		/// Always reads the whole source from its start, whatever its current position. Sizes are
@@ -652,9 +652,9 @@ namespace Borland.Vcl.Classes {
 		protected internal override void SetSize(long NewSize) {
 			// Saves the old position; if the stream shrinks below it, the position is moved to the
 			// new end so it never points past the data.
-			int LOldPosition = (int)(this.b);
+			int LOldPosition = (int)(this.FPosition);
 			this.ResizeMemory((int)NewSize);
-			base.a = NewSize;
+			base.FSize = NewSize;
 			if (LOldPosition > (long)NewSize) {
 				Seek((long)(0), TSeekOrigin.soEnd);
 			}
@@ -662,13 +662,13 @@ namespace Borland.Vcl.Classes {
 		public override int Write([System.Runtime.InteropServices.In()]byte[] Buffer, int Offset, int Count) {
 			// Negative positions or counts write nothing and return 0; an overflowing sum also
 			// gives a non-positive end and is refused.
-			if (this.b >= (long)(0) && Count >= 0) {
-				int LEnd = (int)(this.b + (long)Count);
+			if (this.FPosition >= (long)(0) && Count >= 0) {
+				int LEnd = (int)(this.FPosition + (long)Count);
 				if (LEnd > 0) {
 					// Grows the logical size only when the write goes past it, and reallocates
 					// only when the end also passes capacity. Writing inside existing data leaves
 					// the size unchanged.
-					if (LEnd > base.a) {
+					if (LEnd > base.FSize) {
 						int LCapacity;
 						byte[] LMemory;
 						LMemory = Memory;
@@ -676,10 +676,10 @@ namespace Borland.Vcl.Classes {
 						if (LEnd > LCapacity) {
 							this.ResizeMemory(LEnd);
 						}
-						base.a = LEnd;
+						base.FSize = LEnd;
 					}
-					Array.Copy(Buffer, Offset, Memory, (long)(this.b), Count);
-					this.b = LEnd;
+					Array.Copy(Buffer, Offset, Memory, (long)(this.FPosition), Count);
+					this.FPosition = LEnd;
 					return Count;
 				}
 			}
@@ -694,7 +694,7 @@ namespace Borland.Vcl.Classes {
 			byte[] LResult, LNewMemory, LOldMemory;
 			// Rounds requested capacity up to a multiple of 8192 unless it equals the current
 			// size; for example 10000 becomes 16384 and 1 becomes 8192.
-			if (NewCapacity > 0 && NewCapacity != base.a) {
+			if (NewCapacity > 0 && NewCapacity != base.FSize) {
 				NewCapacity = (int)((long)(NewCapacity + 8191 & -8192));
 			}
 			LResult = FMemory;

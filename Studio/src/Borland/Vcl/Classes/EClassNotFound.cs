@@ -7,13 +7,13 @@ namespace Borland.Vcl.Classes
 	public class EClassNotFound : EFilerError
 	{
 		[CLSCompliant(false), ComVisible(false)]
-		public class fa : EFilerError.EFilerErrorClass
+		public class EClassNotFoundClass : EFilerError.EFilerErrorClass
 		{
-			public static fa bfl;
-			public fa() { FInstanceTypeHandle = typeof(EClassNotFound).TypeHandle; FClassParent = Instance4; }
-			static fa()
+			public static EClassNotFoundClass Instance;
+			public EClassNotFoundClass() { FInstanceTypeHandle = typeof(EClassNotFound).TypeHandle; FClassParent = Instance4; }
+			static EClassNotFoundClass()
 			{
-				bfl = new fa();
+				Instance = new EClassNotFoundClass();
 				RuntimeHelpers.RunClassConstructor(typeof(EClassNotFound).TypeHandle);
 			}
 			public override object CreateInstance() { return new EClassNotFound(); }

@@ -8,19 +8,19 @@ namespace Borland.Vcl.Classes
 	public class EComponentError : Exception
 	{
 		[CLSCompliant(false), ComVisible(false)]
-		public class fc : ClassReference
+		public class EComponentErrorClass : ClassReference
 		{
-			public static fc bfn;
-			public fc() { FInstanceTypeHandle = typeof(EComponentError).TypeHandle; }
-			static fc()
+			public static EComponentErrorClass Instance;
+			public EComponentErrorClass() { FInstanceTypeHandle = typeof(EComponentError).TypeHandle; }
+			static EComponentErrorClass()
 			{
-				bfn = new fc();
+				Instance = new EComponentErrorClass();
 				RuntimeHelpers.RunClassConstructor(typeof(EComponentError).TypeHandle);
 			}
 			public virtual object CreateInstance(string message) { return new EComponentError(message); }
 		}
 
-		public static Exception CreateFmt(fc Self, [In] string Msg, [In] params object[] Args)
+		public static Exception CreateFmt(EComponentErrorClass Self, [In] string Msg, [In] params object[] Args)
 		{
 			return Borland.Vcl.SysUtils.ExceptionHelper.CreateFmt(Self, Msg, Args);
 		}

@@ -12,8 +12,8 @@ namespace Borland.Vcl.Classes
 			public Exception FSynchronizeException;
 		}
 
-		internal TSynchronizeRecord a;
-		internal bool rw;
-		internal EventWaitHandle rx;
+		internal TSynchronizeRecord SyncRec;
+		internal bool Queued;
+		internal EventWaitHandle Signal;
 	}
 }

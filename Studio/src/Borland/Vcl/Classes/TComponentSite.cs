@@ -13,13 +13,13 @@ namespace Borland.Vcl.Classes
 	public class TComponentSite : ISite
 	{
 		[CLSCompliant(false), ComVisible(false)]
-		public class de : ClassReference
+		public class ComponentSiteMetaclass : ClassReference
 		{
-			public static de bdr;
-			public de() { FInstanceTypeHandle = typeof(TComponentSite).TypeHandle; }
-			static de()
+			public static ComponentSiteMetaclass Prototype;
+			public ComponentSiteMetaclass() { FInstanceTypeHandle = typeof(TComponentSite).TypeHandle; }
+			static ComponentSiteMetaclass()
 			{
-				bdr = new de();
+				Prototype = new ComponentSiteMetaclass();
 				RuntimeHelpers.RunClassConstructor(typeof(TComponentSite).TypeHandle);
 			}
 		}

@@ -11,30 +11,30 @@ namespace Borland.Vcl.Classes
 	public abstract class TCustomMemoryStream : TStream
 	{
 		[CLSCompliant(false), ComVisible(false)]
-		public class ev : TStream.StreamMetaclass
+		public class CustomMemoryStreamMetaclass : TStream.StreamMetaclass
 		{
-			public static ev bfg;
-			public ev() { FInstanceTypeHandle = typeof(TCustomMemoryStream).TypeHandle; FClassParent = TStream.StreamMetaclass.Prototype; }
-			static ev()
+			public static CustomMemoryStreamMetaclass Prototype;
+			public CustomMemoryStreamMetaclass() { FInstanceTypeHandle = typeof(TCustomMemoryStream).TypeHandle; FClassParent = TStream.StreamMetaclass.Prototype; }
+			static CustomMemoryStreamMetaclass()
 			{
-				bfg = new ev();
+				Prototype = new CustomMemoryStreamMetaclass();
 				RuntimeHelpers.RunClassConstructor(typeof(TCustomMemoryStream).TypeHandle);
 			}
 		}
 
-		protected internal long a;
-		protected internal long b;
+		protected internal long FSize;
+		protected internal long FPosition;
 		protected internal byte[] FMemory;
 
 		public byte[] Memory { get { return FMemory; } }
 
 		public override int Read(ref byte[] Buffer, int Offset, int Count)
 		{
-			if (b < 0 || Count < 0) return 0;
-			int n = (int)System.Math.Min(Count, a - b);
+			if (FPosition < 0 || Count < 0) return 0;
+			int n = (int)System.Math.Min(Count, FSize - FPosition);
 			if (n <= 0) return 0;
-			Array.Copy(FMemory, b, Buffer, Offset, n);
-			b += n;
+			Array.Copy(FMemory, FPosition, Buffer, Offset, n);
+			FPosition += n;
 			return n;
 		}
 
@@ -42,11 +42,11 @@ namespace Borland.Vcl.Classes
 		{
 			switch (Origin)
 			{
-				case TSeekOrigin.soBeginning: b = Offset; break;
-				case TSeekOrigin.soCurrent: b += Offset; break;
-				case TSeekOrigin.soEnd: b = a + Offset; break;
+				case TSeekOrigin.soBeginning: FPosition = Offset; break;
+				case TSeekOrigin.soCurrent: FPosition += Offset; break;
+				case TSeekOrigin.soEnd: FPosition = FSize + Offset; break;
 			}
-			return b;
+			return FPosition;
 		}
 	}
 }

@@ -167,7 +167,7 @@ namespace Borland.Vcl.Classes
 				Type t = a.GetType(FullName);
 				if (t != null) return t;
 			}
-			throw EStreamError.CreateFmt(EClassNotFound.fa.bfl, Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SClassNotFound"), new object[] { FullName });
+			throw EStreamError.CreateFmt(EClassNotFound.EClassNotFoundClass.Instance, Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SClassNotFound"), new object[] { FullName });
 		}
 
 		/// <summary>The properties TWriter writes: public, read/write, not indexed, browsable, added below the framework base classes, of a streamable type.</summary>

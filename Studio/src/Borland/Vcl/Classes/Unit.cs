@@ -64,7 +64,7 @@ namespace Borland.Vcl.Classes
 
 		internal static void ThrowClassNotFound([In] string className)
 		{
-			throw EStreamError.CreateFmt(EClassNotFound.fa.bfl, Borland.Delphi.System.Unit.LoadResourceString(typeof(RTLConsts.Unit), "Borland.Vcl.RTLConsts:SClassNotFound"), new object[]
+			throw EStreamError.CreateFmt(EClassNotFound.EClassNotFoundClass.Instance, Borland.Delphi.System.Unit.LoadResourceString(typeof(RTLConsts.Unit), "Borland.Vcl.RTLConsts:SClassNotFound"), new object[]
 			{
 				className
 			});
@@ -935,12 +935,12 @@ namespace Borland.Vcl.Classes
 							{
 								try
 								{
-									call.a.FMethod();
+									call.SyncRec.FMethod();
 								}
 								catch (Exception ex)
 								{
 									Borland.Delphi.System.Unit.ExceptObject = ex;
-									call.a.FSynchronizeException = ex;
+									call.SyncRec.FSynchronizeException = ex;
 									Borland.Delphi.System.Unit.ExceptObject = null;
 								}
 							}
@@ -949,10 +949,10 @@ namespace Borland.Vcl.Classes
 								Monitor.Enter(Unit.SyncLock);
 							}
 							// Only callers that are waiting get their event set; calls flagged by
-							// rw get no signal.
-							if (!call.rw)
+							// Queued get no signal.
+							if (!call.Queued)
 							{
-								call.rx.Set();
+								call.Signal.Set();
 							}
 						}
 					}
@@ -979,7 +979,7 @@ namespace Borland.Vcl.Classes
 			{
 				Component component = instance as Component;
 				ISite site = component.Site;
-				if (site == null || TObjectHelper.InheritsFrom(Borland.Delphi.System.Unit.GetMetaFromObject(site as object), TComponentSite.de.bdr))
+				if (site == null || TObjectHelper.InheritsFrom(Borland.Delphi.System.Unit.GetMetaFromObject(site as object), TComponentSite.ComponentSiteMetaclass.Prototype))
 				{
 					TComponentHelper.Destroying(component);
 				}
