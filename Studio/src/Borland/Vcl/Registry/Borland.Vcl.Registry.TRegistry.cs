@@ -196,7 +196,7 @@ namespace Borland.Vcl.Registry
         /// </summary>
         public bool DeleteKey([In] string Key)
         {
-            uint k;
+            uint LTargetKey;
             int I;
             bool Relative;
             StringBuilder Name;
@@ -205,17 +205,17 @@ namespace Borland.Vcl.Registry
             Relative = Unit.IsRootedKey(LKey);
             if (!Relative)
                 Borland.Delphi.System.Unit.Delete(ref LKey, 1, 1);
-            // Saves the user's current key. The handle k is made current while its children are
-            // enumerated, so that the recursive DeleteKey(Name) calls resolve each child relative
-            // to k.
-            uint t = CurrentKey;
-            k = GetKey(Key);
+            // Saves the user's current key. The handle LTargetKey is made current while its
+            // children are enumerated, so that the recursive DeleteKey(Name) calls resolve each
+            // child relative to LTargetKey.
+            uint OldCurKey = CurrentKey;
+            LTargetKey = GetKey(Key);
             TRegKeyInfo Info = default;
-            if (k != 0)
+            if (LTargetKey != 0)
             {
                 try
                 {
-                    SetCurrentKey(k);
+                    SetCurrentKey(LTargetKey);
                     if (GetKeyInfo(ref Info))
                     {
                         // One extra character of capacity holds the terminator after the longest
@@ -230,7 +230,7 @@ namespace Borland.Vcl.Registry
                             do
                             {
                                 Len = (uint)Name.Capacity;
-                                if (Borland.Vcl.Windows.Unit.RegEnumKeyEx(k, (uint)I, Name, ref Len, IntPtr.Zero, null, IntPtr.Zero, IntPtr.Zero) == 0)
+                                if (Borland.Vcl.Windows.Unit.RegEnumKeyEx(LTargetKey, (uint)I, Name, ref Len, IntPtr.Zero, null, IntPtr.Zero, IntPtr.Zero) == 0)
                                     this.DeleteKey(Name.ToString());
                                 I--;
                             }
@@ -240,10 +240,10 @@ namespace Borland.Vcl.Registry
                 }
                 finally
                 {
-                    // Restores the caller's key before closing k, so the current handle never
-                    // refers to a closed key.
-                    this.SetCurrentKey(t);
-                    Borland.Vcl.Windows.Unit.RegCloseKey(k);
+                    // Restores the caller's key before closing LTargetKey, so the current handle
+                    // never refers to a closed key.
+                    this.SetCurrentKey(OldCurKey);
+                    Borland.Vcl.Windows.Unit.RegCloseKey(LTargetKey);
                 }
             }
             // The final delete uses the same base and path as the lookup above. It returns false
@@ -264,7 +264,7 @@ namespace Borland.Vcl.Registry
 )
 {
     int DataSize;
-    uint t = Registry.CurrentKey;
+    uint OldCurKey = Registry.CurrentKey;
     Registry.SetCurrentKey(Source);
     byte[] Buffer = null;
     TRegDataType DataType = default;
@@ -275,22 +275,22 @@ namespace Borland.Vcl.Registry
         // Dest.
         if (DataSize > 0)
         {
-            byte[] h1 = Buffer;
-            int h2 = DataSize;
-            if (DataSize < 0) h2 = 0;
-            byte[] h = new byte[h2];
-            if (DataSize > 0 && h1 != null)
+            byte[] LOldBuffer = Buffer;
+            int LNewLength = DataSize;
+            if (DataSize < 0) LNewLength = 0;
+            byte[] LNewBuffer = new byte[LNewLength];
+            if (DataSize > 0 && LOldBuffer != null)
             {
-                int l;
-                if ((l = h1.Length) > DataSize) l = DataSize;
-                if (l > 0) System.Array.Copy(h1, h, l);
+                int LCopyLength;
+                if ((LCopyLength = LOldBuffer.Length) > DataSize) LCopyLength = DataSize;
+                if (LCopyLength > 0) System.Array.Copy(LOldBuffer, LNewBuffer, LCopyLength);
             }
-            Buffer = h;
+            Buffer = LNewBuffer;
 
             // The returned size replaces the probe size, so PutData writes exactly the bytes that
             // were read.
             DataSize = Registry.GetData(Name, Buffer, (uint)DataSize, ref DataType);
-            uint t1 = Registry.CurrentKey;
+            uint LCurKey = Registry.CurrentKey;
             Registry.SetCurrentKey(Dest);
             try
             {
@@ -298,13 +298,13 @@ namespace Borland.Vcl.Registry
             }
             finally
             {
-                Registry.SetCurrentKey(t1);
+                Registry.SetCurrentKey(LCurKey);
             }
         }
     }
     finally
     {
-        Registry.SetCurrentKey(t);
+        Registry.SetCurrentKey(OldCurKey);
     }
 }
 
@@ -319,7 +319,7 @@ namespace Borland.Vcl.Registry
     [HKEY] uint Dest
 )
 {
-    uint t = Registry.CurrentKey;
+    uint OldCurKey = Registry.CurrentKey;
     Registry.SetCurrentKey(Source);
     StringBuilder Name;
     try
@@ -329,28 +329,27 @@ namespace Borland.Vcl.Registry
         {
             CopyValue(Registry, Source, Dest, "");
             Name = new StringBuilder((int)(Info.MaxValueLen + 1));
-            int N = 0;
-            // The loop walks indices 0 through NumValues-1. N1 is raised by one to serve as the
-            // exclusive end. With NumValues 0, N1 is -1 and the loop is skipped.
-            int N1 = (int)(Info.NumValues - 1);
-            int N2 = N;
-            if (N1 >= N2 )
+            // The loop walks indices 0 through NumValues-1. LEnd is raised by one to serve as the
+            // exclusive end. With NumValues 0, LEnd is -1 and the loop is skipped.
+            int LEnd = (int)(Info.NumValues - 1);
+            int LIndex = 0;
+            if (LEnd >= LIndex )
             {
-                N1++;
+                LEnd++;
                 do
                 {
                     uint Len = (uint)Name.Capacity;
-                    if (Borland.Vcl.Windows.Unit.RegEnumValue(Source, (uint)N2, Name, ref Len, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero) == 0)
+                    if (Borland.Vcl.Windows.Unit.RegEnumValue(Source, (uint)LIndex, Name, ref Len, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero) == 0)
                         CopyValue(Registry, Source, Dest, Name.ToString());
-                    N2++;
+                    LIndex++;
                 }
-                while (N2 != N1);
+                while (LIndex != LEnd);
             }
         }
     }
     finally
     {
-        Registry.SetCurrentKey(t);
+        Registry.SetCurrentKey(OldCurKey);
     }
 }
 
@@ -374,18 +373,17 @@ namespace Borland.Vcl.Registry
         if (Registry.GetKeyInfo(ref Info))
         {
             Name = new StringBuilder((int)(Info.MaxSubKeyLen + 1));
-            int N = 0;
-            int N1 = (int)(Info.NumSubKeys - 1);
-            int N2 = N;
-            if (N1 >= N2 )
+            int LEnd = (int)(Info.NumSubKeys - 1);
+            int LIndex = 0;
+            if (LEnd >= LIndex )
             {
-                N1++;
+                LEnd++;
                 do
                 {
                     // Len is reset on each pass because RegEnumKeyEx overwrites it with the length
                     // of the name it returned.
                     Len = Info.MaxSubKeyLen + 1;
-                    if (Borland.Vcl.Windows.Unit.RegEnumKeyEx(Source, (uint)N2, Name, ref Len, IntPtr.Zero, null, IntPtr.Zero, IntPtr.Zero) == 0)
+                    if (Borland.Vcl.Windows.Unit.RegEnumKeyEx(Source, (uint)LIndex, Name, ref Len, IntPtr.Zero, null, IntPtr.Zero, IntPtr.Zero) == 0)
                     {
                         // GetKey resolves Name against the current key, which is Source here
                         // because of the SetCurrentKey above.
@@ -394,7 +392,7 @@ namespace Borland.Vcl.Registry
                         {
                             try
                             {
-                                uint LCurKey1 = Registry.CurrentKey;
+                                uint LCurKey = Registry.CurrentKey;
                                 // Dest becomes current so that CreateKey and GetKey below place
                                 // the child under Dest and not under Source.
                                 Registry.SetCurrentKey(Dest);
@@ -417,7 +415,7 @@ namespace Borland.Vcl.Registry
                                 }
                                 finally
                                 {
-                                    Registry.SetCurrentKey(LCurKey1);
+                                    Registry.SetCurrentKey(LCurKey);
                                 }
                             }
                             finally
@@ -426,9 +424,9 @@ namespace Borland.Vcl.Registry
                             }
                         }
                     }
-                    N2++;
+                    LIndex++;
                 }
-                while (N2 != N1);
+                while (LIndex != LEnd);
             }
         }
     }
@@ -496,20 +494,19 @@ namespace Borland.Vcl.Registry
             if (this.GetKeyInfo(ref Info))
             {
                 Name = new StringBuilder((int)(Info.MaxSubKeyLen + 1));
-                int N = 0;
-                int N1 = (int)(Info.NumSubKeys - 1);
-                int N2 = N;
-                if (N1 >= N2 )
+                int LEnd = (int)(Info.NumSubKeys - 1);
+                int LIndex = 0;
+                if (LEnd >= LIndex )
                 {
-                    N1++;
+                    LEnd++;
                     do
                     {
                         Len = (uint)Name.Capacity;
-                        Borland.Vcl.Windows.Unit.RegEnumKeyEx(CurrentKey, (uint)N2, Name, ref Len, IntPtr.Zero, null, IntPtr.Zero, IntPtr.Zero);
+                        Borland.Vcl.Windows.Unit.RegEnumKeyEx(CurrentKey, (uint)LIndex, Name, ref Len, IntPtr.Zero, null, IntPtr.Zero, IntPtr.Zero);
                         Strings.Add(Name.ToString());
-                        N2++;
+                        LIndex++;
                     }
-                    while (N2 != N1);
+                    while (LIndex != LEnd);
                 }
             }
         }
@@ -523,20 +520,19 @@ namespace Borland.Vcl.Registry
             if (GetKeyInfo(ref Info))
             {
                 Name = new StringBuilder((int)(Info.MaxValueLen + 1));
-                int N = 0;
-                int N1 = (int)(Info.NumValues - 1);
-                int N2 = N;
-                if (N1 >= N2 )
+                int LEnd = (int)(Info.NumValues - 1);
+                int LIndex = 0;
+                if (LEnd >= LIndex )
                 {
-                    N1++;
+                    LEnd++;
                     do
                     {
                         Len = (uint)Name.Capacity;
-                        Borland.Vcl.Windows.Unit.RegEnumValue(CurrentKey, (uint)N2, Name, ref Len, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero);
+                        Borland.Vcl.Windows.Unit.RegEnumValue(CurrentKey, (uint)LIndex, Name, ref Len, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero);
                         Strings.Add(Name.ToString());
-                        N2++;
+                        LIndex++;
                     }
-                    while (N2 != N1);
+                    while (LIndex != LEnd);
                 }
             }
         }
@@ -705,16 +701,15 @@ namespace Borland.Vcl.Registry
             Borland.Delphi.System.Currency Result;
             byte[] Buffer = default;
             TRegDataType RegData = default;
-            byte[] h1 = Buffer;
-            byte[] h = new byte[8];
-            byte[] l = h;
-            if (h1 != null)
+            byte[] LOldBuffer = Buffer;
+            byte[] LNewBuffer = new byte[8];
+            if (LOldBuffer != null)
             {
-                int h2;
-                if ((h2 = h1.Length) > 8) h2 = 8;
-                if (h2 > 0) System.Array.Copy(h1, l, h2);
+                int LCopyLength;
+                if ((LCopyLength = LOldBuffer.Length) > 8) LCopyLength = 8;
+                if (LCopyLength > 0) System.Array.Copy(LOldBuffer, LNewBuffer, LCopyLength);
             }
-            Buffer = h;
+            Buffer = LNewBuffer;
             // The value must be binary and exactly 8 bytes long; otherwise Unit.ThrowInvalidRegType(Name) runs after
             // the read.
             OriginalDataSize = GetData(Name, Buffer, 8, ref RegData);
@@ -762,16 +757,15 @@ namespace Borland.Vcl.Registry
             double Result;
             byte[] Buffer = default;
             TRegDataType RegData = default;
-            byte[] h1 = Buffer;
-            byte[] h = new byte[8];
-            byte[] l = h;
-            if (h1 != null)
+            byte[] LOldBuffer = Buffer;
+            byte[] LNewBuffer = new byte[8];
+            if (LOldBuffer != null)
             {
-                int h2;
-                if ((h2 = h1.Length) > 8) h2 = 8;
-                if (h2 > 0) System.Array.Copy(h1, l, h2);
+                int LCopyLength;
+                if ((LCopyLength = LOldBuffer.Length) > 8) LCopyLength = 8;
+                if (LCopyLength > 0) System.Array.Copy(LOldBuffer, LNewBuffer, LCopyLength);
             }
-            Buffer = h;
+            Buffer = LNewBuffer;
             OriginalDataSize = GetData(Name, Buffer, 8, ref RegData);
             Result = BitConverter.ToDouble(Buffer, 0);
             if (RegData != TRegDataType.rdBinary || OriginalDataSize != 8)
@@ -784,16 +778,15 @@ namespace Borland.Vcl.Registry
             int Result;
             byte[] Buffer = default;
             TRegDataType RegData = default;
-            byte[] h1 = Buffer;
-            byte[] h = new byte[4];
-            byte[] l = h;
-            if (h1 != null)
+            byte[] LOldBuffer = Buffer;
+            byte[] LNewBuffer = new byte[4];
+            if (LOldBuffer != null)
             {
-                int h2;
-                if ((h2 = h1.Length) > 4) h2 = 4;
-                if (h2 > 0) System.Array.Copy(h1, l, h2);
+                int LCopyLength;
+                if ((LCopyLength = LOldBuffer.Length) > 4) LCopyLength = 4;
+                if (LCopyLength > 0) System.Array.Copy(LOldBuffer, LNewBuffer, LCopyLength);
             }
-            Buffer = h;
+            Buffer = LNewBuffer;
             GetData(Name, Buffer, 4, ref RegData);
             Result = BitConverter.ToInt32(Buffer, 0);
             // Only the integer type is accepted. The buffer is fixed at 4 bytes, so GetData throws
@@ -813,31 +806,29 @@ namespace Borland.Vcl.Registry
             if (DataSize > 0)
             {
                 byte[] Buffer = default;
-                byte[] h1 = Buffer;
-                byte[] h = new byte[DataSize];
-                byte[] l = h;
-                if (DataSize > 0 && h1 != null)
+                byte[] LOldBuffer = Buffer;
+                byte[] LNewBuffer = new byte[DataSize];
+                if (DataSize > 0 && LOldBuffer != null)
                 {
-                    int h2;
-                    if ((h2 = h1.Length) > DataSize) h2 = DataSize;
-                    if (h2 > 0) System.Array.Copy(h1, l, h2);
+                    int LCopyLength;
+                    if ((LCopyLength = LOldBuffer.Length) > DataSize) LCopyLength = DataSize;
+                    if (LCopyLength > 0) System.Array.Copy(LOldBuffer, LNewBuffer, LCopyLength);
                 }
-                Buffer = h;
+                Buffer = LNewBuffer;
                 GetData(Name, Buffer, (uint)DataSize, ref RegData);
                 if (RegData == TRegDataType.rdString || RegData == TRegDataType.rdExpandString)
                 {
-                    byte[] h3 = Buffer;
+                    byte[] LFullBuffer = Buffer;
                     // The final byte is dropped before the bytes are converted. For example, 10
                     // stored bytes yield 9 converted bytes.
-                    byte[] h0 = new byte[DataSize - 1];
-                    byte[] h01 = h0;
-                    if (DataSize - 1 > 0 && h3 != null)
+                    byte[] LTrimmedBuffer = new byte[DataSize - 1];
+                    if (DataSize - 1 > 0 && LFullBuffer != null)
                     {
-                        int h4;
-                        if ((h4 = h3.Length) > DataSize - 1) h4 = DataSize - 1;
-                        if (h4 > 0) System.Array.Copy(h3, h01, h4);
+                        int LCopyLength;
+                        if ((LCopyLength = LFullBuffer.Length) > DataSize - 1) LCopyLength = DataSize - 1;
+                        if (LCopyLength > 0) System.Array.Copy(LFullBuffer, LTrimmedBuffer, LCopyLength);
                     }
-                    Buffer = h0;
+                    Buffer = LTrimmedBuffer;
                     Result = Borland.Delphi.System.Unit.PlatformStringOf(Buffer);
                 }
                 else
@@ -881,16 +872,15 @@ namespace Borland.Vcl.Registry
                 DataSize = this.GetDataSize(OldName);
                 if (DataSize > 0)
                 {
-                    byte[] h1 = Buffer;
-                    byte[] h = new byte[DataSize];
-                    byte[] l = h;
-                    if (DataSize > 0 && h1 != null)
+                    byte[] LOldBuffer = Buffer;
+                    byte[] LNewBuffer = new byte[DataSize];
+                    if (DataSize > 0 && LOldBuffer != null)
                     {
-                        int h2;
-                        if ((h2 = h1.Length) > DataSize) h2 = DataSize;
-                        if (h2 > 0) System.Array.Copy(h1, l, h2);
+                        int LCopyLength;
+                        if ((LCopyLength = LOldBuffer.Length) > DataSize) LCopyLength = DataSize;
+                        if (LCopyLength > 0) System.Array.Copy(LOldBuffer, LNewBuffer, LCopyLength);
                     }
-                    Buffer = h;
+                    Buffer = LNewBuffer;
                     DataSize = GetData(OldName, Buffer, (uint)DataSize, ref RegData);
                     DeleteValue(OldName);
                     PutData(NewName, Buffer, DataSize, RegData);
