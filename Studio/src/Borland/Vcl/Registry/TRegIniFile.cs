@@ -38,12 +38,12 @@ namespace Borland.Vcl.Registry
 
       public string ReadString([In] string Section, [In] string Ident, [In] string Default)
     {
-      uint h;
+      uint LSectionKey;
 
       string tmpValue;
       tmpValue = Default;
-      h = GetKey(Section);
-      if ( h != 0 )
+      LSectionKey = GetKey(Section);
+      if ( LSectionKey != 0 )
       {
         try
         {
@@ -52,7 +52,7 @@ namespace Borland.Vcl.Registry
           // The unqualified ReadString, WriteString, DeleteValue and GetValueNames calls act on
           // CurrentKey, so the section handle is swapped in for them and the previous key restored
           // in the finally block.
-          SetCurrentKey(h);
+          SetCurrentKey(LSectionKey);
           try
           {
             // A missing value leaves Default in place. ValueExists is checked first so the inner
@@ -69,7 +69,7 @@ namespace Borland.Vcl.Registry
         {
           // The handle from GetKey belongs to this method and is closed here on every path,
           // including when restoring the current key fails.
-          Borland.Vcl.Windows.Unit.RegCloseKey(h);
+          Borland.Vcl.Windows.Unit.RegCloseKey(LSectionKey);
         }
       }
       return tmpValue;
@@ -77,19 +77,19 @@ namespace Borland.Vcl.Registry
 
     public int ReadInteger([In] string Section, [In] string Ident, int Default)
     {
-      uint h;
+      uint LSectionKey;
       string S;
         int result;
 
       result = Default;
-      h = GetKey(Section);
-      if ( h != 0 )
+      LSectionKey = GetKey(Section);
+      if ( LSectionKey != 0 )
       {
         try
         {
           uint TempKey;
           TempKey = CurrentKey;
-          SetCurrentKey(h);
+          SetCurrentKey(LSectionKey);
           try
           {
             if ( ValueExists(Ident) )
@@ -107,7 +107,7 @@ namespace Borland.Vcl.Registry
         }
         finally
         {
-          Borland.Vcl.Windows.Unit.RegCloseKey(h);
+          Borland.Vcl.Windows.Unit.RegCloseKey(LSectionKey);
         }
       }
       return result;
@@ -115,18 +115,18 @@ namespace Borland.Vcl.Registry
 
     public void WriteInteger([In] string Section, [In] string Ident, int Value)
     {
-      uint h;
+      uint LSectionKey;
       // CreateKey runs first so GetKey can open the section even when it does not exist yet. If
       // the handle still comes back as 0, the write is silently skipped.
       CreateKey(Section);
-      h = GetKey(Section);
-      if ( h != 0 )
+      LSectionKey = GetKey(Section);
+      if ( LSectionKey != 0 )
       {
         try
         {
           uint TempKey;
           TempKey = CurrentKey;
-          SetCurrentKey(h);
+          SetCurrentKey(LSectionKey);
           try
           {
             WriteString(Ident, Vcl.SysUtils.Unit.IntToStr(Value));
@@ -138,24 +138,24 @@ namespace Borland.Vcl.Registry
         }
         finally
         {
-          Borland.Vcl.Windows.Unit.RegCloseKey(h);
+          Borland.Vcl.Windows.Unit.RegCloseKey(LSectionKey);
         }
       }
     }
 
     public void WriteString([In] string Section, [In] string Ident, [In] string Value)
     {
-      uint h;
+      uint LSectionKey;
 
       CreateKey(Section);
-      h = GetKey(Section);
-      if ( h != 0 )
+      LSectionKey = GetKey(Section);
+      if ( LSectionKey != 0 )
       {
         try
         {
           uint TempKey;
           TempKey = CurrentKey;
-          SetCurrentKey(h);
+          SetCurrentKey(LSectionKey);
           try
           {
             WriteString(Ident, Value);
@@ -167,7 +167,7 @@ namespace Borland.Vcl.Registry
         }
         finally
         {
-          Borland.Vcl.Windows.Unit.RegCloseKey(h);
+          Borland.Vcl.Windows.Unit.RegCloseKey(LSectionKey);
         }
       }
     }
@@ -181,16 +181,16 @@ namespace Borland.Vcl.Registry
 
     public void WriteBool([In] string Section, [In] string Ident, bool Value)
     {
-      uint h;
+      uint LSectionKey;
       CreateKey(Section);
-      h = GetKey(Section);
-      if ( h != 0 )
+      LSectionKey = GetKey(Section);
+      if ( LSectionKey != 0 )
       {
         try
         {
           uint TempKey;
           TempKey = CurrentKey;
-          SetCurrentKey(h);
+          SetCurrentKey(LSectionKey);
           try
           {
             // Booleans are written as the strings in Borland.Vcl.IniFiles.Unit.BooleanStrings, indexed 0 for false and 1 for true,
@@ -204,23 +204,23 @@ namespace Borland.Vcl.Registry
         }
         finally
         {
-          Borland.Vcl.Windows.Unit.RegCloseKey(h);
+          Borland.Vcl.Windows.Unit.RegCloseKey(LSectionKey);
         }
       }
     }
 
     public void ReadSection([In] string Section, Borland.Vcl.Classes.TStrings Strings)
     {
-      uint h;
+      uint LSectionKey;
 
-      h = GetKey(Section);
-      if ( h != 0 )
+      LSectionKey = GetKey(Section);
+      if ( LSectionKey != 0 )
       {
         try
         {
           uint TempKey;
           TempKey = CurrentKey;
-          SetCurrentKey(h);
+          SetCurrentKey(LSectionKey);
           try
           {
             GetValueNames( Strings);
@@ -232,7 +232,7 @@ namespace Borland.Vcl.Registry
         }
         finally
         {
-          Borland.Vcl.Windows.Unit.RegCloseKey(h);
+          Borland.Vcl.Windows.Unit.RegCloseKey(LSectionKey);
         }
       }
     }
@@ -279,16 +279,16 @@ namespace Borland.Vcl.Registry
     }
     public void DeleteKey([In] string Section, [In] string Ident)
     {
-      uint h;
+      uint LSectionKey;
 
-      h = GetKey(Section);
-      if ( h != 0 )
+      LSectionKey = GetKey(Section);
+      if ( LSectionKey != 0 )
       {
         try
         {
           uint TempKey;
           TempKey = CurrentKey;
-          SetCurrentKey(h);
+          SetCurrentKey(LSectionKey);
           try
           {
             DeleteValue(Ident);
@@ -300,7 +300,7 @@ namespace Borland.Vcl.Registry
         }
         finally
         {
-          Borland.Vcl.Windows.Unit.RegCloseKey(h);
+          Borland.Vcl.Windows.Unit.RegCloseKey(LSectionKey);
         }
       }
     }

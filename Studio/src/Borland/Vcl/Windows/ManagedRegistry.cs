@@ -34,9 +34,9 @@ namespace Borland.Vcl.Windows
       {
          lock (Handles)
          {
-            uint h = NextHandle++;
-            Handles[h] = Key;
-            return h;
+            uint handle = NextHandle++;
+            Handles[handle] = Key;
+            return handle;
          }
       }
 
@@ -60,32 +60,32 @@ namespace Borland.Vcl.Windows
 
       public static int OpenKey(uint hKey, string SubKey, uint Sam, out uint Result)
       {
-         uint h = 0;
+         uint handle = 0;
          int rc = Call(() =>
          {
             RegistryKey parent = Get(hKey);
             if (parent == null) return ERROR_INVALID_HANDLE;
             RegistryKey key = parent.OpenSubKey(string.IsNullOrEmpty(SubKey) ? "" : SubKey, (Sam & 6) != 0);
             if (key == null) return ERROR_FILE_NOT_FOUND;
-            h = Add(key);
+            handle = Add(key);
             return ERROR_SUCCESS;
          });
-         Result = h;
+         Result = handle;
          return rc;
       }
 
       public static int CreateKey(uint hKey, string SubKey, out uint Result, out uint Disposition)
       {
-         uint h = 0, disposition = 0;
+         uint handle = 0, disposition = 0;
          int rc = Call(() =>
          {
             RegistryKey parent = Get(hKey);
             if (parent == null) return ERROR_INVALID_HANDLE;
             using (RegistryKey existing = parent.OpenSubKey(SubKey)) disposition = existing != null ? 2u : 1u;
-            h = Add(parent.CreateSubKey(SubKey));
+            handle = Add(parent.CreateSubKey(SubKey));
             return ERROR_SUCCESS;
          });
-         Result = h;
+         Result = handle;
          Disposition = disposition;
          return rc;
       }
