@@ -42,10 +42,10 @@ public static bool op_Inequality([In][Variant] object ALeft, [In][Variant] objec
 		break;
 		case TSimpleType.stBoo:try {
 			result = (VarToBoolean(ALeft) != VarToBoolean(ARight));
-		} catch ( Exception E1 ) {
+		} catch ( Exception LException ) {
 			// A thrown object that is not an Exception arrives wrapped; unwrapping makes
 			// ExceptObject hold the thrown object itself while the fallback runs.
-			object LExcept = E1 is RuntimeWrappedException ? ( (RuntimeWrappedException)E1 ).WrappedException : E1;
+			object LExcept = LException is RuntimeWrappedException ? ( (RuntimeWrappedException)LException ).WrappedException : LException;
 			Borland.Delphi.System.Unit.ExceptObject = LExcept;
 			// If either side cannot be read as Boolean, both are compared as doubles instead.
 			result = NotEqualDouble(ALeft, ARight);
@@ -66,9 +66,9 @@ public static bool op_Inequality([In][Variant] object ALeft, [In][Variant] objec
 			// If either side will not convert to a date, both go through the same comparison as
 			// stDbl and stStr.
 			result = (ToDateTime(ALeft) != ToDateTime(ARight));
-		} catch ( Exception E2 ) {
-			object LExcept1 = E2 is RuntimeWrappedException ? ( (RuntimeWrappedException)E2 ).WrappedException : E2;
-			Borland.Delphi.System.Unit.ExceptObject = LExcept1;
+		} catch ( Exception LException ) {
+			object LExcept = LException is RuntimeWrappedException ? ( (RuntimeWrappedException)LException ).WrappedException : LException;
+			Borland.Delphi.System.Unit.ExceptObject = LExcept;
 			result = NotEqualSingle(ALeft, ARight);
 			Borland.Delphi.System.Unit.ExceptObject = null;
 		}
@@ -86,16 +86,16 @@ public static bool op_Inequality([In][Variant] object ALeft, [In][Variant] objec
 			if ( (!(TryInvokeBinaryBool(ALeft, ARight, new string[]{"op_Inequality"}, out result))) ) {
 				try {
 					result = NotEqualSingle(ALeft, ARight);
-				} catch ( Exception E3 ) {
-					object LExcept2 = E3 is RuntimeWrappedException ? ( (RuntimeWrappedException)E3 ).WrappedException : E3;
-					Borland.Delphi.System.Unit.ExceptObject = LExcept2;
+				} catch ( Exception LException ) {
+					object LExcept = LException is RuntimeWrappedException ? ( (RuntimeWrappedException)LException ).WrappedException : LException;
+					Borland.Delphi.System.Unit.ExceptObject = LExcept;
 					try {
 						// This runs only when the Single comparison throws. If equality also
 						// fails, the failure is reported as "NotEqual" with both operands.
 						result = !(op_Equality(ALeft, ARight));
-					} catch ( Exception E4 ) {
-						Borland.Delphi.System.Unit.ExceptObject = E4;
-						E = E4;
+					} catch ( Exception LInnerException ) {
+						Borland.Delphi.System.Unit.ExceptObject = LInnerException;
+						E = LInnerException;
 						UnhandledOperationException(E, "NotEqual", ALeft, ARight);
 						result = false;
 						Borland.Delphi.System.Unit.ExceptObject = null;
@@ -138,8 +138,8 @@ public static bool op_LessThan([In][Variant] object ALeft, [In][Variant] object 
 		case TSimpleType.stBoo:try {
 			// false orders below true, as 0 orders below 1.
 			result = Convert.ToUInt32(VarToBoolean(ALeft) ? 1 : 0) < Convert.ToUInt32(VarToBoolean(ARight) ? 1 : 0);
-		} catch ( Exception E1 ) {
-			object LExcept = E1 is RuntimeWrappedException ? ( (RuntimeWrappedException)E1 ).WrappedException : E1;
+		} catch ( Exception LException ) {
+			object LExcept = LException is RuntimeWrappedException ? ( (RuntimeWrappedException)LException ).WrappedException : LException;
 			Borland.Delphi.System.Unit.ExceptObject = LExcept;
 			result = LessThanDouble(ALeft, ARight);
 			Borland.Delphi.System.Unit.ExceptObject = null;
@@ -157,9 +157,9 @@ public static bool op_LessThan([In][Variant] object ALeft, [In][Variant] object 
 		break;
 		case TSimpleType.stDtm:try {
 			result = ToDateTime(ALeft) < ToDateTime(ARight);
-		} catch ( Exception E2 ) {
-			object LExcept1 = E2 is RuntimeWrappedException ? ( (RuntimeWrappedException)E2 ).WrappedException : E2;
-			Borland.Delphi.System.Unit.ExceptObject = LExcept1;
+		} catch ( Exception LException ) {
+			object LExcept = LException is RuntimeWrappedException ? ( (RuntimeWrappedException)LException ).WrappedException : LException;
+			Borland.Delphi.System.Unit.ExceptObject = LExcept;
 			result = LessThanSingle(ALeft, ARight);
 			Borland.Delphi.System.Unit.ExceptObject = null;
 		}
@@ -203,8 +203,8 @@ public static bool op_LessThanOrEqual([In][Variant] object ALeft, [In][Variant] 
 		break;
 		case TSimpleType.stBoo:try {
 			result = Convert.ToUInt32(VarToBoolean(ALeft) ? 1 : 0) <= Convert.ToUInt32(VarToBoolean(ARight) ? 1 : 0);
-		} catch ( Exception E1 ) {
-			object LExcept = E1 is RuntimeWrappedException ? ( (RuntimeWrappedException)E1 ).WrappedException : E1;
+		} catch ( Exception LException ) {
+			object LExcept = LException is RuntimeWrappedException ? ( (RuntimeWrappedException)LException ).WrappedException : LException;
 			Borland.Delphi.System.Unit.ExceptObject = LExcept;
 			result = LessThanOrEqualDouble(ALeft, ARight);
 			Borland.Delphi.System.Unit.ExceptObject = null;
@@ -222,9 +222,9 @@ public static bool op_LessThanOrEqual([In][Variant] object ALeft, [In][Variant] 
 		break;
 		case TSimpleType.stDtm:try {
 			result = ToDateTime(ALeft) <= ToDateTime(ARight);
-		} catch ( Exception E2 ) {
-			object LExcept1 = E2 is RuntimeWrappedException ? ( (RuntimeWrappedException)E2 ).WrappedException : E2;
-			Borland.Delphi.System.Unit.ExceptObject = LExcept1;
+		} catch ( Exception LException ) {
+			object LExcept = LException is RuntimeWrappedException ? ( (RuntimeWrappedException)LException ).WrappedException : LException;
+			Borland.Delphi.System.Unit.ExceptObject = LExcept;
 			result = LessThanOrEqualSingle(ALeft, ARight);
 			Borland.Delphi.System.Unit.ExceptObject = null;
 		}
@@ -240,17 +240,17 @@ public static bool op_LessThanOrEqual([In][Variant] object ALeft, [In][Variant] 
 			if ( (!(TryInvokeBinaryBool(ALeft, ARight, new string[]{"op_LessThanOrEqual"}, out result))) ) {
 				try {
 					result = LessThanOrEqualSingle(ALeft, ARight);
-				} catch ( Exception E3 ) {
-					object LExcept2 = E3 is RuntimeWrappedException ? ( (RuntimeWrappedException)E3 ).WrappedException : E3;
-					Borland.Delphi.System.Unit.ExceptObject = LExcept2;
+				} catch ( Exception LException ) {
+					object LExcept = LException is RuntimeWrappedException ? ( (RuntimeWrappedException)LException ).WrappedException : LException;
+					Borland.Delphi.System.Unit.ExceptObject = LExcept;
 					try {
 						// op_LessThan re-enters the object path. If its own Single comparison
 						// throws, the exception lands in the handler below and is reported as
 						// "LessThanOrEqual".
 						result = (op_LessThan(ALeft, ARight) || op_Equality(ALeft, ARight));
-					} catch ( Exception E4 ) {
-						Borland.Delphi.System.Unit.ExceptObject = E4;
-						E = E4;
+					} catch ( Exception LInnerException ) {
+						Borland.Delphi.System.Unit.ExceptObject = LInnerException;
+						E = LInnerException;
 						UnhandledOperationException(E, "LessThanOrEqual", ALeft, ARight);
 						result = false;
 						Borland.Delphi.System.Unit.ExceptObject = null;
@@ -287,8 +287,8 @@ public static bool op_GreaterThan([In][Variant] object ALeft, [In][Variant] obje
 		break;
 		case TSimpleType.stBoo:try {
 			result = Convert.ToUInt32(VarToBoolean(ALeft) ? 1 : 0) > Convert.ToUInt32(VarToBoolean(ARight) ? 1 : 0);
-		} catch ( Exception E1 ) {
-			object LExcept = E1 is RuntimeWrappedException ? ( (RuntimeWrappedException)E1 ).WrappedException : E1;
+		} catch ( Exception LException ) {
+			object LExcept = LException is RuntimeWrappedException ? ( (RuntimeWrappedException)LException ).WrappedException : LException;
 			Borland.Delphi.System.Unit.ExceptObject = LExcept;
 			result = GreaterThanDouble(ALeft, ARight);
 			Borland.Delphi.System.Unit.ExceptObject = null;
@@ -306,9 +306,9 @@ public static bool op_GreaterThan([In][Variant] object ALeft, [In][Variant] obje
 		break;
 		case TSimpleType.stDtm:try {
 			result = ToDateTime(ALeft) > ToDateTime(ARight);
-		} catch ( Exception E2 ) {
-			object LExcept1 = E2 is RuntimeWrappedException ? ( (RuntimeWrappedException)E2 ).WrappedException : E2;
-			Borland.Delphi.System.Unit.ExceptObject = LExcept1;
+		} catch ( Exception LException ) {
+			object LExcept = LException is RuntimeWrappedException ? ( (RuntimeWrappedException)LException ).WrappedException : LException;
+			Borland.Delphi.System.Unit.ExceptObject = LExcept;
 			result = GreaterThanSingle(ALeft, ARight);
 			Borland.Delphi.System.Unit.ExceptObject = null;
 		}
@@ -350,8 +350,8 @@ public static bool op_GreaterThanOrEqual([In][Variant] object ALeft, [In][Varian
 		break;
 		case TSimpleType.stBoo:try {
 			result = Convert.ToUInt32(VarToBoolean(ALeft) ? 1 : 0) >= Convert.ToUInt32(VarToBoolean(ARight) ? 1 : 0);
-		} catch ( Exception E1 ) {
-			object LExcept = E1 is RuntimeWrappedException ? ( (RuntimeWrappedException)E1 ).WrappedException : E1;
+		} catch ( Exception LException ) {
+			object LExcept = LException is RuntimeWrappedException ? ( (RuntimeWrappedException)LException ).WrappedException : LException;
 			Borland.Delphi.System.Unit.ExceptObject = LExcept;
 			result = GreaterThanOrEqualDouble(ALeft, ARight);
 			Borland.Delphi.System.Unit.ExceptObject = null;
@@ -369,9 +369,9 @@ public static bool op_GreaterThanOrEqual([In][Variant] object ALeft, [In][Varian
 		break;
 		case TSimpleType.stDtm:try {
 			result = ToDateTime(ALeft) >= ToDateTime(ARight);
-		} catch ( Exception E2 ) {
-			object LExcept1 = E2 is RuntimeWrappedException ? ( (RuntimeWrappedException)E2 ).WrappedException : E2;
-			Borland.Delphi.System.Unit.ExceptObject = LExcept1;
+		} catch ( Exception LException ) {
+			object LExcept = LException is RuntimeWrappedException ? ( (RuntimeWrappedException)LException ).WrappedException : LException;
+			Borland.Delphi.System.Unit.ExceptObject = LExcept;
 			result = GreaterThanOrEqualSingle(ALeft, ARight);
 			Borland.Delphi.System.Unit.ExceptObject = null;
 		}
@@ -385,16 +385,16 @@ public static bool op_GreaterThanOrEqual([In][Variant] object ALeft, [In][Varian
 			if ( (!(TryInvokeBinaryBool(ALeft, ARight, new string[]{"op_GreaterThanOrEqual"}, out result))) ) {
 				try {
 					result = GreaterThanOrEqualSingle(ALeft, ARight);
-				} catch ( Exception E3 ) {
-					object LExcept2 = E3 is RuntimeWrappedException ? ( (RuntimeWrappedException)E3 ).WrappedException : E3;
-					Borland.Delphi.System.Unit.ExceptObject = LExcept2;
+				} catch ( Exception LException ) {
+					object LExcept = LException is RuntimeWrappedException ? ( (RuntimeWrappedException)LException ).WrappedException : LException;
+					Borland.Delphi.System.Unit.ExceptObject = LExcept;
 					try {
 						// This re-enters the object path through op_GreaterThan, just as
 						// LessThanOrEqual does through op_LessThan.
 						result = (op_GreaterThan(ALeft, ARight) || op_Equality(ALeft, ARight));
-					} catch ( Exception E4 ) {
-						Borland.Delphi.System.Unit.ExceptObject = E4;
-						E = E4;
+					} catch ( Exception LInnerException ) {
+						Borland.Delphi.System.Unit.ExceptObject = LInnerException;
+						E = LInnerException;
 						UnhandledOperationException(E, "GreaterThanOrEqual", ALeft, ARight);
 						result = false;
 						Borland.Delphi.System.Unit.ExceptObject = null;
@@ -593,19 +593,19 @@ internal void SetIndexedItem(int[] AIndices, [In][Variant] object AValue) => set
 internal object GetIndexedItem(params int[] AIndices) => get_Items(FInstance, AIndices);
 
 /// <summary>
-/// Last-resort cast through string, then to bb. A value that is already a string gets no second try
-/// and raises a cast error; the result is Unassigned if that routine returns.
+/// Last-resort cast through string, then to ASystemType. A value that is already a string gets
+/// no second try and raises a cast error; the result is Unassigned if that routine returns.
 /// </summary>
 [return: Variant]
-private static object CastToType2([In][Variant] object ba, [In]Type bb)
+private static object CastToType2([In][Variant] object AValue, [In]Type ASystemType)
 {
 	object result;
-	if ( ba is string ) {
-		VarTypeCastError(VarType(ba), VarType(bb));
+	if ( AValue is string ) {
+		VarTypeCastError(VarType(AValue), VarType(ASystemType));
 		result = Unassigned();
 	} else {
-		result = CopyAsSystemType(ba, typeof(string), false);
-		result = CopyAsSystemType(result, bb, false);
+		result = CopyAsSystemType(AValue, typeof(string), false);
+		result = CopyAsSystemType(result, ASystemType, false);
 	}
 	return result;
 }
@@ -615,18 +615,18 @@ private static object CastToType2([In][Variant] object ba, [In]Type bb)
 /// not only overflow, also ends up there.
 /// </summary>
 [return: Variant]
-private static object CastViaDouble([In][Variant] object ba, [In]Type bb)
+private static object CastViaDouble([In][Variant] object AValue, [In]Type ASystemType)
 {
 	object result;
-	if ( ba is double ) result = CastToType2(ba, bb);
+	if ( AValue is double ) result = CastToType2(AValue, ASystemType);
 	else {
 		try {
-			result = CopyAsSystemType(ba, typeof(double), false);
-			result = CopyAsSystemType(result, bb, false);
-		} catch ( Exception E1 ) {
-			object LExcept = E1 is RuntimeWrappedException ? ( (RuntimeWrappedException)E1 ).WrappedException : E1;
+			result = CopyAsSystemType(AValue, typeof(double), false);
+			result = CopyAsSystemType(result, ASystemType, false);
+		} catch ( Exception LException ) {
+			object LExcept = LException is RuntimeWrappedException ? ( (RuntimeWrappedException)LException ).WrappedException : LException;
 			Borland.Delphi.System.Unit.ExceptObject = LExcept;
-			result = CastToType2(ba, bb);
+			result = CastToType2(AValue, ASystemType);
 			Borland.Delphi.System.Unit.ExceptObject = null;
 		}
 	}
@@ -638,24 +638,24 @@ private static object CastViaDouble([In][Variant] object ba, [In]Type bb)
 /// infinite operand never comes back as a double and takes the Boolean route instead.
 /// </summary>
 [return: Variant]
-private static object NegateWithFallback([In][Variant] object ba)
+private static object NegateWithFallback([In][Variant] object AValue)
 {
 	object result;
 	double LFloatResult = default;
 	try {
-		result = op_Implicit((double.IsNaN(LFloatResult = -(ToDouble(ba))) || double.IsInfinity(LFloatResult)) ? throw new OverflowException() : LFloatResult);
-	} catch ( Exception E1 ) {
-		object LExcept = E1 is RuntimeWrappedException ? ( (RuntimeWrappedException)E1 ).WrappedException : E1;
+		result = op_Implicit((double.IsNaN(LFloatResult = -(ToDouble(AValue))) || double.IsInfinity(LFloatResult)) ? throw new OverflowException() : LFloatResult);
+	} catch ( Exception LException ) {
+		object LExcept = LException is RuntimeWrappedException ? ( (RuntimeWrappedException)LException ).WrappedException : LException;
 		Borland.Delphi.System.Unit.ExceptObject = LExcept;
 		try {
 			// Negates the Boolean ordinal and keeps only its low byte, so a negative result wraps;
 			// for example, -1 becomes 255. If this also fails, the error is reported as
 			// "Negative".
-			result = op_Implicit(unchecked((byte)checked(-(BooleanToOrdinal(VarToBoolean(ba))))));
+			result = op_Implicit(unchecked((byte)checked(-(BooleanToOrdinal(VarToBoolean(AValue))))));
 		} catch ( Exception E ) {
 			Borland.Delphi.System.Unit.ExceptObject = E;
 			Exception LErr = E;
-			UnhandledOperationException(LErr, "Negative", ba);
+			UnhandledOperationException(LErr, "Negative", AValue);
 			result = Unassigned();
 			Borland.Delphi.System.Unit.ExceptObject = null;
 		}
@@ -669,16 +669,16 @@ private static object NegateWithFallback([In][Variant] object ba)
 /// 9223372036854775808 becomes -9.223372036854775808E18.
 /// </summary>
 [return: Variant]
-private static object NegateWide([In][Variant] object ba)
+private static object NegateWide([In][Variant] object AValue)
 {
 	object result;
 	double LFloatResult = default;
-	if ( op_GreaterThan(ba, op_Implicit(long.MaxValue)) ) {
-		result = op_Implicit((double.IsNaN(LFloatResult = -(ToDouble(ba))) || double.IsInfinity(LFloatResult)) ? throw new OverflowException() : LFloatResult);
+	if ( op_GreaterThan(AValue, op_Implicit(long.MaxValue)) ) {
+		result = op_Implicit((double.IsNaN(LFloatResult = -(ToDouble(AValue))) || double.IsInfinity(LFloatResult)) ? throw new OverflowException() : LFloatResult);
 	} else {
 		// long.MinValue has no positive Int64 counterpart, so negating it throws
 		// OverflowException, which is not caught here.
-		result = op_Implicit(checked(-(VarToInt64(ba))));
+		result = op_Implicit(checked(-(VarToInt64(AValue))));
 	}
 	return result;
 }
@@ -688,15 +688,15 @@ private static object NegateWide([In][Variant] object ba)
 /// Unassigned if the report returns.
 /// </summary>
 [return: Variant]
-private static object AddStrings([In][Variant] object ba, [In][Variant] object bb)
+private static object AddStrings([In][Variant] object ALeft, [In][Variant] object ARight)
 {
 	object result;
 	try {
-		result = op_Implicit(VarToString(ba) + VarToString(bb));
-	} catch ( Exception E1 ) {
-		Borland.Delphi.System.Unit.ExceptObject = E1;
-		Exception LErr = E1;
-		UnhandledOperationException(LErr, "Add", ba, bb);
+		result = op_Implicit(VarToString(ALeft) + VarToString(ARight));
+	} catch ( Exception LException ) {
+		Borland.Delphi.System.Unit.ExceptObject = LException;
+		Exception LErr = LException;
+		UnhandledOperationException(LErr, "Add", ALeft, ARight);
 		result = Unassigned();
 		Borland.Delphi.System.Unit.ExceptObject = null;
 	}
@@ -704,26 +704,26 @@ private static object AddStrings([In][Variant] object ba, [In][Variant] object b
 }
 
 [return: Variant]
-private static object AddDoubles([In][Variant] object ba, [In][Variant] object bb)
+private static object AddDoubles([In][Variant] object ALeft, [In][Variant] object ARight)
 {
 	object result;
 	double LFloatResult = default;
 	try {
 		// NaN and infinity are raised as overflow. For example, 1e308 + 1e308 gives infinity and
 		// lands in the handler.
-		result = op_Implicit((double.IsNaN(LFloatResult = (ToDouble(ba)) + ( ToDouble(bb) )) || double.IsInfinity(LFloatResult)) ? throw new OverflowException() : LFloatResult);
-	} catch ( Exception E1 ) {
-		Borland.Delphi.System.Unit.ExceptObject = E1;
-		Exception LErr = E1;
+		result = op_Implicit((double.IsNaN(LFloatResult = (ToDouble(ALeft)) + ( ToDouble(ARight) )) || double.IsInfinity(LFloatResult)) ? throw new OverflowException() : LFloatResult);
+	} catch ( Exception LException ) {
+		Borland.Delphi.System.Unit.ExceptObject = LException;
+		Exception LErr = LException;
 		// Falls back to concatenation when either side has type code 8 or 22, checking the left
 		// side first; any other pairing is reported as an Add failure.
-		switch ( VarType(ba) ) {
-			case 8:case 22:result = AddStrings(ba, bb);
+		switch ( VarType(ALeft) ) {
+			case 8:case 22:result = AddStrings(ALeft, ARight);
 			break;
-			default:switch ( VarType(bb) ) {
-				case 8:case 22:result = AddStrings(ba, bb);
+			default:switch ( VarType(ARight) ) {
+				case 8:case 22:result = AddStrings(ALeft, ARight);
 				break;
-				default:UnhandledOperationException(LErr, "Add", ba, bb);
+				default:UnhandledOperationException(LErr, "Add", ALeft, ARight);
 				result = Unassigned();
 				break;
 			}
@@ -739,15 +739,15 @@ private static object AddDoubles([In][Variant] object ba, [In][Variant] object b
 /// retried as doubles.
 /// </summary>
 [return: Variant]
-private static object AddDecimals([In][Variant] object ba, [In][Variant] object bb)
+private static object AddDecimals([In][Variant] object ALeft, [In][Variant] object ARight)
 {
 	object result;
 	try {
-		result = op_Implicit((VarToDecimal(ba)) + ( VarToDecimal(bb) ));
-	} catch ( Exception E1 ) {
-		object LExcept = E1 is RuntimeWrappedException ? ( (RuntimeWrappedException)E1 ).WrappedException : E1;
+		result = op_Implicit((VarToDecimal(ALeft)) + ( VarToDecimal(ARight) ));
+	} catch ( Exception LException ) {
+		object LExcept = LException is RuntimeWrappedException ? ( (RuntimeWrappedException)LException ).WrappedException : LException;
 		Borland.Delphi.System.Unit.ExceptObject = LExcept;
-		result = AddDoubles(ba, bb);
+		result = AddDoubles(ALeft, ARight);
 		Borland.Delphi.System.Unit.ExceptObject = null;
 	}
 	return result;
@@ -759,15 +759,15 @@ private static object AddDecimals([In][Variant] object ba, [In][Variant] object 
 /// long.MaxValue + 1 overflows here and fits in decimal as 9223372036854775808.
 /// </summary>
 [return: Variant]
-private static object AddInt64s([In][Variant] object ba, [In][Variant] object bb)
+private static object AddInt64s([In][Variant] object ALeft, [In][Variant] object ARight)
 {
 	object result;
 	try {
-		result = op_Implicit(checked((VarToInt64(ba)) + ( VarToInt64(bb) )));
-	} catch ( Exception E1 ) {
-		object LExcept = E1 is RuntimeWrappedException ? ( (RuntimeWrappedException)E1 ).WrappedException : E1;
+		result = op_Implicit(checked((VarToInt64(ALeft)) + ( VarToInt64(ARight) )));
+	} catch ( Exception LException ) {
+		object LExcept = LException is RuntimeWrappedException ? ( (RuntimeWrappedException)LException ).WrappedException : LException;
 		Borland.Delphi.System.Unit.ExceptObject = LExcept;
-		result = AddDecimals(ba, bb);
+		result = AddDecimals(ALeft, ARight);
 		Borland.Delphi.System.Unit.ExceptObject = null;
 	}
 	return result;
