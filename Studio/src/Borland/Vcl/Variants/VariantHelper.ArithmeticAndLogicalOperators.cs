@@ -401,14 +401,14 @@ namespace Borland.Vcl.Variants
 
 				case TSimpleType.stDtm:
 					{
-						System.DateTime templocal1;
+						System.DateTime LLeftDate;
 						try
 						{
 							// The right operand is a day count and may be fractional; 1.5 adds 36
 							// hours. If the left does not convert to a date, or the sum leaves the
 							// DateTime range, the catch falls back to numeric addition.
-							templocal1 = ToDateTime(ALeft);
-							RightMostResult = op_Implicit(templocal1.AddDays(ToDouble(ARight)));
+							LLeftDate = ToDateTime(ALeft);
+							RightMostResult = op_Implicit(LLeftDate.AddDays(ToDouble(ARight)));
 						}
 						catch (System.Exception ex)
 						{
@@ -508,25 +508,25 @@ namespace Borland.Vcl.Variants
 						// No catch guards this path, so a failed date conversion propagates.
 						if (RightVarTypeIndex == 23)
 						{
-							System.TimeSpan templocal2 = ToDateTime(ALeft) - ToDateTime(ARight);
-							RightMostResult = op_Implicit(templocal2.TotalDays);
+							System.TimeSpan LDifference = ToDateTime(ALeft) - ToDateTime(ARight);
+							RightMostResult = op_Implicit(LDifference.TotalDays);
 						}
 						else
 						{
 							// Any other right operand is treated as a day count that is negated
 							// and added to the left date; a right of 0.25 moves the date back six
 							// hours.
-							System.DateTime templocal3;
+							System.DateTime LLeftDate;
 							try
 							{
-								templocal3 = ToDateTime(ALeft);
+								LLeftDate = ToDateTime(ALeft);
 								System.Double TempDouble = 0.0;
 								TempDouble = -ToDouble(ARight);
 								// A NaN or infinite day count raises OverflowException here, and
 								// the catch below turns that into the plain numeric subtraction.
 								if (double.IsNaN(TempDouble) || double.IsInfinity(TempDouble))
 									throw new System.OverflowException();
-								RightMostResult = op_Implicit(templocal3.AddDays(TempDouble));
+								RightMostResult = op_Implicit(LLeftDate.AddDays(TempDouble));
 							}
 							catch (System.Exception ex)
 							{

@@ -606,11 +606,10 @@ namespace Borland.Vcl.Variants {
                         }
                         catch (System.Exception LConversionError) {
                             Borland.Delphi.System.Unit.ExceptObject = LConversionError;
-                            System.Exception LC0 = LConversionError;
-                            // A failed conversion is retried once through c when Reattempt is
-                            // true. Overflow errors are never retried and are rethrown.
-                            if (Reattempt && !(LC0 is EVariantTypeCastOverflowError)) Result__ = CastToType2(AValue, ASystemType);
-                            else throw LC0;
+                            // A failed conversion is retried once through CastToType2 when
+                            // Reattempt is true. Overflow errors are never retried and are rethrown.
+                            if (Reattempt && !(LConversionError is EVariantTypeCastOverflowError)) Result__ = CastToType2(AValue, ASystemType);
+                            else throw LConversionError;
                             Borland.Delphi.System.Unit.ExceptObject = null;
                         }
                     }

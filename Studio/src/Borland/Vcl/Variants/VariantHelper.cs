@@ -293,18 +293,18 @@ namespace Borland.Vcl.Variants
                     rightValue = CastToType(rightValue, leftType);
                     commonType = leftType;
                 }
-                catch (Exception exception1)
+                catch (Exception exception)
                 {
-                    object caught = (exception1 is RuntimeWrappedException) ? ((object) ((RuntimeWrappedException) exception1).WrappedException) : ((object) exception1);
+                    object caught = (exception is RuntimeWrappedException) ? ((object) ((RuntimeWrappedException) exception).WrappedException) : ((object) exception);
                     SystemUnit.ExceptObject = caught;
                     try
                     {
                         leftValue = CastToType(leftValue, rightType);
                         commonType = rightType;
                     }
-                    catch (Exception exception2)
+                    catch (Exception innerException)
                     {
-                        object innerCaught = (exception2 is RuntimeWrappedException) ? ((object) ((RuntimeWrappedException) exception2).WrappedException) : ((object) exception2);
+                        object innerCaught = (innerException is RuntimeWrappedException) ? ((object) ((RuntimeWrappedException) innerException).WrappedException) : ((object) innerException);
                         SystemUnit.ExceptObject = innerCaught;
                         leftValue = null;
                         rightValue = null;
@@ -348,9 +348,9 @@ namespace Borland.Vcl.Variants
                     }
                     compared = true;
                 }
-                catch (Exception exception1)
+                catch (Exception exception)
                 {
-                    object caught = (exception1 is RuntimeWrappedException) ? ((object) ((RuntimeWrappedException) exception1).WrappedException) : ((object) exception1);
+                    object caught = (exception is RuntimeWrappedException) ? ((object) ((RuntimeWrappedException) exception).WrappedException) : ((object) exception);
                     SystemUnit.ExceptObject = caught;
                     compared = false;
                     SystemUnit.ExceptObject = null;
@@ -404,9 +404,9 @@ namespace Borland.Vcl.Variants
                                 SystemUnit.ExceptObject = null;
                                 return found;
                             }
-                            catch (Exception exception1)
+                            catch (Exception exception)
                             {
-                                object caught = (exception1 is RuntimeWrappedException) ? ((object) ((RuntimeWrappedException) exception1).WrappedException) : ((object) exception1);
+                                object caught = (exception is RuntimeWrappedException) ? ((object) ((RuntimeWrappedException) exception).WrappedException) : ((object) exception);
                                 SystemUnit.ExceptObject = caught;
                                 SystemUnit.ExceptObject = null;
                             }
@@ -421,9 +421,9 @@ namespace Borland.Vcl.Variants
                             SystemUnit.ExceptObject = null;
                             return found;
                         }
-                        catch (Exception exception1)
+                        catch (Exception exception)
                         {
-                            object caught = (exception1 is RuntimeWrappedException) ? ((object) ((RuntimeWrappedException) exception1).WrappedException) : ((object) exception1);
+                            object caught = (exception is RuntimeWrappedException) ? ((object) ((RuntimeWrappedException) exception).WrappedException) : ((object) exception);
                             SystemUnit.ExceptObject = caught;
                             SystemUnit.ExceptObject = null;
                         }
@@ -550,10 +550,10 @@ namespace Borland.Vcl.Variants
                 }
                 return (short) number;
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                SystemUnit.ExceptObject = exception1;
-                UnhandledConversionException(exception1, VarTypeOfObject(value), 2);
+                SystemUnit.ExceptObject = exception;
+                UnhandledConversionException(exception, VarTypeOfObject(value), 2);
                 SystemUnit.ExceptObject = null;
                 return 0;
             }
@@ -697,10 +697,10 @@ namespace Borland.Vcl.Variants
                 // Variant types not listed above fall back to Convert.ToInt32.
                 number = Convert.ToInt32(value);
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                SystemUnit.ExceptObject = exception1;
-                UnhandledConversionException(exception1, VarTypeOfObject(value), 3);
+                SystemUnit.ExceptObject = exception;
+                UnhandledConversionException(exception, VarTypeOfObject(value), 3);
                 SystemUnit.ExceptObject = null;
             }
             return number;
@@ -719,10 +719,10 @@ namespace Borland.Vcl.Variants
                 }
                 result = single;
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                SystemUnit.ExceptObject = exception1;
-                UnhandledConversionException(exception1, VarTypeOfObject(value), 4);
+                SystemUnit.ExceptObject = exception;
+                UnhandledConversionException(exception, VarTypeOfObject(value), 4);
                 SystemUnit.ExceptObject = null;
                 result = 0f;
             }
@@ -846,10 +846,10 @@ namespace Borland.Vcl.Variants
                         break;
                 }
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                SystemUnit.ExceptObject = exception1;
-                UnhandledConversionException(exception1, VarTypeOfObject(value), 5);
+                SystemUnit.ExceptObject = exception;
+                UnhandledConversionException(exception, VarTypeOfObject(value), 5);
                 SystemUnit.ExceptObject = null;
             }
             return result;
