@@ -1260,17 +1260,17 @@ namespace Borland.Vcl.Classes {
         {
             // The reader is freed in the finally block even if reading fails. The value 4096 is
             // the buffer size passed to TReader.
-            TReader Result = new TReader(this, 4096);
-            Component Result2;
+            TReader LReader = new TReader(this, 4096);
+            Component Result;
             try
             {
-                Result2 = Result.ReadRootComponent(Instance);
+                Result = LReader.ReadRootComponent(Instance);
             }
             finally
             {
-                Result.Free();
+                LReader.Free();
             }
-            return Result2;
+            return Result;
         }
 
         /// <summary>
@@ -1296,14 +1296,14 @@ namespace Borland.Vcl.Classes {
         public virtual void WriteDescendent(Component Instance, Component Ancestor)
         {
             // The writer is freed in the finally block so it is released even when writing throws.
-            TWriter Result = new TWriter(this, 4096);
+            TWriter LWriter = new TWriter(this, 4096);
             try
             {
-                Result.WriteDescendent(Instance, Ancestor);
+                LWriter.WriteDescendent(Instance, Ancestor);
             }
             finally
             {
-                Result.Free();
+                LWriter.Free();
             }
         }
 
@@ -1327,59 +1327,56 @@ namespace Borland.Vcl.Classes {
         /// </summary>
         public void WriteResourceHeader([In] string ResName, out int FixupInfo)
         {
-            int Result;
-            int Index;
-            byte[] array = new byte[80];
-            array[0] = 255;
-            array[1] = 10;
-            array[2] = 0;
-            AnsiString Result2;
-            Result2.Data = Borland.Delphi.System.Unit.StringToAnsiData(Borland.Vcl.SysUtils.Unit.UpperCase(ResName));
-            byte[] array2 = Result2.Data;
-            if (array2 == (byte[])null)
-                Index = 0;
+            int LCopyEnd;
+            int LNameLength;
+            byte[] LHeader = new byte[80];
+            LHeader[0] = 255;
+            LHeader[1] = 10;
+            LHeader[2] = 0;
+            AnsiString LUpperName;
+            LUpperName.Data = Borland.Delphi.System.Unit.StringToAnsiData(Borland.Vcl.SysUtils.Unit.UpperCase(ResName));
+            if (LUpperName.Data == (byte[])null)
+                LNameLength = 0;
             else
-                Index = array2.Length;
+                LNameLength = LUpperName.Data.Length;
             // The name is capped at 63 bytes so that the name, its terminator and the fixed fields
             // fit in the 80-byte buffer.
-            if (Index > 63)
-                Index = 63;
-            int Num = 1;
-            byte[] array3 = Result2.Data;
-            if (array3 == (byte[])null)
-                Result = 0;
+            if (LNameLength > 63)
+                LNameLength = 63;
+            if (LUpperName.Data == (byte[])null)
+                LCopyEnd = 0;
             else
-                Result = array3.Length;
-            if (Result > Index)
-                Result = Index;
-            int Index2 = Num;
-            if (Result >= Index2)
+                LCopyEnd = LUpperName.Data.Length;
+            if (LCopyEnd > LNameLength)
+                LCopyEnd = LNameLength;
+            int LIndex = 1;
+            if (LCopyEnd >= LIndex)
             {
-                // Raising Result by one makes the do-while stop after copying bytes 1..Result,
-                // because the loop test is "!=" and not "<=".
-                Result++;
+                // Raising LCopyEnd by one makes the do-while stop after copying bytes
+                // 1..LCopyEnd, because the loop test is "!=" and not "<=".
+                LCopyEnd++;
                 do
                 {
                     // Name byte k (counting from 1) goes to index 2 + k, so the first name byte
                     // lands at index 3, just after the three marker bytes.
-                    array[(int)(2 + Index2)] = Result2.Data[Index2 - 1];
-                    Index2++;
+                    LHeader[(int)(2 + LIndex)] = LUpperName.Data[LIndex - 1];
+                    LIndex++;
                 }
-                while (Index2 != Result);
+                while (LIndex != LCopyEnd);
             }
-            array[(int)(3 + Index)] = 0;
-            // Index3 is the full header length: 3 marker bytes, Index name bytes, 1 terminator, 2
-            // flag bytes and 4 size bytes, which adds up to Index + 10.
-            int Index3 = Index + 10;
-            array[Index3 - 6] = 48;
-            array[Index3 - 5] = 16;
-            array[Index3 - 4] = 0;
-            array[Index3 - 3] = 0;
-            array[Index3 - 2] = 0;
+            LHeader[(int)(3 + LNameLength)] = 0;
+            // LHeaderSize is the full header length: 3 marker bytes, LNameLength name bytes, 1
+            // terminator, 2 flag bytes and 4 size bytes, which adds up to LNameLength + 10.
+            int LHeaderSize = LNameLength + 10;
+            LHeader[LHeaderSize - 6] = 48;
+            LHeader[LHeaderSize - 5] = 16;
+            LHeader[LHeaderSize - 4] = 0;
+            LHeader[LHeaderSize - 3] = 0;
+            LHeader[LHeaderSize - 2] = 0;
             // These last four bytes are the size field. They stay zero until FixupResourceHeader
             // overwrites them.
-            array[Index3 - 1] = 0;
-            WriteBuffer(array, Index3);
+            LHeader[LHeaderSize - 1] = 0;
+            WriteBuffer(LHeader, LHeaderSize);
             // FixupInfo is the stream position just after the header, which is where the data
             // begins. The size field sits in the 4 bytes just before it.
             FixupInfo = (int)Position;
@@ -1392,13 +1389,13 @@ namespace Borland.Vcl.Classes {
         /// </summary>
         public void FixupResourceHeader(int FixupInfo)
         {
-            int Result = (int)(Position - FixupInfo);
+            int LImageSize = (int)(Position - FixupInfo);
             // The size field is the 4 bytes ending at FixupInfo, so it starts at FixupInfo - 4.
             Position = FixupInfo - 4;
-            WriteBuffer(Result);
+            WriteBuffer(LImageSize);
             // This puts the position back where it was before the call, at the end of the data, so
             // that writing can go on after the resource.
-            Position = FixupInfo + Result;
+            Position = FixupInfo + LImageSize;
         }
 
         /// <summary>
@@ -1408,33 +1405,33 @@ namespace Borland.Vcl.Classes {
         /// </summary>
         public void ReadResHeader()
         {
-            int Index;
-            int Index2;
-            int Num;
-            byte[] array = new byte[80];
-            Index = 0;
+            int LIndex;
+            int LNameLength;
+            int LReadCount;
+            byte[] LHeader = new byte[80];
+            LIndex = 0;
             // The buffer is cleared so that a short read still leaves a zero byte that ends the
             // name scan.
             do
             {
-                array[Index] = 0;
-                Index++;
+                LHeader[LIndex] = 0;
+                LIndex++;
             }
-            while (Index != 80);
-            Num = Read(ref array, 79);
-            if (array[0] == 255 && array[1] == 10 && array[2] == 0)
+            while (LIndex != 80);
+            LReadCount = Read(ref LHeader, 79);
+            if (LHeader[0] == 255 && LHeader[1] == 10 && LHeader[2] == 0)
             {
-                Index2 = 0;
+                LNameLength = 0;
                 // Finds the end of the name. The 80th byte is never read into, so it stays zero
                 // and keeps this scan inside the array.
-                for (; array[(int)(3 + Index2)] != 0; Index2++)
+                for (; LHeader[(int)(3 + LNameLength)] != 0; LNameLength++)
                 {
                 }
-                // The header length is the name length + 10 (see WriteResourceHeader), and Num
-                // bytes were already read. Seeking by the difference, which is usually negative,
-                // leaves the stream at the start of the data. Example: a 5-byte name with Num = 79
-                // gives a seek of 15 - 79 = -64.
-                Seek((long)(Index2 + 10 - Num), TSeekOrigin.soCurrent);
+                // The header length is the name length + 10 (see WriteResourceHeader), and
+                // LReadCount bytes were already read. Seeking by the difference, which is usually
+                // negative, leaves the stream at the start of the data. Example: a 5-byte name with
+                // LReadCount = 79 gives a seek of 15 - 79 = -64.
+                Seek((long)(LNameLength + 10 - LReadCount), TSeekOrigin.soCurrent);
             }
             else
                 throw new EInvalidImage((string)Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SInvalidImage"));
