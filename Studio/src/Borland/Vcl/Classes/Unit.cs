@@ -249,26 +249,26 @@ namespace Borland.Vcl.Classes
 			bool result = false;
 			if (object.Equals(C1.ClassType(), C2.ClassType()) && C1.Count == C2.Count)
 			{
-				TMemoryStream tMemoryStream = new TMemoryStream();
+				TMemoryStream LStream = new TMemoryStream();
 				try
 				{
-					Unit.WriteCollectionToStream(tMemoryStream, C1, Owner1);
-					TMemoryStream tMemoryStream2 = new TMemoryStream();
+					Unit.WriteCollectionToStream(LStream, C1, Owner1);
+					TMemoryStream LOtherStream = new TMemoryStream();
 					try
 					{
-						Unit.WriteCollectionToStream(tMemoryStream2, C2, Owner2);
+						Unit.WriteCollectionToStream(LOtherStream, C2, Owner2);
 						// Memory may be larger than Size, so only the first Size bytes are
 						// compared, after the sizes are checked to match.
-						result = (tMemoryStream.Size == tMemoryStream2.Size && Unit.BytesEqualPrefix(tMemoryStream.Memory, tMemoryStream2.Memory, (int)tMemoryStream.Size));
+						result = (LStream.Size == LOtherStream.Size && Unit.BytesEqualPrefix(LStream.Memory, LOtherStream.Memory, (int)LStream.Size));
 					}
 					finally
 					{
-						tMemoryStream2.Free();
+						LOtherStream.Free();
 					}
 				}
 				finally
 				{
-					tMemoryStream.Free();
+					LStream.Free();
 				}
 			}
 			return result;
@@ -302,55 +302,55 @@ namespace Borland.Vcl.Classes
 			Component result = null;
 			if (!string.IsNullOrEmpty(NamePath))
 			{
-				Component component = Root;
+				Component LCurrent = Root;
 				int i = 1;
 				// i is 1-based, so characters are read at i - 1.
-				int num = NamePath?.Length ?? 0;
-				while (i <= num)
+				int LPathLength = NamePath?.Length ?? 0;
+				while (i <= LPathLength)
 				{
-					int num2 = i;
-					while (i <= num)
+					int LStart = i;
+					while (i <= LPathLength)
 					{
-						char ah = NamePath[i - 1];
-						if (ah == '\0' || ah == '-' || ah == '.')
+						char LChar = NamePath[i - 1];
+						if (LChar == '\0' || LChar == '-' || LChar == '.')
 						{
 							break;
 						}
 						i++;
 					}
-					// bnx is given the 1-based start num2 and the segment length; for "A.B" the
+					// Copy is given the 1-based start LStart and the segment length; for "A.B" the
 					// first segment is start 1, length 1.
-					string name = Borland.Delphi.System.Unit.Copy(NamePath, num2, i - num2);
-					Component component2 = TComponentHelper.FindComponent(component, name);
-					if (component2 == null && SysUtils.Unit.SameText(name, "Owner"))
+					string name = Borland.Delphi.System.Unit.Copy(NamePath, LStart, i - LStart);
+					Component LFound = TComponentHelper.FindComponent(LCurrent, name);
+					if (LFound == null && SysUtils.Unit.SameText(name, "Owner"))
 					{
-						component2 = component;
+						LFound = LCurrent;
 					}
-					if (component2 == null)
+					if (LFound == null)
 					{
 						return result;
 					}
-					if (i <= num)
+					if (i <= LPathLength)
 					{
 						if (NamePath[i - 1] == '.')
 						{
 							i++;
 						}
-						if (i <= num)
+						if (i <= LPathLength)
 						{
 							if (NamePath[i - 1] == '-')
 							{
 								i++;
 							}
-							if (i <= num && NamePath[i - 1] == '>')
+							if (i <= LPathLength && NamePath[i - 1] == '>')
 							{
 								i++;
 							}
 						}
 					}
-					component = component2;
+					LCurrent = LFound;
 				}
-				result = component;
+				result = LCurrent;
 			}
 			return result;
 		}
