@@ -30,45 +30,45 @@ namespace Borland.Examples.Delphi.RichTextBoxEx
 				if (!MeasureOnly) E.Graphics.DrawString(rest.Substring(0, fitted), Font, System.Drawing.Brushes.Black, E.MarginBounds, System.Drawing.StringFormat.GenericTypographic);
 				return CharFrom + fitted;
 			}
-			int _return_v;
-			_charrange _local_charrange = new _charrange();
-			_local_charrange.cpMin = CharFrom;
-			_local_charrange.cpMax = CharTo;
+			int LRender;
+			_charrange LCharRange = new _charrange();
+			LCharRange.cpMin = CharFrom;
+			LCharRange.cpMax = CharTo;
 
-			TRect _local_trect = new TRect();
-			_local_trect.Top = HundredthsToTwips(E.MarginBounds.Top);
-			_local_trect.Bottom = HundredthsToTwips(E.MarginBounds.Bottom);
-			_local_trect.Left = HundredthsToTwips(E.MarginBounds.Left);
-			_local_trect.Right = HundredthsToTwips(E.MarginBounds.Right);
+			TRect LMarginRect = new TRect();
+			LMarginRect.Top = HundredthsToTwips(E.MarginBounds.Top);
+			LMarginRect.Bottom = HundredthsToTwips(E.MarginBounds.Bottom);
+			LMarginRect.Left = HundredthsToTwips(E.MarginBounds.Left);
+			LMarginRect.Right = HundredthsToTwips(E.MarginBounds.Right);
 
-			TRect _local_trect_2 = new TRect();
-			_local_trect_2.Top = HundredthsToTwips(E.PageBounds.Top);
-			_local_trect_2.Bottom = HundredthsToTwips(E.PageBounds.Bottom);
-			_local_trect_2.Left = HundredthsToTwips(E.PageBounds.Left);
-			_local_trect_2.Right = HundredthsToTwips(E.PageBounds.Right);
+			TRect LPageRect = new TRect();
+			LPageRect.Top = HundredthsToTwips(E.PageBounds.Top);
+			LPageRect.Bottom = HundredthsToTwips(E.PageBounds.Bottom);
+			LPageRect.Left = HundredthsToTwips(E.PageBounds.Left);
+			LPageRect.Right = HundredthsToTwips(E.PageBounds.Right);
 
 			//format the range
 			IntPtr LHdc;
-			_formatrange _local_formatrange = new _formatrange();
+			_formatrange LFormatRange = new _formatrange();
 			LHdc = E.Graphics.GetHdc();
-			_local_formatrange.chrg = _local_charrange;
-			_local_formatrange.hdc = (uint)(int)LHdc;
-			_local_formatrange.hdcTarget = (uint)(int)LHdc;
-			_local_formatrange.rc = _local_trect;
-			_local_formatrange.rcPage = _local_trect_2;
+			LFormatRange.chrg = LCharRange;
+			LFormatRange.hdc = (uint)(int)LHdc;
+			LFormatRange.hdcTarget = (uint)(int)LHdc;
+			LFormatRange.rc = LMarginRect;
+			LFormatRange.rcPage = LPageRect;
 			// wParam 0 only measures the range; 1 renders it to the device context.
-			_return_v = (MeasureOnly ? 0 : 1);
+			LRender = (MeasureOnly ? 0 : 1);
 			// The structure is copied to unmanaged memory for SendMessage and freed right after
 			// the call returns.
-			IntPtr _local_intptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(_local_formatrange));
-			Marshal.StructureToPtr(_local_formatrange, _local_intptr, false);
+			IntPtr LFormatRangePtr = Marshal.AllocCoTaskMem(Marshal.SizeOf(LFormatRange));
+			Marshal.StructureToPtr(LFormatRange, LFormatRangePtr, false);
 			// Returns the index of the first character that did not fit, which is where the next
 			// page starts.
-			int _return_v_2 = Borland.Vcl.Windows.Unit.SendMessage((uint)(long)this.Handle, EM_FORMATRANGE, _return_v, _local_intptr.ToInt32());
-			Marshal.FreeCoTaskMem(_local_intptr);
+			int LNextChar = Borland.Vcl.Windows.Unit.SendMessage((uint)(long)this.Handle, EM_FORMATRANGE, LRender, LFormatRangePtr.ToInt32());
+			Marshal.FreeCoTaskMem(LFormatRangePtr);
 			// The HDC has to be released before Graphics can be used again.
 			E.Graphics.ReleaseHdc(LHdc);
-			return _return_v_2;
+			return LNextChar;
 		}
 		/// <summary>
 		/// Sending EM_FORMATRANGE with a zero lParam frees the control's cached formatting data;
