@@ -372,10 +372,10 @@ namespace Borland.Vcl.Classes
 		/// </summary>
 		internal static void RemoveFixupTarget([In] ref ListPair pair, MarshalByRefObject target)
 		{
-			int num = pair.Items.IndexOf(target);
-			if (num != -1)
+			int index = pair.Items.IndexOf(target);
+			if (index != -1)
 			{
-				pair.Items.Delete(num);
+				pair.Items.Delete(index);
 			}
 			if (pair.Extras.IndexOf(target) < 0)
 			{

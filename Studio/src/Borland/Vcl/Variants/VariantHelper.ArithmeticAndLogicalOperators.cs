@@ -1307,7 +1307,6 @@ namespace Borland.Vcl.Variants
 		public static bool op_Equality([In] [Variant] object ALeft, [In] [Variant] object ARight)
 		{
 			bool RightMostResult = default;
-			System.Exception templocal;
 			TVariantRelationship Relationship;
 			int LeftVarTypeIndex;
 			int RightVarTypeIndex;
@@ -1434,8 +1433,7 @@ namespace Borland.Vcl.Variants
 								catch (System.Exception E)
 								{
 									Borland.Delphi.System.Unit.ExceptObject = E;
-									templocal = E;
-									UnhandledOperationException(templocal, "Equal", ALeft, ARight);
+									UnhandledOperationException(E, "Equal", ALeft, ARight);
 									RightMostResult = false;
 									Borland.Delphi.System.Unit.ExceptObject = null;
 								}
