@@ -86,9 +86,9 @@ namespace Borland.Vcl.Classes {
         public int Read(ref byte Buffer)
         {
             int Result;
-            byte[] array = new byte[1];
-            Result = this.Read(ref array, 1);
-            Buffer = array[0];
+            byte[] LBytes = new byte[1];
+            Result = this.Read(ref LBytes, 1);
+            Buffer = LBytes[0];
             return Result;
         }
 
@@ -100,13 +100,13 @@ namespace Borland.Vcl.Classes {
         public int Read(ref byte Buffer, int Count)
         {
             int Result;
-            byte[] array = new byte[1];
+            byte[] LBytes = new byte[1];
             if (Count != 0)
             {
-                Result = Read(ref array, 1);
+                Result = Read(ref LBytes, 1);
                 if (Count > 1)
                     Result += SeekRelative(Count - 1);
-                Buffer = array[0];
+                Buffer = LBytes[0];
             }
             else
                 Result = 0;
@@ -116,22 +116,22 @@ namespace Borland.Vcl.Classes {
         public int Read(ref bool Buffer)
         {
             int Result;
-            byte[] array = new byte[1];
-            Result = this.Read(ref array, 1);
-            Buffer = array[0] != 0;
+            byte[] LBytes = new byte[1];
+            Result = this.Read(ref LBytes, 1);
+            Buffer = LBytes[0] != 0;
             return Result;
         }
 
         public int Read(ref bool Buffer, int Count)
         {
             int Result;
-            byte[] array = new byte[1];
+            byte[] LBytes = new byte[1];
             if (Count != 0)
             {
-                Result = Read(ref array, 1);
+                Result = Read(ref LBytes, 1);
                 if (Count > 1)
                     Result += SeekRelative(Count - 1);
-                Buffer = array[0] != 0;
+                Buffer = LBytes[0] != 0;
             }
             else
                 Result = 0;
@@ -141,9 +141,9 @@ namespace Borland.Vcl.Classes {
         public int Read(ref char Buffer)
         {
             int Result;
-            byte[] array = new byte[2];
-            Result = this.Read(ref array, 2);
-            Buffer = (char)(array[0] | (array[1] << 8));
+            byte[] LBytes = new byte[2];
+            Result = this.Read(ref LBytes, 2);
+            Buffer = (char)(LBytes[0] | (LBytes[1] << 8));
             return Result;
         }
 
@@ -155,7 +155,7 @@ namespace Borland.Vcl.Classes {
         {
             int Result;
             int Index;
-            byte[] array = new byte[2];
+            byte[] LBytes = new byte[2];
             Result = 0;
             // Example: Count 5 gives Result 3 bytes to skip after reading 2.
             if (Count > 2)
@@ -166,9 +166,9 @@ namespace Borland.Vcl.Classes {
             if (Count != 0)
             {
                 // The high byte is cleared because a Count of 1 leaves it unread.
-                array[1] = 0;
-                Index = this.Read(ref array, Count);
-                Buffer = (char)(array[0] | (array[1] << 8));
+                LBytes[1] = 0;
+                Index = this.Read(ref LBytes, Count);
+                Buffer = (char)(LBytes[0] | (LBytes[1] << 8));
                 if (Result != 0)
                     Index += this.SeekRelative(Result);
             }
@@ -180,22 +180,22 @@ namespace Borland.Vcl.Classes {
         public int Read(ref AnsiChar Buffer)
         {
             int Result;
-            byte[] array = new byte[1];
-            Result = this.Read(ref array, 1);
-            Buffer = (AnsiChar)array[0];
+            byte[] LBytes = new byte[1];
+            Result = this.Read(ref LBytes, 1);
+            Buffer = (AnsiChar)LBytes[0];
             return Result;
         }
 
         public int Read(ref AnsiChar Buffer, int Count)
         {
             int Result;
-            byte[] array = new byte[1];
+            byte[] LBytes = new byte[1];
             if (Count != 0)
             {
-                Result = this.Read(ref array, 1);
+                Result = this.Read(ref LBytes, 1);
                 if (Count > 1)
                     Result += this.SeekRelative(Count - 1);
-                Buffer = (AnsiChar)array[0];
+                Buffer = (AnsiChar)LBytes[0];
             }
             else
                 Result = 0;
@@ -205,22 +205,22 @@ namespace Borland.Vcl.Classes {
         public int Read(ref sbyte Buffer)
         {
             int Result;
-            byte[] array = new byte[1];
-            Result = this.Read(ref array, 1);
-            Buffer = (sbyte)array[0];
+            byte[] LBytes = new byte[1];
+            Result = this.Read(ref LBytes, 1);
+            Buffer = (sbyte)LBytes[0];
             return Result;
         }
 
         public int Read(ref sbyte Buffer, int Count)
         {
             int Result;
-            byte[] array = new byte[1];
+            byte[] LBytes = new byte[1];
             if (Count != 0)
             {
-                Result = this.Read(ref array, 1);
+                Result = this.Read(ref LBytes, 1);
                 if (Count > 1)
                     Result += SeekRelative(Count - 1);
-                Buffer = (sbyte)array[0];
+                Buffer = (sbyte)LBytes[0];
             }
             else
                 Result = 0;
@@ -230,9 +230,9 @@ namespace Borland.Vcl.Classes {
         public int Read(ref short Buffer)
         {
             int Result;
-            byte[] array = new byte[2];
-            Result = Read(ref array, 2);
-            Buffer = (short)(array[0] | (array[1] << 8));
+            byte[] LBytes = new byte[2];
+            Result = Read(ref LBytes, 2);
+            Buffer = (short)(LBytes[0] | (LBytes[1] << 8));
             return Result;
         }
 
@@ -240,7 +240,7 @@ namespace Borland.Vcl.Classes {
         {
             int Result;
             int Index;
-            byte[] array = new byte[2];
+            byte[] LBytes = new byte[2];
             Result = 0;
             if (Count > 2)
             {
@@ -249,9 +249,9 @@ namespace Borland.Vcl.Classes {
             }
             if (Count != 0)
             {
-                array[1] = 0;
-                Index = Read(ref array, Count);
-                Buffer = (short)(array[0] | (array[1] << 8));
+                LBytes[1] = 0;
+                Index = Read(ref LBytes, Count);
+                Buffer = (short)(LBytes[0] | (LBytes[1] << 8));
                 if (Result != 0)
                     Index += SeekRelative(Result);
             }
@@ -263,9 +263,9 @@ namespace Borland.Vcl.Classes {
         public int Read(ref ushort Buffer)
         {
             int Result;
-            byte[] array = new byte[2];
-            Result = Read(ref array, 2);
-            Buffer = (ushort)(array[0] | (array[1] << 8));
+            byte[] LBytes = new byte[2];
+            Result = Read(ref LBytes, 2);
+            Buffer = (ushort)(LBytes[0] | (LBytes[1] << 8));
             return Result;
         }
 
@@ -273,7 +273,7 @@ namespace Borland.Vcl.Classes {
         {
             int Result;
             int Index;
-            byte[] array = new byte[2];
+            byte[] LBytes = new byte[2];
             Result = 0;
             if (Count > 2)
             {
@@ -282,9 +282,9 @@ namespace Borland.Vcl.Classes {
             }
             if (Count != 0)
             {
-                array[1] = 0;
-                Index = this.Read(ref array, Count);
-                Buffer = (ushort)(array[0] | (array[1] << 8));
+                LBytes[1] = 0;
+                Index = this.Read(ref LBytes, Count);
+                Buffer = (ushort)(LBytes[0] | (LBytes[1] << 8));
                 if (Result != 0)
                     Index += SeekRelative(Result);
             }
@@ -296,9 +296,9 @@ namespace Borland.Vcl.Classes {
         public int Read(ref int Buffer)
         {
             int Result;
-            byte[] array = new byte[4];
-            Result = Read(ref array, 4);
-            Buffer = array[0] | (array[1] << 8) | (array[2] << 16) | (array[3] << 24);
+            byte[] LBytes = new byte[4];
+            Result = Read(ref LBytes, 4);
+            Buffer = LBytes[0] | (LBytes[1] << 8) | (LBytes[2] << 16) | (LBytes[3] << 24);
             return Result;
         }
 
@@ -311,7 +311,7 @@ namespace Borland.Vcl.Classes {
         {
             int Result;
             int Index;
-            byte[] array = new byte[4];
+            byte[] LBytes = new byte[4];
             Result = 0;
             if (Count > 4)
             {
@@ -320,11 +320,11 @@ namespace Borland.Vcl.Classes {
             }
             if (Count != 0)
             {
-                array[1] = 0;
-                array[2] = 0;
-                array[3] = 0;
-                Index = Read(ref array, Count);
-                Buffer = array[0] | (array[1] << 8) | (array[2] << 16) | (array[3] << 24);
+                LBytes[1] = 0;
+                LBytes[2] = 0;
+                LBytes[3] = 0;
+                Index = Read(ref LBytes, Count);
+                Buffer = LBytes[0] | (LBytes[1] << 8) | (LBytes[2] << 16) | (LBytes[3] << 24);
                 if (Result != 0)
                     Index += SeekRelative(Result);
             }
@@ -336,9 +336,9 @@ namespace Borland.Vcl.Classes {
         public int Read(ref uint Buffer)
         {
             int Result;
-            byte[] array = new byte[4];
-            Result = Read(ref array, 4);
-            Buffer = (uint)(array[0] | (array[1] << 8) | (array[2] << 16) | (array[3] << 24));
+            byte[] LBytes = new byte[4];
+            Result = Read(ref LBytes, 4);
+            Buffer = (uint)(LBytes[0] | (LBytes[1] << 8) | (LBytes[2] << 16) | (LBytes[3] << 24));
             return Result;
         }
 
@@ -346,7 +346,7 @@ namespace Borland.Vcl.Classes {
         {
             int Result;
             int Index;
-            byte[] array = new byte[4];
+            byte[] LBytes = new byte[4];
             Result = 0;
             if (Count > 4)
             {
@@ -355,11 +355,11 @@ namespace Borland.Vcl.Classes {
             }
             if (Count != 0)
             {
-                array[1] = 0;
-                array[2] = 0;
-                array[3] = 0;
-                Index = Read(ref array, Count);
-                Buffer = (uint)(array[0] | (array[1] << 8) | (array[2] << 16) | (array[3] << 24));
+                LBytes[1] = 0;
+                LBytes[2] = 0;
+                LBytes[3] = 0;
+                Index = Read(ref LBytes, Count);
+                Buffer = (uint)(LBytes[0] | (LBytes[1] << 8) | (LBytes[2] << 16) | (LBytes[3] << 24));
                 if (Result != 0)
                     Index += SeekRelative(Result);
             }
@@ -371,9 +371,9 @@ namespace Borland.Vcl.Classes {
         public int Read(ref long Buffer)
         {
             int Result;
-            byte[] array = new byte[8];
-            Result = Read(ref array, 8);
-            Buffer = (long)(ulong)array[0] | ((long)(ulong)array[1] << 8) | ((long)(ulong)array[2] << 16) | ((long)(ulong)array[3] << 24) | ((long)(ulong)array[4] << 32) | ((long)(ulong)array[5] << 40) | ((long)(ulong)array[6] << 48) | ((long)(ulong)array[7] << 56);
+            byte[] LBytes = new byte[8];
+            Result = Read(ref LBytes, 8);
+            Buffer = (long)(ulong)LBytes[0] | ((long)(ulong)LBytes[1] << 8) | ((long)(ulong)LBytes[2] << 16) | ((long)(ulong)LBytes[3] << 24) | ((long)(ulong)LBytes[4] << 32) | ((long)(ulong)LBytes[5] << 40) | ((long)(ulong)LBytes[6] << 48) | ((long)(ulong)LBytes[7] << 56);
             return Result;
         }
 
@@ -385,7 +385,7 @@ namespace Borland.Vcl.Classes {
         {
             int Result;
             int Index;
-            byte[] array = new byte[8];
+            byte[] LBytes = new byte[8];
             Result = 0;
             if (Count > 8)
             {
@@ -394,15 +394,15 @@ namespace Borland.Vcl.Classes {
             }
             if (Count != 0)
             {
-                array[1] = 0;
-                array[2] = 0;
-                array[3] = 0;
-                array[4] = 0;
-                array[5] = 0;
-                array[6] = 0;
-                array[7] = 0;
-                Index = Read(ref array, Count);
-                Buffer = (long)(ulong)array[0] | ((long)(ulong)array[1] << 8) | ((long)(ulong)array[2] << 16) | ((long)(ulong)array[3] << 24) | ((long)(ulong)array[4] << 32) | ((long)(ulong)array[5] << 40) | ((long)(ulong)array[6] << 48) | ((long)(ulong)array[7] << 56);
+                LBytes[1] = 0;
+                LBytes[2] = 0;
+                LBytes[3] = 0;
+                LBytes[4] = 0;
+                LBytes[5] = 0;
+                LBytes[6] = 0;
+                LBytes[7] = 0;
+                Index = Read(ref LBytes, Count);
+                Buffer = (long)(ulong)LBytes[0] | ((long)(ulong)LBytes[1] << 8) | ((long)(ulong)LBytes[2] << 16) | ((long)(ulong)LBytes[3] << 24) | ((long)(ulong)LBytes[4] << 32) | ((long)(ulong)LBytes[5] << 40) | ((long)(ulong)LBytes[6] << 48) | ((long)(ulong)LBytes[7] << 56);
                 if (Result != 0)
                     Index += SeekRelative(Result);
             }
@@ -414,9 +414,9 @@ namespace Borland.Vcl.Classes {
         public int Read(ref ulong Buffer)
         {
             int Result;
-            byte[] array = new byte[8];
-            Result = Read(ref array, 8);
-            Buffer = array[0] | ((ulong)array[1] << 8) | ((ulong)array[2] << 16) | ((ulong)array[3] << 24) | ((ulong)array[4] << 32) | ((ulong)array[5] << 40) | ((ulong)array[6] << 48) | ((ulong)array[7] << 56);
+            byte[] LBytes = new byte[8];
+            Result = Read(ref LBytes, 8);
+            Buffer = LBytes[0] | ((ulong)LBytes[1] << 8) | ((ulong)LBytes[2] << 16) | ((ulong)LBytes[3] << 24) | ((ulong)LBytes[4] << 32) | ((ulong)LBytes[5] << 40) | ((ulong)LBytes[6] << 48) | ((ulong)LBytes[7] << 56);
             return Result;
         }
 
@@ -424,7 +424,7 @@ namespace Borland.Vcl.Classes {
         {
             int Result;
             int Index;
-            byte[] array = new byte[8];
+            byte[] LBytes = new byte[8];
             Result = 0;
             if (Count > 8)
             {
@@ -433,15 +433,15 @@ namespace Borland.Vcl.Classes {
             }
             if (Count != 0)
             {
-                array[1] = 0;
-                array[2] = 0;
-                array[3] = 0;
-                array[4] = 0;
-                array[5] = 0;
-                array[6] = 0;
-                array[7] = 0;
-                Index = Read(ref array, Count);
-                Buffer = array[0] | ((ulong)array[1] << 8) | ((ulong)array[2] << 16) | ((ulong)array[3] << 24) | ((ulong)array[4] << 32) | ((ulong)array[5] << 40) | ((ulong)array[6] << 48) | ((ulong)array[7] << 56);
+                LBytes[1] = 0;
+                LBytes[2] = 0;
+                LBytes[3] = 0;
+                LBytes[4] = 0;
+                LBytes[5] = 0;
+                LBytes[6] = 0;
+                LBytes[7] = 0;
+                Index = Read(ref LBytes, Count);
+                Buffer = LBytes[0] | ((ulong)LBytes[1] << 8) | ((ulong)LBytes[2] << 16) | ((ulong)LBytes[3] << 24) | ((ulong)LBytes[4] << 32) | ((ulong)LBytes[5] << 40) | ((ulong)LBytes[6] << 48) | ((ulong)LBytes[7] << 56);
                 if (Result != 0)
                     Index += SeekRelative(Result);
             }
@@ -453,9 +453,9 @@ namespace Borland.Vcl.Classes {
         public int Read(ref float Buffer)
         {
             int Result;
-            byte[] array = new byte[4];
-            Result = this.Read(ref array, 4);
-            Buffer = BitConverter.ToSingle(array, 0);
+            byte[] LBytes = new byte[4];
+            Result = this.Read(ref LBytes, 4);
+            Buffer = BitConverter.ToSingle(LBytes, 0);
             return Result;
         }
 
@@ -466,7 +466,7 @@ namespace Borland.Vcl.Classes {
         public int Read(ref float Buffer, int Count)
         {
             int Result;
-            byte[] array = new byte[4];
+            byte[] LBytes = new byte[4];
             if (Count != 4)
             {
                 Buffer = 0.0f;
@@ -474,8 +474,8 @@ namespace Borland.Vcl.Classes {
             }
             else
             {
-                Result = Read(ref array, 4);
-                Buffer = BitConverter.ToSingle(array, 0);
+                Result = Read(ref LBytes, 4);
+                Buffer = BitConverter.ToSingle(LBytes, 0);
             }
             return Result;
         }
@@ -483,9 +483,9 @@ namespace Borland.Vcl.Classes {
         public int Read(ref double Buffer)
         {
             int Result;
-            byte[] array = new byte[8];
-            Result = this.Read(ref array, 8);
-            Buffer = BitConverter.ToDouble(array, 0);
+            byte[] LBytes = new byte[8];
+            Result = this.Read(ref LBytes, 8);
+            Buffer = BitConverter.ToDouble(LBytes, 0);
             return Result;
         }
 
@@ -496,11 +496,11 @@ namespace Borland.Vcl.Classes {
         public int Read(ref double Buffer, int Count)
         {
             int Result;
-            byte[] array = new byte[8];
+            byte[] LBytes = new byte[8];
             if (Count == 8)
             {
-                Result = Read(ref array, 8);
-                Buffer = BitConverter.ToDouble(array, 0);
+                Result = Read(ref LBytes, 8);
+                Buffer = BitConverter.ToDouble(LBytes, 0);
             }
             else
             {
@@ -517,9 +517,9 @@ namespace Borland.Vcl.Classes {
         public int ReadExtended([Extended] ref double Buffer)
         {
             int Result;
-            byte[] array = new byte[10];
-            Result = Read(ref array, 10);
-            Buffer = Borland.Delphi.System.Unit.ExtendedAsBytesToDouble(array);
+            byte[] LBytes = new byte[10];
+            Result = Read(ref LBytes, 10);
+            Buffer = Borland.Delphi.System.Unit.ExtendedAsBytesToDouble(LBytes);
             return Result;
         }
 
@@ -530,16 +530,16 @@ namespace Borland.Vcl.Classes {
         public int ReadExtendedCount([Extended] ref double Buffer, int Count)
         {
             int Result;
-            byte[] array = new byte[10];
+            byte[] LBytes = new byte[10];
             if (Count == 8)
             {
-                Result = this.Read(ref array, 8);
-                Buffer = BitConverter.ToDouble(array, 0);
+                Result = this.Read(ref LBytes, 8);
+                Buffer = BitConverter.ToDouble(LBytes, 0);
             }
             else if (Count == 10)
             {
-                Result = this.Read(ref array, 10);
-                Buffer = Borland.Delphi.System.Unit.ExtendedAsBytesToDouble(array);
+                Result = this.Read(ref LBytes, 10);
+                Buffer = Borland.Delphi.System.Unit.ExtendedAsBytesToDouble(LBytes);
             }
             else
             {
@@ -556,9 +556,9 @@ namespace Borland.Vcl.Classes {
 
         public int Write([In] byte Buffer)
         {
-            byte[] array = new byte[1];
-            array[0] = Buffer;
-            return this.Write(array, 1);
+            byte[] LBytes = new byte[1];
+            LBytes[0] = Buffer;
+            return this.Write(LBytes, 1);
         }
 
         /// <summary>
@@ -570,12 +570,12 @@ namespace Borland.Vcl.Classes {
         {
             int Result;
             int Index;
-            byte[] array = new byte[1];
+            byte[] LBytes = new byte[1];
             Result = Count;
             if (Result > 1)
                 Result = 1;
-            array[0] = Buffer;
-            Index = Write(array, Result);
+            LBytes[0] = Buffer;
+            Index = Write(LBytes, Result);
             if (Result < Count)
                 Index += SeekRelative(Count - Result);
             return Index;
@@ -583,21 +583,21 @@ namespace Borland.Vcl.Classes {
 
         public int Write([In] bool Buffer)
         {
-            byte[] array = new byte[1];
-            array[0] = (byte)(Buffer ? 1 : 0);
-            return Write(array, 1);
+            byte[] LBytes = new byte[1];
+            LBytes[0] = (byte)(Buffer ? 1 : 0);
+            return Write(LBytes, 1);
         }
 
         public int Write([In] bool Buffer, int Count)
         {
             int Result;
             int Index;
-            byte[] array = new byte[1];
+            byte[] LBytes = new byte[1];
             Result = Count;
             if (Result > 1)
                 Result = 1;
-            array[0] = (byte)(Buffer ? 1 : 0);
-            Index = Write(array, Result);
+            LBytes[0] = (byte)(Buffer ? 1 : 0);
+            Index = Write(LBytes, Result);
             if (Result < Count)
                 Index += SeekRelative(Count - Result);
             return Index;
@@ -605,23 +605,23 @@ namespace Borland.Vcl.Classes {
 
         public int Write([In] char Buffer)
         {
-            byte[] array = new byte[2];
-            array[0] = (byte)(Buffer & 0xFF);
-            array[1] = (byte)((Buffer >> 8) & 0xFF);
-            return Write(array, 2);
+            byte[] LBytes = new byte[2];
+            LBytes[0] = (byte)(Buffer & 0xFF);
+            LBytes[1] = (byte)((Buffer >> 8) & 0xFF);
+            return Write(LBytes, 2);
         }
 
         public int Write([In] char Buffer, int Count)
         {
             int Result;
             int Index;
-            byte[] array = new byte[2];
+            byte[] LBytes = new byte[2];
             Result = Count;
             if (Result > 2)
                 Result = 2;
-            array[0] = (byte)(Buffer & 0xFF);
-            array[1] = (byte)((Buffer >> 8) & 0xFF);
-            Index = Write(array, Result);
+            LBytes[0] = (byte)(Buffer & 0xFF);
+            LBytes[1] = (byte)((Buffer >> 8) & 0xFF);
+            Index = Write(LBytes, Result);
             if (Result < Count)
                 Index += SeekRelative(Count - Result);
             return Index;
@@ -629,21 +629,21 @@ namespace Borland.Vcl.Classes {
 
         public int Write([In] AnsiChar Buffer)
         {
-            byte[] array = new byte[1];
-            array[0] = (byte)Buffer;
-            return Write(array, 1);
+            byte[] LBytes = new byte[1];
+            LBytes[0] = (byte)Buffer;
+            return Write(LBytes, 1);
         }
 
         public int Write([In] AnsiChar Buffer, int Count)
         {
             int Result;
             int Index;
-            byte[] array = new byte[1];
+            byte[] LBytes = new byte[1];
             Result = Count;
             if (Result > 1)
                 Result = 1;
-            array[0] = (byte)Buffer;
-            Index = this.Write(array, Result);
+            LBytes[0] = (byte)Buffer;
+            Index = this.Write(LBytes, Result);
             if (Result < Count)
                 Index += SeekRelative(Count - Result);
             return Index;
@@ -651,21 +651,21 @@ namespace Borland.Vcl.Classes {
 
         public int Write([In] sbyte Buffer)
         {
-            byte[] array = new byte[1];
-            array[0] = (byte)Buffer;
-            return Write(array, 1);
+            byte[] LBytes = new byte[1];
+            LBytes[0] = (byte)Buffer;
+            return Write(LBytes, 1);
         }
 
         public int Write([In] sbyte Buffer, int Count)
         {
             int Result;
             int Index;
-            byte[] array = new byte[1];
+            byte[] LBytes = new byte[1];
             Result = Count;
             if (Result > 1)
                 Result = 1;
-            array[0] = (byte)Buffer;
-            Index = Write(array, Result);
+            LBytes[0] = (byte)Buffer;
+            Index = Write(LBytes, Result);
             if (Result < Count)
                 Index += SeekRelative(Count - Result);
             return Index;
@@ -673,23 +673,23 @@ namespace Borland.Vcl.Classes {
 
         public int Write([In] short Buffer)
         {
-            byte[] array = new byte[2];
-            array[0] = (byte)(Buffer & 0xFF);
-            array[1] = (byte)((Buffer >> 8) & 0xFF);
-            return Write(array, 2);
+            byte[] LBytes = new byte[2];
+            LBytes[0] = (byte)(Buffer & 0xFF);
+            LBytes[1] = (byte)((Buffer >> 8) & 0xFF);
+            return Write(LBytes, 2);
         }
 
         public int Write([In] short Buffer, int Count)
         {
             int Result;
             int Index;
-            byte[] array = new byte[2];
+            byte[] LBytes = new byte[2];
             Result = Count;
             if (Result > 2)
                 Result = 2;
-            array[0] = (byte)(Buffer & 0xFF);
-            array[1] = (byte)((Buffer >> 8) & 0xFF);
-            Index = Write(array, Result);
+            LBytes[0] = (byte)(Buffer & 0xFF);
+            LBytes[1] = (byte)((Buffer >> 8) & 0xFF);
+            Index = Write(LBytes, Result);
             if (Result < Count)
                 Index += SeekRelative(Count - Result);
             return Index;
@@ -697,23 +697,23 @@ namespace Borland.Vcl.Classes {
 
         public int Write([In] ushort Buffer)
         {
-            byte[] array = new byte[2];
-            array[0] = (byte)(Buffer & 0xFF);
-            array[1] = (byte)((Buffer >> 8) & 0xFF);
-            return Write(array, 2);
+            byte[] LBytes = new byte[2];
+            LBytes[0] = (byte)(Buffer & 0xFF);
+            LBytes[1] = (byte)((Buffer >> 8) & 0xFF);
+            return Write(LBytes, 2);
         }
 
         public int Write([In] ushort Buffer, int Count)
         {
             int Result;
             int Index;
-            byte[] array = new byte[2];
+            byte[] LBytes = new byte[2];
             Result = Count;
             if (Result > 2)
                 Result = 2;
-            array[0] = (byte)(Buffer & 0xFF);
-            array[1] = (byte)((Buffer >> 8) & 0xFF);
-            Index = Write(array, Result);
+            LBytes[0] = (byte)(Buffer & 0xFF);
+            LBytes[1] = (byte)((Buffer >> 8) & 0xFF);
+            Index = Write(LBytes, Result);
             if (Result < Count)
                 Index += SeekRelative(Count - Result);
             return Index;
@@ -721,27 +721,27 @@ namespace Borland.Vcl.Classes {
 
         public int Write([In] int Buffer)
         {
-            byte[] array = new byte[4];
-            array[0] = (byte)(Buffer & 0xFF);
-            array[1] = (byte)((Buffer >> 8) & 0xFF);
-            array[2] = (byte)((Buffer >> 16) & 0xFF);
-            array[3] = (byte)((Buffer >> 24) & 0xFF);
-            return Write(array, 4);
+            byte[] LBytes = new byte[4];
+            LBytes[0] = (byte)(Buffer & 0xFF);
+            LBytes[1] = (byte)((Buffer >> 8) & 0xFF);
+            LBytes[2] = (byte)((Buffer >> 16) & 0xFF);
+            LBytes[3] = (byte)((Buffer >> 24) & 0xFF);
+            return Write(LBytes, 4);
         }
 
         public int Write([In] int Buffer, int Count)
         {
             int Result;
             int Index;
-            byte[] array = new byte[4];
+            byte[] LBytes = new byte[4];
             Result = Count;
             if (Result > 4)
                 Result = 4;
-            array[0] = (byte)(Buffer & 0xFF);
-            array[1] = (byte)((Buffer >> 8) & 0xFF);
-            array[2] = (byte)((Buffer >> 16) & 0xFF);
-            array[3] = (byte)((Buffer >> 24) & 0xFF);
-            Index = this.Write(array, Result);
+            LBytes[0] = (byte)(Buffer & 0xFF);
+            LBytes[1] = (byte)((Buffer >> 8) & 0xFF);
+            LBytes[2] = (byte)((Buffer >> 16) & 0xFF);
+            LBytes[3] = (byte)((Buffer >> 24) & 0xFF);
+            Index = this.Write(LBytes, Result);
             if (Result < Count)
                 Index += SeekRelative(Count - Result);
             return Index;
@@ -749,27 +749,27 @@ namespace Borland.Vcl.Classes {
 
         public int Write([In] uint Buffer)
         {
-            byte[] array = new byte[4];
-            array[0] = (byte)(Buffer & 0xFF);
-            array[1] = (byte)((Buffer >> 8) & 0xFF);
-            array[2] = (byte)((Buffer >> 16) & 0xFF);
-            array[3] = (byte)((Buffer >> 24) & 0xFF);
-            return Write(array, 4);
+            byte[] LBytes = new byte[4];
+            LBytes[0] = (byte)(Buffer & 0xFF);
+            LBytes[1] = (byte)((Buffer >> 8) & 0xFF);
+            LBytes[2] = (byte)((Buffer >> 16) & 0xFF);
+            LBytes[3] = (byte)((Buffer >> 24) & 0xFF);
+            return Write(LBytes, 4);
         }
 
         public int Write([In] uint Buffer, int Count)
         {
             int Result;
             int Index;
-            byte[] array = new byte[4];
+            byte[] LBytes = new byte[4];
             Result = Count;
             if (Result > 4)
                 Result = 4;
-            array[0] = (byte)(Buffer & 0xFF);
-            array[1] = (byte)((Buffer >> 8) & 0xFF);
-            array[2] = (byte)((Buffer >> 16) & 0xFF);
-            array[3] = (byte)((Buffer >> 24) & 0xFF);
-            Index = this.Write(array, Result);
+            LBytes[0] = (byte)(Buffer & 0xFF);
+            LBytes[1] = (byte)((Buffer >> 8) & 0xFF);
+            LBytes[2] = (byte)((Buffer >> 16) & 0xFF);
+            LBytes[3] = (byte)((Buffer >> 24) & 0xFF);
+            Index = this.Write(LBytes, Result);
             if (Result < Count)
                 Index += SeekRelative(Count - Result);
             return Index;
