@@ -418,8 +418,8 @@ namespace Borland.Vcl.Classes
 									{
 										if (component != null)
 										{
-											object obj = Unit.FindNestedComponent(component, entry.Name);
-											entry.ResolveReference(obj);
+											object reference = Unit.FindNestedComponent(component, entry.Name);
+											entry.ResolveReference(reference);
 										}
 										// An instance is added to Items only if it has not been
 										// seen with an unresolved entry in Extras. Any instance
@@ -598,16 +598,16 @@ namespace Borland.Vcl.Classes
 
 		internal static bool IsDefaultObjectValue([In] ref ValueHolder holder, [In] ref LookupState state)
 		{
-			object obj = null;
+			object defaultValue = null;
 			if (state.Error)
 			{
-				obj = TypInfo.Unit.GetObjectProp(state.Instance, state.Address, null);
-				if (Unit.SameComponentIdentity(ref state, obj as Component, holder.Value as Component))
+				defaultValue = TypInfo.Unit.GetObjectProp(state.Instance, state.Address, null);
+				if (Unit.SameComponentIdentity(ref state, defaultValue as Component, holder.Value as Component))
 				{
-					obj = holder.Value;
+					defaultValue = holder.Value;
 				}
 			}
-			return object.Equals(holder.Value, obj);
+			return object.Equals(holder.Value, defaultValue);
 		}
 
 		internal static bool IsDefaultClass([In] ref LookupState state)
@@ -680,16 +680,16 @@ namespace Borland.Vcl.Classes
 
 		internal static string GetMethodName([In] ref LookupState state, TMethod method)
 		{
-			string text = "";
+			string methodName = "";
 			if (state.MethodCallback != null)
 			{
-				state.MethodCallback(state.Writer, method, ref text);
+				state.MethodCallback(state.Writer, method, ref methodName);
 			}
-			if (Borland.Delphi.System.Unit.CompareStrings(text, "") == 0)
+			if (Borland.Delphi.System.Unit.CompareStrings(methodName, "") == 0)
 			{
-				text = TObjectHelper.MethodName(Borland.Delphi.System.Unit.GetMetaFromObject(state.Root), method.Code);
+				methodName = TObjectHelper.MethodName(Borland.Delphi.System.Unit.GetMetaFromObject(state.Root), method.Code);
 			}
-			return text;
+			return methodName;
 		}
 
 		internal static bool IsDefaultMethod([In] ref LookupState state)
