@@ -1579,9 +1579,9 @@ namespace Quavitix
 		{
 			if (DialogResult.OK == this.sfdExport.ShowDialog())
 			{
-				// Export writes UTF-8 with no byte order mark and replaces the file. Each cell is quoted, with embedded quotes
-				// doubled, and followed by a comma, so a spell row comes out as
-				// "page","word","type","context", with a trailing comma.
+				// Export writes UTF-8 with no byte order mark and replaces the file. Each cell is
+				// quoted, with embedded quotes doubled, and followed by a comma, so a spell row comes
+				// out as "page","word","type","context", with a trailing comma.
 				StreamWriter sw = new StreamWriter(this.sfdExport.FileName,false, new System.Text.UTF8Encoding(false));
 
 				sw.WriteLine(this.currentProject.Name + "(" + this.currentProject.RootURL + ")");
