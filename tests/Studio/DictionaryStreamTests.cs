@@ -1,5 +1,9 @@
+using System;
 using System.Data;
 using System.IO;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
+using C1.C1Zip;
 using XMLDictionary;
 using Xunit;
 
@@ -34,6 +38,24 @@ namespace Tests.Studio
 			Assert.Equal("me", back.Tables[1].Rows[0][0]);
 			Assert.Equal(rtf, dict.ExpandString((byte[])back.Tables[0].Rows[0]["c"]));
 			Assert.False(back.HasChanges());
+		}
+
+		[Serializable]
+		public class NotADictionary
+		{
+			public static bool Built;
+			[OnDeserialized] void Done(StreamingContext context) { Built = true; }
+		}
+
+		[Fact]
+		public void FileHoldingAnotherTypeIsRefusedBeforeItIsBuilt()
+		{
+			string file = Path.GetTempFileName();
+			using (var f = File.Create(file))
+				new BinaryFormatter().Serialize(new C1ZStreamWriter(f, CompressionLevelEnum.BestSpeed), new NotADictionary());
+			Assert.Throws<SerializationException>(() => new TXMLDictionary(file, null).LoadFromXML());
+			File.Delete(file);
+			Assert.False(NotADictionary.Built);
 		}
 	}
 }

@@ -66,11 +66,27 @@ namespace XMLDictionary
 			StreamReader StreamR = new StreamReader(StreamZ);
 			return StreamR.ReadToEnd();
 		}
+		/// <summary>
+		/// A dictionary file is read back only into the surrogate and the plain values that it
+		/// holds; any other type that the file names is refused before it is built.
+		/// </summary>
+		class SurrogateBinder : System.Runtime.Serialization.SerializationBinder
+		{
+			public override Type BindToType(String assemblyName, String typeName)
+			{
+				if (typeName == typeof(DataSetSurrogate.DataSetSurrogate).FullName)
+					return typeof(DataSetSurrogate.DataSetSurrogate);
+				if (Array.IndexOf(new String[] { "System.UnitySerializationHolder", "System.Type", "System.Object" }, typeName.Replace("[]", "")) >= 0)
+					return typeof(Object).Assembly.GetType(typeName);
+				throw new System.Runtime.Serialization.SerializationException(typeName);
+			}
+		}
 		public DataSet LoadFromXML()
 		{
 			FileStream Str;
 			C1ZStreamReader StreamZ;
 			BinaryFormatter Binary = new BinaryFormatter();
+			Binary.Binder = new SurrogateBinder();
 			Str = new FileStream(FileName, System.IO.FileMode.Open, System.IO.FileAccess.Read,
 				System.IO.FileShare.Read);
 			StreamZ = new C1ZStreamReader(Str);
