@@ -12,6 +12,9 @@ using System.Reflection;
 using ICSharpCode.SharpZipLib.Zip;
 using ICSharpCode.SharpZipLib.Zip.Compression.Streams;
 using ICSharpCode.SharpZipLib.Core;
+using ICSharpCode.SharpZipLib.Tar;
+using ICSharpCode.SharpZipLib.GZip;
+using ICSharpCode.SharpZipLib.BZip2;
 using DALMEMEX.Controls;
 using DALMEMEX.Components.Extenders;
 
@@ -700,9 +703,16 @@ namespace ZipFile
 			// Fichier à sauvegarder
 			string filename = saveFileDialog.FileName;
     
-			// Objet d'écriture de l'archive
-			ZipOutputStream s = new ZipOutputStream(System.IO.File.Create(filename));
-			s.SetLevel(9);
+			// Objet d'écriture de l'archive : zip, ou tar (compressé en gzip ou bzip2 s'il le faut)
+			Stream fichier = System.IO.File.Create(filename);
+			if(str == "gzip")
+				fichier = new GZipOutputStream(fichier);
+			if(str == "bzip2")
+				fichier = new BZip2OutputStream(fichier);
+			ZipOutputStream s = str == "zip" ? new ZipOutputStream(fichier) : null;
+			TarOutputStream tar = s == null ? new TarOutputStream(fichier, System.Text.Encoding.UTF8) : null;
+			if(s != null)
+				s.SetLevel(9);
 
 			// Stream de fichier à zipper
 			for(int i=0; i <= this.listviewfiles.Items.Count-1; i++)
@@ -720,19 +730,36 @@ namespace ZipFile
 				fs.Read(buffer,0,buffer.Length);
 
 				// Création d'une nouvelle entrée dans le zip
-				ZipEntry entry = new ZipEntry(Path.GetFileName(fileChemin));
+				if(s != null)
+				{
+					ZipEntry entry = new ZipEntry(Path.GetFileName(fileChemin));
 
-				// Insertion
-				s.PutNextEntry(entry);
+					// Insertion
+					s.PutNextEntry(entry);
 				
-				// Insertion des octects de taille définie
-				s.Write(buffer, 0, buffer.Length);
+					// Insertion des octects de taille définie
+					s.Write(buffer, 0, buffer.Length);
+				}
+				else
+				{
+					// Une entrée tar porte sa taille
+					TarEntry entreeTar = TarEntry.CreateTarEntry(Path.GetFileName(fileChemin));
+					entreeTar.Size = buffer.Length;
+					tar.PutNextEntry(entreeTar);
+					tar.Write(buffer, 0, buffer.Length);
+					tar.CloseEntry();
+				}
 				fs.Close();
 			}
 
 			// Finalisation du zip file
-			s.Finish();
-			s.Close();
+			if(s != null)
+			{
+				s.Finish();
+				s.Close();
+			}
+			else
+				tar.Close();
 
 			// Retour au curseur
 			this.Cursor = Cursors.Arrow;

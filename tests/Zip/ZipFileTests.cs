@@ -141,6 +141,29 @@ namespace Tests.Zip
         }
 
         [Fact]
+        public void ArchiveTypeOptionWritesATarPlainOrCompressed()
+        {
+            FileAnswer(Make("notes.txt", new byte[] { 66, 111, 110, 106, 111, 117, 114 }));
+            Menu("menuItem6").PerformClick();                   // Ajouter des fichiers
+            var types = new[] {                                 // Options: Tar, GZip, BZip2
+                Tuple.Create("menuItem13", "test.tar", (Func<Stream, Stream>)(x => x)),
+                Tuple.Create("menuItem14", "test.gzip", (Func<Stream, Stream>)(x => new ICSharpCode.SharpZipLib.GZip.GZipInputStream(x))),
+                Tuple.Create("menuItem19", "test.bzip2", (Func<Stream, Stream>)(x => new ICSharpCode.SharpZipLib.BZip2.BZip2InputStream(x))) };
+            foreach (var type in types)
+            {
+                string archive = Path.Combine(dir, type.Item2);
+                Menu(type.Item1).PerformClick();
+                FileAnswer(archive);
+                Menu("menuItem5").PerformClick();               // Zipper !
+                using (var tar = new ICSharpCode.SharpZipLib.Tar.TarInputStream(type.Item3(File.OpenRead(archive)), System.Text.Encoding.UTF8))
+                {
+                    Assert.Equal("notes.txt", tar.GetNextEntry().Name);
+                    Assert.Equal("Bonjour", new StreamReader(tar).ReadToEnd());
+                }
+            }
+        }
+
+        [Fact]
         public void LanguageSwitchRewritesTheMenuTexts()
         {
             string[] names = { "menuItem1", "menuItem6", "menuItem5", "menuItem15" };
