@@ -524,8 +524,8 @@ namespace Infragistics.Win.Misc
 		{
 			get
 			{
-				// in xp returns Windows XP Style if no ShapeImage is set
-				if ( this.SupportThemes && XPThemes.IsThemeActive && null == this.ShapeImage )
+				// in xp a Default style returns Windows XP Style if no ShapeImage is set
+				if ( this.ButtonStyle == UIElementButtonStyle.Default && this.SupportThemes && XPThemes.IsThemeActive && null == this.ShapeImage )
 					return UIElementButtonStyle.WindowsXPCommandButton;
 
 				if ( this.ButtonStyle == UIElementButtonStyle.Default )

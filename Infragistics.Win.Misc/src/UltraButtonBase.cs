@@ -109,8 +109,8 @@ namespace Infragistics.Win.Misc
 			// whether or not a theme is active.
 			get
 			{
-				// in xp returns Windows XP Style
-				if ( this.SupportThemes && Infragistics.Win.XPThemes.IsThemeActive )
+				// in xp a Default style returns Windows XP Style
+				if ( this.ButtonStyle == UIElementButtonStyle.Default && this.SupportThemes && Infragistics.Win.XPThemes.IsThemeActive )
 					return UIElementButtonStyle.WindowsXPCommandButton;
 
 				if ( this.ButtonStyle == UIElementButtonStyle.Default )
