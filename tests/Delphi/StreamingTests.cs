@@ -30,6 +30,7 @@ namespace Tests.Delphi
 			Panel child = new Panel { Width = -70000, Caption = "" };
 			TComponentHelper.InsertComponent(root, child);
 			TComponentHelper.set_Name(child, "Child1");
+			TComponentHelper.set_DesignInfo(child, 5 << 16);
 			TMemoryStream stream = new TMemoryStream();
 			stream.WriteComponent(root);
 
@@ -44,9 +45,20 @@ namespace Tests.Delphi
 			Assert.Equal((7 << 16) | 9, TComponentHelper.get_DesignInfo(copy));
 			Panel copyChild = (Panel)TComponentHelper.FindComponent(copy, "Child1");
 			Assert.Equal(-70000, copyChild.Width);
+			Assert.Equal(5 << 16, TComponentHelper.get_DesignInfo(copyChild));
 
 			stream.Position = 1;
 			Assert.Throws<EInvalidImage>(() => stream.ReadComponent(new Panel()));
+		}
+
+		[Fact]
+		public void OwnerlessIndexMoveDoesNothingAndADuplicateObjectGivesAListError()
+		{
+			TComponentHelper.set_ComponentIndex(new Panel(), 1);
+			TThreadList list = new TThreadList { Duplicates = TDuplicates.dupError };
+			Panel item = new Panel();
+			list.Add(item);
+			Assert.Throws<EListError>(() => list.Add(item));
 		}
 
 		[Fact]
@@ -60,6 +72,9 @@ namespace Tests.Delphi
 			Assert.True(Op("op_Equality", 1, 1.0));
 			Assert.True(Borland.Vcl.Variants.Unit.VarIsClear(Borland.Vcl.Variants.Unit.Unassigned()));
 			Assert.ThrowsAny<Exception>(() => Op("op_Multiply", "x", 2));
+			Func<object, object> not = value => typeof(VariantHelper).GetMethod("op_LogicalNot").Invoke(null, new[] { value });
+			Assert.Equal((sbyte)-6, not((sbyte)5));
+			Assert.Equal((byte)250, not((byte)5));
 		}
 
 		private static dynamic Op(string name, object a, object b)

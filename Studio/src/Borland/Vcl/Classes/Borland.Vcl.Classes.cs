@@ -167,7 +167,7 @@ namespace Borland.Vcl.Classes
         
         /// <summary>
         /// Moves Self within its owner's list. The target index is clamped to 0..Count-1, and
-        /// nothing happens when Self is not found in the list.
+        /// nothing happens when Self has no owner or is not found in the list.
         /// </summary>
         internal static void MoveComponentIndex(Component Self, int NewIndex)
         {
@@ -175,6 +175,8 @@ namespace Borland.Vcl.Classes
             int currentIndex;
             int count;
             TComponentSite site = GetSiteObject(Self);
+            if (get_Owner(Self) == null)
+                return;
             siblings = GetSiteObject(get_Owner(Self)).nj;
             currentIndex = siblings.IndexOf(Self);
             if (currentIndex >= 0)
@@ -288,12 +290,10 @@ namespace Borland.Vcl.Classes
             int OldPosition = ReadDesignInfo(Self);
             if ((Filer.Ancestor as Component) != null)
                 Ancestor = ReadDesignInfo(Filer.Ancestor as Component);
-            // The stored condition compares the low halves even though this property reads and
-            // writes the high half.
-            Filer.DefineProperty("Left", new TReaderProc(((TComponentHelper)Borland.Delphi.System.Unit.As(Self, typeof(TComponentHelper))).ReadDesignInfoHighInstance), new TWriterProc(((TComponentHelper)Borland.Delphi.System.Unit.As(Self, typeof(TComponentHelper))).WriteDesignInfoHighInstance), !(((OldPosition & 65535) == (Ancestor & 65535))));
-            // The stored condition compares the high halves using an arithmetic shift, which gives
-            // the same equality result as an unsigned one.
-            Filer.DefineProperty("Top", new TReaderProc(((TComponentHelper)Borland.Delphi.System.Unit.As(Self, typeof(TComponentHelper))).ReadDesignInfoLowInstance), new TWriterProc(((TComponentHelper)Borland.Delphi.System.Unit.As(Self, typeof(TComponentHelper))).WriteDesignInfoLowInstance), !(((OldPosition >> 16) == (Ancestor >> 16))));
+            // The high halves are compared using an arithmetic shift, which gives the same equality
+            // result as an unsigned one.
+            Filer.DefineProperty("Left", new TReaderProc(((TComponentHelper)Borland.Delphi.System.Unit.As(Self, typeof(TComponentHelper))).ReadDesignInfoHighInstance), new TWriterProc(((TComponentHelper)Borland.Delphi.System.Unit.As(Self, typeof(TComponentHelper))).WriteDesignInfoHighInstance), !(((OldPosition >> 16) == (Ancestor >> 16))));
+            Filer.DefineProperty("Top", new TReaderProc(((TComponentHelper)Borland.Delphi.System.Unit.As(Self, typeof(TComponentHelper))).ReadDesignInfoLowInstance), new TWriterProc(((TComponentHelper)Borland.Delphi.System.Unit.As(Self, typeof(TComponentHelper))).WriteDesignInfoLowInstance), !(((OldPosition & 65535) == (Ancestor & 65535))));
         }
         
         public static void GetChildren(Component Self, TGetChildProc Proc, Component Root)

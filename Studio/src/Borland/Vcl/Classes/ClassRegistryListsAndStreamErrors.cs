@@ -1018,7 +1018,7 @@ namespace Borland.Vcl.Classes
 					// Under dupIgnore an existing item is left as it is and nothing is reported.
 					if (Duplicates == TDuplicates.dupError)
 					{
-						TList.Error(Borland.Delphi.System.Unit.GetMetaFromObject(this.items) as TList.TListMetaclass, Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SDuplicateItem"), (int)Item);
+						TList.Error(Borland.Delphi.System.Unit.GetMetaFromObject(this.items) as TList.TListMetaclass, Borland.Delphi.System.Unit.LoadResourceString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SDuplicateItem"), Item.GetHashCode());
 					}
 				}
 			}

@@ -768,9 +768,7 @@ namespace Borland.Vcl.Variants
                         }
                     case 16:
                         {
-                            // Without the byte cast, ~0x0F would be the 32-bit 0xFFFFFFF0; with it
-                            // the result is 0xF0.
-                            Result = op_Implicit((byte)~(uint)VarToByte(A));
+                            Result = op_Implicit((sbyte)~VarToSByte(A));
                             break;
                         }
                     default:
@@ -819,7 +817,9 @@ namespace Borland.Vcl.Variants
                 {
                     case 17:
                         {
-                            Result = op_Implicit((sbyte)~VarToSByte(A));
+                            // Without the byte cast, ~0x0F would be the 32-bit 0xFFFFFFF0; with it
+                            // the result is 0xF0.
+                            Result = op_Implicit((byte)~(uint)VarToByte(A));
                             break;
                         }
                     case 18:
