@@ -247,6 +247,43 @@ namespace Tests.Studio
 		}
 
 		[Fact]
+		public void OpenDialogDeletesTheChosenFavoriteAfterAMissingOne()
+		{
+			frmMain.Unit.CommonDictPath = Directory.CreateDirectory(Path.Combine(dir, "common")).FullName;
+			string[] names = { "French", "Spanish" };
+			for (int i = 0; i < names.Length; i++)
+			{
+				string file = Path.Combine(frmMain.Unit.CommonDictPath, names[i] + ".dictionary");
+				File.Move(NewDictionary(names[i]), file);
+				frmMain.Unit.RegistryStore.WriteString("Favorites", "(" + (i + 1) + ") Favorite Dictionary Name", file);
+				frmMain.Unit.RegistryStore.WriteString("Favorites", "(" + (i + 1) + ") Favorite Display Name", names[i]);
+			}
+			form.LoadFavorites();
+			WhenShown<frmOpen.TOpenForm>(open =>
+			{
+				// French, first in the common list, is deleted, so its favorite is not listed.
+				WhenShown<frmMsgBox.MessageBoxForm>(box => box.Button2.PerformClick());
+				Of<MenuItem>(open, "MenuItem5").PerformClick();
+				Of<C1Command>(open, "cmdFavorites").PerformClick();
+				Of<ListView>(open, "lstvCommon").Items[0].Focused = true;
+				WhenShown<frmMsgBox.MessageBoxForm>(box => box.Button2.PerformClick());
+				Of<MenuItem>(open, "MenuItem5").PerformClick();
+				open.Close();
+			});
+			Click("CommandFileOpen");
+			Assert.Equal(new[] { "French" }, Field<ListView>("lstvFavorites").Items.Cast<ListViewItem>().Select(i => i.Text));
+		}
+
+		[Fact]
+		public void AFourthRecentDictionaryDropsTheOldest()
+		{
+			string[] files = new[] { "a", "b", "c", "d" }.Select(name => NewDictionary(name)).ToArray();
+			foreach (string file in files)
+				form.OpenDictionary(file);
+			Assert.Equal(files.Skip(1), new[] { "LabelLinkBrowse", "LabelLinkAdd", "LabelLinkRemove" }.Select(name => (string)Field<Control>(name).Tag));
+		}
+
+		[Fact]
 		public void OpenDialogDeletesTheDictionaryWhenConfirmed()
 		{
 			InOpenDialog(open =>

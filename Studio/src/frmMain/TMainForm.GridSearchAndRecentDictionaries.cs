@@ -669,20 +669,20 @@ namespace frmMain
         }
         else
         {
-          // With all three slots full, entries shift down one place: Add moves to Remove, Browse
-          // moves to Add, and the oldest entry is dropped. The new path goes into Browse, so
-          // Browse always holds the most recent.
-          LabelLinkRemove.Text = LabelLinkAdd.Text;
-          LabelLinkRemove.Tag = LabelLinkAdd.Tag;
+          // With all three slots full, entries shift up one place: Add moves to Browse, Remove
+          // moves to Add, and the oldest entry, in Browse, is dropped. The new path goes into
+          // Remove, so the slots keep the order in which they were filled, oldest first.
+          LabelLinkBrowse.Text = LabelLinkAdd.Text;
+          LabelLinkBrowse.Tag = LabelLinkAdd.Tag;
           string hint = ToolTipMain.GetToolTip(LabelLinkAdd);
-          ToolTipMain.SetToolTip(LabelLinkRemove, hint);
-          LabelLinkAdd.Text = LabelLinkBrowse.Text;
-          LabelLinkAdd.Tag = LabelLinkBrowse.Tag;
-          hint = ToolTipMain.GetToolTip(LabelLinkBrowse);
+          ToolTipMain.SetToolTip(LabelLinkBrowse, hint);
+          LabelLinkAdd.Text = LabelLinkRemove.Text;
+          LabelLinkAdd.Tag = LabelLinkRemove.Tag;
+          hint = ToolTipMain.GetToolTip(LabelLinkRemove);
           ToolTipMain.SetToolTip(LabelLinkAdd, hint);
-          LabelLinkBrowse.Text = displayName;
-          LabelLinkBrowse.Tag = pFilePath;
-          ToolTipMain.SetToolTip(LabelLinkBrowse, Borland.Vcl.SysUtils.Unit.ChangeFileExt(Borland.Vcl.SysUtils.Unit.ExtractFileName(pFilePath), ""));
+          LabelLinkRemove.Text = displayName;
+          LabelLinkRemove.Tag = pFilePath;
+          ToolTipMain.SetToolTip(LabelLinkRemove, Borland.Vcl.SysUtils.Unit.ChangeFileExt(Borland.Vcl.SysUtils.Unit.ExtractFileName(pFilePath), ""));
         }
       }
     }
@@ -711,7 +711,7 @@ namespace frmMain
       // The section is erased first, so that a slot emptied since the last save leaves no stale
       // entry behind.
       Unit.RegistryStore.EraseSection("Recent Dictionaries");
-      // Writing Browse as entry 1 keeps most-recent-first order, which LoadRecentDictionaries
+      // Writing Browse as entry 1 keeps the oldest-first order, which LoadRecentDictionaries
       // rebuilds by adding in the same order.
       if (LabelLinkBrowse.Tag != null) Unit.RegistryStore.WriteString("Recent Dictionaries", "Recent Dictionary 1", LabelLinkBrowse.Tag as string);
       if (LabelLinkAdd.Tag != null) Unit.RegistryStore.WriteString("Recent Dictionaries", "Recent Dictionary 2", LabelLinkAdd.Tag as string);

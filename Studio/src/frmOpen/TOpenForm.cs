@@ -1441,13 +1441,12 @@ namespace frmOpen
 
 		/// <summary>
 		/// This lists the main form's favourites whose files still exist, and keeps each full path
-		/// in Tag.
+		/// in Tag and as the Name of the main form's entry.
 		/// </summary>
 		internal void LoadFavorites()
 		{
 			System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 			// Sorting stays off so favourites keep the order of the main form's list.
-			// DeleteSelectedDictionary removes from that list by this list's index.
 			lstvCommon.Sorting = System.Windows.Forms.SortOrder.None;
 			lstvCommon.BeginUpdate();
 
@@ -1507,6 +1506,7 @@ namespace frmOpen
 					{
 						lstvItem = new SteepValley.Windows.Forms.XPListViewItem(favorites.Items[Counter].SubItems[0].Text, 1);
 						lstvItem.Tag = sDict;
+						favorites.Items[Counter].Name = sDict;
 
 						if (lstvCommon.View == SteepValley.Windows.Forms.ExtendedView.Details)
 						{
@@ -1548,10 +1548,10 @@ namespace frmOpen
 						return;
 					else
 					{
-						// The index comes from this dialog's list and is applied to the main
-						// form's favourites list. Only the favourite entry is removed; no file is
-						// deleted.
-						frmMain.Unit.MainForm.lstvFavorites.Items.RemoveAt(FocusedIndex);
+						// LoadFavorites keyed the main form's favourite by this item's path, as
+						// missing favourites are not listed here. Only the favourite entry is
+						// removed; no file is deleted.
+						frmMain.Unit.MainForm.lstvFavorites.Items.RemoveByKey(lstvItem.Tag as string);
 						frmMain.Unit.MainForm.btnFavClose.PerformClick();
 					}
 				}
