@@ -95,12 +95,10 @@ namespace BrivaVio
 			foreach	(string exceptionURL in exceptionURLs)
 			{
 				normalizedUrl = string.Empty;
-				// For a REGEX: entry, the pattern text is normalized like a URL before it is
-				// stored with its prefix again.
+				// A REGEX: entry is a pattern, not an address, so it is stored as it is.
 				if (exceptionURL.StartsWith(REGEX_KEY))
 				{
-					normalizedUrl = REGEX_KEY + NormalizeURL(
-						exceptionURL.Replace(REGEX_KEY, string.Empty), rootsite);
+					normalizedUrl = exceptionURL;
 				}
 				else
 				{
@@ -321,7 +319,10 @@ namespace BrivaVio
 				}
 				if (e.Response != null)
 				{
-					return ((HttpWebResponse)e.Response).StatusCode;
+					using (WebResponse error = e.Response)
+					{
+						return ((HttpWebResponse)error).StatusCode;
+					}
 				}
 				else
 				{

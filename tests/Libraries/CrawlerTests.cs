@@ -58,12 +58,12 @@ namespace Tests.Libraries
         public void CrawlFollowsLinksSkipsExclusionsAndReportsBrokenLinks()
         {
             using (var site = new TestSite(new Dictionary<string, string> {
-                { "/site/index.html", "<a href=\"page2.html\">2</a> <a href=\"private/secret.html\">s</a> <img src=\"gone.png\">" },
+                { "/site/index.html", "<a href=\"page2.html\">2</a> <a href=\"private/secret.html\">s</a> <img src=\"gone.png\"> <a href=\"skip.html\">k</a>" },
                 { "/site/page2.html", "<a href=\"index.html\">back</a> <!-- <a href=\"hidden.html\">x</a> -->" },
-                { "/site/private/secret.html", "secret" } }))
+                { "/site/private/secret.html", "secret" }, { "/site/skip.html", "skip" } }))
             {
                 var crawler = new Crawler(site.Root + "site/index.html", new PassSite[0]);
-                crawler.SetExceptions(new ArrayList { "private/" }, site.Root + "site/index.html");
+                crawler.SetExceptions(new ArrayList { "private/", @"REGEX:^.*/skip\.html$" }, site.Root + "site/index.html");
                 var status = new Dictionary<string, HttpStatusCode>();
                 string body; WebLink url; bool isHtml;
                 HttpStatusCode code;
@@ -75,6 +75,7 @@ namespace Tests.Libraries
                 Assert.Equal(HttpStatusCode.NotFound, status["site/gone.png"]);
                 Assert.False(status.ContainsKey("site/private/secret.html"));
                 Assert.False(status.ContainsKey("site/hidden.html"));
+                Assert.False(status.ContainsKey("site/skip.html"));
                 Assert.Equal(3, crawler.Crawled.Count);
             }
         }
